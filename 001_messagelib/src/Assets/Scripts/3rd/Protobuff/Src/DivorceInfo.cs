@@ -1,0 +1,54 @@
+using System;
+
+
+namespace msg
+{
+	public class DivorceInfo : ProtoMessage, IDisposable, IObjectInPool
+	{
+		public int code;
+		public string name = "";
+
+		public DivorceInfo():
+		base(){
+			m_field_size = 2;
+			init_fields();
+			this.reset();
+		}
+
+		public void reset()
+		{
+			ProtoField _f;
+			_f = m_field_list[0];
+			_f.field_type = Descriptor.TYPE_INT32;
+			_f.int32_value = (int)0;
+			code = (int)0;
+			_f = m_field_list[1];
+			_f.field_type = Descriptor.TYPE_STRING;
+			_f.string_value = "";
+			name = "";
+		}
+
+		public void Dispose()
+		{
+			ProtoFactory.Instance().recycle_instance("DivorceInfo", this);
+		}
+
+		public override void Serialize(ProtoWriterStream stream)
+		{
+			m_field_list[0].int32_value = code;
+			m_field_list[1].string_value = name;
+			this.serialize_stream(stream);
+		}
+
+		public override void Deserialize(ProtoReaderStream stream)
+		{
+			this.reset();
+			unserialize_stream(stream);
+			ProtoField _f = null;
+			_f = m_field_list[0];
+			code = _f.int32_value;
+			_f = m_field_list[1];
+			name = _f.string_value;
+		}
+	}
+}

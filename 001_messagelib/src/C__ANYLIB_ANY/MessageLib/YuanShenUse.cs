@@ -1,0 +1,54 @@
+using System;
+
+namespace msg
+{
+    public class YuanShenUse : ProtoMessage, IDisposable, IObjectInPool
+    {
+		public int index; // field 1
+		public int itemType; // field 2
+
+        public YuanShenUse()
+        {
+			m_field_size = 2;
+            init_fields();
+			reset();
+        }
+
+        public void reset()
+        {
+			m_field_list[0].field_type = 1;
+			m_field_list[0].int32_value = 0;
+			index = 0;
+			m_field_list[1].field_type = 1;
+			m_field_list[1].int32_value = 0;
+			itemType = 0;
+
+        }
+        public void Dispose()
+        {
+            ProtoFactory.Instance().recycle_instance("YuanShenUse", this);
+        }
+
+        public override void Serialize(ProtoWriterStream stream)
+        {
+		    m_field_list[0].int32_value = index;
+		    m_field_list[1].int32_value = itemType;
+
+            serialize_stream(stream);
+        }
+
+        public override void Deserialize(ProtoReaderStream stream)
+        {
+            reset();
+            unserialize_stream(stream);
+            ProtoField fld = null;
+
+            fld = m_field_list[0];
+            index = fld.int32_value;
+
+            fld = m_field_list[1];
+            itemType = fld.int32_value;
+
+        }
+    }
+}

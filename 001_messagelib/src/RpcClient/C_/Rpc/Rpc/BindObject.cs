@@ -1,0 +1,41 @@
+using System;
+
+
+namespace rpc
+{
+
+	public class BindObject
+	{
+		public BindObject(int oper, RpcObject rpcObject, int timeout)
+		{
+			_oper = oper;
+			_rpcObject = rpcObject;
+			_time = new DateTime ().Second + timeout;
+		}
+		public int time {
+			get { return _time; }
+		}
+		public RpcObject rpcObject {
+			get { return _rpcObject; }
+		}
+
+		public void __back(Context cont, ByteArray buf)
+		{
+			switch (cont.dispatchStatus) {
+			case DispatchStatus.StatusOK:
+				_rpcObject.__response (_oper, buf);
+				break;
+			case DispatchStatus.StatusUserException:
+				_rpcObject.__exception (_oper, (int)MProtocol.ReturnCode.RC_RpcError);
+				break;
+			default:
+				break;
+			}
+		}
+
+		private RpcObject _rpcObject;
+		private int _time;
+		private int _oper;
+		
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+using com.game;
+using com.game.module.qiridanbi;
+using com.net.interfaces;
+using com.u3d.bases.display.character;
+using Proto;
+using msg;
+
+namespace msg
+{
+    public class ZeroGiftPackIndex : ProtoMessage, IDisposable, IObjectInPool {
+        public int code;
+        public int index;
+        
+        public ZeroGiftPackIndex()
+        {
+            m_field_size = 2;
+            init_fields();
+            reset();
+        }
+        
+        public void reset()
+        {
+            ProtoField field = null;
+            field = m_field_list[0];
+            field.field_type = (int)PDT.INT32;
+            field.int32_value = 0;
+            code = 0;
+            
+            field = m_field_list[1];
+            field.field_type = (int)PDT.INT32;
+            field.int32_value = 0;
+            index = 0;
+        }
+        
+        public void Dispose ()
+        {
+            ProtoFactory.Instance().recycle_instance<ZeroGiftPackIndex>("ZeroGiftPackIndex", this);
+        }
+        
+        public override void Serialize (ProtoWriterStream stream)
+        {
+            m_field_list[0].int32_value = this.code;
+            m_field_list[1].int32_value = this.index;
+            serialize_stream(stream);
+        }
+        
+        public override void Deserialize (ProtoReaderStream stream)
+        {
+            reset();
+            unserialize_stream(stream);
+            ProtoField field = null;
+            field = m_field_list[0];
+            this.code = field.int32_value;
+            field = m_field_list[1];
+            this.index = field.int32_value;
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using System;
+using com.game;
+using com.game.module.kaifuqiandao;
+using com.net.interfaces;
+using com.u3d.bases.display.character;
+using Proto;
+using msg;
+using System.Collections.Generic;
+
+namespace msg
+{
+    public class kaifuJNHInfo : ProtoMessage, IDisposable, IObjectInPool {
+        public int code;
+        public int day;
+        public List<jnhActivity> activityList = new List<jnhActivity>();
+        
+        public kaifuJNHInfo()
+        {
+            m_field_size = 3;
+            init_fields();
+            reset();
+        }
+        
+        public void reset()
+        {
+            ProtoField field = null;
+            field = m_field_list[0];
+            field.field_type = (int)PDT.INT32;
+            field.int32_value = 0;
+            code = 0;
+            
+            field = m_field_list[1];
+            field.field_type = (int)PDT.INT32;
+            field.int32_value = 0;
+            day = 0;
+            
+            field = m_field_list[2];
+            field.field_type = (int)PDT.ARRAY_OBJECT;
+            field.field_type_name = "jnhActivity";
+            if(activityList != null && activityList.Count > 0)
+            {
+                for(int i=0; i<activityList.Count; i++)
+                {
+                    activityList[i].Dispose();
+                }
+                activityList.Clear();
+            }
+            if(field.object_value == null)
+            {
+                field.object_value = activityList;
+            }
+            else
+            {
+                var tmp = field.object_value as System.Collections.IList;
+                tmp.Clear();
+            }
+        }
+        
+        public void Dispose ()
+        {
+            ProtoFactory.Instance().recycle_instance<kaifuJNHInfo>("kaifuJNHInfo", this);
+        }
+        
+        public override void Serialize (ProtoWriterStream stream)
+        {
+            m_field_list[0].int32_value = this.code;
+            m_field_list[1].int32_value = this.day;
+            m_field_list[2].object_value = this.activityList;
+            serialize_stream(stream);
+        }
+        
+        public override void Deserialize (ProtoReaderStream stream)
+        {
+            reset();
+            unserialize_stream(stream);
+            ProtoField field = null;
+            System.Collections.IList tmp_list = null;
+            field = m_field_list[0];
+            this.code = field.int32_value;
+            field = m_field_list[1];
+            this.day = field.int32_value;
+            field = m_field_list[2];
+            tmp_list = field.object_value as System.Collections.IList;
+            field.object_value = null;
+            if(tmp_list != null)
+            {
+                for(int i=0; i<tmp_list.Count; i++)
+                {
+                    this.activityList.Add(tmp_list[i] as jnhActivity);
+                }
+                tmp_list.Clear();
+            }
+        }
+    }
+}

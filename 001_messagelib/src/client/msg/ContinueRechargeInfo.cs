@@ -1,0 +1,84 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+namespace msg
+{
+	public class ContinueRechargeInfo : ProtoMessage,IDisposable,global::IObjectInPool
+	{
+		public int code;
+		public int day;
+		public List<ContinueRechargeState> stateList = new List<ContinueRechargeState>();
+		public int num;
+		public ContinueRechargeInfo()
+		{
+			m_field_size = 4;
+			init_fields();
+			reset();
+		}
+		public void reset()
+		{
+			ProtoField field;
+			field = m_field_list[0];
+			field.field_type = 1;
+			field.int32_value = 0;
+			code = 0;
+			field = m_field_list[1];
+			field.field_type = 1;
+			field.int32_value = 0;
+			day = 0;
+			field = m_field_list[2];
+			field.field_type = 108;
+			field.field_type_name = "ContinueRechargeState";
+			if(stateList != null && stateList.Count > 0)
+			{
+				for(int i=0;i<stateList.Count;i++)
+				{
+					stateList[i].Dispose();
+				}
+				stateList.Clear();
+			}
+			if(field.object_value == null){
+				field.object_value = stateList;}else{(field.object_value as IList).Clear();}
+			field = m_field_list[3];
+			field.field_type = 1;
+			field.int32_value = 0;
+			num = 0;
+		}
+		public void Dispose()
+		{
+			ProtoFactory.Instance().recycle_instance("ContinueRechargeInfo",this);
+		}
+		public override void Serialize(ProtoWriterStream stream)
+		{
+			m_field_list[0].int32_value = code;
+			m_field_list[1].int32_value = day;
+			m_field_list[2].object_value = stateList;
+			m_field_list[3].int32_value = num;
+			serialize_stream(stream);
+		}
+		public override void Deserialize(ProtoReaderStream stream)
+		{
+			reset();
+			unserialize_stream(stream);
+			ProtoField field;
+			IList tmp_list;
+			field = m_field_list[0];
+			code = field.int32_value;
+			field = m_field_list[1];
+			day = field.int32_value;
+			field = m_field_list[2];
+			tmp_list = field.object_value as IList;
+			field.object_value = null;
+			if(tmp_list!=null)
+			{
+				for(int i=0;i<tmp_list.Count;i++)
+				{
+					stateList.Add(tmp_list[i] as ContinueRechargeState);
+				}
+				tmp_list.Clear();
+			}
+			field = m_field_list[3];
+			num = field.int32_value;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace msg
+{
+    public interface IObjectInPool
+    {
+        void reset();
+    }
+}

@@ -1,0 +1,7 @@
+namespace msg
+{
+    public interface IPool
+    {
+        object pop();
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+
+namespace msg{
+	public class KaifuKHFaction:ProtoMessage,System.IDisposable,IObjectInPool
+	{
+		public void Dispose()
+		{
+			ProtoFactory.Instance().recycle_instance<KaifuKHFaction>("KaifuKHFaction",this);
+		}
+		public int index;
+		public int award;
+		public int level;
+		public string name = "";
+		public KaifuKHFaction()
+		{
+			m_field_size = 4;
+			init_fields();
+			reset();
+		}
+		public void reset(){
+			ProtoField field = m_field_list[0];
+			field.field_type = 1;//int32
+			field.int32_value=0;
+			index = 0;
+			field = m_field_list[1];
+			field.field_type = 1;//int32
+			field.int32_value=0;
+			award = 0;
+			field = m_field_list[2];
+			field.field_type = 1;//int32
+			field.int32_value=0;
+			level = 0;
+			field = m_field_list[3];
+			field.field_type = 7;
+			field.string_value = "";
+			name = "";
+		}
+		public override void Serialize(ProtoWriterStream stream){
+			m_field_list[0].int32_value = index;
+			m_field_list[1].int32_value = award;
+			m_field_list[2].int32_value = level;
+			m_field_list[3].string_value = name;
+			serialize_stream(stream);
+		}
+		public override void Deserialize(ProtoReaderStream stream){
+			reset();
+			unserialize_stream(stream);
+			ProtoField field = null;
+			field = m_field_list[0];
+			index = field.int32_value;
+			field = m_field_list[1];
+			award = field.int32_value;
+			field = m_field_list[2];
+			level = field.int32_value;
+			field = m_field_list[3];
+			name = field.string_value;
+		}
+	}
+}

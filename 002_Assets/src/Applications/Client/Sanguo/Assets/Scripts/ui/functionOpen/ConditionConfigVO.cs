@@ -1,0 +1,6 @@
+public class ConditionConfigVO
+{
+    public int level;
+    public string task;
+    public bool guild;
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+using PureMVC.Patterns;
+using PureMVC.Interfaces;
+using com.game.vo;
+using com.game.manager;
+using com.game.utils;
+using com.game.module.map;
+using com.game.Public.Confirm;
+using com.game.manager.DropManager;
+using AssemblyCSharp;
+
+/// <summary>
+/// 副本相关
+/// </summary>
+public class GameCopyCommand : SimpleCommand
+{
+	private FuBenProxy proxy;
+
+    private GameCopyCommand()
+		: base()
+    {
+		proxy = Facade.RetrieveProxy(FuBenProxy.NAME) as FuBenProxy;
+	}
+
+    public override void Execute(PureMVC.Interfaces.INotification notification)
+    {
+        object body = notification.Body;
+		string name = notification.Name;
+        int x = 0, y = 0;
+	}
+}

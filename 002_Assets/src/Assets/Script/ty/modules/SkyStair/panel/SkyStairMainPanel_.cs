@@ -1,0 +1,6 @@
+namespace Assets.script.ty.modules.SkyStair.view
+{
+    internal class SkyStairMainPanel_
+    {
+    }
+}

@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class TotalRechargeWindow : HoliDayBasePanel {
+    private DragList dragList;
+    private UILabel stateLabel;
+
+    private UILabel Timelabel;
+    private UILabel Totallabel;
+
+    private TotalRechargeMediator mediator;
+    private LuaButtonList buttonList;
+    private int time = 0;
+
+    public static TotalRechargeWindow instance;
+    public TotalRechargeCell _TotalRechargeCell;
+
+    protected override void OnStart()
+    {
+        base.OnStart();
+        type = HoliDayActivity_Enum.TotalRecharge;
+        transform.name = "TotalRechargeWindow";
+        mediator = new TotalRechargeMediator(this);
+        AppFacade.getInstance().RegisterMediator(mediator);
+
+        OnInitUI();
+ 
+        instance = this;
+    }
+
+    private void OnInitUI()
+    {
+        Timelabel = UICreate.createLabelType(gameObject, "",
+            101024, 22, -280, 700, 100, 20);
+        Timelabel.name = "Timelabel";
+        Timelabel.pivot = UIWidget.Pivot.TopLeft;
+        Timelabel.overflowMethod = UILabel.Overflow.ResizeHeight;
+        Timelabel.transform.localPosition = new Vector3(20, -472);
+        Timelabel.depth = 3;
+        Timelabel.effectStyle = UILabel.Effect.None;
+
+        Totallabel = UICreate.createLabelType(gameObject, "",
+            101024, 808, -481, 1, 1, 20);
+        Totallabel.name = "Totallabel";
+        Totallabel.pivot = UIWidget.Pivot.Right;
+        Totallabel.depth = 3;
+        Totallabel.effectStyle = UILabel.Effect.None;
+
+        dragList = new DragList(gameObject, new Vector4(-3f, -131f, 722f, 424f), DragList.Horizontal, "dragList");
+        dragList.setCell<TotalRechargeCell>(163, 720, 1, 1);
+
+        dragList.setLocation(610, -99, 0);
+        dragList.setBarVisible(false);
+        dragList.depth = BaseHoliDayWindow.instance.getParentDepth() + 1;
+
+
+        Button Cbtn = UICreate.createButton(gameObject, LanUtil.getValue(266030), 900, -86, 154, 56, 28);
+        Cbtn.transform.localPosition = new Vector3(900, -480);
+        Cbtn.name = "Cbtn";
+        Cbtn.setDepth(3);
+        Cbtn.onClick = onClickHandler;
+        Cbtn.setSize(155, 55);
+        Cbtn.styleName = "ButtonOrange";
+
+        Initdata();
+
+    }
+    private void onClickHandler(GameObject go)
+    {
+        AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("ChargeWindow"));
+    }
+
+    public void Initdata()
+    {
+        if (ActivityManager.GetInstance().TotalActivityRecharge == null)
+            return;
+        
+        if (ActivityManager.GetInstance().ActivityRechargeTValue != null)
+        {
+            Totallabel.text = "[3c646e]" + LanUtil.getValue(266115) + "[-]" + ActivityManager.GetInstance().ActivityRechargeTValue.total + LanUtil.getValue(266116);
+        }
+        List<object> cydata = new List<object>();
+        List<object> list = new List<object>();
+        List<object> noCandata = new List<object>();
+        List<object> data2 = new List<object>();
+        foreach (msg.ActivityRechargeItem rechargeItem in ActivityManager.GetInstance().TotalActivityRecharge.itemList)
+        {
+  
+            if (ActivityManager.GetInstance().CheckiscanGet(rechargeItem.index) == null)
+                noCandata.Add(rechargeItem);
+            else
+            {
+                if (ActivityManager.GetInstance().CheckiscanGet(rechargeItem.index).value == 0)
+                     noCandata.Add(rechargeItem);
+                else if (ActivityManager.GetInstance().CheckiscanGet(rechargeItem.index).value == 1)
+                    data2.Add(rechargeItem);
+                else
+                    cydata.Add(rechargeItem);
+            }  
+        }
+
+        data2.Sort(GradeSort);
+        noCandata.Sort(GradeSort);
+        cydata.Sort(GradeSort);
+        noCandata.AddRange(cydata);
+
+        data2.AddRange(noCandata);
+        dragList.setListData(data2);
+
+        Timelabel.text = LanUtil.getValue(266032) + Gettime(ActivityManager.GetInstance().TotalActivityRecharge.baseInfo.startTm) + " - " + Gettime(ActivityManager.GetInstance().TotalActivityRecharge.baseInfo.closeTm);
+    }
+
+    public void Toupdata()
+    {
+        Initdata();
+    }
+
+    public string Gettime(int time)
+    {
+        DateTime kk_original_dayStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+        long helloValue = long.Parse(time + "0000000");
+        TimeSpan kk_gregorian_daySart = new TimeSpan(helloValue);
+        DateTime kk_convert_time = kk_original_dayStart.Add(kk_gregorian_daySart);
+        return kk_convert_time.ToString("MM-dd HH:mm");
+    }
+
+    public void destroy()
+    {
+        instance = null;
+        LoadManager.getInstance().removeResource(UrlManager.ModelPath(ResConst.vip, ResConst.uiatlas));
+         AppFacade.getInstance().RemoveMediator(mediator.MediatorName);
+    }
+
+    private int GradeSort(object a, object b)
+    {
+        if ((a as msg.ActivityRechargeItem).index > (b as msg.ActivityRechargeItem).index)
+        {
+            return 1;
+        }
+        else if ((a as msg.ActivityRechargeItem).index == (b as msg.ActivityRechargeItem).index)
+        {
+            return 0;
+        }
+        return -1;
+    }
+
+
+}

@@ -1,0 +1,7 @@
+using System;
+
+public class IntroduceVo
+{
+    public String name;
+    public String context;
+}

@@ -1,0 +1,15 @@
+namespace AssemblyCSharp
+{
+	public class NewBieMapVo
+	{
+		public int taskId ;
+
+		public int x;
+		
+		public int y;
+		
+		public int mapId ;
+		
+		public string mapName;
+	}
+}

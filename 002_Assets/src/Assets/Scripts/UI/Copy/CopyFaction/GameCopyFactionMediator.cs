@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using PureMVC.Interfaces;
+using PureMVC.Patterns;
+using drarolia;
+
+public class GameCopyFactionMediator : Mediator{
+
+    public new const string NAME = "GameCopyFactionMediator";
+
+
+    public GameCopyFactionMediator(Object viewComponent)
+        : base(NAME, viewComponent) { }
+
+    public GameCopyFactionWindow getView() { return ViewComponent as GameCopyFactionWindow; }
+
+    public override IList<string> ListNotificationInterests()
+    {
+        List<string> list = new List<string>();
+
+        list.Add("rFactionCopyInfo");
+        list.Add("rFactionCopyMonster");
+
+        return list;
+    }
+     
+    public override void HandleNotification(PureMVC.Interfaces.INotification notification)
+    {
+        string name = notification.Name;
+        object body = notification.Body;
+        switch (name)
+        {
+            case "rFactionCopyInfo":
+                getView().rUpdateInfo();
+                break;
+            case "rFactionCopyMonster":
+                getView().rUpdateMonster(body as msg.FactionCopyMonster);
+                break;
+        }
+    }
+     
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+using Proto;
+public class AccrualRechargeUtil {
+	public static Proto81401804 data;
+	
+}

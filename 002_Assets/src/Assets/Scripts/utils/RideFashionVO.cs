@@ -1,0 +1,12 @@
+public class RideFashionVO
+{
+    public double exp;
+
+    public int id;
+
+    public int level;
+
+    public double nextExp;
+
+    public double totalExp;
+}

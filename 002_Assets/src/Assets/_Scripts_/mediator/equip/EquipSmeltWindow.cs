@@ -1,0 +1,9 @@
+using AssemblyCSharp;
+using UnityEngine;
+
+public class EnterGainWayCell : MonoBehaviour
+{
+	void Start ()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+public class FECarInfoVO
+{
+    public int type;
+    public long id;
+    public int x;
+    public int y;
+    public string name;
+}

@@ -1,0 +1,7 @@
+public class SkillRateVO
+{
+    public int group;
+    public string id;
+    public int count;
+    public float addRate;
+}

@@ -1,0 +1,43 @@
+using PureMVC.Interfaces;
+using PureMVC.Patterns;
+using Proto;
+using UnityEngine;
+using AssemblyCSharp;
+
+public class ServingActivityCommand : SimpleCommand
+{
+    ServingActivityProxy proxy;
+
+    public ServingActivityCommand()
+    {
+        proxy = Facade.RetrieveProxy(ServingActivityProxy.NAME) as ServingActivityProxy;
+    }
+
+    public override void Execute(INotification notification)
+    {
+        string name = notification.Name;
+        object body = notification.Body;
+
+        switch (name)
+        {
+            case "sOpenActivity":
+                proxy.sOpenActivity((int)body);
+                break;
+            case "sGetActivityAward":
+                proxy.sDrawActivityAward(body);
+                break;
+            case "sGetActivityPanelInfo":
+                proxy.sGetAllActivityPanelInfo((int)body);
+                break;
+            case "sPanicInfo":
+                proxy.sPanicInfo();
+                break;
+            case "sPanicBuy":
+                proxy.sPanicBuy(body as ToolVO);
+                break;
+            case "sGetServerFlag":
+                proxy.sGetServerFlag();
+                break;  
+        }
+    }
+}

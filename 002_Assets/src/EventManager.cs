@@ -1,0 +1,11 @@
+public class EventManager : EventDispatcher
+{
+    private static EventManager instance;
+
+    public static EventManager GetInstance()
+    {
+        if (instance == null)
+            instance = new EventManager();
+        return instance;
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+///  加点数据
+/// </summary>
+public class ChangeoccSkillAttrLevelVO
+{
+    public int id;
+
+    public int point;
+}

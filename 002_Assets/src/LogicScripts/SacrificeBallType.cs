@@ -1,0 +1,7 @@
+public enum SacrificeBallType {
+        GOLD,
+        WOOD,
+        WATER,
+        FIRE,
+        SOIL,
+    }

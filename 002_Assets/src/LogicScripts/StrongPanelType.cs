@@ -1,0 +1,4 @@
+public enum StrongPanelType {
+        Strong,				//强化
+        None,				//无
+    }

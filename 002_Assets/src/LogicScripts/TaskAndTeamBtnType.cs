@@ -1,0 +1,7 @@
+public enum TaskAndTeamBtnType 
+	{
+		NODE,
+		TASK_BTN,
+		TEAM_BTN,
+		MAPINFO_BTN,
+	}

@@ -1,0 +1,5 @@
+public enum TaskAndTeamPanelType {
+	NODE,
+	BTN_PANEL,
+	TIPS_PANEL,
+}

@@ -1,0 +1,6 @@
+public enum TaskFingerType 
+	{
+		None,
+		Trace,
+		QuickReach,
+	}

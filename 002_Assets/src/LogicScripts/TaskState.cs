@@ -1,0 +1,9 @@
+public enum TaskState{
+	NONE,
+	UNACCEPT,
+	ACCEPT,
+	PROCESSING,
+	FINISH,
+	END
+	
+}

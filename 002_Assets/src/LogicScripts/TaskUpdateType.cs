@@ -1,0 +1,6 @@
+public enum TaskUpdateType{
+ADD,
+UPDATE,
+DEL,
+UPDATE_ALL
+}

@@ -1,0 +1,4 @@
+public enum VipAndFashionOutDateType {
+    Vip,  //VIP
+    Fashion //时装
+}

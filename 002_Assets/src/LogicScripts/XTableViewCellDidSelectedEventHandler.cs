@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public delegate void XTableViewCellDidSelectedEventHandler(GameObject obj,int cellIndex);

@@ -1,0 +1,4 @@
+enum SampleCode {
+        A = 123,
+        B = 431
+    }

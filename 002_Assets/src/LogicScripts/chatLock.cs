@@ -1,0 +1,5 @@
+public enum chatLock
+    {
+        Lock=0,
+        unLock=1,
+    }

@@ -1,0 +1,296 @@
+using AssemblyCSharp;
+using UnityEngine;
+
+public class TaskQuickStrongerPanel : BasePanel
+{
+	private static TaskQuickStrongerPanel instance;
+
+	private bool isChange = true;
+
+	private bool isCreated;
+
+	private SimpleBg bg;
+
+	private Image pic;
+
+	private PackImage icon;
+
+	private FayinItem iconFayin;
+
+	private TaskQuickStrongerVO strongerVO;
+
+	private UILabel labCost;
+
+	private UISprite sprCost;
+
+	private UILabel labCost1;
+
+	private Button btnEnter;
+
+	private UILabel labDesc;
+
+	private int depth = 5;
+
+	private UIEffect effIcon;
+
+	public void Start()
+	{
+		TaskQuickStrongerManager.GetInstance().isShowPanel = true;
+		bg = UICreate.createSimpleBg(((Component)this).gameObject, UrlManager.GetImagesPath("bg/bgfb_tanchuang3.png"), 0, 0, 179, 277, 0f);
+		((UIWidget)bg).depth = depth;
+		UISprite btnClose = UICreate.createUISprite(((Component)bg).gameObject, "bg_huodongqipao_3", 73f, 119f, OnClickBtn, null);
+		((Object)btnClose).name = "BtnClose";
+		((UIWidget)btnClose).depth = ((UIWidget)bg).depth + 2;
+		((Component)btnClose).transform.localPosition = new Vector3(73f, 119f, -30f);
+		btnEnter = UICreate.createButton(((Component)this).gameObject, "", 0, -75, 115, 44, 28);
+		btnEnter.setDepth(((UIWidget)bg).depth + 2);
+		((Object)btnEnter).name = "BtnEnter";
+		btnEnter.styleName = "ButtonOrange";
+		btnEnter.FontSize = 22;
+		btnEnter.onClick = OnClickBtn;
+		labDesc = UICreate.createLabelType(((Component)this).gameObject, "", 101, 0, 80, 1, 1, 20);
+		((Component)labDesc).transform.localEulerAngles = new Vector3(0f, 0f, 5f);
+		labCost = UICreate.createLabelType(((Component)this).gameObject, "", 101, 0, -40, 200, 30, 20);
+		((Object)labCost).name = "labCost";
+		((UIWidget)labCost).depth = depth + 1;
+		CheckBox checkBox = UICreate.createCheckBox(((Component)bg).gameObject, LanUtil.getValue(LanUtil.getValue(310577)), -60, -115);
+		checkBox.onStateChange = ChangeState;
+		checkBox.setDepth(12);
+		checkBox.ChangeStyleName("CheckBox1");
+		checkBox.setFonsize(18);
+		sprCost = UICreate.createUISprite(((Component)this).gameObject, "money_1", -25f, -40f, null, null);
+		((UIWidget)sprCost).SetDimensions(33, 26);
+		((UIWidget)sprCost).depth = depth + 1;
+		labCost1 = UICreate.createLabelType(((Component)this).gameObject, "", 101, 0, -40, 1, 1, 20);
+		((UIWidget)labCost1).depth = depth + 1;
+		icon = UICreate.create<PackImage>(((Component)bg).gameObject, 0f, 0f, 0f);
+		((Object)((Component)icon).transform).name = "icon";
+		icon.setLocation(0f, 20f, -1.5f);
+		icon.cellType = PackConfig.cellClickType.DEFAULT;
+		icon.setPackImageDepth(((UIWidget)bg).depth + 2);
+		icon.showItemCount = false;
+		isCreated = true;
+		iconFayin = UICreate.create<FayinItem>(((Component)this).gameObject, 0f, 20f, 0f);
+		iconFayin.isShowEffevct = false;
+		iconFayin.depth = depth + 2;
+		iconFayin.clickFayin = toViewInfo;
+		UpdateData();
+		if (!TaskQuickStrongerManager.GetInstance().everyState)
+		{
+			showEverything(TaskQuickStrongerManager.GetInstance().everyState);
+		}
+	}
+
+	private void ChangeState(bool state)
+	{
+		msg.Flag flag2 = new msg.Flag();
+		flag2.resetT = 2;
+		flag2.key = 3;
+		if (state)
+		{
+			flag2.flag = 1;
+		}
+		else
+		{
+			flag2.flag = 0;
+		}
+		AppFacade.getInstance().SendNotification("SetOneFlagState", flag2);
+	}
+
+	private void toViewInfo(GameObject obj)
+	{
+		ToolVO toolVOByID = FayinManager.GetInstance().getToolVOByID(int.Parse(((Object)obj).name));
+		toolVOByID.id = ((Object)obj).name;
+		if (string.IsNullOrEmpty(toolVOByID.url))
+		{
+			toolVOByID.url = UrlManager.ModuleAtlasPath("fayin", ((Object)obj).name);
+		}
+		ItemDetailUtil.openDetail(PackConfig.cellClickType.GETURL, toolVOByID);
+	}
+
+	private void OnClickBtn(GameObject go)
+	{
+		string name = ((Object)go).name;
+		string text = name;
+		if (!(text == "BtnEnter"))
+		{
+			if (text == "BtnClose")
+			{
+				Object.Destroy((Object)((Component)this).gameObject);
+			}
+		}
+		else
+		{
+			if (strongerVO.id.StartsWith("limitBuy"))
+			{
+				int value = JsonUtil.getInt(strongerVO.openParam, "0");
+				AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("Mall", 0, 0, null, value));
+				MallWindow.instance.OpenWindow(double.Parse(strongerVO.itemID));
+			}
+			else if (strongerVO.id == "LotteryEquip")
+			{
+				EquipTreasureWindow.showEffect = true;
+				AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("EquipTreasureWindow", 0, 0, null, null));
+			}
+			else if (strongerVO.id == "LotteryFayin")
+			{
+				FayinTreasureWindow.showEffect = true;
+				AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("FayinTreasureWindow", 0, 0, null, null));
+			}
+			else if (strongerVO.id == "PrayMoney1")
+			{
+				WelfareManager.GetInstance().TooponeSupplicate(1, 1);
+			}
+			else if (strongerVO.id == "PrayExp")
+			{
+				WelfareManager.GetInstance().TooponeSupplicate(2, 1);
+			}
+			else
+			{
+				FunctionManager.GetInstance().DoFunction(strongerVO.functionOpen, null);
+			}
+			Object.Destroy((Object)((Component)this).gameObject);
+		}
+	}
+
+	public void OnDestroy()
+	{
+		dispose();
+	}
+
+	public static TaskQuickStrongerPanel GetInstance()
+	{
+		if ((Object)(object)instance == (Object)null)
+		{
+			Vector3 skillPanelPos = DataUtils.GetSkillPanelPos();
+			instance = UICreate.create<TaskQuickStrongerPanel>(DataUtils.getMainPanelGo, 0f, 0f, 0f);
+			instance.setLocation(skillPanelPos.x, skillPanelPos.y + 12f, 0f);
+		}
+		return instance;
+	}
+
+	public void UpdateData()
+	{
+		if (strongerVO == null || !isChange || !isCreated)
+		{
+			return;
+		}
+		string path = string.Format("bg/{0}.png", strongerVO.pic);
+		if ((Object)(object)pic == (Object)null)
+		{
+			pic = UICreate.createImage(((Component)this).gameObject, UrlManager.GetImagesPath(path), 0, 95, 160, 65);
+			pic.setDepth(depth + 2);
+		}
+		else
+		{
+			pic.Url = UrlManager.GetImagesPath(path);
+		}
+		bool flag = !string.IsNullOrEmpty(strongerVO.itemEffect);
+		if (flag)
+		{
+			if ((Object)(object)effIcon == (Object)null)
+			{
+				effIcon = UICreate.createEffect(((Component)icon).gameObject, UrlManager.ModelPath(strongerVO.itemEffect, "effects/mainUI"), -180f, -155f, 0f, null, true);
+			}
+			else
+			{
+				effIcon.url = UrlManager.ModelPath(strongerVO.itemEffect, "effects/mainUI");
+			}
+		}
+		if ((Object)(object)effIcon != (Object)null)
+		{
+			((Component)effIcon).gameObject.SetActive(flag);
+		}
+		pic.setEnable(false);
+		pic.setGray(false);
+		int costType = strongerVO.costType;
+		string costValue = strongerVO.costValue;
+		if (costType == 0)
+		{
+			labCost.text = "";
+			labCost1.text = costValue;
+			((Component)sprCost).gameObject.SetActive(false);
+		}
+		else
+		{
+			((Component)sprCost).gameObject.SetActive(true);
+			labCost.text = costValue;
+			labCost1.text = "";
+			string text = "money_" + costType;
+			sprCost.atlas = UIUtil.GetAtlas(text);
+			sprCost.spriteName = text;
+		}
+		labDesc.text = strongerVO.desc;
+		btnEnter.setText(strongerVO.btnTxt);
+		if (strongerVO.idType == 0)
+		{
+			icon.Value = MoreUtil.getVoById(strongerVO.itemID);
+			((Component)icon).gameObject.SetActive(true);
+			((Component)iconFayin).gameObject.SetActive(false);
+			icon.showItemCount = false;
+		}
+		else if (strongerVO.idType == 1)
+		{
+			iconFayin.fayinID = int.Parse(strongerVO.itemID);
+			((Component)icon).gameObject.SetActive(false);
+			((Component)iconFayin).gameObject.SetActive(true);
+		}
+		if (strongerVO.id.StartsWith("FristPay"))
+		{
+			AudioManager.play("nb_60", false);
+		}
+	}
+
+	public void SetData(TaskQuickStrongerVO vo)
+	{
+		if (strongerVO == null || strongerVO.id != vo.id)
+		{
+			isChange = true;
+		}
+		strongerVO = vo;
+	}
+
+	public void dispose()
+	{
+		TaskQuickStrongerManager.GetInstance().isShowPanel = false;
+		isChange = true;
+		instance = null;
+		strongerVO = null;
+	}
+
+	public void showEverything(bool isShow)
+	{
+		if (isShow)
+		{
+			GameObject obj = ((Component)this).gameObject;
+			object[] args = new object[8]
+			{
+				"position",
+				new Vector3((float)base.px, (float)base.py, (float)base.pz),
+				"time",
+				MainWinUtil.flashShowTime,
+				"islocal",
+				true,
+				"oncomplete",
+				"SwithOutEnd"
+			};
+			iTween.MoveTo(obj, iTween.Hash(args));
+		}
+		else
+		{
+			GameObject obj2 = ((Component)this).gameObject;
+			object[] args = new object[8]
+			{
+				"position",
+				new Vector3((float)base.px + 500f, (float)base.py - 450f, (float)base.pz),
+				"time",
+				MainWinUtil.flashHideTime,
+				"islocal",
+				true,
+				"oncomplete",
+				"SwithOutEnd"
+			};
+			iTween.MoveTo(obj2, iTween.Hash(args));
+		}
+	}
+}

@@ -1,0 +1,421 @@
+using AssemblyCSharp;
+using UnityEngine;
+
+public class TaskTrackCell : DragListCell
+{
+	public static UIEventListener.BoolDelegate OnSelectCell;
+
+	public static UIEventListener.VoidDelegate OnDelCell;
+
+	public GameObject content;
+
+	private TaskVO taskVO;
+
+	private UILabel labTitle;
+
+	private UILabel labDesc;
+
+	private UISprite sprOneKey;
+
+	private UISprite sprType;
+
+	private UISprite bgCell;
+
+	private QuickReachItem reachItem;
+
+	private Vector3 descPos = new Vector3(-135f, -15f);
+
+	private bool isCreated;
+
+	private Vector4 clipArea = Vector4.zero;
+
+	private GameObject mouse;
+
+	public static int offsetIndex = -1;
+
+	protected override void createChildren()
+	{
+		((Component)this).transform.localScale = Vector3.one;
+		onClick = OnClickTask;
+		base.createChildren();
+		InitUI();
+	}
+
+	public void InitUI()
+	{
+		content = UICreate.createGameObject(((Component)this).gameObject, 0f, 0f, 0f);
+		bgCell = UICreate.createUISprite(content, "renwulan_bg2", -20f, 0f, null, null);
+		((UIWidget)bgCell).SetDimensions(250, 55);
+		((UIWidget)bgCell).depth = -1;
+		sprType = UICreate.createUISprite(content, "z_rwltb1", -125f, 9.5f, null, null);
+		labTitle = UICreate.createLabel(content, "", -111, 11, 200, 30, 17);
+		labTitle.effectStyle = UILabel.Effect.None;
+		labDesc = UICreate.createLabel(content, "", (int)descPos.x, (int)descPos.y, 200, 30, 15);
+		labDesc.effectStyle = UILabel.Effect.None;
+		UIPanel panel = ((Component)((Component)((Component)this).transform).parent.parent).GetComponent<UIPanel>();
+		Vector3 bottomLeft = ((UIRect)panel).worldCorners[0];
+		Vector3 topRight = ((UIRect)panel).worldCorners[2];
+		clipArea = new Vector4(-1000f, bottomLeft.y, 1000f, topRight.y);
+		isCreated = true;
+		Refresh();
+	}
+
+	private void LoadedMouse(LoadParam param)
+	{
+		if (!((Object)(object)this == (Object)null) && isCreated)
+		{
+			if ((Object)(object)mouse == (Object)null)
+			{
+				mouse = Object.Instantiate(param.assetbundle.Load("GUI_xinshou_zhiyin")) as GameObject;
+			}
+			mouse.transform.parent = ((Component)this).gameObject.transform;
+			((Object)mouse).name = "direction";
+			mouse.transform.localScale = Vector3.one;
+			SetClip(mouse);
+			EffectUtil.resetShader(mouse.transform, false, true);
+			UpdateMousePos();
+			if (NewBieManager.GetInstance().isGuiding)
+			{
+				mouse.gameObject.SetActive(false);
+			}
+		}
+	}
+
+	private void SetClip(GameObject mouse)
+	{
+		Shader shader = Shader.Find("Custom/Bleach/Particles Additive Area Clip");
+		ParticleSystem[] componentsInChildren = mouse.GetComponentsInChildren<ParticleSystem>();
+		for (int i = 0; i < componentsInChildren.Length; i++)
+		{
+			Transform transform = ((Component)componentsInChildren[i]).transform;
+			if ((Object)(object)((Component)transform).renderer != (Object)null && (Object)(object)((Component)transform).renderer.material != (Object)null)
+			{
+				for (int j = 0; j < ((Component)transform).renderer.materials.Length; j++)
+				{
+					((Component)transform).renderer.materials[j].shader = shader;
+					((Component)transform).renderer.materials[j].SetVector("_Area", clipArea);
+				}
+			}
+		}
+		shader = Shader.Find("Custom/Bleach/MeshRenderer Additive Area Clip");
+		MeshRenderer[] componentsInChildren2 = mouse.GetComponentsInChildren<MeshRenderer>();
+		for (int i = 0; i < componentsInChildren2.Length; i++)
+		{
+			Transform transform = ((Component)componentsInChildren2[i]).transform;
+			if ((Object)(object)((Component)transform).renderer != (Object)null && (Object)(object)((Component)transform).renderer.material != (Object)null)
+			{
+				for (int j = 0; j < ((Component)transform).renderer.materials.Length; j++)
+				{
+					((Component)transform).renderer.materials[j].shader = shader;
+					((Component)transform).renderer.materials[j].SetVector("_TintColor", new Color(1f, 1f, 1f, 1f));
+					((Component)transform).renderer.materials[j].SetVector("_Area", clipArea);
+				}
+			}
+		}
+	}
+
+	private void OnClickTask(GameObject go)
+	{
+		bool quickReach = taskVO.quickReach;
+		if (quickReach)
+		{
+			QuickReachVo qVO = TaskUtil.CreateReachVO(taskVO);
+			WarmTip.GetInstance().yunSprite.SetData(qVO);
+			WarmTip.GetInstance().yunSpriteState = true;
+		}
+		else
+		{
+			WarmTip.GetInstance().yunSpriteState = false;
+		}
+		if ((Object)(object)mouse != (Object)null)
+		{
+			mouse.gameObject.SetActive(false);
+			TaskManager.GetInstance().isshowFinger = false;
+		}
+		TaskManager.GetInstance().AddClickMouseID(TaskUtil.GetMouseID(taskVO));
+		if (taskVO.type == TaskType.BRANCH && taskVO.state == TaskState.ACCEPT)
+		{
+			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("TaskWindow", 0, 0, null, null));
+		}
+		else if (taskVO.id == "p_0_100001")
+		{
+			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("Lua_TaskBountyWindow", 0, 0, null, null));
+		}
+		else if (taskVO.id == "f_0_100002")
+		{
+			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("TaskGuildWindow", 0, 0, null, null));
+		}
+		else if (taskVO.id == "c_0_100003")
+		{
+			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("TaskLoveWindow", 0, 0, null, null));
+		}
+		else if (taskVO.id == "b_899_3020" && taskVO.state == TaskState.PROCESSING)
+		{
+			string param = "4140020000001";
+			ModuleParam moduleParam = LuaUtil.getModuleParam("QuickBuyWindow", 0, 0, null, param);
+			LuaUtil.senEvent("menuOpen", moduleParam);
+		}
+		else if (taskVO.id == "b_899_3030" && taskVO.state == TaskState.PROCESSING)
+		{
+			string param2 = "4140020000002";
+			ModuleParam moduleParam2 = LuaUtil.getModuleParam("QuickBuyWindow", 0, 0, null, param2);
+			LuaUtil.senEvent("menuOpen", moduleParam2);
+		}
+		else
+		{
+			TaskManager.GetInstance().SetTraceTaskTop(taskVO.id);
+			TaskManager.GetInstance().DoTask(taskVO.id);
+			TaskManager.GetInstance().IsFromTaskTop = false;
+		}
+		if (OnSelectCell != null)
+		{
+			OnSelectCell(((Component)this).gameObject, true);
+		}
+	}
+
+	protected override void setData(object data)
+	{
+		taskVO = data as TaskVO;
+		Refresh();
+	}
+
+	private void UpdateMouseEffect(bool isShowMouse)
+	{
+		if ((Object)(object)mouse == (Object)null)
+		{
+			if (taskVO.fingerType != TaskFingerType.Off && isShowMouse)
+			{
+				LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath("GUI_xinshou_zhiyin", "effects"), LoadedMouse, null, null, null, 2);
+			}
+		}
+		else if (taskVO.fingerType == TaskFingerType.Off || !isShowMouse)
+		{
+			mouse.gameObject.SetActive(false);
+		}
+		else
+		{
+			if (NewBieManager.GetInstance().isGuiding)
+			{
+				mouse.gameObject.SetActive(false);
+			}
+			else
+			{
+				mouse.gameObject.SetActive(true);
+			}
+			UpdateMousePos();
+		}
+		if (!TaskManager.GetInstance().isshowFinger && (Object)(object)mouse != (Object)null)
+		{
+			((Component)mouse.transform.FindChild("plane 1")).gameObject.SetActive(false);
+		}
+	}
+
+	public void ForceSetMouseEffect(bool isShow)
+	{
+		if (!string.IsNullOrEmpty(TaskManager.GetInstance().waitDoMainID) && TaskManager.GetInstance().waitDoMainID == taskVO.id)
+		{
+			if ((Object)(object)mouse == (Object)null)
+			{
+				if (isShow)
+				{
+					LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath("GUI_xinshou_zhiyin", "effects"), LoadedMouse, null, null, null, 2);
+				}
+			}
+			else
+			{
+				mouse.gameObject.SetActive(isShow);
+				UpdateMousePos();
+			}
+			if (!TaskManager.GetInstance().isshowFinger && (Object)(object)mouse != (Object)null)
+			{
+				((Component)mouse.transform.FindChild("plane 1")).gameObject.SetActive(false);
+			}
+		}
+	}
+
+	private void UpdateOneKeyState()
+	{
+		if (taskVO.type == TaskType.BOUNTY || taskVO.type == TaskType.GUILD || taskVO.type == TaskType.LOVE)
+		{
+			int num = TaskManager.GetInstance().GetOneKeyState();
+			bool flag = taskVO.totalStep != 0;
+			if (!flag)
+			{
+				num = 1;
+			}
+			if (taskVO.curStep == 0)
+			{
+				num = 1;
+			}
+			if (flag && (Object)(object)sprOneKey == (Object)null)
+			{
+				sprOneKey = UICreate.createUISprite(content, "renwulan_yijianwancheng", 90f, 0f, FinishTask, null);
+				((UIWidget)sprOneKey).SetDimensions(48, 48);
+				UILabel label = UICreate.createLabelType(((Component)sprOneKey).gameObject, LanUtil.getValue(310763), 106015, -16, 0, 40, 40, 20);
+			}
+			if ((Object)(object)sprOneKey != (Object)null)
+			{
+				if (num == 1)
+				{
+					((Component)sprOneKey).gameObject.SetActive(false);
+				}
+				else
+				{
+					((Component)sprOneKey).gameObject.SetActive(true);
+				}
+				if (num == 0)
+				{
+					((UIWidget)sprOneKey).color = Color.white;
+				}
+			}
+		}
+		else if ((Object)(object)sprOneKey != (Object)null)
+		{
+			((Component)sprOneKey).gameObject.SetActive(false);
+		}
+	}
+
+	public bool GetOneKeyState()
+	{
+		if ((Object)(object)sprOneKey != (Object)null)
+		{
+			return ((Component)sprOneKey).gameObject.activeSelf;
+		}
+		return false;
+	}
+
+	public void Refresh()
+	{
+		if (taskVO == null || !isCreated)
+		{
+			return;
+		}
+		if (offsetIndex != -1)
+		{
+			if (cellSeqIndex < offsetIndex)
+			{
+				content.transform.localPosition = Vector3.zero;
+			}
+			else if (cellSeqIndex == offsetIndex)
+			{
+				content.transform.localPosition = new Vector3(0f, 5f, 0f);
+			}
+			else
+			{
+				content.transform.localPosition = new Vector3(0f, 10f, 0f);
+			}
+		}
+		else
+		{
+			content.transform.localPosition = Vector3.zero;
+		}
+		sprType.spriteName = TaskUtil.GetTaskFlagPic(taskVO.type);
+		labTitle.text = TaskUtil.GetTaskTitleTrack(taskVO);
+		labDesc.text = TaskUtil.GetTaskDesc(taskVO);
+		((UILabel)labDesc).fontSize = 15;
+		if (isAcceptBranch())
+		{
+			((Component)sprType).gameObject.SetActive(false);
+			((Component)labTitle).gameObject.SetActive(false);
+			((Component)labDesc).transform.localPosition = new Vector3(-105f, 0f, descPos.z);
+			labDesc.text = labDesc.text.Replace("[41ff00]", "[ffffff]");
+			((UILabel)labDesc).fontSize = 17;
+			bgCell.spriteName = "z_rwldt1";
+			((UIWidget)bgCell).SetDimensions(250, 45);
+		}
+		else
+		{
+			((Component)sprType).gameObject.SetActive(true);
+			((Component)labTitle).gameObject.SetActive(true);
+			((Component)labDesc).transform.localPosition = descPos;
+			bgCell.spriteName = "renwulan_bg2";
+			((UIWidget)bgCell).SetDimensions(250, 55);
+		}
+		if (taskVO.type == TaskType.BRANCH && taskVO.state == TaskState.PROCESSING)
+		{
+			labTitle.text = labTitle.text.Replace("[fab900]", "[32a0fa]");
+		}
+		UpdateOneKeyState();
+		bool flag = !TaskManager.GetInstance().IsClickMouseID(TaskUtil.GetMouseID(taskVO));
+		if (!string.IsNullOrEmpty(TaskManager.GetInstance().waitDoMainID) && TaskManager.GetInstance().waitDoMainID == taskVO.id)
+		{
+			ForceSetMouseEffect(flag);
+		}
+		else
+		{
+			UpdateMouseEffect(flag);
+		}
+		bool flag2 = !string.IsNullOrEmpty(TaskManager.GetInstance().lastTrackTaskID) && TaskManager.GetInstance().lastTrackTaskID == taskVO.id;
+		if (OnSelectCell != null && flag2)
+		{
+			OnSelectCell(((Component)this).gameObject, false);
+		}
+	}
+
+	public bool isAcceptBranch()
+	{
+		if (taskVO.type == TaskType.BRANCH && taskVO.state == TaskState.ACCEPT)
+		{
+			return true;
+		}
+		return false;
+	}
+
+	private void FinishTask(GameObject go)
+	{
+		TaskManager.GetInstance().QuickFinish(taskVO);
+	}
+
+	private void UpdateMousePos()
+	{
+		if (taskVO != null && !((Object)(object)mouse == (Object)null))
+		{
+			if (taskVO.fingerType == TaskFingerType.QuickReach)
+			{
+				mouse.transform.localPosition = new Vector3(-115f, 0f, 0f);
+			}
+			else
+			{
+				mouse.transform.localPosition = new Vector3(0f, 0f, 0f);
+			}
+		}
+	}
+
+	public void OnDestroy()
+	{
+		if (OnDelCell != null)
+		{
+			OnDelCell(((Component)this).gameObject);
+		}
+		isCreated = false;
+	}
+
+	public string GetCurTaskID()
+	{
+		return taskVO.id;
+	}
+
+	public void SetMouseState(bool isShow)
+	{
+		if ((Object)(object)mouse == (Object)null)
+		{
+			return;
+		}
+		if (!isShow)
+		{
+			mouse.gameObject.SetActive(false);
+		}
+		else
+		{
+			bool flag = !TaskManager.GetInstance().IsClickMouseID(TaskUtil.GetMouseID(taskVO));
+			if (taskVO.fingerType != TaskFingerType.Off && flag)
+			{
+				mouse.gameObject.SetActive(true);
+			}
+			if (!TaskManager.GetInstance().isshowFinger && (Object)(object)mouse != (Object)null)
+			{
+				((Component)mouse.transform.FindChild("plane 1")).gameObject.SetActive(false);
+			}
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+namespace AssemblyCSharp
+{
+	public class ToolPlayer:ThingPlayer
+	{
+		public ToolPlayer()
+		{
+			FrameTimerManager.getInstance().remove(frameScript);
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using com.game.manager;
+using Com.Game.Data;
+using com.game.vo;
+using com.game.utils;
+using PureMVC.Interfaces;
+using PureMVC.Patterns;
+using AssemblyCSharp;
+
+/// <summary>
+/// 竞技场信息界面
+/// </summary>
+public class ArenaInfoPanel : BaseCopyInfoPanel {
+	protected override void registerMediator() {
+		AppFacade.getInstance().RegisterMediator(new ArenaInfoMediator(this));
+	}
+	
+	protected override void removeMediator() { 
+		AppFacade.getInstance().RemoveMediator(ArenaInfoMediator.NAME);
+	}
+
+}

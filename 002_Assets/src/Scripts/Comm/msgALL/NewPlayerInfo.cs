@@ -1,0 +1,6 @@
+public class NewPlayerInfo : msg.PlayerInfo
+{
+    
+   public bool isAddFriend=false;
+   
+}

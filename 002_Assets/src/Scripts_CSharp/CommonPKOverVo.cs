@@ -1,0 +1,6 @@
+public class CommonPKOverVO
+{
+	public msg.CopyWinResult result;
+
+	public msg.BaseInfo baseTargetInfo;
+}

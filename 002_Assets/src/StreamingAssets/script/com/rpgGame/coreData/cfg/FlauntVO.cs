@@ -1,0 +1,6 @@
+public class FlauntVO{
+	public int type=0;
+	public byte[] msg = null;
+	public long flaunt_id;
+	public PetSkillInfoVO petskillvo;
+}

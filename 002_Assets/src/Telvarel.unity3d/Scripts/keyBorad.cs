@@ -1,0 +1,98 @@
+using UnityEngine;
+using AssemblyCSharp;
+
+public class KeyBorad : MonoBehaviour {
+
+	void Start () {
+	}
+
+
+	void complete(AssemblyCSharp.LoadParam param){
+		AssetBundle assetbundle = param.assetbundle;
+	}
+
+	private bool isShow = false;
+
+
+	private bool beStop = false;
+
+	// Update is called once per frame
+	void Update () {
+
+		if (beStop) {
+			return;
+		}
+
+		if(RuntimePlatform.Android==Application.platform || RuntimePlatform.IPhonePlayer == Application.platform)
+		{
+			beStop =true;
+		}else{
+			beStop =false;
+		}
+
+		if(Input.GetKey (KeyCode.LeftShift) && Input.GetKeyUp (KeyCode.T)) {
+			AppFacade.getInstance ().SendNotification ("menuOpen", new ModuleParam ("test", 0, 0));
+		}
+
+
+
+
+
+		if(Input.GetKeyUp (KeyCode.A)) {
+		}
+		
+		if(Input.GetKeyUp (KeyCode.B)) {
+			}
+		 
+			if(Input.GetKeyUp (KeyCode.P)) {
+				}
+
+				if (Input.GetKeyUp (KeyCode.F5)) {
+						ReLoginManager.reLogin ();
+				}
+		
+				if (Input.GetKeyUp (KeyCode.V) && Input.GetKey (KeyCode.LeftAlt)) {
+						FloatTextControl.Show ("Version：" + Version.SHOW_VERSION, 2);
+				}
+		
+				if (Input.GetKeyUp (KeyCode.U) && Input.GetKey (KeyCode.LeftAlt)) {
+						FloatTextControl.Show ("res address：" + UrlManager.getUrl (), 2);
+				}
+		
+				if (Input.GetKeyUp (KeyCode.F5)
+						&& Input.GetKey (KeyCode.LeftAlt)) {
+						RoleUtil.isChargeRole = true;
+						ReLoginManager.backRoleList ();
+				}
+		
+}
+		
+		private void loadCompleted (AssemblyCSharp.LoadParam param)
+		{
+		
+				GameObject obj2 = (GameObject)UnityEngine.Object.Instantiate (param.assetbundle.Load ("506000016", typeof(GameObject)));
+				obj2.transform.parent = transform.Find ("Anchor"); 
+				obj2.transform.localRotation = new Quaternion ();
+		
+		
+				obj2.transform.localScale = Vector3.one;
+				obj2.transform.localPosition = Vector3.one;
+				obj2.AddComponent<AnimationListener> ();
+		}
+
+		bool show = false;
+
+		string fun = "";
+		
+		void OnGUI ()
+		{
+		//Reference the string that you display.
+				if (!show)
+						return;
+				fun = GUILayout.TextField (fun);
+		}
+		
+		private void onLoginSuccess ()
+		{
+		}
+}

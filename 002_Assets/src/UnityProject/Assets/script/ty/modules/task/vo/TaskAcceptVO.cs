@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Assets.script.ty.modules.task.vo
+{
+    class TaskAcceptVO
+    {
+    }
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+using AssemblyCSharp;
+
+
+public class TaskData : IComparable
+{
+    public int id;
+    public int level;
+    public TaskType type;
+    public TaskState state;
+    public TaskKind kind;
+    public TaskAwardData awardData;
+    public System.Object stepData;
+    public int nextID;
+    public int acceptNPC;
+    public int talkIDAccept;
+    public int finishNPC;
+    public int talkIDFinish;
+    public TaskFinishType finishType = TaskFinishType.MANUAL;
+
+    public int CompareTo(object obj)
+    {
+        TaskData vo = (TaskData)obj;
+        if (type == TaskType.MAIN)
+            return 1;
+        else if (vo.type == TaskType.MAIN)
+            return -1;
+        else if (state > vo.state)
+        {
+            return 1;
+        }
+        else if (state == vo.state)
+        {
+            if (id > vo.id)
+                return 1;
+            else
+                return -1;
+        }
+        else
+            return 0;
+    }
+}

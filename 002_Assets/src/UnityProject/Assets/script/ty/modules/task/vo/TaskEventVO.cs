@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TaskEventVO
+{
+    public int type;
+    public System.Object data;
+}

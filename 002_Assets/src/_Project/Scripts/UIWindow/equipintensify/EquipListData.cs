@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EquipListData {
+	public EquipVO equipVo;
+	public HandleType type;
+}

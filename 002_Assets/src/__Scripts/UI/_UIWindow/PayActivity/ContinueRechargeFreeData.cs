@@ -1,0 +1,15 @@
+using cn.sharesdk.unity3d;
+using UnityEngine;
+using PureMVC.Interfaces;
+using PureMVC.Patterns;
+using MathLib;
+
+public class ContinueRechargeFreeData
+{
+    public int number = 0;
+    public ToolVO ContinueRechargeItem_one;
+    public ContinueRechargeFreeData()
+    {
+
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using Proto;
+using AssemblyCSharp;
+
+public class FayinWindow : Window
+{ 
+}

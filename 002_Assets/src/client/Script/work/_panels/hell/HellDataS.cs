@@ -1,0 +1,7 @@
+public class HellYuLingDataVO {
+	
+}
+
+public class HellYuLingVO : HellDaLuoVO {
+	
+}

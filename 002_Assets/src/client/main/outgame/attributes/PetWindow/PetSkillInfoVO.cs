@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+public class PetSkillInfoVO
+{
+    public int type;
+    public Proto.ProtoBeastSkill petskillInfo;
+}

@@ -1,0 +1,43 @@
+using AssemblyCSharp;
+using UnityEngine;
+
+public class TabbedTest2 : MonoBehaviour, ITabbed
+{
+	private Button button;
+
+	void Start()
+	{
+		createChildren();
+	}
+	protected void createChildren()
+	{
+		this.gameObject.transform.localScale = Vector3.one;
+
+		button = UICreate.createButton(this.gameObject, "button", 0, 0, 154, 56, 28);
+		button.setLocation(150, -100,-10);
+		button.setSize(150, 30);
+		button.setText("list button");
+	}
+	public void init()
+	{
+	}
+	public void dispose()
+	{        
+	}
+    /// <summary>
+    /// 是否创建 
+    /// </summary>
+    /// <returns></returns>
+    public bool isCreated()
+    {
+        return true;
+    }
+	public string getTitle()
+	{
+		return LanUtil.getValue(110212);
+	}
+	public string getEnglishTitle()
+    {
+		return "tab2";
+	}
+}

@@ -1,0 +1,11 @@
+namespace AssemblyCSharp
+{
+    public class TopRightPanel
+    {
+        public TopRightPanel()
+        {
+        }
+
+
+    }
+}

@@ -1,0 +1,11 @@
+namespace AssemblyCSharp
+{
+	public class IconVo
+	{
+		public string type;
+		
+		public object data;
+		
+		public bool isRemove = true;
+	}
+}

@@ -1,0 +1,8 @@
+public class FactionBattleVSItemVO
+{
+	public msg.FactionAgainst againstData;
+	public msg.FactionGroup groupData;
+	public FactionBattleVSItemVO ()
+	{
+	}
+}

@@ -1,0 +1,45 @@
+using AssemblyCSharp;
+using UnityEngine;
+
+public class DeliveryPanel : MonoBehaviour
+{
+	private UISprite bgSprite;
+	private UILabel timeLabel;
+	private UILabel progressLabel;
+	
+	public static DeliveryPanel instance;
+	
+	public DeliveryPanel()
+	{
+		instance = this;
+	}
+	
+	private void Start()
+	{
+		bgSprite = UICreate.createUISprite (gameObject, "Set_danxuanbg", 0, 0);
+		bgSprite.SetDimensions (240, 80);
+		bgSprite.transform.localPosition = new Vector3 (159, -110, 2);
+		bgSprite.name = "BgSprite";
+		
+		timeLabel = UICreate.createLabel (bgSprite.gameObject, "label");
+		timeLabel.depth = NGUITools.CalculateNextDepth(bgSprite.gameObject);
+		timeLabel.name = "TimeLabel";
+		timeLabel.pivot = UIWidget.Pivot.Center;
+		timeLabel.transform.localPosition = new Vector3 (0, 10, 0);
+		timeLabel.text = string.Format(LanUtil.getValue(102425),"0:0");
+		timeLabel.color = Color.white;
+
+		progressLabel = UICreate.createLabel (bgSprite.gameObject, string.Format (LanUtil.getValue (102426), 0));
+		progressLabel.depth = NGUITools.CalculateNextDepth(bgSprite.gameObject);
+		progressLabel.name = "ProgressLabel";
+		progressLabel.pivot = UIWidget.Pivot.Center;
+		progressLabel.transform.localPosition = new Vector3 (0, -20, 0);
+		progressLabel.color = Color.white;
+	}
+	
+	public void SetData(int leftTime,int progerss)
+	{
+		timeLabel.text = string.Format (LanUtil.getValue (102425), TimeTransform.getInstance().transSeconds5(leftTime));
+		progressLabel.text = string.Format (LanUtil.getValue (102426), progerss);
+	}
+}

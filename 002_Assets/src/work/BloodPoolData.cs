@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BloodPoolData
+{
+	public int MaxHp;
+
+	public int currentHp ;
+}

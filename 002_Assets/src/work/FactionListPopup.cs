@@ -1,0 +1,89 @@
+using AssemblyCSharp;
+using Proto;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class FactionListPopup : Window
+{
+	private DragList lstFaction;
+
+	private int currentPageIndex = 1;
+
+	private int totalPage = 1;
+
+	protected override void OnStart()
+	{
+		this.gameObject.name = "factionListPopup";
+		this.setSize(1000, 570);
+		AppFacade.getInstance().RegisterMediator(new FactionListMediator(this));
+		this.initUI();
+	}
+
+	private void initUI()
+	{
+		this.content.transform.localPosition = new Vector3(178f, -121f, 0f);
+		UISprite uISprite = UICreate.createUISprite(this.content, "defaultBaseboard2", 319f, -205f, null, null);
+		uISprite.SetDimensions(920, 475);
+		UISprite uISprite2 = UICreate.createUISprite(this.content, "titleBg4", 323f, 6f, null, null);
+		uISprite2.SetDimensions(845, 36);
+		uISprite2.depth = 2;
+		UILabel uILabel = UICreate.createLabel(this.content, LanUtil.getValue(110267), -32, 7, 100, 30, 20);
+		uILabel.depth = 3;
+		UISprite uISprite3 = UICreate.createUISprite(this.content, "defaultBaseboard6", 318f, -220f, null, null);
+		uISprite3.SetDimensions(885, 409);
+		uISprite3.depth = 2;
+		this.lstFaction = new DragList(base.gameObject, new Vector4(0f, -188f, 862f, 440f), DragList.Horizontal, "dragList");
+		this.lstFaction.setCell<FactionLisCell>(70, 580, 1, 1, 0f, 0);
+		this.lstFaction.setLocation(497, -169, 0);
+		this.lstFaction.setBarVisible(false);
+		this.lstFaction.isNeedToLoadNextData = true;
+		this.lstFaction.autoRefreshNextPageCallBack = new VoidCallback(this.refreshCallBack);
+		this.lstFaction.setAutoRefreshPos(323, -435);
+		this.lstFaction.depth = base.getParentDepth() + 1;
+		this.reqData();
+	}
+
+	public void refreshCallBack()
+	{
+		this.currentPageIndex++;
+		if (this.currentPageIndex <= this.totalPage)
+		{
+			this.reqData();
+		}
+		else
+		{
+			OperateAlert.getInstance().show(LanUtil.getValue(7));
+		}
+	}
+
+	public void reqData()
+	{
+		AppFacade.getInstance().SendNotification("sCrystal_FactionList", this.currentPageIndex);
+	}
+
+	public void setData(Proto50100633 data)
+	{
+		this.currentPageIndex = data.page_index;
+		this.totalPage = data.total_page;
+		List<object> list = new List<object>();
+		for (int i = 0; i < data.league_set.Count; i++)
+		{
+			list.Add(data.league_set[i]);
+		}
+		if (this.currentPageIndex == 1)
+		{
+			this.lstFaction.setListData(list);
+			this.lstFaction.dragable(this.totalPage > 1);
+		}
+		else
+		{
+			this.lstFaction.addNewData(list);
+		}
+		this.lstFaction.refresh();
+	}
+
+	public override void destroy()
+	{
+		base.destroy();
+	}
+}

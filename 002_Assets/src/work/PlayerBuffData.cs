@@ -1,0 +1,11 @@
+namespace AssemblyCSharp
+{
+	public class PlayerBuffData
+	{
+		public long id;
+
+		public string srcId;
+
+		public int value = 1;
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using AssemblyCSharp;
+
+namespace AssemblyCSharp
+{
+	public class SceneVo
+	{
+		public int sceneId;
+	}
+}

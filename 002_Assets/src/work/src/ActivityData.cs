@@ -1,0 +1,4 @@
+public class ActivityData : AssemblyCSharp.ThingData
+{
+    public object activityData;
+}

@@ -1,0 +1,11 @@
+namespace AssemblyCSharp
+{
+	public class ExitData : ScData
+	{
+		public int sceneId;
+		public int npcId;
+		public ExitData()
+		{
+		}
+	}
+}

@@ -1,0 +1,56 @@
+using AssemblyCSharp;
+using Module.Boss.Controller;
+using System.Collections;
+using UnityEngine;
+
+
+    public class ItemFour : BossBasePanel
+    {
+        public static bool is_fresh = false;
+        public static bool is_redpoint = false;
+
+
+        public override bool getRefresh()
+        {
+            return is_fresh;
+        }
+
+        protected override void SetRefresh(bool fresh)
+        {
+            base.SetRefresh(fresh);
+            is_fresh = fresh;
+        }
+
+        protected override void createChildren()
+        {
+            base.createChildren();
+            if (BossMainWindow.currentSelect != 0)
+            {
+                AppFacade.getInstance().SendNotification("sEnterBossPage");
+            }
+            else
+            {
+                Hashtable ht = new Hashtable();
+                ht.Add("first", true);
+                ht.Add("floor", this.getIndex());
+                AppFacade.getInstance().SendNotification("rEnterOtherPage", ht);
+            }
+            CheckNewbie();
+        }
+
+        public override int getIndex()
+        {
+            return 3;
+        }
+
+        public override string getTitle()
+        {
+            return LanUtil.getValue(110444);
+        }
+        /// <summary>
+        /// 新手
+        /// </summary>
+        private void CheckNewbie()
+        {
+        }
+    }
