@@ -47,7 +47,7 @@ namespace idlrpc {
         }
 
         public void getAchievementReward_async(MyString msg, int time_out = 10) {
-            __async(7, (Protocol)msg, this, time_out);
+            __async(7, (ProtoMessage)msg, this, time_out);
         }
 
         public delegate void reqAchievementOverview_responseHandler(AchievementOverview msg);

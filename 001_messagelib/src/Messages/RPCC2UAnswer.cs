@@ -18,7 +18,7 @@ namespace idlrpc {
         }
 
         public void chooseAnswer_async(ChooseInfo msg, int time_out = 10) {
-            __async(1, (Protocol)msg, this, time_out);
+            __async(1, (ProtoMessage)msg, this, time_out);
         }
 
         public void reqAnswerBoard_async(int time_out = 10) {

@@ -20,19 +20,19 @@ namespace idlrpc {
         }
 
         public void activateFashion_async(Int msg, int time_out = 10) {
-            __async(1, (Protocol)msg, this, time_out);
+            __async(1, (ProtoMessage)msg, this, time_out);
         }
 
         public void promoteFashion_async(Int msg, int time_out = 10) {
-            __async(2, (Protocol)msg, this, time_out);
+            __async(2, (ProtoMessage)msg, this, time_out);
         }
 
         public void resolveFashion_async(ResolveFashion msg, int time_out = 10) {
-            __async(3, (Protocol)msg, this, time_out);
+            __async(3, (ProtoMessage)msg, this, time_out);
         }
 
         public void changeFashion_async(ChangeFashion msg, int time_out = 10) {
-            __async(4, (Protocol)msg, this, time_out);
+            __async(4, (ProtoMessage)msg, this, time_out);
         }
 
         public delegate void reqFashionInfo_responseHandler(FashionInfo msg);

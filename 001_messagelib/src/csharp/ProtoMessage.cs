@@ -11,6 +11,9 @@ namespace msg
     {
         protected ProtoField[] m_field_list;
         protected UInt64 m_field_size;
+        // field types (EDataType) under the names some generated messages use
+        public const UInt64 PROTO_INT32 = EDataType.DT_INT32, PROTO_DOUBLE = EDataType.DT_DOUBLE, PROTO_STRING_UTF8 = EDataType.DT_STRING, PROTO_OBJECT = EDataType.DT_MESSAGE, PROTO_LIST_INT32 = EDataType.DT_ARRAY + EDataType.DT_INT32, PROTO_LIST_STRING_UTF8 = EDataType.DT_ARRAY + EDataType.DT_STRING, PROTO_LIST_OBJECT = EDataType.DT_ARRAY + EDataType.DT_MESSAGE;
+        protected const UInt64 FIELD_TYPE_INT32 = EDataType.DT_INT32, FIELD_TYPE_UINT32 = EDataType.DT_UINT32, FIELD_TYPE_STRING = EDataType.DT_STRING, FIELD_TYPE_BOOL = EDataType.DT_BOOL, ARRAY_TYPE_INT32 = EDataType.DT_ARRAY + EDataType.DT_INT32, ARRAY_TYPE_MESSAGE = EDataType.DT_ARRAY + EDataType.DT_MESSAGE;
 
         public void init_fields()
         {

@@ -1,5 +1,6 @@
 using System;
 using rpc;
+using Object = rpc.RpcObject;
 namespace idlrpc
 {
     public class RPCCUHuman : rpc.RpcObject

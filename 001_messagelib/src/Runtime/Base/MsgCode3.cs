@@ -1,4 +1,5 @@
 using System;
+using ProtoBuf = msg;
 using System.Collections.Generic;
 
 namespace msg{

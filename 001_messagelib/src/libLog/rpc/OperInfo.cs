@@ -11,7 +11,7 @@ namespace rpc
 		public ResponseHandler _response;
 		public ExceptionHandler _exception;
 		public RemoteHandler _remote;
-		public OperInfo(ResponseHandler response, RemoteHandler remote, ExceptionHandler exception)
+		public OperInfo(ResponseHandler response, RemoteHandler remote, ExceptionHandler exception = null)
 		{
 			_response = response;
 			_remote = remote;

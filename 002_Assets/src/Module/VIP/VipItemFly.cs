@@ -1,6 +1,4 @@
 using UnityEngine;
-using DragonBones;
-using dragonBones;
 
 public class VipItemFly : MonoBehaviour {
 

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using UniLinq;
 using Random = UnityEngine.Random;
 using msg;
 

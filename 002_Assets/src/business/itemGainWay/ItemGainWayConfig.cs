@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using AssemblyCSharp;
-using Charts;
 using UnityEngine;
 
 public class ItemGainWayConfig

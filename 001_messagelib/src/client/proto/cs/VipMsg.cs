@@ -1,6 +1,4 @@
 using System;
-using MessageLib;
-using MessageImp;
 
 
 namespace msg

@@ -5,7 +5,6 @@ using PureMVC.Patterns;
 
 
 
-using Spine;
 using MiniJSON;
 
 

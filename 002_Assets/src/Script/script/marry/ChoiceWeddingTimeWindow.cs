@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using AssemblyCSharp;
-using SimpleJson;
 
 //选择婚礼时间
 public class ChoiceWeddingTimeWindow : SubWindow

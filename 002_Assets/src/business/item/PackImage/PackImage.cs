@@ -1,7 +1,6 @@
 using System;
 using AssemblyCSharp;
 using UnityEngine;
-using Charts;
 using msg;
 
 public class PackImage : CoolDownImage

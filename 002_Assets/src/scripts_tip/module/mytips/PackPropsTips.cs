@@ -1,6 +1,5 @@
 using System;
 using AssemblyCSharp;
-using cn.sharesdk.unity3d;
 using msg;
 using SimpleFramework;
 using UnityEngine;

@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace msg
 {
-	public class ProtoField : IObjectInPool
+	public class ProtoField : EDataType, IObjectInPool
 	{
 
 		[StructLayout(LayoutKind.Explicit, Size=8)]

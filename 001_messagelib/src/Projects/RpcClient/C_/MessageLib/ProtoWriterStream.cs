@@ -8,6 +8,9 @@ namespace msg
 
 	public class ProtoWriterStream : IObjectInPool, IDisposable
 	{
+		// wire types (EProtoType), and field types (EDataType) under the names some generated messages use
+		public const ulong VARINT = EProtoType.VARINT, I64 = EProtoType.DOUBLE, LEN = EProtoType.STRING_OR_MESSAGE, I32 = EProtoType.FLOAT;
+		public const ulong WIRETYPE_VARINT = EDataType.DT_INT32, WIRETYPE_VARINT_DOUBLE = EDataType.DT_DOUBLE, WIRETYPE_ARRAY_INTEGER = EDataType.DT_ARRAY + EDataType.DT_INT32, WIRETYPE_ARRAY = EDataType.DT_ARRAY + EDataType.DT_DOUBLE;
 
 		public ProtoWriterStream()
 		{

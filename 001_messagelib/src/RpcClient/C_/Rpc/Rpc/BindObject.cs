@@ -22,11 +22,11 @@ namespace rpc
 		public void __back(Context cont, ByteArray buf)
 		{
 			switch (cont.dispatchStatus) {
-			case DispatchStatus.StatusOK:
+			case DispatchStatus.DispatchOK:
 				_rpcObject.__response (_oper, buf);
 				break;
-			case DispatchStatus.StatusUserException:
-				_rpcObject.__exception (_oper, (int)MProtocol.ReturnCode.RC_RpcError);
+			case DispatchStatus.DispatchException:
+				_rpcObject.__exception (_oper, DispatchStatus.DispatchException);
 				break;
 			default:
 				break;

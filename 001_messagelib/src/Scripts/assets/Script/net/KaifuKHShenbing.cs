@@ -1,9 +1,4 @@
 using System;
-using com.game;
-using com.game.module.kaifuqiandao;
-using com.net.interfaces;
-using com.u3d.bases.display.character;
-using Proto;
 using msg;
 
 namespace msg

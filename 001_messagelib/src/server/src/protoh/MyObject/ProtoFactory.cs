@@ -6,6 +6,7 @@ namespace msg
 
 	public class ProtoFactory
 	{
+		public class PROTO_DATA_TYPE : EDataType { } // the field types as some generated messages name them
 		private string[] m_sort_key_list;
 		private IPool[] m_sort_pool_list;
 		private static ProtoFactory _instance;

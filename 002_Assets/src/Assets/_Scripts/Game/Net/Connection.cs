@@ -175,6 +175,12 @@ namespace AssemblyCSharp
 
         protected void handler(byte[] ba)
         {
+            ByteCode bc = ByteCodeFrame.decode(ba);
+            if (bc != null)
+            {
+                MsgUtil.callFunc(bc.getTypeId().ToString(), bc);
+                return;
+            }
             rpc.ByteArray byteArray = new rpc.ByteArray(1);
             byteArray.writeBytes(ba, ba.Length);
             info.netNumber = byteArray.readShort();
@@ -237,6 +243,15 @@ namespace AssemblyCSharp
 
         public void sendMsg<T>(T msg)
         {
+            byte[] frame = ByteCodeFrame.encode(((ICmd)msg).getTypeId(), 0, msg is BaseCmd ? new byte[0] : MsgUtil.serialize(msg));
+            try
+            {
+                socket.Send(frame);
+            }
+            catch (Exception)
+            {
+                showReLoginTip("10003");
+            }
         }
 
         private void showReLoginTip(string msgKey)

@@ -14,7 +14,6 @@ using Protocol.Code;
 using Net.Share;
 using Protocol;
 using com.game.consts;
-using ProtoBuf.common;
 
 using com.game.sound;
 using msg;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using LitJson;
 using AssemblyCSharp;
 using ProtoBuf;
 

@@ -1,5 +1,4 @@
 using AssemblyCSharp;
-using DragonBones;
 using Proto;
 using System;
 using System.Collections;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using ty.game.events;
-using cn.sharesdk.unity3d;
 using msg;
 using AssemblyCSharp;
 

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using ty.game.events;
-using cn.sharesdk.unity3d;
 using AssemblyCSharp;
 
 public class HellTelvarelShiPanel : BasePanel

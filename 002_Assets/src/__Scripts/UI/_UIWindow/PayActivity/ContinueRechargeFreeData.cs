@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 using UnityEngine;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;

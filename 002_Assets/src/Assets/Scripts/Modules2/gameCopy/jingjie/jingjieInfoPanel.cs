@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using PureMVC.Patterns;
-using Mono.Xml;
 using LuaInterface;
 using msg;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using PureMVC.Patterns;
-using Mono.Xml;
 using LuaInterface;
 using msg;
 

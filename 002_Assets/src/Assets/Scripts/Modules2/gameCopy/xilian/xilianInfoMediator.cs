@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using Mono.Xml;
 
 public class xilianInfoMediator : Mediator
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
 using UnityEngine;
-using Scut;
 using LuaInterface;
 using AssemblyCSharp;
 using Object = UnityEngine.Object;

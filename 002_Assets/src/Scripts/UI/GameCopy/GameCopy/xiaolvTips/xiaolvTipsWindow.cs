@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using LitJson;
 using AssemblyCSharp;
 
 public class xiaolvTipsWindow : SubWindow

@@ -1,10 +1,4 @@
 using System;
-using com.game;
-using com.game.module.kaifuqiandao;
-using com.game.module.jizisongli;
-using com.net.interfaces;
-using com.u3d.bases.display.character;
-using Proto;
 using msg;
 
 namespace msg
