@@ -42,19 +42,19 @@ public class AudioUtil
 
     public static string getFileNameById(string id)
     {
-        return JsonUtil.getString(str: id + ".fileName", localObj: AudioUtil.getAudioConfig());
+        return JsonUtil.getString(key: id + ".fileName", data: AudioUtil.getAudioConfig());
     }
 
 
 
     public static int getLevelById(string id)
     {
-        return JsonUtil.getInt(str: id + ".level", localObj: AudioUtil.getAudioConfig());
+        return JsonUtil.getInt(key: id + ".level", data: AudioUtil.getAudioConfig());
     }
 
     public static int getPriorityById(string id)
     {
-        return JsonUtil.getInt(str: id + ".priority", localObj: AudioUtil.getAudioConfig());
+        return JsonUtil.getInt(key: id + ".priority", data: AudioUtil.getAudioConfig());
     }
 
     public static bool isFirstEnterGame = true;

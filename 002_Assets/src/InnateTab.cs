@@ -1,10 +1,6 @@
 using System;
 using UnityEngine;
 
-using Cross;
-using Com.Game.Module;
-using Com.Game.Utils;
-using Com.Game.Data;
 
 public class InnateTab : MonoBehaviour {
 	private UILabel innatevalueTxt;

@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using AssemblyCSharp;
-using Cross;
 
-using Com.Game.Module;
-using Com.Game.Utils;
-using Com.Game.Data;
 
 public class SkillInnateWindow : Window {
 	public static SkillInnateWindow instance;

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
 using Proto;
-using IxnorenVoice;
-using IXNOREN;
 using AssemblyCSharp;
 
 public class chatLinkEvent : MonoBehaviour 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using PureMVC.Patterns;
+using Proto;
 public class OpenBoxMediator:Mediator
     {
         public new const string NAME = "OpenBoxMediator";

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Cross;
 using UnityEngine;
 using AssemblyCSharp;
-using Module.Log;
 
 public class NewBieManager
 {

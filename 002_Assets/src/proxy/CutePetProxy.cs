@@ -248,7 +248,7 @@ namespace AssemblyCSharp
         private static void cheackpetstonered()
         {
             //提升宠物等级，若是满足装备3、4、5需求，则灵石tab栏初始化红点
-            DragInfoVO vo = PackListUtil.getInstance().getDragInfoVO("3230030010001", true);
+            PackInfoVO vo = PackListUtil.getInstance().getDragInfoVO("3230030010001", true);
             if (vo.counts > 0 && MountAndPetDataCenter.MWServerData.grade >= 4)
             {
                 RedPointManager.GetInstance().SetState(63, true);

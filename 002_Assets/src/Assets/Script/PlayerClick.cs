@@ -4,7 +4,6 @@ using com.game.module.ActionComponse;
 using com.game.vo;
 using com.game.vo.map;
 using thing.animal.data;
-using MyGame;
 using com.game.data;
 using com.game.manager;
 using com.game.module.fight.vo;

@@ -1,6 +1,3 @@
-using DeviceInfo;
-using DisplayObject;
-using Rennolia.Game;
 using msg;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;

@@ -1,4 +1,3 @@
-using DeviceInfo;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,7 +1,4 @@
 using AssemblyCSharp;
-using DeviceInfo;
-using DisplayObject;
-using Rennolia.Game;
 using msg;
 using rpc;
 using idlrpc;

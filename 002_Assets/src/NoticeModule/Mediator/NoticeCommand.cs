@@ -1,8 +1,6 @@
 using UnityEngine;
-using Module.Log;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using Cross;
 namespace AssemblyCSharp
 {
 	public class NoticeCommand : SimpleCommand

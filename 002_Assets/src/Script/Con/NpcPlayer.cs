@@ -1,5 +1,4 @@
 using UnityEngine;
-using Cross;
 namespace AssemblyCSharp
 {
 	public class NpcPlayer :AnimalPlayer
@@ -110,9 +109,9 @@ namespace AssemblyCSharp
 			
 			if (anData.cid == "810850099") {
 				if (Vector2.Distance (pos, currentPoint) <= 80 && ObtainTreasureManager.getinstance ().bigCrystalTimes <= 0) {
-					Rennolia.Game.RolePlayer.getInstance ().setHeadIcon (2);
+					RolePlayer.getInstance ().setHeadIcon (2);
 				} else {
-					Rennolia.Game.RolePlayer.getInstance ().setHeadIcon (0);
+					RolePlayer.getInstance ().setHeadIcon (0);
 				}
 			}
 			

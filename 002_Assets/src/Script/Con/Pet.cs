@@ -1,10 +1,8 @@
 using System;
 using UnityEngine;
-using Cross;
 using System.Collections;
 using System.Collections.Generic;
 using Game.UI.UIPanel.TextMesh;
-using Rennolia.Game;
 using Game.UI.UIPanel;
 
 namespace AssemblyCSharp
@@ -379,7 +377,7 @@ namespace AssemblyCSharp
 		
         public MyPet():base(){}
 
-        public override void loadBodyComplete(Cross.LoadParam param)
+        public override void loadBodyComplete(LoadParam param)
         {
             if (!this.isLoading) { return; }
             base.loadBodyComplete(param);

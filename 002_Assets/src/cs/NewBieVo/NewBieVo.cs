@@ -1,4 +1,3 @@
-using Cross;
 
 namespace AssemblyCSharp
 {

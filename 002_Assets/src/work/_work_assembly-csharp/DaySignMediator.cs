@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using AssemblyCSharp.jsonDate;
 using UnityEngine;
 using PureMVC.Interfaces;
-using Message;
 using AssemblyCSharp;
 
 public class DaySignMediator : Mediator

@@ -4,7 +4,6 @@ using UnityEngine;
 using AssemblyCSharp;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using Message;
 
 public class GoldInrestData
 {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Cross;
 using Object = UnityEngine.Object;
 using System.Collections.Generic;
 using AssemblyCSharp;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Cross;
 using System.Collections.Generic;
 using PureMVC.Interfaces;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Cross;
 using PureMVC.Interfaces;
 using UnityEngine;
 using AssemblyCSharp;

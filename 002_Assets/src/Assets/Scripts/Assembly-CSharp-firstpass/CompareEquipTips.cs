@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Message;
 using AssemblyCSharp;
 
 public class CompareEquipTips : EquipTips

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Message;
 using AssemblyCSharp;
 
 public class CoupleMallFashionTips : TipsBase

@@ -1,8 +1,6 @@
 using UnityEngine;
 using ccU3DEngine;
 using msg;
-using Ixlarel.Asset;
-using Ixlarel.Assets.SubAssets;
 using AssemblyCSharp;
 
 public class DesignationAttrWindow : SubWindow

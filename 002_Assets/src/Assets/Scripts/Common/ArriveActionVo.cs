@@ -1,10 +1,5 @@
 using UnityEngine;
 
-using Welrovo.Util;
-using ModuleMainUI;
-using WelrovoEngine.Core;
-using Welrovo.GameData;
-using Welrovo.Game;
 
 namespace AssemblyCSharp
 {

@@ -1,8 +1,6 @@
 using System;	
-using Welrovo.Util;
 using System.Collections.Generic;
 
-using Assets.Scripts.Common.Util;
 
 public class Lang
 {

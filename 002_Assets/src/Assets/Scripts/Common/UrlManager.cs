@@ -1,8 +1,6 @@
 using System;	
-using Welrovo.Util;
 
 using AssemblyCSharp;
-using Welrovo.Game;
 using UnityEngine;
 
 /// <summary>

@@ -5,7 +5,6 @@ using com.game.module.manager;
 using com.game.module.test;
 using com.game.utils;
 using com.game.vo;
-using Cross;
 using msg;
 using System;
 using System.Collections.Generic;

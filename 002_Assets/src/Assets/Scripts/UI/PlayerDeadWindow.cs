@@ -189,7 +189,7 @@ public class PlayerDeadWindow : Window {
 	/// </summary>
 	/// <param name="gameObject"></param>
 	void onitemBtnClick(GameObject gameObject) {
-		DragInfoVO vo = PackListUtil.getInstance ().getDragInfoVO ("200000016", true);
+		PackInfoVO vo = PackListUtil.getInstance ().getDragInfoVO ("200000016", true);
 		if (vo.counts == 0) {
 			bool isShow = true;
 			if (!NoMoreTipsWindow.tipsDic2.TryGetValue ("bubenReveive", out isShow) || !isShow) {

@@ -248,7 +248,7 @@ public class AreaWindow : Window
             this.clearCoolTimeBtn.setSize(95, 53);
             this.clearCoolTimeBtn.setLocation(239, -338, -10);
             this.clearCoolTimeBtn.onClick = new UIEventListener.VoidDelegate(onclearCoolTimeBtnClick);
-            this.clearCoolTimeBtn.effectStyle(UITipText.Effect.Outline8, new Color(0.3764706f, 0.14117648f, 0, 1));
+            this.clearCoolTimeBtn.effectStyle(UILabel.Effect.Outline8, new Color(0.3764706f, 0.14117648f, 0, 1));
             this.clearCoolTimeBtn.setDepth(3);
             this.clearCoolTimeBtn.FontSize = 24;
             this.clearCoolTimeBtn.enabled = false;
@@ -262,7 +262,7 @@ public class AreaWindow : Window
             this.rewardBtn.setSize(95, 53);
             this.rewardBtn.setLocation(596, -521, -10);
             this.rewardBtn.onClick = new UIEventListener.VoidDelegate(onRewardClick);
-            this.rewardBtn.effectStyle(UITipText.Effect.Outline8, new Color(0.3764706f, 0.14117648f, 0, 1));
+            this.rewardBtn.effectStyle(UILabel.Effect.Outline8, new Color(0.3764706f, 0.14117648f, 0, 1));
             this.rewardBtn.setDepth(3);
             this.rewardBtn.FontSize = 24;
         }

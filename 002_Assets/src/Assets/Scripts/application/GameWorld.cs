@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using Renvoro.Puremvc;
 using LuaInterface;
 using UnityEngine;
 using Protocol;

@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using DataTable;
-using SPacket;
-using CSProtocol;
 using System.Collections;
 
 namespace AssemblyCSharp

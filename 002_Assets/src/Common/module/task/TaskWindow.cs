@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Net;
-using Config;
 using AssemblyCSharp;
 
 /// <summary>
@@ -200,14 +198,14 @@ public class TaskWindow : Window
     {
         TaskVO mainTask;
         string curMainTaskID = "";
-        var ls = Net.TaskManager.GetInstance().GetTaskList(Net.TaskType.MAIN);
+        var ls = TaskManager.GetInstance().GetTaskList(TaskType.MAIN);
         if (ls.Count == 0)
             return "";
 
         mainTask = ls[0];
         curMainTaskID = mainTask.id;
         var preID = mainTask.preID;
-        var config = Config.TaskConfig.GetConfig(curMainTaskID);
+        var config = TaskConfig.GetConfig(curMainTaskID);
         int hellID = JsonUtil.getInt(config, "hell_id");
 
         var voHell = HellConfig.GetVOTelvarelShi(hellID);
@@ -219,14 +217,14 @@ public class TaskWindow : Window
 
     private void OnBtnClick(GameObject go)
     {
-        var voCurTask = Net.TaskManager.GetInstance().GetTaskList().Find(t => t.id == curTaskID);
+        var voCurTask = TaskManager.GetInstance().GetTaskList().Find(t => t.id == curTaskID);
         if (voCurTask != null && voCurTask.state == TaskState.UNACCEPT)
         {
             AssemblyCSharp.AppFacade.getInstance().SendNotification("menuOpen", new AssemblyCSharp.ModuleParam("mapWorld", 0, 0, null, null));
         }
         else
         {
-            Net.TaskManager.GetInstance().DoTask(curTaskID);
+            TaskManager.GetInstance().DoTask(curTaskID);
         }
         destroy();
     }
@@ -253,7 +251,7 @@ public class TaskWindow : Window
     {
         bool autoSelect = false;
         // 主线
-        var mainTasks = TaskManager.GetInstance().GetTaskList(PTask.TaskType.MAIN);
+        var mainTasks = TaskManager.GetInstance().GetTaskList(TaskType.MAIN);
         if (mainTasks.Count > 0)
             SetMain(mainTasks[0]);
         else
@@ -261,7 +259,7 @@ public class TaskWindow : Window
 
         autoSelect = true;
         // 支线
-        List<TaskVO> branchTasks = TaskManager.GetInstance().GetTaskList(PTask.TaskType.BRANCH);
+        List<TaskVO> branchTasks = TaskManager.GetInstance().GetTaskList(TaskType.BRANCH);
         branchTasks.Sort(); // 开放在前 
         SetBranch(branchTasks, autoSelect);
     }
@@ -568,7 +566,7 @@ public class TaskWindow : Window
                     anim.style = UITweener.Style.PingPong;
                     if (isReach)
                     {
-                        var reachVO = PTask.TaskUtil.CreateReachVO(taskVO);
+                        var reachVO = TaskUtil.CreateReachVO(taskVO);
                         reachItem.SetData(reachVO);
                     }
                 }
@@ -578,7 +576,7 @@ public class TaskWindow : Window
                 reachItem.gameObject.SetActive(isReach);
                 if (isReach)
                 {
-                    var reachVO = PTask.TaskUtil.CreateReachVO(taskVO);
+                    var reachVO = TaskUtil.CreateReachVO(taskVO);
                     reachItem.SetData(reachVO);
                 }
             }

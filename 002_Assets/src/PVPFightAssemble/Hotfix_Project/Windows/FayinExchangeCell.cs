@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using AssemblyCSharp;
-using Cross;
 
 public class FayinExchangeCell : DragListCell {
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using AssemblyCSharp;
 using com.game.module.test;
 using com.game.Public.Message;
-using Module.Log;
 using com.game.module.ViP;
 
 public class GoldInrestWindow : Window

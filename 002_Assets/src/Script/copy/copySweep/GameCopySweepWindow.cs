@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using AssemblyCSharp;
-using Games.GlobeDefine;
 using msg;
 // 关卡扫荡
 public class GameCopySweepWindow : SubWindow {

@@ -2,8 +2,6 @@ namespace AssemblyCSharp
 {
 	using System.Collections.Generic;
 	using UnityEngine;
-	using Cross;
-	using Module.Log;
 	using PureMVC.Patterns;
 	using PureMVC.Interfaces;
 	using msg;

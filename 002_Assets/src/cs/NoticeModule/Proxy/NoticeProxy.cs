@@ -1,8 +1,6 @@
 namespace AssemblyCSharp
 {
 	using UnityEngine;
-	using Cross;
-	using Module.Log;
 	using PureMVC.Patterns;
 	using PureMVC.Interfaces;
 	using ObjectEvent;

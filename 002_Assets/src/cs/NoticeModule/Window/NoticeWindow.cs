@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using Cross;
 
 
 namespace AssemblyCSharp

@@ -3,7 +3,6 @@ using PureMVC.Patterns;
 using PureMVC.Interfaces;
 using Proto;
 using MiniJSON;
-using Rennolia.Game;
 
 namespace AssemblyCSharp
 {

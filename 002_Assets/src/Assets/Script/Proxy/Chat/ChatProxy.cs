@@ -19,7 +19,7 @@ public class ChatProxy : Proxy
 	public ChatProxy():base(NAME)
 	{
 		instances = this;
-		IMainConnection _mainconn = ConnectionManager.getConnection(ConnectionManager.DEFAULT) as IMainConnection;
+		IConnection _mainconn = ConnectionManager.getConnection(ConnectionManager.DEFAULT) as IConnection;
 		
 		serverCon = ConnectionManager.getConnection("default");
 

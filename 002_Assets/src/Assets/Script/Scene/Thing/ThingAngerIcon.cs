@@ -1,9 +1,7 @@
 using UnityEngine;
 
-using MyGame;
 
 using com.galderix.Utils;
-using Utils;
 
 public class ThingAngerIcon : MonoBehaviour
 {

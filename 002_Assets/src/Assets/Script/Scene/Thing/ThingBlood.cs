@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using MyGame;
 
 using com.galderix.Utils;
 

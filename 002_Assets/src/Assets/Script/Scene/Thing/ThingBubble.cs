@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using MyGame;
 
 using com.game;
 

@@ -4,8 +4,6 @@ using msg;
 using PureMVC.Patterns;
 using AssemblyCSharp;
 using rpc;
-using Rennolia.Game;
-using DeviceInfo;
 using idlrpc;
 
 public class ArtifactProxy : Proxy

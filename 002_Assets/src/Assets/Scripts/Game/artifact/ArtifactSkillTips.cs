@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using DisplayObject;
 
 public class ArtifactSkillTips : HintWindow
 {

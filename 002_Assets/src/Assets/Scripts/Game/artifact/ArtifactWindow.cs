@@ -2,8 +2,6 @@ using System;
 using AssemblyCSharp;
 using UnityEngine;
 
-using Rennolia.Game;
-using DisplayObject;
 
 using msg;
 using PureMVC.Interfaces;

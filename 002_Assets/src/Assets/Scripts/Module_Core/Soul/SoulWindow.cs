@@ -1,11 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Module.Log;
-using Games.GlobeDefine;
-using Games.Global;
 using Proto;
-using GCGame;
-using GCGame.Table;
 using AssemblyCSharp;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Module.Log;
 using UnityEngine;
 
 public class ArenaPKWindow : FullWindow

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using AssemblyCSharp;
 using Proto;
-using Module.Log;
 
 using UnityEngine;
 

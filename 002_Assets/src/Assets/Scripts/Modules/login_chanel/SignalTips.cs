@@ -1,5 +1,4 @@
 using UnityEngine;
-using CodeScheme.DebugScheme.Singleton;
 
 /// <summary>
 /// 信号强度的逻辑实现

@@ -1,6 +1,5 @@
 using UnityEngine;
 using AssemblyCSharp;
-using GameMessage;
 public class MyAlert : NewSubWindow
 {
     private int windowDepth = 0;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System;
 using AssemblyCSharp;
 using strings;
-using Cross;
 
 public class WingRefinWindow : Window {
 

@@ -1,4 +1,3 @@
-using MessageID;
 using System;
 
 public class CoupleMallPropsTips : PropsTips

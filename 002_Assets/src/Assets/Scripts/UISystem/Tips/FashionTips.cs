@@ -1,5 +1,3 @@
-using Message.Public;
-using MessageID;
 using System;
 
 public class FashionTips : TipsBase

@@ -1,4 +1,3 @@
-using MessageID;
 
 public class PropsTips : TipsBase
 {

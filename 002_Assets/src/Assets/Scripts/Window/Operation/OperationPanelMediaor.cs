@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
-using Net;
 using System.Collections.Generic;
 using msg;
 

@@ -66,7 +66,7 @@ public class AuctionWindow : Window
     protected override void OnLaterStart()
     {
         base.OnLaterStart();
-        TitleBar.gameObject.SetActive(true);
+        abv.gameObject.SetActive(true);
         ChangeSprTitleTxt(LanUtil.getValue(LanUtil.getValue(310091)));
         depth = getParentDepth();
     }

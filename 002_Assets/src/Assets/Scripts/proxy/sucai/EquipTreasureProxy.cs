@@ -7,7 +7,6 @@ using AssemblyCSharp;
 using com.game.module.test;
 using idlrpc;
 using rpc;
-using Module.Log;
 
 public class EquipTreasureProxy : Proxy
 {

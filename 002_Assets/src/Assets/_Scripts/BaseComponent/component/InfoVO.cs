@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Proto;
-using Module.Log;
 using AssemblyCSharp;
 /// <summary>
 /// 获取小对象数据

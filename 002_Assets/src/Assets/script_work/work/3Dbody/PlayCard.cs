@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using AssemblyCSharp;
-using DataTable;
 /// <summary>
 /// 玩法的抽奖的牌子
 /// </summary>

@@ -2,7 +2,6 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using System.Collections.Generic;
 using Proto;
-using IXNOREN;
 using ICSharpCode.SharpZipLib.GZip;
 
 public class chatContainer : MonoBehaviour

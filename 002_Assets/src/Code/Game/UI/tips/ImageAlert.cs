@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using AssemblyCSharp.Code.Configs;
 using AssemblyCSharp;
 
 public class ImageAlert

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.game.manager;
-using Com.Game.Data;
 using com.game.vo;
 using com.game.utils;
 using PureMVC.Interfaces;

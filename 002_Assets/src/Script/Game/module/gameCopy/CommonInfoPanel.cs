@@ -1,11 +1,9 @@
 using UnityEngine;
 using com.game.manager;
-using Com.Game.Data;
 using com.game.vo;
 using com.game.utils;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using Com.Game.Module;
 using AssemblyCSharp;
 
 /// <summary>

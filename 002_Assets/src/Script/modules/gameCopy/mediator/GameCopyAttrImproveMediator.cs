@@ -11,7 +11,6 @@ using System;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using Protocol.Code;
-using Net.Share;
 using Protocol;
 using com.game.consts;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Linq.Expressions;
 using System.Collections.Generic;
-using Module.Pool;
 using AssemblyCSharp;
 
 //巅峰之上面板

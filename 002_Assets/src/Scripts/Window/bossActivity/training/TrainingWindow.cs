@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using AssemblyCSharp;
 using Proto;
-using Module.Log;
 
 public class TrainingWindow : Window
 {

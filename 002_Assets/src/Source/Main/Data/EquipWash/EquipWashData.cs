@@ -4,7 +4,6 @@ using PushMessageHandler;
 using log4net;
 using MiniJSON;
 using msg;
-using Rennolia.Game;
 
 public class EquipWashData
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Message;
 using msg;
-using GCGame.Table;
 using client_tools;
 using AssemblyCSharp;
 

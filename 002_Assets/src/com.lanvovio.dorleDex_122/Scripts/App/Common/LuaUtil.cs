@@ -1,4 +1,3 @@
-using Assets.Scripts.Model;
 using Assets.script.Game.logic.dataStructs;
 using Assets.script.util;
 using AssemblyCSharp;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using AssemblyCSharp;
 using UnityEngine;
-using AssemblyCSharp.Code.Configs;
 
 public class OperateAlert  {  
 

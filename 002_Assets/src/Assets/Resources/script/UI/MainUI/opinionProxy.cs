@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using msg;
 using rpc;
 using AssemblyCSharp;
-using ConfigXml;
 using idlrpc;
 
 public class opinionProxy : Proxy

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using AssemblyCSharp;
-using Ninjutsu;
 using UnityEngine;
 using UIEventListener = UIEventListener;
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using ProtoBuf;
 using Proto;
-using Module.Log;
-using Cross;
 using AssemblyCSharp;
 
 public class BaseCompoundWindow : Window

@@ -92,7 +92,7 @@ public class CompoundCell : DragListCell
 		for (int i = 0; i < list_need.Count; i++)
 		{	
 			List<object> item = list_need[i] as List<object>;
-			PackListDragVO info =  PackListUtil.getInstance().getDragInfoVO(item[0].ToString(),true);
+			PackInfoVO info =  PackListUtil.getInstance().getDragInfoVO(item[0].ToString(),true);
 			if (info.counts < int.Parse(item[1].ToString()))
 			{
 				redstate = false; break;

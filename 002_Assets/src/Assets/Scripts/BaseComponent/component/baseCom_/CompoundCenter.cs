@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Module.Log;
 using AssemblyCSharp;
 public class CompoundCenter
 {
@@ -86,7 +85,7 @@ public class CompoundCenter
 					for (int k = 0; k < list_need.Count; k++)
 					{
 						List<object> item = list_need[k] as List<object>;
-						PackListDragVO info =  PackListUtil.getInstance().getDragInfoVO(item[0].ToString(),true);
+						PackInfoVO info =  PackListUtil.getInstance().getDragInfoVO(item[0].ToString(),true);
 						if (info.counts >= int.Parse(item[1].ToString()))
 						{
 							RedPointManager.GetInstance().SetState((int)RedPointId.材料合成,true);
@@ -138,7 +137,7 @@ public class CompoundCenter
 			for (int k = 0; k < list_need.Count; k++)
 		    {
 				List<object> item = list_need[k] as List<object>;
-				PackListDragVO info =  PackListUtil.getInstance().getDragInfoVO(item[0].ToString(),true);
+				PackInfoVO info =  PackListUtil.getInstance().getDragInfoVO(item[0].ToString(),true);
 				if (info.counts < int.Parse(item[1].ToString()))
 				{
 					 issuccess =false;
@@ -163,7 +162,7 @@ public class CompoundCenter
 		for (int k = 0; k < list_need.Count; k++)
 		{
 			List<object> item = list_need[k] as List<object>;
-			PackListDragVO info =  PackListUtil.getInstance().getDragInfoVO(item[0].ToString(),true);
+			PackInfoVO info =  PackListUtil.getInstance().getDragInfoVO(item[0].ToString(),true);
 			if (info.counts < int.Parse(item[1].ToString()))
 			{
 				issuccess =false;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using JaldaLin;
 
 
 public class ArtifactAttackPanel : ArtifactBasePanel

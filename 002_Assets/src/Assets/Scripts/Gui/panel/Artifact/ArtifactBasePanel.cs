@@ -1,7 +1,6 @@
 using UnityEngine;
 using AssemblyCSharp;
 using msg;
-using JaldaLin;
 using System.Collections.Generic;
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using JaldaLin;
 using AssemblyCSharp;
 
 public class ArtifactCritPanel : ArtifactBasePanel

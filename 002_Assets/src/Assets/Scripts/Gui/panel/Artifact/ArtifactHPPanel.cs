@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using JaldaLin;
 
 public class ArtifactHPPanel : ArtifactBasePanel
 {

@@ -1,13 +1,11 @@
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using Melverix.SocketDemo;
 using System.Collections.Generic;
 using message;
 using UnityEngine;
 using msg;
 using pbm;
 using System.Collections;
-using Assets.Scripts.Protobuf;
 
 public class RideFashionMediator : Mediator
 {

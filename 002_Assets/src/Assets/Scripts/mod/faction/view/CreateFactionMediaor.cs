@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using PureMVC.Interfaces;
 using System.Collections.Generic;
-using Com.Game.Module;
-using Com.Game.Events;
 using PureMVC.Patterns;
 
 namespace AssemblyCSharp

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using PureMVC.Interfaces;
-using Com.Game.Manager;
 using AssemblyCSharp;
 
 public class CreateFactionWindow:Window

@@ -398,7 +398,7 @@ public class FlauntEquip : BasePanel
 				ToolVO jewel;
 				for (int i = 0; i < (temp as EquipVO).jewel_list.Count; i++)
 				{
-					jewel = MoreUtil.getVoById(((temp as EquipVO).jewel_list[i] as ForgeInfo).id.ToString());
+					jewel = MoreUtil.getVoById(((temp as EquipVO).jewel_list[i] as JewelVO).id.ToString());
 					itemInlayLabel.text += jewel.name + "     ";
 					List<object> str;
 					for (int j = 0; j < jewel.proList.Count; j++)

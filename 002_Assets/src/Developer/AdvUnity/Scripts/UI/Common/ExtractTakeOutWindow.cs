@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using AssemblyCSharp;
 using msg;
-using DeviceYD;
-using Net;
 
 public class ExtractTakeOutWindow : SubWindow
 {

@@ -3,7 +3,6 @@ using PureMVC.Patterns;
 using System.Collections.Generic;
 using System;
 using msg;
-using Net;
 
 /*乾坤宝典*/
 public class ForeverEquipMediator : Mediator

@@ -7,7 +7,6 @@ using com.game.vo;
 using com.game.manager;
 using com.game.utils;
 using com.game.module.map;
-using Com.Game.Module;
 using AssemblyCSharp;
 
 /// <summary>

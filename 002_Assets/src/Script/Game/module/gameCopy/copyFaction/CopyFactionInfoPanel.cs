@@ -1,14 +1,11 @@
 using UnityEngine;
 using com.game.manager;
-using Com.Game.Data;
 using com.game.vo;
 using com.u3d.bases.debug;
 using com.game.utils;
 using com.game.module.map;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using Com.Game.Module;
-using Com.Game;
 using AssemblyCSharp;
 
 /// <summary>

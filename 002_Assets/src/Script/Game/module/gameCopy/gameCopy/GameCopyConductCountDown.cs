@@ -2,11 +2,6 @@ using UnityEngine;
 using com.game;
 using com.game.manager;
 using com.game.vo;
-using Com.Game.Module.Role;
-using Com.Game.Module.Map;
-using Com.Game.Module.Effect;
-using Com.Game.Module.Walker;
-using Com.Game.Utils;
 
 
  public class GameCopyConductCountDown : MonoBehaviour {

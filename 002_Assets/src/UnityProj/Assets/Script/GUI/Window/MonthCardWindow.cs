@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Module.JumpSetting;
 using com.game.module.ViP;
 
 

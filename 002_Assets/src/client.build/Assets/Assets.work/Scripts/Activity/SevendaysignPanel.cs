@@ -1,10 +1,7 @@
 using UnityEngine;
-using Assets.Scripts.Model;
-using Assets.Scripts.Struct;
 using System.Collections.Generic;
 using AssemblyCSharp;
 using msg;
-using Cross;
 
 /// <summary>
 /// 激酬

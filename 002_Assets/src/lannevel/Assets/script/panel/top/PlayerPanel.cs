@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using MessageID;
-using Games.GlobleData;
 using AssemblyCSharp;
 
 public class PlayerPanel : System.IDisposable 

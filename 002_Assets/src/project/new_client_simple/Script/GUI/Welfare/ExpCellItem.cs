@@ -1,6 +1,5 @@
 using System.Collections;
 using Proto;
-using Cross;
 using UnityEngine;
 
 namespace AssemblyCSharp

@@ -4,9 +4,7 @@ using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using System.Collections.Generic;
 using Proto;
-using GCGame;
 using ProtoBuf;
-using GCGame.Table;
 
 public class GetWayMediator : Mediator
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using AssemblyCSharp;
-using Sys.Gfx;
 using msg;
 
 public class goldLottoWindow : ActvityBaseWindow

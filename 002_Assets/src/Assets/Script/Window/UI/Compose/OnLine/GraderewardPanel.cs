@@ -1,4 +1,3 @@
-using Assets.Script.Common;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Script.Common;
 using AssemblyCSharp;
 using UnityEngine;
 using System;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Games.GlobeData;
 
 /// <summary>
 /// 三转面板

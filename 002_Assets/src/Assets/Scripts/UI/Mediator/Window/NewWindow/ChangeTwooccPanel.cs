@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Games.GlobeData;
 
 /// <summary>
 /// 二转面板

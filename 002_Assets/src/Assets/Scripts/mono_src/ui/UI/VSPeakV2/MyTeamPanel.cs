@@ -1,4 +1,3 @@
-using MessageId;
 using Proto;
 
 public class MyTeamPanel : UnityEngine.MonoBehaviour

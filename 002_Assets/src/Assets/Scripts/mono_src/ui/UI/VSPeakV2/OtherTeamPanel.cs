@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MessageId;
 using Proto;
 
 public class OtherTeamPanel : UnityEngine.MonoBehaviour

@@ -1,4 +1,3 @@
-using MessageId;
 using Proto;
 
 public class PeakBidWindow : Window

@@ -1,6 +1,5 @@
 using UnityEngine;
 using AssemblyCSharp;
-using Ghost.utils;
 
 public class GodSoulLevelUpWindow : SubWindow
 {

@@ -1,4 +1,3 @@
-using Module.Log;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 

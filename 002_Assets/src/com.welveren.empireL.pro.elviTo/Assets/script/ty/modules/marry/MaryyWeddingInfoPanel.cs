@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using UnityEngine;
-using Module.Log;
 using msg;
 
 	public class MaryyWeddingInfoPanel : BaseCopyInfoPanel 

@@ -1,5 +1,4 @@
 using AssemblyCSharp;
-using Module.Boss.Controller;
 using UnityEngine;
 
     public class ItemOne : BossBasePanel

@@ -1,5 +1,4 @@
 using AssemblyCSharp;
-using Module.Boss.Controller;
 using System.Collections;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using Cross;
 
 
 public class InnateCommand : SimpleCommand

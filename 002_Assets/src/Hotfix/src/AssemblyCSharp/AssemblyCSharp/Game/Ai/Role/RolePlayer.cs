@@ -5,16 +5,8 @@ using UnityEngine;
 using System.Linq;
 using qx;
 using msg;
-using Module.Log;
-using Snake.Core;
-using Snake.Core.UI.Animations;
 using com.prisaria.utils;
-using Snake.Unity;
-using Snake.Core.Util;
-using Snake.Unity.Service.AssetsManager;
-using Snake.Unity.Service.Time;
 using com.game.sound;
-using Com.Torvevan.CsProto;
 
 namespace AssemblyCSharp
 {
@@ -1495,7 +1487,7 @@ namespace AssemblyCSharp
 								if (attack(nextAttackVO))
 										return;
 						}
-						animationControl.SetAction(ActionConst.Stand, 1);
+						animationControl.SetAction(GlobalAnimation.Stand, 1);
 						if (_aoMoveingTarget != null) {
 								anData.attacking = null;
 								moveToObject(_aoMoveingTarget, _actionType);

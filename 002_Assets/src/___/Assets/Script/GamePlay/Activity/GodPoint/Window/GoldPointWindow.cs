@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using AssemblyCSharp;
-using Module.Log;
 using msg;
-using Cross;
 
 public class GoldPointWindow : ActvityBaseWindow
 {

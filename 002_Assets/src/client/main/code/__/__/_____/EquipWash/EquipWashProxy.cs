@@ -7,7 +7,6 @@ using PureMVC.Patterns;
 using Proto;
 using UnityEngine;
 using rpc;
-using Message = Proto.Message;
 using System;
 
 namespace AssemblyCSharp

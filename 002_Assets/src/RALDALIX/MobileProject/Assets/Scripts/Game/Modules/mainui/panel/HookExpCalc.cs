@@ -1,4 +1,3 @@
-using Snake;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

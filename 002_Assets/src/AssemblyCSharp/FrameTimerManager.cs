@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// The game's frame timers by name ("default", "audioManager", "chat" ...).
+	/// A MonoBehaviour calls frameHandle() from its Update (LoginAinmation2, LoginPanel; AutoUpdate from FixedUpdate).
+	/// </summary>
+	public class FrameTimerManager
+	{
+		private static Dictionary<string, FrameTimer> timers = new Dictionary<string, FrameTimer>();
+
+		public static FrameTimer getInstance(string name = "default")
+		{
+			return getTimer(name);
+		}
+
+		public static FrameTimer getTimer(string name = "default")
+		{
+			FrameTimer timer;
+			if (!timers.TryGetValue(name, out timer)) timers[name] = timer = new FrameTimer();
+			return timer;
+		}
+
+		public static void frameHandle()
+		{
+			foreach (FrameTimer timer in new List<FrameTimer>(timers.Values)) timer.frameHandle();
+		}
+
+		public static void clear()
+		{
+			foreach (FrameTimer timer in timers.Values) timer.dispose();
+			timers.Clear();
+		}
+	}
+}

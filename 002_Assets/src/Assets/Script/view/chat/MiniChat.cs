@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// 主界面的小聊天框 (ChatManager 建的 "MiniChat")
+/// </summary>
+public class MiniChat : MonoBehaviour
+{
+	private static MiniChat _instance;
+
+	public static MiniChat instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				GameObject go = GameObject.Find("MiniChat");
+				if (go == null) return null;
+				_instance = go.GetComponent<MiniChat>() ?? go.AddComponent<MiniChat>();
+			}
+			return _instance;
+		}
+	}
+
+	/// <summary>有未读私聊时亮私聊图标</summary>
+	public void checkNewPrivateMsg()
+	{
+		if (chatMsgData.newMessageGuys.Count == 0) return;
+		MiniChatView view = GetComponent<MiniChatView>();
+		if (view != null)
+			view.showFchatIcon();
+	}
+}

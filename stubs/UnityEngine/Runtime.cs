@@ -1,0 +1,158 @@
+// Stand-in for the Unity engine: Time, Screen, Application, PlayerPrefs, Debug, Input and the player's settings.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using UnityEngineInternal;
+
+namespace UnityEngine
+{
+	public static class Time
+	{
+		static readonly Stopwatch clock = Stopwatch.StartNew();
+		internal static float levelLoadTime;
+		public static float time { get; private set; }
+		public static float deltaTime { get; private set; }
+		public static int frameCount { get; private set; }
+		public static float timeScale { get; set; } = 1;
+		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float realtimeSinceStartup => (float)clock.Elapsed.TotalSeconds;
+		public static float timeSinceLevelLoad => time - levelLoadTime;
+		internal static void Advance(float dt) { frameCount++; deltaTime = dt * timeScale; time += deltaTime; }
+	}
+
+	public static class Screen
+	{
+		// 960x640 unless the host sets another size.
+		public static int width { get; set; } = 960;
+		public static int height { get; set; } = 640;
+		public static int sleepTimeout { get; set; }
+		public static bool lockCursor { get; set; }
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
+	public enum RuntimePlatform { OSXEditor = 0, WindowsPlayer = 2, WindowsWebPlayer = 5, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
+	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }
+
+	public static class Application
+	{
+		static readonly string root = Path.Combine(Path.GetTempPath(), "UnityEngineStandIn");
+		public static RuntimePlatform platform { get; set; } = RuntimePlatform.WindowsPlayer;
+		public static string dataPath { get; } = Directory.CreateDirectory(Path.Combine(root, "Data")).FullName;
+		public static string persistentDataPath { get; } = Directory.CreateDirectory(Path.Combine(root, "Persistent")).FullName;
+		public static int targetFrameRate { get; set; } = -1;
+		public static bool isPlaying => true;
+		public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
+		public static bool runInBackground { get; set; }
+		public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
+		public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
+		public static string loadedLevelName { get; private set; } = "";
+
+		/// <summary>Builds the objects of the level named; the game's start code sets it.</summary>
+		public static Action<string> levelBuilder;
+		// Objects not kept by DontDestroyOnLoad go; then the level's objects are built.
+		public static void LoadLevel(string name)
+		{
+			foreach (GameObject g in GameObject.scene.ToArray())
+				if (g.transform.parent == null && !g.keepOnLoad) EngineLoop.DestroyNow(g);
+			loadedLevelName = name;
+			Time.levelLoadTime = Time.time;
+			levelBuilder?.Invoke(name);
+		}
+		public static void Quit() => Environment.Exit(0);
+		public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
+	}
+
+	public static class PlayerPrefs
+	{
+		static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
+		public static bool HasKey(string key) => prefs.ContainsKey(key);
+		public static void SetInt(string key, int value) => prefs[key] = value;
+		public static int GetInt(string key, int defaultValue = 0) => prefs.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
+		public static void SetFloat(string key, float value) => prefs[key] = value;
+		public static float GetFloat(string key, float defaultValue = 0) => prefs.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
+		public static void SetString(string key, string value) => prefs[key] = value;
+		public static string GetString(string key, string defaultValue = "") => prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
+		public static void Save() { }
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message) => Console.WriteLine(message);
+		public static void Log(object message, Object context) => Console.WriteLine(message);
+		public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
+		public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
+		public static void LogError(object message, Object context) => LogError(message);
+		public static void LogException(Exception exception) => Console.Error.WriteLine(exception);
+	}
+
+	public static class QualitySettings
+	{
+		static int level;
+		public static int GetQualityLevel() => level;
+		public static void SetQualityLevel(int index) => level = index;
+		public static BlendWeights blendWeights { get; set; } = BlendWeights.FourBones;
+		public static AnisotropicFiltering anisotropicFiltering { get; set; } = AnisotropicFiltering.Enable;
+	}
+	public enum BlendWeights { OneBone = 1, TwoBones = 2, FourBones = 4 }
+	public enum AnisotropicFiltering { Disable, Enable, ForceEnable }
+
+	public static class SystemInfo
+	{
+		public static int systemMemorySize => (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20);
+	}
+	public static class Profiler
+	{
+		public static uint usedHeapSize => (uint)GC.GetTotalMemory(false);
+	}
+
+	// There is no Java VM here: Android's classes cannot be reached.
+	public class AndroidJavaObject : IDisposable
+	{
+		public AndroidJavaObject(string className) => throw new PlatformNotSupportedException("No Java VM: " + className);
+		public void Call(string methodName, params object[] args) { }
+		public T GetStatic<T>(string fieldName) => default;
+		public void Dispose() { }
+	}
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		public AndroidJavaClass(string className) : base(className) { }
+	}
+
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public struct Touch
+	{
+		public int fingerId { get; set; }
+		public Vector2 position { get; set; }
+		public Vector2 deltaPosition { get; set; }
+		public TouchPhase phase { get; set; }
+	}
+	public enum KeyCode { None = 0, Escape = 27, Space = 32, A = 97, B = 98, F = 102, P = 112, T = 116, U = 117, V = 118, F5 = 286, UpArrow = 273, DownArrow = 274, Home = 278, LeftShift = 304, LeftAlt = 308 }
+
+	public static class Input
+	{
+		// Nothing is touched or pressed unless the host or a test says so here.
+		public static Touch[] touches { get; set; } = new Touch[0];
+		public static Vector3 mousePosition { get; set; }
+		public static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
+		public static readonly HashSet<int> buttonsHeld = new HashSet<int>();
+		static HashSet<KeyCode> lastKeys = new HashSet<KeyCode>();
+		static HashSet<int> lastButtons = new HashSet<int>();
+		internal static void EndFrame() { lastKeys = new HashSet<KeyCode>(keysHeld); lastButtons = new HashSet<int>(buttonsHeld); }
+
+		public static int touchCount => touches.Length;
+		public static Touch GetTouch(int index) => touches[index];
+		public static float GetAxis(string axisName) => 0;
+		public static bool GetKey(KeyCode key) => keysHeld.Contains(key);
+		public static bool GetKeyDown(KeyCode key) => keysHeld.Contains(key) && !lastKeys.Contains(key);
+		public static bool GetKeyUp(KeyCode key) => !keysHeld.Contains(key) && lastKeys.Contains(key);
+		public static bool GetMouseButton(int button) => buttonsHeld.Contains(button);
+		public static bool GetMouseButtonDown(int button) => buttonsHeld.Contains(button) && !lastButtons.Contains(button);
+		public static bool GetMouseButtonUp(int button) => !buttonsHeld.Contains(button) && lastButtons.Contains(button);
+	}
+}
