@@ -277,7 +277,7 @@ public class FactionBattlePanel : BasePanel
 			_VSList = new DragList(_objGoing.gameObject, new Vector4(0f, -144f, 820f, 386f), DragList.Horizontal, "dragList");
 			_VSList.setLocation(432, -122);
 			_VSList.setBarVisible(false);
-			_VSList.dragable(bo: true);
+			_VSList.dragable(true);
 			_VSList.depth = base.transform.parent.parent.parent.GetComponent<UIPanel>().depth + 1;
 			_VSList.setCell<FactionBattleVSItem>(80, 810);
 		}

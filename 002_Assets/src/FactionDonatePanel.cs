@@ -78,7 +78,7 @@ public class FactionDonatePanel : SubWindow
 		dragList.setBarVisible(false);
 		int num2 = getParentDepth() + 1;
 		dragList.depth = num2;
-		dragList.dragable(bo: true);
+		dragList.dragable(true);
 		dragList.setListData(list);
 	}
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using AssemblyCSharp;
-using Mogo.Util;
 using UnityEngine;
 using msg;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using AssemblyCSharp;
-using Mogo.Util;
-using MogoEngine.Events;
 using PureMVC.Patterns;
 using UnityEngine;
 using msg;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using AssemblyCSharp;
-using Mogo.Util;
 using PureMVC.Patterns;
 using UnityEngine;
 using msg;

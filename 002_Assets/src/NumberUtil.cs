@@ -19,6 +19,8 @@ public class NumberUtil
 			return count.ToString();
 		}
 	}
+
+	public static string FormatCount(double count) { return FormatCount((long)count); }
 	
 	public static string FormatCount_Int(long count)
 	{

@@ -1,5 +1,4 @@
 using PureMVC.Patterns;
-using MHXY;
 using UnityEngine;
 using AssemblyCSharp;
 

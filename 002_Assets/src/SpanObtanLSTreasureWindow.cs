@@ -532,7 +532,7 @@ public class SpanObtanLSTreasureWindow : Window
                 dictTimeRefresh[bossId] = (long)BossItemlst[i].reliveTm;
 
                 dictFocus[bossId].gameObject.SetActive(BossItemlst[i].focus != 0);
-                setImageGray(BossItemlst[i].occ, BossItemlst[i].hp <= 0);
+                setImageGray((long)BossItemlst[i].occ, BossItemlst[i].hp <= 0);
 
                 if (dictBlood.ContainsKey(bossId))
                 {

@@ -1,13 +1,18 @@
 // Stand-in for the game's login and game servers (not part of the client): one console program on 127.0.0.1.
 // It speaks the client's framing: rpc packets as Connection.rpcWrite frames them, ByteCode frames as ByteCodeFrame does.
 // Login RPCs (C2LLogin, CGLogin, CUHuman.getCharacter) are answered from what the client sent; the characters created
-// are kept. A ByteCode request is answered with the frames the reply file names for its type id, and every frame is logged.
-// usage: GameServer [port (default 8001)] [reply file: lines "requestTypeId answerTypeId errorCode bodyHex", # comments]
+// are kept. A ByteCode request is answered with the frames the reply file names for its type id, a call of an object
+// it does not serve with the message the reply file names for it; every ByteCode frame and rpc call is logged.
+// On the same port it answers the client's http requests as its center and resource servers do: the server list
+// (ServerList) names this server; any other file (versions, res_path, art) is empty, as the stand-in ships none.
+// usage: GameServer [port (default 8001)] [reply file, # comments; lines "requestTypeId answerTypeId errorCode [bodyHex]"
+//        for ByteCode requests, "Identity.oper MessageName [bodyHex]" for rpc calls (body: the message as MessageLib writes it)]
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using AssemblyCSharp;
 using msg;
@@ -17,8 +22,10 @@ class GameServer : ISocket
 {
     static readonly object turn = new object();
     static readonly Dictionary<int, List<byte[]>> replies = new Dictionary<int, List<byte[]>>();
+    static readonly Dictionary<string, ProtoMessage> answers = new Dictionary<string, ProtoMessage>();
     static readonly Dictionary<string, List<CharactorInfo>> characters = new Dictionary<string, List<CharactorInfo>>();
     static int port, nextObjId = 1000;
+    static readonly int HTTP_GET = BitConverter.ToInt32(Encoding.ASCII.GetBytes("GET "));   //where a frame has its length
 
     readonly Socket socket;
     readonly Session session;
@@ -55,10 +62,19 @@ class GameServer : ISocket
         foreach (string line in File.ReadAllLines(file))
         {
             string[] p = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-            if (p.Length < 3 || p[0].StartsWith("#")) continue;
+            bool rpcCall = p.Length > 0 && p[0].Contains('.');
+            if (p.Length < (rpcCall ? 2 : 3) || p[0].StartsWith("#")) continue;
+            byte[] hex = Convert.FromHexString(p.Length > (rpcCall ? 2 : 3) ? p[p.Length - 1] : "");
+            if (rpcCall)
+            {
+                ByteArray body = new ByteArray(1);
+                body.writeBytes(hex, hex.Length);
+                answers[p[0]] = Protocol.parseFromArray(p[1], body);
+                continue;
+            }
             int on = int.Parse(p[0]);
             if (!replies.ContainsKey(on)) replies[on] = new List<byte[]>();
-            replies[on].Add(ByteCodeFrame.encode(int.Parse(p[1]), int.Parse(p[2]), Convert.FromHexString(p.Length > 3 ? p[3] : "")));
+            replies[on].Add(ByteCodeFrame.encode(int.Parse(p[1]), int.Parse(p[2]), hex));
         }
     }
 
@@ -69,8 +85,25 @@ class GameServer : ISocket
         public Served on(int oper, RemoteHandler remote) { insert(oper, new OperInfo(null, remote)); return this; }
     }
 
+    //the calls of objects this server does not serve: answered with the reply file's message, if it names one
+    class Unserved : ILuaRpc
+    {
+        public int handleCall(Context cont, Call call, byte[] buf)
+        {
+            ProtoMessage m;
+            if (!answers.TryGetValue(call.identity + "." + call.oper, out m)) return HANDLERETURN.handleNotExist;
+            Operator.responseAsync(cont, m);
+            return HANDLERETURN.handleOk;
+        }
+        public int handleCallBack(Context cont, byte[] buf) { return HANDLERETURN.handleNotExist; }
+        public void bindSession(int handle) { }
+        public void unBindSession(int handle) { }
+        public void handleTimeout(int handle) { }
+    }
+
     static void register()
     {
+        ObjectMgr.luaRpc = new Unserved();
         new Served("C2LLogin").on(0, (c, b) => 0)
             .on(1, (c, b) => of(c).verifyLogin(c, (LoginFirst)Protocol.parseFromArray("LoginFirst", b)))
             .on(2, (c, b) => of(c).charactorList(c))
@@ -157,7 +190,9 @@ class GameServer : ISocket
         {
             while (true)
             {
-                byte[] packet = reader.ReadBytes(reader.ReadInt32());
+                int length = reader.ReadInt32();
+                if (length == HTTP_GET) { web(stream); break; }
+                byte[] packet = reader.ReadBytes(length);
                 lock (turn) handle(packet);
             }
         }
@@ -166,11 +201,30 @@ class GameServer : ISocket
         socket.Close();
     }
 
+    //an http GET: the server list [{id,name,status,ip,port}] for ServerList, else an empty file
+    void web(NetworkStream stream)
+    {
+        StreamReader lines = new StreamReader(stream);
+        string path = lines.ReadLine().Split(' ')[0];
+        while (lines.ReadLine() is string line && line.Length > 0) { }
+        Console.WriteLine("get " + path);
+        string body = path.Contains("/serverlist") ? "[{\"id\":1,\"name\":\"127.0.0.1:" + port + "\",\"status\":0,\"ip\":\"127.0.0.1\",\"port\":" + port + "}]" : "";
+        socket.Send(Encoding.UTF8.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + Encoding.UTF8.GetByteCount(body) + "\r\nConnection: close\r\n\r\n" + body));
+    }
+
     void handle(byte[] packet)
     {
         ByteCode bc = ByteCodeFrame.decode(packet);
         if (bc == null)
         {
+            ByteArray call = new ByteArray(1);
+            call.writeBytes(packet, packet.Length);
+            call.readShort();
+            if (call.readByte() == MessageType.MessageTypeCall)
+            {
+                call.readInt();   //the call's context id
+                Console.WriteLine("call " + call.readString(call.readByte()) + "." + call.readShort());
+            }
             ByteArray ba = new ByteArray(1);
             ba.writeBytes(packet, packet.Length);
             NetInfo info = new NetInfo { netNumber = ba.readShort() };

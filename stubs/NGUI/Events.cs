@@ -136,7 +136,7 @@ public class UIButtonColor : MonoBehaviour
 		if (mStarted) return;
 		mStarted = true;
 		if (tweenTarget == null) tweenTarget = gameObject;
-		UIWidget w = tweenTarget.GetComponent<UIWidget>();
+		UIWidget w = NGUITools.Get<UIWidget>(tweenTarget);
 		mDefault = w != null ? w.color : Color.white;
 	}
 

@@ -15,7 +15,6 @@ public class UILabel : UIWidget
 	public Effect effectStyle = Effect.None;
 	public Color effectColor = Color.black;
 	public Vector2 effectDistance = Vector2.one;
-	public Overflow overflowMethod = Overflow.ShrinkContent;
 	public NGUIText.Alignment alignment = NGUIText.Alignment.Automatic;
 	public Crispness keepCrispWhenShrunk = Crispness.OnDesktop;
 	public bool applyGradient;
@@ -23,8 +22,10 @@ public class UILabel : UIWidget
 	public int spacingX, spacingY;
 	public int maxLineCount;
 	public bool supportEncoding = true;
-
 	public FontStyle fontStyle = FontStyle.Normal;
+	Overflow mOverflow = Overflow.ShrinkContent;
+
+	public Overflow overflowMethod { get { return mOverflow; } set { mOverflow = value; Fit(); } }
 	public Object ambigiousFont { get { return bitmapFont != null ? bitmapFont : (Object)trueTypeFont; } set { bitmapFont = value as UIFont; trueTypeFont = value as Font; } }
 	public UIFont font { get { return bitmapFont; } set { bitmapFont = value; } }
 	public string text { get { return mText; } set { mText = value ?? ""; Fit(); } }

@@ -66,6 +66,7 @@ public class UIPanel : UIRect
 	}
 }
 
+[RequireComponent(typeof(UIPanel))]
 public class UIScrollView : MonoBehaviour
 {
 	public enum Movement { Horizontal, Vertical, Unrestrained, Custom }
@@ -85,7 +86,7 @@ public class UIScrollView : MonoBehaviour
 	public float scrollWheelFactor = 0.25f;
 	public OnDragFinished onDragFinished;
 
-	public UIPanel panel { get { return GetComponent<UIPanel>(); } }
+	public UIPanel panel { get { return NGUITools.Get<UIPanel>(gameObject); } }
 	public Bounds bounds { get { return NGUIMath.CalculateRelativeWidgetBounds(transform, transform); } }
 
 	public void ResetPosition() { transform.localPosition = Vector3.zero; UIPanel p = panel; if (p != null) p.clipOffset = Vector2.zero; }
@@ -132,11 +133,13 @@ public class UIDragScrollView : MonoBehaviour
 
 public class UIDragPanelContents : UIDragScrollView { }
 
-// Moves a panel's content to a target position over the frames.
+// Moves a panel's content to a target position over the frames, then calls onFinished.
 public class SpringPanel : MonoBehaviour
 {
+	public delegate void OnFinished();
 	public Vector3 target;
 	public float strength = 10f;
+	public OnFinished onFinished;
 
 	public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
 	{
@@ -153,9 +156,9 @@ public class SpringPanel : MonoBehaviour
 		Vector3 before = transform.localPosition;
 		Vector3 after = Vector3.Lerp(before, target, Mathf.Clamp01(strength * Time.deltaTime));
 		if ((after - target).sqrMagnitude < 0.01f) after = target;
-		UIScrollView sv = GetComponent<UIScrollView>();
+		UIScrollView sv = NGUITools.Get<UIScrollView>(gameObject);
 		if (sv != null) sv.MoveRelative(after - before); else transform.localPosition = after;
-		if (after == target) enabled = false;
+		if (after == target) { enabled = false; if (onFinished != null) onFinished(); }
 	}
 }
 

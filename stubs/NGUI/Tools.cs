@@ -4,6 +4,9 @@ using UnityEngine;
 
 public static class NGUITools
 {
+	// go's component of type T, or null: GetComponents never makes one (a placeholder object's GetComponent would).
+	internal static T Get<T>(GameObject go) { T[] all = go.GetComponents<T>(); return all.Length > 0 ? all[0] : default(T); }
+
 	// One more than the highest widget depth under go (0 when it has none).
 	public static int CalculateNextDepth(GameObject go)
 	{
@@ -14,7 +17,7 @@ public static class NGUITools
 
 	public static int CalculateRaycastDepth(GameObject go)
 	{
-		UIWidget w = go.GetComponent<UIWidget>();
+		UIWidget w = Get<UIWidget>(go);
 		if (w != null) return w.depth;
 		int depth = int.MaxValue;
 		foreach (UIWidget c in go.GetComponentsInChildren<UIWidget>()) depth = Mathf.Min(depth, c.depth);
@@ -98,7 +101,7 @@ public static class NGUITools
 	{
 		for (Transform t = trans; t != null; t = t.parent)
 		{
-			T comp = t.GetComponent<T>();
+			T comp = Get<T>(t.gameObject);
 			if (comp != null) return comp;
 		}
 		return null;

@@ -134,8 +134,8 @@ public class TweenAlpha : UITweener
 	public float from = 1f, to = 1f;
 	public float value
 	{
-		get { UIRect r = GetComponent<UIRect>(); return r != null ? r.alpha : 1f; }
-		set { UIRect r = GetComponent<UIRect>(); if (r != null) r.alpha = value; }
+		get { UIRect r = NGUITools.Get<UIRect>(gameObject); return r != null ? r.alpha : 1f; }
+		set { UIRect r = NGUITools.Get<UIRect>(gameObject); if (r != null) r.alpha = value; }
 	}
 	protected override void OnUpdate(float f, bool isFinished) { value = Mathf.Lerp(from, to, f); }
 
@@ -152,7 +152,7 @@ public class TweenAlpha : UITweener
 public class TweenWidth : UITweener
 {
 	public int from = 100, to = 100;
-	public int value { get { return GetComponent<UIWidget>().width; } set { GetComponent<UIWidget>().width = value; } }
+	public int value { get { return NGUITools.Get<UIWidget>(gameObject).width; } set { NGUITools.Get<UIWidget>(gameObject).width = value; } }
 	protected override void OnUpdate(float f, bool isFinished) { value = Mathf.RoundToInt(from * (1f - f) + to * f); }
 
 	public static TweenWidth Begin(UIWidget widget, float duration, int width)
@@ -170,8 +170,8 @@ public class TweenColor : UITweener
 	public Color from = Color.white, to = Color.white;
 	public Color value
 	{
-		get { UIWidget w = GetComponent<UIWidget>(); return w != null ? w.color : Color.white; }
-		set { UIWidget w = GetComponent<UIWidget>(); if (w != null) w.color = value; }
+		get { UIWidget w = NGUITools.Get<UIWidget>(gameObject); return w != null ? w.color : Color.white; }
+		set { UIWidget w = NGUITools.Get<UIWidget>(gameObject); if (w != null) w.color = value; }
 	}
 	protected override void OnUpdate(float f, bool isFinished) { value = Color.Lerp(from, to, f); }
 

@@ -109,7 +109,7 @@ public class UIWidget : UIRect
 	float Side(AnchorPoint a, bool horizontal, float current)
 	{
 		if (a.target == null) return current;
-		UIRect rect = a.target.GetComponent<UIRect>();
+		UIRect rect = NGUITools.Get<UIRect>(a.target.gameObject);
 		Vector3[] c = rect != null ? rect.worldCorners : new Vector3[] { a.target.position, a.target.position, a.target.position, a.target.position };
 		Transform space = transform.parent;
 		Vector3 min = space != null ? space.InverseTransformPoint(c[0]) : c[0], max = space != null ? space.InverseTransformPoint(c[2]) : c[2];
@@ -179,7 +179,7 @@ public class UITexture : UIBasicSprite
 public class UISpriteData
 {
 	public string name = "Sprite";
-	public int x, y, width, height;
+	public int width, height;
 	public int borderLeft, borderRight, borderTop, borderBottom;
 }
 

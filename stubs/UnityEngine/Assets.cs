@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Text;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
@@ -24,8 +23,9 @@ namespace UnityEngine
 			return loaded[(path, type)] = o;
 		}
 		public static Object Load(string path) => Placeholder(path, typeof(GameObject));
-		public static Object Load(string path, Type systemTypeInstance) => Placeholder(path, systemTypeInstance);
-		public static T Load<T>(string path) where T : Object => (T)Placeholder(path, typeof(T));
+		// A text is data, not art: one the project doesn't ship is missing (null), as in Unity.
+		public static Object Load(string path, Type systemTypeInstance) => systemTypeInstance == typeof(TextAsset) ? null : Placeholder(path, systemTypeInstance);
+		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 		public static Object[] FindObjectsOfTypeAll(Type type)
 		{
 			var list = new List<Object>();
@@ -59,22 +59,20 @@ namespace UnityEngine
 		string err;
 		AssetBundle bundle;
 
-		public WWW(string url) : this(url, (byte[])null) { }
-		public WWW(string url, WWWForm form) : this(url, form.data) { }
 		// An http address is asked for real; a local file is read; a missing local file is art the project doesn't ship.
-		public WWW(string url, byte[] postData)
+		public WWW(string url)
 		{
 			this.url = url;
-			if (url.StartsWith("http://") || url.StartsWith("https://")) { Request(postData); return; }
+			if (url.StartsWith("http://") || url.StartsWith("https://")) { Request(); return; }
 			string path = url.StartsWith("file://") ? url.Substring(7) : url;
 			data = File.Exists(path) ? File.ReadAllBytes(path) : new byte[0];
 			done = true;
 		}
-		async void Request(byte[] postData)
+		async void Request()
 		{
 			try
 			{
-				using HttpResponseMessage r = postData == null ? await http.GetAsync(url) : await http.PostAsync(url, new ByteArrayContent(postData));
+				using HttpResponseMessage r = await http.GetAsync(url);
 				data = await r.Content.ReadAsByteArrayAsync();
 				if (!r.IsSuccessStatusCode) err = (int)r.StatusCode + " " + r.ReasonPhrase;
 			}
@@ -94,17 +92,10 @@ namespace UnityEngine
 		public void Dispose() { }
 	}
 
-	public sealed class WWWForm
-	{
-		readonly List<string> fields = new List<string>();
-		public void AddField(string fieldName, string value) => fields.Add(Uri.EscapeDataString(fieldName) + "=" + Uri.EscapeDataString(value));
-		public byte[] data => Encoding.UTF8.GetBytes(string.Join("&", fields));
-	}
-
 	public class Texture : Object
 	{
-		public virtual int width { get; set; }
-		public virtual int height { get; set; }
+		public int width { get; set; }
+		public int height { get; set; }
 		public TextureWrapMode wrapMode { get; set; }
 	}
 	public enum TextureWrapMode { Repeat, Clamp }

@@ -35,7 +35,7 @@ namespace UnityEngine
 		public Color backgroundColor { get; set; }
 		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
 		public RenderTexture targetTexture { get; set; }
-		public float fieldOfView { get; set; } = 60;
+		const float fieldOfView = 60;
 
 		// Screen points are pixels with z the distance ahead of the camera; the view is the whole screen.
 		float aspect => Screen.height == 0 ? 1 : (float)Screen.width / Screen.height;
@@ -141,7 +141,8 @@ namespace UnityEngine
 
 	public struct Keyframe
 	{
-		public float time, value, inTangent, outTangent;
+		public float time, value;
+		internal float inTangent, outTangent;
 		public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = outTangent = 0; }
 	}
 	public class AnimationCurve
@@ -223,8 +224,8 @@ namespace UnityEngine
 	// Nothing collides here: rays hit nothing.
 	public static class Physics
 	{
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default; return false; }
-		public static RaycastHit[] RaycastAll(Ray ray) => new RaycastHit[0];
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity) { hitInfo = default; return false; }
+		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask = -1) => new RaycastHit[0];
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }

@@ -60,13 +60,6 @@ namespace UnityEngine
 			return null;
 		}
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			var list = new List<Object>();
-			foreach (GameObject g in GameObject.scene)
-				if (g.activeInHierarchy) foreach (Component c in g.components) if (type.IsInstanceOfType(c)) list.Add(c);
-			return list.ToArray();
-		}
 	}
 
 	public sealed class GameObject : Object
@@ -137,6 +130,7 @@ namespace UnityEngine
 			foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
 			return placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract ? AddComponent(type) : null;
 		}
+		public Component GetComponent(string type) => components.Find(c => c.GetType().Name == type);
 		public T[] GetComponents<T>() => components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray();
 		public T GetComponentInChildren<T>()
 		{
@@ -171,16 +165,15 @@ namespace UnityEngine
 		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => EngineLoop.SendMessage(this, methodName, value, options, true);
 		public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
 
-		// Only active objects are found; "a/b" is a path from a root.
+		// Only active objects are found; "a/b" is a path below any "a", "/a/b" below a root "a".
 		public static GameObject Find(string name)
 		{
+			bool rooted = name.StartsWith("/");
 			string[] path = name.TrimStart('/').Split(new[] { '/' }, 2);
 			foreach (GameObject g in scene)
 			{
-				if (!g.activeInHierarchy || g.name != path[0]) continue;
-				if (path.Length == 1) return g;
-				if (g.transform.parent != null) continue;
-				Transform t = g.transform.Find(path[1]);
+				if (!g.activeInHierarchy || g.name != path[0] || rooted && g.transform.parent != null) continue;
+				Transform t = path.Length == 1 ? g.transform : g.transform.Find(path[1]);
 				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
 			}
 			return null;
@@ -219,7 +212,7 @@ namespace UnityEngine
 			get => on;
 			set { if (on == value) return; on = value; EngineLoop.EnabledChanged(this); }
 		}
-		public bool isActiveAndEnabled => on && go != null && go.activeInHierarchy;
+		internal bool isActiveAndEnabled => on && go != null && go.activeInHierarchy;
 	}
 
 	public class Transform : Component, IEnumerable

@@ -51,7 +51,6 @@ namespace UnityEngine
 		public static bool runInBackground { get; set; }
 		public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
 		public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
-		public static string loadedLevelName { get; private set; } = "";
 
 		/// <summary>Builds the objects of the level named; the game's start code sets it.</summary>
 		public static Action<string> levelBuilder;
@@ -60,10 +59,12 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in GameObject.scene.ToArray())
 				if (g.transform.parent == null && !g.keepOnLoad) EngineLoop.DestroyNow(g);
-			loadedLevelName = name;
 			Time.levelLoadTime = Time.time;
 			levelBuilder?.Invoke(name);
 		}
+		public delegate void LogCallback(string condition, string stackTrace, LogType type);
+		internal static LogCallback logCallback;
+		public static void RegisterLogCallback(LogCallback handler) => logCallback = handler;
 		public static void Quit() => Environment.Exit(0);
 		public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
 	}
@@ -81,14 +82,22 @@ namespace UnityEngine
 		public static void Save() { }
 	}
 
+	public enum LogType { Error, Assert, Warning, Log, Exception }
+	// To the console, and to the handler Application.RegisterLogCallback set.
 	public static class Debug
 	{
-		public static void Log(object message) => Console.WriteLine(message);
-		public static void Log(object message, Object context) => Console.WriteLine(message);
-		public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
-		public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
+		static void Write(string text, string stackTrace, LogType type)
+		{
+			if (type == LogType.Log) Console.WriteLine(text);
+			else Console.Error.WriteLine(type + ": " + text + (type == LogType.Exception ? "\n" + stackTrace : ""));
+			Application.logCallback?.Invoke(text, stackTrace, type);
+		}
+		public static void Log(object message) => Write(message?.ToString(), "", LogType.Log);
+		public static void Log(object message, Object context) => Log(message);
+		public static void LogWarning(object message) => Write(message?.ToString(), "", LogType.Warning);
+		public static void LogError(object message) => Write(message?.ToString(), "", LogType.Error);
 		public static void LogError(object message, Object context) => LogError(message);
-		public static void LogException(Exception exception) => Console.Error.WriteLine(exception);
+		public static void LogException(Exception exception) => Write(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "", LogType.Exception);
 	}
 
 	public static class QualitySettings

@@ -38,7 +38,6 @@ public class CheckBox : MonoBehaviour
 	{
 		if (_isGray)
 			return;
-		AudioUtil.playClickBtnSound ();
 		if (_groupName == null) {
 			Selected = !_selected;
 		} else if (!_selected) {
@@ -47,6 +46,7 @@ public class CheckBox : MonoBehaviour
 		}
 		if (onClick != null)
 			onClick (go);
+		AudioUtil.playClickBtnSound ();
 	}
 
 	// 按状态换框的皮肤, 文字放框的右边 (isLabelLeft 时放左边), 碰撞区盖住框和文字

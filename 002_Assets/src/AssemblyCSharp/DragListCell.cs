@@ -26,9 +26,9 @@ namespace AssemblyCSharp
 
 		public void onPlayerSoundClick (GameObject go)
 		{
-			AudioUtil.playClickBtnSound ();
 			if (onClick != null)
 				onClick (go);
+			AudioUtil.playClickBtnSound ();
 		}
 
 		public void setColliderZ (float z)

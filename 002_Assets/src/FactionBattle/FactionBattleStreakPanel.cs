@@ -13,7 +13,7 @@ internal class FactionBattleStreakPanel : SubWindow
 	
     protected override void OnStart()
     {
-        this.z = -550f;
+        this.z = -550;
         this.setSize(0x2f8, 0x1b2);
         this.abt = LanUtil.getValue(108241);
         this.initUI();

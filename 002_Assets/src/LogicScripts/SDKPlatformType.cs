@@ -2,6 +2,7 @@ using System;
 
 [Flags]
     public enum SDKPlatformType {
+        nosdk = 0,
         OutNoSDK = 1,
         uc = 2,
 		huasheng = 3,
@@ -67,6 +68,9 @@ using System;
         pangad1 = 63,
         pangad2 = 64,
 
-        yuenanad1 = 65
+        yuenanad1 = 65,
+        Win = 66,    // Windows 包 (GameWorld 显示 fps)
+        mecury = OutNoSDK,    // 到它为止的平台 (没有 sdk) 用游戏自己的账号登录 (StartPanel)
+        normal = nosdk
 
     }

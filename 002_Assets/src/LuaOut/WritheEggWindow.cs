@@ -58,7 +58,7 @@ public class WritheEggWindow : Window
         m_buttonList = obj.AddComponent<LuaButtonList>();                          
         obj.layer = content.layer;                                               
         obj.transform.parent = content.transform;
-        m_buttonList.setType((int)LuaButtonList.mtype.ACTIVE, "WritheEggWindow", "ButtonSwitchActivity");
+        m_buttonList.setType((int)LuaButtonList.ListType.RECHARGEACTIVIT, "WritheEggWindow", "ButtonSwitchActivity");
         //View
         haveball = UrlManager.GetImagesPath("bg/Bfnd_bg.png");
         noball = UrlManager.GetImagesPath("bg/Bfnd_bgNoBall.png");

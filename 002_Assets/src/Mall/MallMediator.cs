@@ -8,6 +8,7 @@ using PureMVC.Patterns;
 public class MallMediator : Mediator
 {
     public const string NAME = "MallMediator";
+    public enum TABINDEX { JEWEL = 0 } // mall tab index of ModuleParam("Mall", index): gems open on the first tab
     public MallMediator(object viewComponent)
         : base(NAME, viewComponent)
     {

@@ -20,6 +20,20 @@ namespace Proto
 	}
 
 	[ProtoContract]
+	public class Proto10101202 : ICmd
+	{
+		[ProtoMember(1)] public int team_script;
+		public int getTypeId() { return 10101202; }
+	}
+
+	[ProtoContract]
+	public class Proto10101203 : ICmd
+	{
+		[ProtoMember(1)] public int team_script;
+		public int getTypeId() { return 10101203; }
+	}
+
+	[ProtoContract]
 	public class Proto10101204 : ICmd
 	{
 		[ProtoMember(1)] public int script_sort;
@@ -46,6 +60,13 @@ namespace Proto
 	{
 		[ProtoMember(1)] public int type;
 		public int getTypeId() { return 10101606; }
+	}
+
+	[ProtoContract]
+	public class Proto10101604 : ICmd
+	{
+		[ProtoMember(1)] public int page_index;
+		public int getTypeId() { return 10101604; }
 	}
 
 	[ProtoContract]

@@ -73,7 +73,7 @@ public class Joystick : MonoBehaviour
 		
 		if(GlobalVar.hooking)
             FrameTimerManager.getTimer("default").add(3, 1, HookControl.Instance.Resume);
-		if (!GlobalVar.player.isMove() && GlobalVar.player.actionState == PlayerActionState.MOVE)
+		if (!GlobalVar.player.isMove() && GlobalVar.player.actionState == GlobalAnimation.Run)
 			GlobalVar.player.stopMove();
     }
 

@@ -34,14 +34,14 @@ public class GetNewDesignationWindow:SubWindow
 
 	private void InitUI()
 	{
-		setSize(670f, 382f);
+		setSize(670, 382);
 		abt = LanUtil.getValue(268030);
 		updateReaderQ(4000);
 		setParentDepth(PopupUtil.getNewDepth() + 20);
 		UICreate.createUISprite(content, "board2", 335f, 9f).SetDimensions(635, 92);
 		UICreate.createUISprite(content, "board2", 335f, -145f).SetDimensions(635, 210);
 
-		WearBtn = UICreate.createButton(content, LanUtil.getValue(268031), 335f, -275f, 154f, 56f, 28);
+		WearBtn = UICreate.createButton(content, LanUtil.getValue(268031), 335, -275, 154, 56, 28);
 		WearBtn.name = "WearBtn";
 		WearBtn.styleName = "ButtonOrange";
 		WearBtn.setDepth(2);

@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using File_temp;
-using PCustomDataType;
 using System;
 
 namespace AssemblyCSharp

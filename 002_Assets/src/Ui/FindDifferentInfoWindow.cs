@@ -1,8 +1,6 @@
-using File_temp;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using PCustomDataType;
 using AssemblyCSharp;
 
 public class FindDifferentInfoWindow : Window

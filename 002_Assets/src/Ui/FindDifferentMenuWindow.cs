@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using File_temp;
-using PCustomDataType;
 using AssemblyCSharp;
 
 public class AdditionalWindow : SubWindow

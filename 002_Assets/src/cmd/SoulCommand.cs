@@ -1,6 +1,5 @@
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
-using MHXY;
 using AssemblyCSharp;
 
 

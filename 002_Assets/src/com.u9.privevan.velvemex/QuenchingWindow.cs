@@ -426,7 +426,7 @@ public class QuenchingWindow : Window
 
     private void OnLabelClick(GameObject go)
     {
-        Hashtable table = IntensifyConfig.getConfig();
+        var table = IntensifyConfig.getConfig();
         string rule = JsonUtil.getString(table, "12.rule");
         TipsPanel.getInstance().ShowWindow(rule, LanUtil.getValue(107406), 350, 230, 20, 0, 0, true);
     }

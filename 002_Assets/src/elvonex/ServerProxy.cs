@@ -116,6 +116,20 @@ public class ServerProxy : MonoBehaviour {
 		breakValidationCon ();
 		
 		FrameTimerManager.getTimer("default").add(Application.targetFrameRate*30, 0, onMainHeart , null);
+		new InitRpcObject();
+		RPCCGLogin rpccgLogin = rpc.ObjectMgr.getRegisterBy("CGLogin") as RPCCGLogin;
+		RPCCUHuman rpccuHuman = rpc.ObjectMgr.getRegisterBy("CUHuman") as RPCCUHuman;
+		rpccgLogin.thirdLogin_response = delegate(LoginThirdR msg){
+			if(msg.code == 0) rpccuHuman.getCharacter_async(10);
+			else TipDialog.Show("thirdLogin_response:" + msg.code, null, null, Lang.getValue("10008"), "Cancel", 0, 0);
+		};
+		rpccuHuman.getCharacter_response = delegate(HumanLoginInfo msg){
+			PlayerData.getInstance().parsePlayerData(msg);
+			MsgUtil.callFunc("userInfoComplete", msg);
+		};
+		LoginThird third = new LoginThird();
+		third.gateKey = ServerConfig.gateKey;
+		rpccgLogin.thirdLogin_async(third, 10);
 	}
 	
 	public void onCreateRole(){

@@ -313,8 +313,8 @@ public class FashionWindow : Window {
 		if(m_manager.m_fashionLevel< m_manager.m_maxLevel){
 			FashionLevel fl=m_manager.ReturnLevel(m_manager.m_fashionLevel+1);
 			if(fl!=null){
-				m_progressBar.setMax(fl.m_toExl);
-				m_progressBar.setValue (m_manager.m_fashionExl);
+				m_progressBar.setMax((long)fl.m_toExl);
+				m_progressBar.setValue ((long)m_manager.m_fashionExl);
 				m_progressBar.setText (m_manager.m_fashionExl+"/"+fl.m_toExl);
 			}
 		}else{

@@ -51,7 +51,7 @@ namespace AssemblyCSharp
 		private void RushToWait ()
 		{
 			if (player != null && player.animationControl != null)
-				player.actionState = ThingAction.action_idle;
+				player.actionState = GlobalAnimation.Stand;
 		}
 
 		private void roleRushCallBack ()

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using AssemblyCSharp;
-using MM.Effects;
 
 
 public class fieldView : ObtainTreasureBasePanel
@@ -97,7 +96,7 @@ public class fieldView : ObtainTreasureBasePanel
 		tabBtn.depth = 1;
 		tabBtn.name = "d-zx";
 		tabBtn.SetDimensions(76, 74);
-		UISprite sp8 = UICreate.createUISprite(tabBtn.gameObject,"toolBG_Q_icon",-1, -12,MyUISettings.atlas);
+		UISprite sp8 = UICreate.createUISprite(tabBtn.gameObject,"toolBG_Q_icon",-1, -12,null,MyUISettings.atlas);
 		sp8.SetDimensions(86, 86);
 		sp8.depth = tabBtn.depth - 1;
 		btnLab = UICreate.createLabelType(tabBtn.gameObject, LanUtil.getValue(310424), 136020, 0, -40, 1, 1, 20);
@@ -108,7 +107,7 @@ public class fieldView : ObtainTreasureBasePanel
 		tabBtn1.depth = 1;
 		tabBtn1.name = "d-mt";
 		tabBtn1.SetDimensions(76, 74);
-		UISprite sp9 = UICreate.createUISprite(tabBtn1.gameObject,"toolBG_Q_icon",-1, -12,MyUISettings.atlas);
+		UISprite sp9 = UICreate.createUISprite(tabBtn1.gameObject,"toolBG_Q_icon",-1, -12,null,MyUISettings.atlas);
 		sp9.SetDimensions(86, 86);
 		sp9.depth = tabBtn1.depth - 1;
 		btnLab1 = UICreate.createLabelType(tabBtn1.gameObject, LanUtil.getValue(310425), 123020, 0, -40, 1, 1, 20);
@@ -119,7 +118,7 @@ public class fieldView : ObtainTreasureBasePanel
 		tabBtn2.depth = 1;
 		tabBtn2.name = "d-js";
 		tabBtn2.SetDimensions(76, 74);
-		bg2 = UICreate.createUISprite(tabBtn2.gameObject,"toolBG_Q_icon",-1, -12,MyUISettings.atlas);
+		bg2 = UICreate.createUISprite(tabBtn2.gameObject,"toolBG_Q_icon",-1, -12,null,MyUISettings.atlas);
 		bg2.SetDimensions(86, 86);
 		bg2.depth = tabBtn2.depth - 1;
 		btnLab2 = UICreate.createLabelType(tabBtn2.gameObject, LanUtil.getValue(310605), 123020, 0, -40, 1, 1, 20);
@@ -129,7 +128,7 @@ public class fieldView : ObtainTreasureBasePanel
 		tabBtn3.depth = 1;
 		tabBtn3.name = "d-ls";
 		tabBtn3.SetDimensions(76, 74);
-		UISprite sp10 = UICreate.createUISprite(tabBtn3.gameObject,"toolBG_Q_icon",-1, -12,MyUISettings.atlas);
+		UISprite sp10 = UICreate.createUISprite(tabBtn3.gameObject,"toolBG_Q_icon",-1, -12,null,MyUISettings.atlas);
 		sp10.SetDimensions(86, 86);
 		sp10.depth = tabBtn3.depth - 1;
 		btnLab3 = UICreate.createLabelType(tabBtn3.gameObject, LanUtil.getValue(310606), 123020, 0, -40, 1, 1, 20);

@@ -192,7 +192,7 @@ public class CodeUpdate : MonoBehaviour {
 	void gotoAutoUpdate()
 	{
 		LoadingScreen.getInstance().dispose();	
-		gameObject.AddComponent<SDKLogoDLL>();	
+		gameObject.AddComponent<SDKLogo>();	
 	}
 	
 	void gotoNextScene()

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LuaInterface;
-using msg = com.game.protocol;
 
 //  夺宝功能对应的处理器（前端）在 Lua 中的绑定
 public class ObtainTreasureManagerWrap {

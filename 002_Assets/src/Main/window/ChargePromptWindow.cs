@@ -6,6 +6,7 @@ using ws_message;
 public class ChargePromptWindow : HintWindow
 {
     private int pos_Z = -700;
+    public enum chargeType { GOLD = 1 } // ShowWindow 的 moneyType: 1 元宝
 
     private class ChargeItemMsg
     {

@@ -52,10 +52,10 @@ public class ChargeWindow : Window
         AppFacade.getInstance().SendNotification("sSetHellTelvarelModel", false);
         AppFacade.getInstance().SendNotification("rSingleBagEff", false);
 
-        if (ChargeData.getInstance().isFirstLogin == 1 && RedPointManager.GetInstance().IsShow(RedPointManager.RedPointType.ChargeConfirmWindow))
+        if (ChargeData.getInstance().isFirstLogin == 1 && RedPointManager.GetInstance().IsShow(RedPointType.TabVIPCharge))
         {
             AppFacade.getInstance().SendNotification("sChangeRedPoint");
-            RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.ChargeConfirmWindow, false);
+            RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, false);
         }
     }
 
@@ -129,11 +129,11 @@ public class ChargeWindow : Window
     protected override void OnLaterStart()
     {
         base.OnLaterStart();
-        windowFrame.gameObject.SetActive(true);
+        abv.gameObject.SetActive(true);
 
         contentBG = UICreate.createUISprite(content, "board2", 500, -230);
         contentBG.SetDimensions(970, 440);
-        contentBG.depth = windowBg.depth + 1;
+        contentBG.depth = abu.depth + 1;
 
 
         if (showBoxWindow)

@@ -16,7 +16,7 @@ public class AuctionConnection
 
     private VoidDelegate onLoginSuccessDelegate;
 
-    private SubConnection connection;
+    private Connection connection;
 
     private String ip;
     private int port;
@@ -28,7 +28,7 @@ public class AuctionConnection
 
     private AuctionConnection()
     {
-        connection = new SubConnection(ip, port, CONNECTION_NAME, CONNECTION_ID);
+        connection = new Connection(ip, port, CONNECTION_NAME, CONNECTION_ID);
     }
 
     /**

@@ -75,23 +75,23 @@ public class VipProxy : Proxy
         {
             if (msg.isFirstLogin == 1)
             {
-                RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.HuoDongChongzhi, true);
+                RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, true);
             }
             else
             {
-                RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.HuoDongChongzhi, false);
+                RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, false);
             }
         }
         else
         {
-            RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.HuoDongChongzhi, false);
+            RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, false);
         }
         UpdateChargeData(msg);
     }
 
     private void rChangeRedPoint(RetCode msg)
     {
-        if (msg.code == RetCode.CodeType.OK)
+        if (msg.code == 0)
         {
             ChargeData.getInstance().isFirstLogin = 0;
         }
@@ -116,7 +116,7 @@ public class VipProxy : Proxy
 
     private void rGetMonthCardRebate(RetCode msg)
     {
-        if (msg.code == RetCode.CodeType.OK)
+        if (msg.code == 0)
         {
             this.sGetMonthCard();
         }
@@ -132,7 +132,7 @@ public class VipProxy : Proxy
 
     private void rInvestMonthCard(RetCode msg)
     {
-        if (msg.code == RetCode.CodeType.OK)
+        if (msg.code == 0)
         {
             FloatTextControl.addLeftMulti(LanUtil.getValue(109302));
             this.sGetMonthCard();
@@ -147,7 +147,7 @@ public class VipProxy : Proxy
 
     private void rGetGoldRebate(RetCode msg)
     {
-        if (msg.code == RetCode.CodeType.OK)
+        if (msg.code == 0)
         {
             this.sGetInvestGold();
         }
@@ -163,7 +163,7 @@ public class VipProxy : Proxy
 
     private void rInverstGold(RetCode msg)
     {
-        if (msg.code == RetCode.CodeType.OK)
+        if (msg.code == 0)
         {
             FloatTextControl.addLeftMulti(LanUtil.getValue(109202));
             this.sGetInvestGold();
@@ -191,14 +191,14 @@ public class VipProxy : Proxy
                 data.listMonthCard[i].index = msg.rebates[i].index;
             }
             data.sortmonth();
-            RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.YueKaTouZi, data.IsMonthRed());
+            RedPointManager.GetInstance().SetState(RedPointType.VIPYueKa, data.IsMonthRed());
             this.SendNotification("rGetMonthCard", 0);
         }
         else
         {
             if (StartLogin && FunctionManager.GetInstance().IsOpenedFunction("InvestMonthCard"))
             {
-                RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.YueKaTouZi, true);
+                RedPointManager.GetInstance().SetState(RedPointType.VIPYueKa, true);
                 StartLogin = false;
             }
             this.SendNotification("rGetMonthCard", 1);
@@ -236,13 +236,13 @@ public class VipProxy : Proxy
             {
                 if (FunctionManager.GetInstance().IsOpenedFunction("InvestGold"))
                 {
-                    RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.TongQianTouZi, true);
+                    RedPointManager.GetInstance().SetState(RedPointType.VIPYuanBao, true);
                 }
                 StartLogin = false;
             }
             else
             {
-                RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.TongQianTouZi, data.IsShowRed());
+                RedPointManager.GetInstance().SetState(RedPointType.VIPYuanBao, data.IsShowRed());
             }
             this.SendNotification("rGetInvestGold");
         }
@@ -305,7 +305,7 @@ public class VipProxy : Proxy
             vipVO.startTm = msg.startTm;
             vipVO.endTm = msg.endTm;
             vipVO.VipDay = TimeUtil.getLimitTime(long.Parse((msg.endTm - msg.startTm).ToString())).Days;
-            long endtimedif = msg.endTm - (TimeUtil.getNowTick() / 1000);
+            long endtimedif = (long)msg.endTm - (TimeUtil.getNowTick() / 1000);
             vipVO.remainTime = (endtimedif <= 0) ? 0 : endtimedif;
             VipLimitTimeCalcPanel.timer = vipVO.remainTime;
             vipVO.vipExp = msg.exp;
@@ -364,16 +364,16 @@ public class VipProxy : Proxy
         {
             if (msg.isFirstLogin == 1)
             {
-                RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.HuoDongChongzhi, true);
+                RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, true);
             }
             else
             {
-                RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.HuoDongChongzhi, false);
+                RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, false);
             }
         }
         else
         {
-            RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.HuoDongChongzhi, false);
+            RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, false);
         }
         if (msg.diamond >= 300 && FirstChargeProxy.isOverPayRepeat && FirstChargeProxy.isOverfirstAward)
         {
@@ -420,7 +420,7 @@ public class VipProxy : Proxy
                 if (msg.buyInfos[i].count > 0)
                 {
                     data.isBuyBox = true;
-                    RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.HuoDongChongzhi, false);
+                    RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, false);
                 }
                 else if (!(msg.buyInfos[i].count > 0))
                 {
@@ -430,16 +430,16 @@ public class VipProxy : Proxy
                     {
                         if (data.isFirstLogin == 1)
                         {
-                            RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.HuoDongChongzhi, true);
+                            RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, true);
                         }
                         else
                         {
-                            RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.HuoDongChongzhi, false);
+                            RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, false);
                         }
                     }
                     else
                     {
-                        RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.HuoDongChongzhi, false);
+                        RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, false);
                     }
                 }
             }
@@ -451,16 +451,16 @@ public class VipProxy : Proxy
             {
                 if (data.isFirstLogin == 1)
                 {
-                    RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.HuoDongChongzhi, true);
+                    RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, true);
                 }
                 else
                 {
-                    RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.HuoDongChongzhi, false);
+                    RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, false);
                 }
             }
             else
             {
-                RedPointManager.GetInstance().SetState(RedPointManager.RedPointType.HuoDongChongzhi, false);
+                RedPointManager.GetInstance().SetState(RedPointType.TabVIPCharge, false);
             }
         }
         AppFacade.getInstance().SendNotification("rChargeInfo");

@@ -68,7 +68,7 @@ public class OperationHighLevelCell : DragNewCell
 		{
 			return;
 		}
-		GameObject gameObject = UICreate.initDragPanel(base.gameObject.transform, "", new Vector4(-84.6f, -16f, 390f, 100f), PopupUtil.getNewDepth(), showScroll: true, null, UIScrollView.Movement.Horizontal);
+		GameObject gameObject = UICreate.initDragPanel(base.gameObject.transform, "", new Vector4(-84.6f, -16f, 390f, 100f), PopupUtil.getNewDepth(), true, null, UIScrollView.Movement.Horizontal);
 		gameObject.transform.localPosition = new Vector3(0f, 0f);
 		swView = gameObject.GetComponent<UIScrollView>();
 		m_gridList = UICreate.createGameObject(gameObject.gameObject, 0f, 0f, 0f);

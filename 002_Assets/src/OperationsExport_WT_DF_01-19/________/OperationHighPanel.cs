@@ -43,14 +43,14 @@ public class OperationHighPanel : ActvityBaseWindow
 			uISprite.SetDimensions(964, 450);
 			SimpleBg simpleBg = UICreate.createSimpleBg(gameObject.gameObject, UrlManager.GetImagesPath("bg/Sd_bg1.png"), 789, -250, 396, 512);
 			simpleBg.depth = uISprite.depth - 1;
-			m_dragLeftList = UICreate.initDragPanel(gameObject.transform, "", new Vector4(-23f, -136f, 564f, 444f), getParentDepth(), showScroll: true, null, UIScrollView.Movement.Vertical);
+			m_dragLeftList = UICreate.initDragPanel(gameObject.transform, "", new Vector4(-23f, -136f, 564f, 444f), getParentDepth(), true, null, UIScrollView.Movement.Vertical);
 			m_dragLeftList.transform.localPosition = new Vector3(315f, -90f);
 			m_dragLeftPanel = m_dragLeftList.GetComponent<UIPanel>();
 			UISprite uISprite2 = UICreate.createUISprite(gameObject.gameObject, "window_jiange", 575f, -225f);
 			uISprite2.transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
 			uISprite2.SetDimensions(20, 450);
 			uISprite2.depth = uISprite.depth + 1;
-			m_dragRightList = UICreate.initDragPanel(gameObject.transform, "", new Vector4(-22f, -109f, 426f, 444f), getParentDepth(), showScroll: true, null, UIScrollView.Movement.Vertical);
+			m_dragRightList = UICreate.initDragPanel(gameObject.transform, "", new Vector4(-22f, -109f, 426f, 444f), getParentDepth(), true, null, UIScrollView.Movement.Vertical);
 			m_dragRightList.transform.localPosition = new Vector3(795f, -116f);
 			m_dragRightPanel = m_dragRightList.GetComponent<UIPanel>();
 			OperationManager instance = OperationManager.GetInstance();

@@ -3,8 +3,6 @@ using PureMVC.Patterns;
 using AssemblyCSharp;
 using idlbean;
 using msg;
-using Mobile;
-using BaseRpc;
 using idlrpc;
 using rpc;
 using fogs.proto.msg;

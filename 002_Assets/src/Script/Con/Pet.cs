@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Game.UI.UIPanel.TextMesh;
-using Game.UI.UIPanel;
 
 namespace AssemblyCSharp
 {
@@ -103,7 +101,7 @@ namespace AssemblyCSharp
 				int length = mountUnloadList.Count;
 				for (int i = 0; i < length; i++)
 				{
-					LoadManager.getInstance().RemoveResource(mountUnloadList[i]);
+					LoadManager.getInstance().removeResource(mountUnloadList[i]);
 				}
 				mountUnloadList.Clear();
 			}
@@ -358,7 +356,7 @@ namespace AssemblyCSharp
         public override void dispose()
         {
 			if(data != null && data.srcCid != "" && data.category != ""){
-				LoadManager.getInstance().RemoveResource(UrlManager.ModelPath (data.srcCid, data.category));
+				LoadManager.getInstance().removeResource(UrlManager.ModelPath (data.srcCid, data.category));
 			}
 			
             base.dispose();
@@ -529,7 +527,7 @@ namespace AssemblyCSharp
 		public void frameScript()
 		{
 			//宠物站立时 and 距离上次主人移动已过1.5秒
-			if(pet.actionState == GroupWalkAction.STAND)
+			if(pet.actionState == GlobalAnimation.Stand)
 			{			
 				if(Time.realtimeSinceStartup - lastWalkTime > 1.5)
 				{

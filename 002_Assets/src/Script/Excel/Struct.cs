@@ -53,12 +53,6 @@ internal interface ICreatRole
     void onConnectionError();
 }
 
-public enum BandMode
-{
-    Narrow = 0,
-    Wide = 1,
-    Max = 2
-}
 public interface IToolVO
 {
     int packType { get; set; }
@@ -411,6 +405,7 @@ public enum FundCardType
 }
 public enum HandleType
 {
+    NONE = 0,
     Intensify = 1,
     Upgrade = 2,
     Quenching = 3,
@@ -531,7 +526,6 @@ public static class ProtolBuffer
 }
 
 public delegate void GetEquipDataById(EquipVO vo);
-public delegate void OnAreaResultRankBeStrongButtonClickEventHandle();
 public delegate void ReMoveItem();
 public delegate void ReMoveAllItem(bool delAll);
 public struct LuaMvcStruct

@@ -24,7 +24,7 @@ public class RideMediator : Mediator
         return new List<string>() { 
             NotiConst.REFRESH_RIDE,
             NotiConst.REFRESH_PACK_ITEM,
-            NotiConst.UPDATE_OPEN_OR_UPDATE_GROWN_DOUBLE
+            NotiConst.R_OPENORUPDATEGROWNDOUBLE
         };
     }
 
@@ -41,7 +41,7 @@ public class RideMediator : Mediator
             case NotiConst.REFRESH_PACK_ITEM:
                 getView().ChangeItems(body as UpdateVO);
                 break;
-            case NotiConst.UPDATE_OPEN_OR_UPDATE_GROWN_DOUBLE:
+            case NotiConst.R_OPENORUPDATEGROWNDOUBLE:
                 getView().SetDoubleBonusState();
                 break;
         }

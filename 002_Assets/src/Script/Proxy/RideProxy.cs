@@ -100,7 +100,7 @@ public class RideProxy : Proxy
     {
         if (msg.code == 0)
         {
-            AppFacade.getInstance().SendNotification(NotiConst.RIDE_RIDE_CHANGE_STATE);
+            AppFacade.getInstance().SendNotification(NotiConst.R_RIDE_CHANGESTATE);
         }
     }
 

@@ -276,7 +276,7 @@ public class SDKInterface : MonoBehaviour
     {
         string[] id = ServerConfig.userID.Split('_');
 
-        LoadManager.getInstance().LoadJson(string.Format("http://203.0.113.10/hhsy/api/pay_callback.php?r=vivo&type=PUSH&money={0}&ext={1}|{2}|{3}",
+        LoadManager.getInstance().LoadJson(string.Format("http://" + ServerConfig.center_server + "/hhsy/api/pay_callback.php?r=vivo&type=PUSH&money={0}&ext={1}|{2}|{3}",
                                                          text.Split(' ')[2], ServerConfig.sign, ServerConfig.market, id[1]),
                                                          loadServerComplete, text, loadServerError);
     }
@@ -316,6 +316,7 @@ public class SDKInterface : MonoBehaviour
     /// <param name="param"></param>
     private static void CallSDKInterface(string methodName, object param = null)
     {
+        if (Application.platform != RuntimePlatform.Android) return;   //SDK 只在 Android 包里 (其它平台: 不调用, 未登录)
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))

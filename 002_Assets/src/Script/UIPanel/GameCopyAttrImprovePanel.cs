@@ -72,7 +72,7 @@ public class GameCopyAttrImprovePanel : SubWindow
     {
         isClickClose = false;
         updateReaderQ(3500);
-        spBg = UICreate.createUISprite(content, "board2", 225, -156, (AtlasMgr)null);
+        spBg = UICreate.createUISprite(content, "board2", 225, -156, null);
         spBg.SetDimensions(414, 385);
         spBg.pivot = UIWidget.Pivot.Top;
         spBg.transform.localPosition = new Vector3(225, 54, 0);
@@ -93,7 +93,7 @@ public class GameCopyAttrImprovePanel : SubWindow
        lblAttr.transform.localPosition = new Vector3(-175, -67, 0);
        lblAttr.effectStyle = UILabel.Effect.None;
 
-        sp = UICreate.createUISprite(spContent.gameObject, "board2", 0, -29, (AtlasMgr)null, MyUISettings.atlas4);
+        sp = UICreate.createUISprite(spContent.gameObject, "board2", 0, -29, null, MyUISettings.atlas4);
         sp.depth = 2;
         UICreate.createLabelType(sp.gameObject, LanUtil.getValue(181059), 127, 0, 0, UIWidget.Pivot.Top, UILabel.Anchor.Left, 20).effectStyle = UILabel.Effect.None;
         sp.SetDimensions(207, 44);
@@ -111,7 +111,7 @@ public class GameCopyAttrImprovePanel : SubWindow
         lblNotFinish.color = new Color32(230, 30, 30, 255);
         lblNotFinish.effectStyle = UILabel.Effect.None;
         rUpdateAttr();
-        sp = UICreate.createUISprite(spContent.gameObject, "board2", 0, -87 - lblAttr.height, (AtlasMgr)null, MyUISettings.atlas4);
+        sp = UICreate.createUISprite(spContent.gameObject, "board2", 0, -87 - lblAttr.height, null, MyUISettings.atlas4);
         sp.depth = 2;
         UICreate.createLabelType(sp.gameObject, LanUtil.getValue(181060), 127, 0, 0, UIWidget.Pivot.Top, UILabel.Anchor.Left, 20).effectStyle = UILabel.Effect.None;
         sp.SetDimensions(207, 44);
@@ -219,20 +219,20 @@ public class GameCopyAttrImprovePanel : SubWindow
         }
         else if (RedPointManager.GetInstance().IsShow((int)RedPointManager.MsgID.EQUIPINTENSIFY))
         {
-            AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.EQUIPINTENSIFY, 0));
+            AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.EQUIPINTENSIFY, 0));
         }
         else if (RedPointManager.GetInstance().IsShow((int)RedPointManager.MsgID.EQUIPINLAY))
         {
-            AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.EQUIPINLAYWINDOW, 0));
+            AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.EQUIPINLAYWINDOW, 0));
         }
         else if (RedPointManager.GetInstance().IsShow((int)RedPointManager.MsgID.SHENGYUAN_INTENSIFY_ID))
         {
-            AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.SUITWINDOW, 0));
+            AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.SUITWINDOW, 0));
         }
         //宝物和宠物培养
         else if (RedPointManager.GetInstance().IsShow((int)RedPointManager.MsgID.MWBONE_TYPE) || RedPointManager.GetInstance().IsShow((int)RedPointManager.MsgID.MWEQUIP_TYPE))
         {
-            AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.PETGROWUP, 0));
+            AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.PETGROWUP, 0));
         }
         //宠物培养
         else if (MountAndPetDataCenter.MWServerData != null && MountAndPetDataCenter.CheckisCanUp(true))
@@ -242,12 +242,12 @@ public class GameCopyAttrImprovePanel : SubWindow
         //法印镶嵌
         else if (FayinManager.GetInstance().m_isIndestyRed())
         {
-            AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.FAYININLAYWINDOW, 0));
+            AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.FAYININLAYWINDOW, 0));
         }
         //法印分解
         else if (FayinBagData.getInstance().FayinIsUpLevel())
         {
-            AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.FAYINDISCOMPOSEWINDOW, 0));
+            AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.FAYINDISCOMPOSEWINDOW, 0));
         }
         //魔王宝箱
         else if (TaskManager.GetInstance().GetTaskVO(TaskType.BOUNTY) != null && TaskManager.GetInstance().GetTaskVO(TaskType.BOUNTY).state != TaskState.LOCK && TaskManager.GetInstance().GetTaskVO(TaskType.BOUNTY).state != TaskState.END)
@@ -258,12 +258,12 @@ public class GameCopyAttrImprovePanel : SubWindow
         //历练
         else if (TaskDailyManager.GetInstance().GetRemainingstatebyid("3007000"))
         {
-            AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.GAMECOPY, 0, 0, null, GameCopyCommand.JUMP_EXP));
+            AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.GAMECOPY, 0, 0, null, GameCopyCommand.JUMP_EXP));
         }
         //讨伐
         else if (TaskDailyManager.GetInstance().GetRemainingstatebyid("3009000"))
         {
-            AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.TEAMTREASUREWINDOW, 0));
+            AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.TEAMTREASUREWINDOW, 0));
         }
         else if (PlayerData.getInstance().getEquipPart_Copy(12, true) == null && (PackListUtil.getInstance().getItemListBySpecia(2) == null || PackListUtil.getInstance().getItemListBySpecia(2).Count == 0))
         {
@@ -271,7 +271,7 @@ public class GameCopyAttrImprovePanel : SubWindow
         }
         else
         {
-            AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.MALLPANEL, 0, 0, null, "3"));
+            AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.MALLPANEL, 0, 0, null, "3"));
         }
     }
 
@@ -332,7 +332,7 @@ public class GameCopyAttrImprovePanel : SubWindow
             lsFlagsName.Add(labelName);
             if (PlayerInfoUtil.IsUseEquipById(str))
             {
-                UISprite spFlag = UICreate.createUISprite(spContent.gameObject, "icon_right", 140, label.transform.localPosition.y, (AtlasMgr)null, (AtlasMgr)null);
+                UISprite spFlag = UICreate.createUISprite(spContent.gameObject, "icon_right", 140, label.transform.localPosition.y, null, null);
                 lsFlags.Add(spFlag);
                 spFlag.depth = 2;
             }
@@ -422,13 +422,13 @@ public class GameCopyAttrImprovePanel : SubWindow
     void onEquip(GameObject go)
     {
         PopupUtil.closeAllWin();
-        AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.EQUIPTREASUREWINDOW, 0));
+        AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.EQUIPTREASUREWINDOW, 0));
     }
 
     void onExchange(GameObject go)
     {
         PopupUtil.closeAllWin();
-        AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.GOLDPOINTWINDOW, 0));
+        AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.GOLDPOINTWINDOW, 0));
     }
 
     void onHook(GameObject go)
@@ -439,13 +439,13 @@ public class GameCopyAttrImprovePanel : SubWindow
     void onAttack(GameObject go)
     {
         PopupUtil.closeAllWin();
-        AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.OBTAINTREASURE, 0, 0, null, 2));
+        AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.OBTAINTREASURE, 0, 0, null, 2));
     }
 
     void onTeamTreasure(GameObject go)
     {
         PopupUtil.closeAllWin();
-        AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.TEAMTREASUREWINDOW, 0));
+        AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.TEAMTREASUREWINDOW, 0));
     }
 
     public void rUpdateBagView()
@@ -482,16 +482,16 @@ public class GameCopyAttrImprovePanel : SubWindow
         img.cellType = PackConfig.cellClickType.DEFAULT;
         effItem = UICreate.createEffect(img.gameObject, UrlManager.ModelPath("wupin_shanguang", UrlManager.EFFECTS_PATH), -178, -155, 0, onLoadEffFinish, true);
 
-        UISprite spArrow = UICreate.createUISprite(imgBag.gameObject, "up_arrow", -18, 138, (AtlasMgr)null, (AtlasMgr)null);
+        UISprite spArrow = UICreate.createUISprite(imgBag.gameObject, "up_arrow", -18, 138, null, null);
         spArrow.depth = 2;
 
 
-        UISprite spNum = UICreate.createUISprite(imgBag.gameObject, "zlts_zl", -140, 0, (AtlasMgr)null, MyUISettings.number);
+        UISprite spNum = UICreate.createUISprite(imgBag.gameObject, "zlts_zl", -140, 0, null, MyUISettings.number);
         spNum.depth = 2;
         spNum.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
         spNum.transform.localPosition = new Vector3(-68, -66);
 
-        spNum = UICreate.createUISprite(imgBag.gameObject, "zlts_jia", -140, 0, (AtlasMgr)null, MyUISettings.number);
+        spNum = UICreate.createUISprite(imgBag.gameObject, "zlts_jia", -140, 0, null, MyUISettings.number);
         spNum.depth = 2;
         spNum.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
         spNum.transform.localPosition = new Vector3(-22, -66);
@@ -500,7 +500,7 @@ public class GameCopyAttrImprovePanel : SubWindow
 
         for (int i = 0; i < num.ToString().Length; i++)
         {
-            spNum = UICreate.createUISprite(imgBag.gameObject, "zlts_" + num.ToString().Substring(i,1), -140 + i * 30, 0, (AtlasMgr)null, MyUISettings.number);
+            spNum = UICreate.createUISprite(imgBag.gameObject, "zlts_" + num.ToString().Substring(i,1), -140 + i * 30, 0, null, MyUISettings.number);
             spNum.depth = 2;
             spNum.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
             spNum.transform.localPosition = new Vector3(i * 20, -66);
@@ -569,7 +569,7 @@ public class GameCopyAttrImprovePanel : SubWindow
                 GameObject Obj_post = UICreate.createGameObject(StrongScl.gameObject, -35, 50 - index * 25, 0);
                 UILabel lblName = UICreate.createLabelType(Obj_post, strongTypeName[i],
                                                          124, 0, 0, UIWidget.Pivot.Top, UILabel.Anchor.Left, 20);
-                UISprite spFlag = UICreate.createUISprite(Obj_post, "icon_right", 100, 0, (AtlasMgr)null, (AtlasMgr)null);
+                UISprite spFlag = UICreate.createUISprite(Obj_post, "icon_right", 100, 0, null, null);
                 UILabel lblUpName = UICreate.createLabelType(Obj_post, LanUtil.getValue(310414),
                                                          125020, 100, 0, UIWidget.Pivot.Top, UILabel.Anchor.Left, 20);
                 lblUpName.gameObject.SetActive(false);
@@ -650,7 +650,7 @@ public class GameCopyAttrImprovePanel : SubWindow
     {
         AppFacade.getInstance().SendNotification(GameCopyCommand.SEND_SETHELL_MODEL, false);
         AppFacade.getInstance().SendNotification(GameCopyCommand.SEND_SINGLEBAG_EFF, false);
-        AppFacade.getInstance().SendNotification(MenuMediator.OPEN, new ModuleParam(ModuleName.PACKWINDOW));
+        AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.PACKWINDOW));
     }
 
     private void rUpdateAttr()

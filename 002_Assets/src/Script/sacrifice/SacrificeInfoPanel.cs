@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine;
-using PCustomDataType;
 using message;
 using AssemblyCSharp;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using message;
-using PCustomDataType;
 using ProtoBuf;
 
 public class SacrificeIntroPanel : Window {

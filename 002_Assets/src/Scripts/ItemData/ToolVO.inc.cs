@@ -118,6 +118,7 @@ public class ToolVO:ToolBaseVO
 		/// </summary>
 		BeastStone = 9004
 	}
+	public enum TOOL_JEWEL_SUB { WEAPON = 1 } // gem subtype (id digits 1-2) that fits weapons (Inlay config Inlaytype 1)
     public int beastIndex = -1;
     public string effectName = "";
 }

@@ -80,6 +80,7 @@ namespace AssemblyCSharp
  */
 public class SettingVO
 {
+    public static class QualityType { public const int LOW = 1, MIDDLE = 2, HIGH = 3; } // levels of SettingUtil.setGameQuality
     //音乐
     public static int isMusic = 0;  //是否开启音乐
 

@@ -80,9 +80,9 @@ public class BossHeadPanel
         }
         if (_data != null)
         {
-        if (BossScenePanel.instance!=null)
+        if (ShuShanInfoPanel.instance!=null)
             {
-                BossScenePanel.instance.updateBossKillerInfoByBossID(_data.roleId);
+                ShuShanInfoPanel.instance.updateBossKillerInfoByBossID(_data.roleId);
             }
             else
             {
@@ -98,7 +98,7 @@ public class BossHeadPanel
 
         if (hp <= 0)
         {
-            if (BossScenePanel.instance != null) BossScenePanel.instance.updateBossKillerInfoByBossID(0);
+            if (ShuShanInfoPanel.instance != null) ShuShanInfoPanel.instance.updateBossKillerInfoByBossID(0);
             setVisible(false);
         }
     }

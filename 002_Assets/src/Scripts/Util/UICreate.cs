@@ -6,6 +6,7 @@ using AssemblyCSharp;
 public class UICreate
 {
 	private static int[,] moneyIconSize = {{19,19},{19,19},{17,20},{21,15}}; // 金钱类型用到图标大小
+	public const int TYPE_LABEL_NORMAL = 101; // 普通文字 (labelTemple 的id)
 	
 	public static void addButtonShadow(Button btn)
 	{
@@ -203,6 +204,14 @@ public class UICreate
 			label.overflowMethod = UILabel.Overflow.ShrinkContent;
 		}
 		label.transform.localPosition = new Vector3(x, y, 0);
+		return label;
+	}
+
+	// 同上, 带字体样式 (粗体等), 宽自动
+	public static UILabel createLabelType (GameObject p, string lab, int type, int x, int y, FontStyle fontStyle, int h = 1, int fontSize = 20)
+	{
+		UILabel label = createLabelType(p, lab, type, x, y, 1, h, fontSize);
+		label.fontStyle = fontStyle;
 		return label;
 	}
 	

@@ -202,37 +202,37 @@ public class FashionManager {
 	public void UpdataClothRedPoint(){
 		for (int i = 0; i < m_clothesList.Count; i++) {
 			if(m_clothesList[i].m_canActivity > 0){
-				RedPointManager.GetInstance().SetState(RedPointManager.RED_POINT_TYPE.FASHION_CLOTHES, true);
+				RedPointManager.GetInstance().SetState(RedPointType.ClothFahion, true);
 				return;
 			}
 		}
-		RedPointManager.GetInstance().SetState(RedPointManager.RED_POINT_TYPE.FASHION_CLOTHES, false);
+		RedPointManager.GetInstance().SetState(RedPointType.ClothFahion, false);
 	}
 	public void UpdataWeaponRedPoint()
 	{
 		for (int i = 0; i < m_weaponLidt.Count; i++) {
 			if(m_weaponLidt[i].m_canActivity > 0){
-				RedPointManager.GetInstance().SetState(RedPointManager.RED_POINT_TYPE.FASHION_WEAPON, true);
+				RedPointManager.GetInstance().SetState(RedPointType.WeaponFahion, true);
 				return;
 			}
 		}
-		RedPointManager.GetInstance().SetState(RedPointManager.RED_POINT_TYPE.FASHION_WEAPON, false);
+		RedPointManager.GetInstance().SetState(RedPointType.WeaponFahion, false);
 	}
 	public void UpdataHandRedPoint()
 	{
 		for (int i = 0; i < m_handList.Count; i++) {
 			if(m_handList[i].m_canActivity > 0){
-				RedPointManager.GetInstance().SetState(RedPointManager.RED_POINT_TYPE.FASHION_HAND, true);
+				RedPointManager.GetInstance().SetState(RedPointType.HandFahion, true);
 				return;
 			}
 		}
-		RedPointManager.GetInstance().SetState(RedPointManager.RED_POINT_TYPE.FASHION_HAND, false);
+		RedPointManager.GetInstance().SetState(RedPointType.HandFahion, false);
 	}
 	public void UpdataResovelRedPoint(){
 		if (m_resolve.Count > 0) {
-			RedPointManager.GetInstance().SetState(RedPointManager.RED_POINT_TYPE.FASHION_RESOLVE, true);
+			RedPointManager.GetInstance().SetState(RedPointType.ResolveFashion, true);
 		} else {
-			RedPointManager.GetInstance().SetState(RedPointManager.RED_POINT_TYPE.FASHION_RESOLVE, false);
+			RedPointManager.GetInstance().SetState(RedPointType.ResolveFashion, false);
 		}
 	}
 	/// <summary>

@@ -45,12 +45,12 @@ public class StrongWindow : Window
         boardBg.depth = -3;
 
 
-        m_fightLabel = UICreate.createLabelType(content, LanUtil.getValue(171003), (float)(101), (float)(29), (float)(-330 - 155), (float)(170), (float)(30), (float)(22));
-        m_fightNum = UICreate.createLabelType(content, "", (float)(124), (float)(120 + 39), (float)(-330 - 155), (float)(170), (float)(30), (float)(24));
+        m_fightLabel = UICreate.createLabelType(content, LanUtil.getValue(171003), 101, 29, -330 - 155, 170, 30, 22);
+        m_fightNum = UICreate.createLabelType(content, "", 124, 120 + 39, -330 - 155, 170, 30, 24);
         m_fightNum.pivot = UIWidget.Pivot.Left;
 
-        m_ScoreLabel = UICreate.createLabelType(content, LanUtil.getValue(171004), (float)(101), (float)(440 + 247), (float)(-330 - 155), (float)(170), (float)(30), (float)(22));
-        m_ScoreNum = UICreate.createLabelType(content, "", (float)(124), (float)(796), (float)(-330 - 155), (float)(170), (float)(30 + 17), (float)(22));
+        m_ScoreLabel = UICreate.createLabelType(content, LanUtil.getValue(171004), 101, 440 + 247, -330 - 155, 170, 30, 22);
+        m_ScoreNum = UICreate.createLabelType(content, "", 124, 796, -330 - 155, 170, 30 + 17, 22);
         m_ScoreNum.pivot = UIWidget.Pivot.Left;
         m_ScoreNum.spacingY = 1;
 
@@ -72,6 +72,6 @@ public class StrongWindow : Window
         m_fightNum.text = "[ffe600]" + PlayerData.getInstance().data.fighting.ToString();
         m_ScoreNum.text = "[ffe600]" + StrongManager.GetInstance().ReturnScore();
 
-        m_draglist.setListData(StrongManager.GetInstance().ReturnShowStrongList().ToArray().ToList());
+        m_draglist.setListData(StrongManager.GetInstance().ReturnShowStrongList().ToArray().ToList<object>());
     }
 }

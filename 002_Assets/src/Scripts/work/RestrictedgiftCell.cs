@@ -130,7 +130,7 @@ public class RestrictedgiftCell : AssemblyCSharp.DragListCell
             RestrictedgiftWindow._RestrictedgiftWindow.Setdragposbyggo(gameObject);
 
             CancelInvoke("Gettime");
-            time = _ActivityKFCBItem.endTm - TimeUtil.getNowTick() / 1000;
+            time = (long)_ActivityKFCBItem.endTm - TimeUtil.getNowTick() / 1000;
             InvokeRepeating("Gettime", 0, 1);
         }
         if (UIEffect == null)

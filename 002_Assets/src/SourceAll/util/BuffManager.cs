@@ -240,7 +240,7 @@ class BuffManager
 
     public void update(EffectList msg)
     {
-        long id = msg.objId;
+        long id = (long)msg.objId;
         AnimalPlayer player = ThingUtil.getThingById(id) as AnimalPlayer;
         if (player == null) return;
         Dictionary<int, BuffVo> dict = null;
@@ -273,7 +273,7 @@ class BuffManager
                 vo.pic = JsonUtil.getString(config, effect.type + ".pic");
                 vo.effect = JsonUtil.getString(config, effect.type + ".effect");
                 vo.floatTxt = JsonUtil.getString(config, effect.type + ".float");
-                vo.endTime = effect.restTime;
+                vo.endTime = (long)effect.restTime;
                 vo.count = 1;
                 vo.args = effect.args;
                 dict.Add(vo.id, vo);
@@ -284,7 +284,7 @@ class BuffManager
                 vo.args = effect.args;
                 if (vo.endTime != effect.restTime)
                 {
-                    vo.endTime = effect.restTime;
+                    vo.endTime = (long)effect.restTime;
                     updateBuffTime(id, vo);
                 }
             }

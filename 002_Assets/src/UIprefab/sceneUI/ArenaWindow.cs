@@ -89,7 +89,7 @@ public class ArenaWindow : Window
             line.transform.localPosition = new Vector3(28f, -435f);
             line.transform.localEulerAngles = new Vector3(0, 0, 180f);
 
-            UISprite panel1 = UICreate.createUISprite(objRight, "board2", 0, 0, MyUISettings.atlas4);
+            UISprite panel1 = UICreate.createUISprite(objRight, "board2", 0, 0, null, MyUISettings.atlas4);
             panel1.transform.localPosition = new Vector3(203f, 25f);
             panel1.depth = 1;
             panel1.SetDimensions(200, 45);
@@ -97,7 +97,7 @@ public class ArenaWindow : Window
             lbl.effectStyle = UILabel.Effect.None;
             lbl.transform.localPosition = Vector3.zero;
 
-            UISprite panel2 = UICreate.createUISprite(objRight, "board2", 0, 0, MyUISettings.atlas4);
+            UISprite panel2 = UICreate.createUISprite(objRight, "board2", 0, 0, null, MyUISettings.atlas4);
             panel2.transform.localPosition = new Vector3(203f, -261f);
             panel2.depth = 1;
             panel2.SetDimensions(200, 45);

@@ -62,11 +62,14 @@ public class MenuPopUpList : Popup
 		show ();
 	}
 
-	void Start ()
+	void Awake ()
 	{
 		isModel = false;
+	}
+
+	void Start ()
+	{
 		resetReaderQ ();
-		refresh ();
 		OnLaterStart ();
 	}
 

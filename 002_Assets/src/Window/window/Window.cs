@@ -1,7 +1,6 @@
 using System;
 using AssemblyCSharp;
 using UnityEngine;
-using LB;
 
 public class Window : Popup
 {

@@ -4,8 +4,6 @@ using AssemblyCSharp;
 using idlbean;
 using idlclientbean;
 using msg;
-using Mobile;
-using BaseRpc;
 using rpc;
 using idlrpc;
 

@@ -76,9 +76,9 @@ namespace AssemblyCSharp
 				AppFacade.getInstance().SendNotification("updateMapLabel", changeScene.scene_id);
 				if (changeScene.scene_id != 40003)
 				{
-					if (FactionWarRankPanel.instance!=null)
+					if (FactionWarInfoPanel.thisInstance!=null)
 					{
-						FactionWarRankPanel.instance.dispose();
+						FactionWarInfoPanel.thisInstance.dispose();
 					}
 				}
 				RolePlayer.getInstance().UnloadSceneEffect();

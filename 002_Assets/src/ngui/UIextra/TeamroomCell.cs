@@ -69,7 +69,7 @@ public class TeamroomCell:DragListCell
 
 
         MenuListVO menuListVo = new MenuListVO();
-        menuListVo.roleID = TeamMemdata.objId;
+        menuListVo.roleID = (long)TeamMemdata.objId;
         menuListVo.roleName = TeamMemdata.name;
         menuListVo.roleLevel = TeamMemdata.lv;
         if (FriendsManager.GetInstance().IsMyFriendbyid(TeamMemdata.objId))

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using AssemblyCSharp;
 using msg;
 using UnityEngine;
-using SimpleFramework;
 
 public class TipsData
 {

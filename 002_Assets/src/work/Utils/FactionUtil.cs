@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using AssemblyCSharp;
 using System.Collections;
 using UnityEngine;
-using Main;
 
 namespace AssemblyCSharp
 {
@@ -349,7 +348,7 @@ namespace AssemblyCSharp
         /// </summary>
         public static void showAlertFight()
         {
-            MyAlert.getInstance().showWindow(LanUtil.getValue(100706), onJoinFactionfight, confimfact: false, w: 450, h: 250);
+            MyAlert.getInstance().showWindow(LanUtil.getValue(100706), onJoinFactionfight, w: 450, h: 250);
         }
 
         private static void onJoinFactionfight()
@@ -364,7 +363,7 @@ namespace AssemblyCSharp
         {
             MyAlert.OK_STR = LanUtil.getValue(100203);
             MyAlert.CANCEL_STR = LanUtil.getValue(101633);
-            MyAlert.getInstance().showWindow(LanUtil.getValue(100707), onEnterQuanFactionfight, confimfact: false, w: 450, h: 250);
+            MyAlert.getInstance().showWindow(LanUtil.getValue(100707), onEnterQuanFactionfight, w: 450, h: 250);
         }
         private static void onEnterQuanFactionfight()
         {

@@ -47,7 +47,7 @@ public class CustomServiceWin : Window
 
         if (this.countBg == (UnityEngine.Object) null)
         {
-            this.countBg = UICreate.createUISprite(this.gameObject, "hongdian", 233f, -80f, (Action) null, (Action) null);
+            this.countBg = UICreate.createUISprite(this.gameObject, "hongdian", 233f, -80f, null, null);
             this.countBg.SetDimensions(30, 30);
             this.countBg.depth = 3;
             countBg.gameObject.SetActive(false);

@@ -25,14 +25,14 @@ public class FeedBackItem : DragListCell
 
         if (this.bg == (UnityEngine.Object)null)
         {
-            this.bg = UICreate.createUISprite(this.gameObject, "defaultBaseboard6", 0.0f, 0.0f, (Action)null,
-                (Action)null);
+            this.bg = UICreate.createUISprite(this.gameObject, "defaultBaseboard6", 0.0f, 0.0f, null,
+                null);
             this.bg.SetDimensions(251, 134);
             this.bg.name = "bg";
         }
         if (this.titleBg == (UnityEngine.Object)null)
         {
-            this.titleBg = UICreate.createUISprite(this.gameObject, "titleBg4", 0.0f, 40f, (Action)null, (Action)null);
+            this.titleBg = UICreate.createUISprite(this.gameObject, "titleBg4", 0.0f, 40f, null, null);
             this.titleBg.SetDimensions(250, 33);
             this.titleBg.depth = 1;
             this.titleBg.name = "TitleBg";

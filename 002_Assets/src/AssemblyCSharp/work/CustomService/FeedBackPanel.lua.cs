@@ -72,7 +72,7 @@ public class FeedBackPanel : MonoBehaviour, ITabbed
         if (this.backFrame == (UnityEngine.Object)null)
         {
             this.backFrame = UICreate.createUISprite(this.gameObject, "defaultBaseboard3",
-                455f, -234f, (Action)null, (Action)null);
+                455f, -234f, null, null);
             this.backFrame.SetDimensions(902, 355);
             this.backFrame.name = "backFrame";
             backFrame.depth = 0;

@@ -192,9 +192,9 @@ namespace AssemblyCSharp
 		}
 		void ParseShenhunInfo(msg.ShenhunInfo msg)
 		{
-			GodSoulManager.GetInstance().exp = msg.curExp;
-			GodSoulManager.GetInstance().piece =msg. piece;
-			GodSoulManager.GetInstance().stone = msg.strone;
+			GodSoulManager.GetInstance().exp = (long)msg.curExp;
+			GodSoulManager.GetInstance().piece =(long)msg. piece;
+			GodSoulManager.GetInstance().stone = (long)msg.strone;
 			
 			
 			msg.ShenhunGrids cells = msg.shenhunGrids;
@@ -217,8 +217,8 @@ namespace AssemblyCSharp
 			vo.level = shenhun.level;
 			vo.uuid = shenhun.uuid;
 			vo.index = shenhun.index;
-			vo.exp = shenhun.levelExp;
-			vo.expDescompose = shenhun.totalExp;
+			vo.exp = (long)shenhun.levelExp;
+			vo.expDescompose = (long)shenhun.totalExp;
 			return vo;
 		}
 

@@ -51,8 +51,8 @@ public class GodSoulUtil
         vo.level = shenhun.level;
         vo.uuid = shenhun.uuid;
         vo.index = shenhun.index;
-        vo.exp = shenhun.levelExp;
-        vo.expDescompose = shenhun.totalExp;
+        vo.exp = (long)shenhun.levelExp;
+        vo.expDescompose = (long)shenhun.totalExp;
         return vo;
         
     }

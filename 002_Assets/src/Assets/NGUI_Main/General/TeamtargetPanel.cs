@@ -89,11 +89,11 @@ public class TeamtargetPanel : SubWindow
 			propertyBar.onClickSub = onClickSub;
 			propertyBar.onClickAdd = onClickAdd;
 		}
-		mininput = UICreate.CreateNumTextInput(content, "minLv", 120, 40, 330, -70, showminnumInput, isDis: false);
+		mininput = UICreate.CreateNumTextInput(content, "minLv", 120, 40, 330, -70, showminnumInput);
 		mininput.isShownumTxt = false;
 		mininput.isShownumBg = false;
 		mininput._depth = 5;
-		maxinput = UICreate.CreateNumTextInput(content, "maxLv", 120, 40, 330, -170, showmaxnumInput, isDis: false);
+		maxinput = UICreate.CreateNumTextInput(content, "maxLv", 120, 40, 330, -170, showmaxnumInput);
 		maxinput._depth = 5;
 		maxinput.isShownumTxt = false;
 		maxinput.isShownumBg = false;
@@ -107,7 +107,7 @@ public class TeamtargetPanel : SubWindow
 		dragList.setCell<TeamKindCell>(72, 215, 1, 1, 0f, 0);
 		dragList.setLocation(134, -106, 0);
 		dragList.getTileList.sorting = UIGrid.Sorting.Custom;
-		dragList.setBarVisible(visible: false);
+		dragList.setBarVisible(false);
 		int depth = getParentDepth() + 1;
 		dragList.depth = depth;
 		dragList.setListData(TaskDailyManager.GetInstance().ReturnCoptId());

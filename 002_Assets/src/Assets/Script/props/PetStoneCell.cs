@@ -82,7 +82,7 @@ public class PetStoneCell: DragListCell
 			progressBar.setValue ( count);
 			progressBar.setText (count+"/"+max);
 		    var num=PackListUtil.getInstance().getDragInfoVO(datastring, true).counts;
-			icon.SetNeedCount (num);
+			icon.SetNeedCount (num, 1);
 
 		    var unlokelevel = JsonUtil.getInt(PackConfig.getItemByID(datastring.ToString()), "unlocklevel");
 			if (MountAndPetDataCenter.MWServerData.grade >= unlokelevel) {

@@ -30,7 +30,7 @@ public class NewBieWindow : MonoBehaviour
 	}
 
 	private const float SHAPE_CIRLE = 0;
-	private const float SHAPE_RECT = 1;
+	private const int SHAPE_RECT = 1;
 	private int uiPanelDepth = PopupUtil.getNewDepth() + 30;
 	public static Color bgColor = new Color(2f / 255, 2f / 255, 2f / 255, 128f / 255);
 	

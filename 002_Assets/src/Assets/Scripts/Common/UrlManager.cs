@@ -20,6 +20,7 @@ public class UrlManager
 		private static string sceneExtensionName = ".unity";
 		private static string serverResourcesPath = "";
 		public static string FIX_HTTP = "http://";
+		public const string EFFECT_PETMOUNT = "effects/petMount";	// 宠物坐骑特效目录
 		
 
 		private static string FIX_RESOURCE = "/lyResources";
@@ -320,7 +321,7 @@ public class UrlManager
 		/**
 		 * 获取UIAtlas路径
 		 */
-		public static string ModuleAtlasPath(string atlasName, string spriteName)
+		public static string ModuleAtlasPath(string atlasName, string spriteName = "")
 		{
 			return ModuleAtlasPath(atlasName, spriteName, "uiatlas");
 		}

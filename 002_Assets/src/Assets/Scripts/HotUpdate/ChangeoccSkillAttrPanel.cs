@@ -102,7 +102,7 @@ public class ChangeoccSkillAttrPanel : BasePanel
                 }
                 else
                 {
-                    ChargePromptWindow.getInstance().ShowWindow(cost, (int)ChargePromptWindow.EnumPosition.gold);
+                    ChargePromptWindow.getInstance().ShowWindow(cost, (int)ChargePromptWindow.chargeType.GOLD);
                 }                
                 
             });

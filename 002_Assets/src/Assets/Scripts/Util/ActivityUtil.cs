@@ -152,7 +152,7 @@ public class ActivityUtil
 
     public static bool canJumpToActivityWindow(int act_id)
     {
-        string config = ActivityConfig.getConfig();
+        var config = ActivityConfig.getConfig();
         int display_lvl_low = JsonUtil.getInt(config, act_id + ".display_lvl_low");
         if (PlayerData.getInstance().data.lvl >= display_lvl_low)
         {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 using LuaInterface;
 using UnityEngine;
-using Protocol;
+using Proto;
 
 namespace AssemblyCSharp
 {
@@ -124,7 +124,7 @@ namespace AssemblyCSharp
                 MyUISettings.atlasAutoUpdateAB = null;
             }
 
-            LoadResource.unLoadPreLoadAB();
+            LoadResource.unLoadPreLoadAB(false);
         }
 
         private void unloadResource()

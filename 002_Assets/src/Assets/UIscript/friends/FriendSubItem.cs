@@ -200,7 +200,7 @@ public class FriendSubItem : MonoBehaviour
 	{
 		
 		MenuListVO vo = new MenuListVO ();
-		vo.roleID = mdata.objId;
+		vo.roleID = (long)mdata.objId;
 		vo.roleName = mdata.name;
 		vo.roleLevel = mdata.level;
 		

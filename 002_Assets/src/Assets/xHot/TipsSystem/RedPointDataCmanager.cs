@@ -36,12 +36,12 @@ public class RedPointDataManager {
 			msg.RedPointEquip vo = list[i];
 			if(vo.index!=ToolUtil.PART_WING && vo.index!=ToolUtil.PART_CUFF && vo.index!=ToolUtil.PART_FOOT){
 				if(vo.curLevel<vo.maxLevel && MoneyConfig.isEnoughMoney(vo.money, 1)){
-					RedPointManager.GetInstance().SetState(RedPointType.Hajiestrengthen, true);
+					RedPointManager.GetInstance().SetState(RedPointType.EquipStrengthen, true);
 					return;
 				}
 			}
 		}
-		RedPointManager.GetInstance().SetState(RedPointType.Hajiestrengthen, false);
+		RedPointManager.GetInstance().SetState(RedPointType.EquipStrengthen, false);
 	}
 	public msg.RedPointEquip GetEquipdatabyindex(int index){
 		msg.RedPointEquip data = new msg.RedPointEquip();
@@ -100,7 +100,7 @@ public class RedPointDataManager {
 							else
 								suitissatisfy = JsonUtil.getMiniObject(SuitManager.GetInstance().Getsuitcconfig(), "taozhuan.need.armors."+dataforClient.part+"."+ToolUtil.getItemGrade(dataforClient.id)+".epicneed") as List<object>;
 							if(Checksuitissatisfy(suitissatisfy)==""){
-								RedPointManager.GetInstance().SetState(RedPointType.suit, true);
+								RedPointManager.GetInstance().SetState(RedPointType.EquipSuit, true);
 								return;
 							}
 						}
@@ -115,7 +115,7 @@ public class RedPointDataManager {
 							else
 								suitissatisfy = JsonUtil.getMiniObject(SuitManager.GetInstance().Getsuitcconfig(), "taozhuan.need.armors."+dataforClient.part+"."+ToolUtil.getItemGrade(dataforClient.id)+".legendneed") as List<object>;
 							if(Checksuitissatisfy(suitissatisfy)==""){
-								RedPointManager.GetInstance().SetState(RedPointType.suit, true);
+								RedPointManager.GetInstance().SetState(RedPointType.EquipSuit, true);
 								return;
 							}
 						}
@@ -123,7 +123,7 @@ public class RedPointDataManager {
 				}
 			}
 		}
-		RedPointManager.GetInstance().SetState(RedPointType.suit, false);
+		RedPointManager.GetInstance().SetState(RedPointType.EquipSuit, false);
 	}
 	string Checksuitissatisfy(List<object> NeedData){
 		if(NeedData == null)return "null";
@@ -154,12 +154,12 @@ public class RedPointDataManager {
 				if(PlayerData.getInstance().data.level>=vo.xilianopenlv &&
 				   (vo.freexilianCount>0 || PackListUtil.getInstance().getDragInfoVO(JsonUtil.getString(AssemblyCSharp.ConfigManager.getInstance().getMiniJson("EquipWash"),"Washmaterial"),true).counts>=4) &&
 				   FunctionManager.GetInstance().IsOpenedFunction("ZhuangbeiXilian")){
-					RedPointManager.GetInstance().SetState(RedPointType.Hajiewash, true);
+					RedPointManager.GetInstance().SetState(RedPointType.EquipReset, true);
 					return;
 				}
 			}
 		}
-		RedPointManager.GetInstance().SetState(RedPointType.Hajiewash, false);
+		RedPointManager.GetInstance().SetState(RedPointType.EquipReset, false);
 	}
 	public void SetEquipdataFreecount(uint count){
 		List<msg.RedPointEquip> list = GetInstance().RedPointInfo.equip.equipList;

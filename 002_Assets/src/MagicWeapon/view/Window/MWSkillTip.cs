@@ -85,12 +85,12 @@ public class MWSkillTip : BlankWindow
         UISprite sp = UICreate.createUISprite(viewBorder.gameObject, "tipsj", 0, -86, null);
 
         sp.depth = depth + 3;
-        UARTUI img = UICreate.createUIAtlasImage(viewBorder.gameObject, UrlManager.ModuleAtlasPath("skill", "activeSkillBg"), -88, -50, 76, 76);
+        UIAtlasImage img = UICreate.createUIAtlasImage(viewBorder.gameObject, UrlManager.ModuleAtlasPath("skill", "activeSkillBg"), -88, -50, 76, 76);
         
         img.setDepth(depth + 4);
         
 
-        UARTUI art=UICreate.createUIAtlasImage(viewBorder.gameObject, UrlManager.ModuleAtlasPath("skill", JsonUtil.getString(MountEvolutionConfig.getPetConfig(),Skillid+ ".icoid")), -88, -50, 76, 76);
+        UIAtlasImage art=UICreate.createUIAtlasImage(viewBorder.gameObject, UrlManager.ModuleAtlasPath("skill", JsonUtil.getString(MountEvolutionConfig.getPetConfig(),Skillid+ ".icoid")), -88, -50, 76, 76);
 
         art.setDepth(depth + 4);
         UILabel nameLabel = UICreate.createLabelType(viewBorder.gameObject, "", 101020, 44, 50, 1, 1, 20);

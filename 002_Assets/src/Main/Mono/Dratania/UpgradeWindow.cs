@@ -263,7 +263,7 @@ public class UpgradeWindow : Window
                             effectobj.showEffect = true;
                             continue;
                         }
-                        else if (taskVo.curStep == taskVo.totalStep&&(taskVo.state > TaskState.INIT && taskVo.state < TaskState.FINISH))
+                        else if (taskVo.curStep == taskVo.totalStep&&(taskVo.state > TaskState.UNACCEPT && taskVo.state < TaskState.FINISH))
                         {
                             effectobj.showEffect = true;
                             continue;

@@ -143,7 +143,7 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 		UIPanel uIPanel2 = imgConteng.AddComponent<UIPanel>();
 		uIPanel2.depth = CutePetWindow.depth;
 		imgConteng.transform.localPosition = new Vector3(0f, 0f, 0.1f);
-		growUpBtn = UICreate.createButton(content, LanUtil.getValue("105429"), 620f, -280f, 154f, 56f, 28);
+		growUpBtn = UICreate.createButton(content, LanUtil.getValue("105429"), 620, -280, 154, 56, 28);
 		growUpBtn.setSize(104, 52);
 		growUpBtn.name = "growUpBtn";
 		growUpBtn.onClick = new UIEventListener.VoidDelegate(sendGrowUpHandler);
@@ -212,8 +212,8 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 		rightfigure.name = "rightfigure";
 		
 		
-		arrow_left = UICreate.createCustomInlayButton(imgConteng, "left_arrow", "left_arrow", "left_arrow_gray", "left_arrow_gray", 35f, -363f, new UIEventListener.VoidDelegate(onLeftClick), "mount", false);
-		arrow_right = UICreate.createCustomInlayButton(imgConteng, "right_arrow", "right_arrow", "right_arrow_gray", "right_arrow_gray", 655f, -363f, new UIEventListener.VoidDelegate(onRightClick), "mount", false);
+		arrow_left = UICreate.createCustomInlayButton(imgConteng, "left_arrow", "left_arrow", "left_arrow_gray", "left_arrow_gray", 35, -363, new UIEventListener.VoidDelegate(onLeftClick), "mount", false);
+		arrow_right = UICreate.createCustomInlayButton(imgConteng, "right_arrow", "right_arrow", "right_arrow_gray", "right_arrow_gray", 655, -363, new UIEventListener.VoidDelegate(onRightClick), "mount", false);
 		arrow_left.onClick = new UIEventListener.VoidDelegate(onLeftClick);
 		arrow_right.onClick = new UIEventListener.VoidDelegate(onRightClick);
 		
@@ -749,7 +749,7 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 		{
 			this.goToPage(0);
 		}
-		this.petUtils.requestMoney(int.Parse(this.needID), this.needCount, JsonUtil.getInt(this.growData, this.currentVO.growth_level + ".needMoney"));
+		petUtils.requestMoney(int.Parse(this.needID), this.needCount, JsonUtil.getInt(this.growData, this.currentVO.growth_level + ".needMoney"));
 	}
 	
 	private void waitFun()

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Proto;
-using MuGame;
 using AssemblyCSharp;
 
 public class PetSkill :  MonoBehaviour,ITabbed

@@ -7,7 +7,6 @@ using AssemblyCSharp;
 using idlbean;
 using idlclientbean;
 using msg;
-using Mobile;
 
 public class WingRefinMediator : Mediator
 { 

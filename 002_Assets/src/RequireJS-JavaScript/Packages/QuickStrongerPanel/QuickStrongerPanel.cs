@@ -37,13 +37,13 @@ public class TaskQuickStrongerPanel : BasePanel
 	{
 		TaskQuickStrongerManager.GetInstance().isShowPanel = true;
 		bg = UICreate.createSimpleBg(((Component)this).gameObject, UrlManager.GetImagesPath("bg/bgfb_tanchuang3.png"), 0, 0, 179, 277, 0f);
-		((UIWidget)bg).depth = depth;
+		bg.depth = depth;
 		UISprite btnClose = UICreate.createUISprite(((Component)bg).gameObject, "bg_huodongqipao_3", 73f, 119f, OnClickBtn, null);
 		((Object)btnClose).name = "BtnClose";
-		((UIWidget)btnClose).depth = ((UIWidget)bg).depth + 2;
+		((UIWidget)btnClose).depth = bg.depth + 2;
 		((Component)btnClose).transform.localPosition = new Vector3(73f, 119f, -30f);
 		btnEnter = UICreate.createButton(((Component)this).gameObject, "", 0, -75, 115, 44, 28);
-		btnEnter.setDepth(((UIWidget)bg).depth + 2);
+		btnEnter.setDepth(bg.depth + 2);
 		((Object)btnEnter).name = "BtnEnter";
 		btnEnter.styleName = "ButtonOrange";
 		btnEnter.FontSize = 22;
@@ -67,7 +67,7 @@ public class TaskQuickStrongerPanel : BasePanel
 		((Object)((Component)icon).transform).name = "icon";
 		icon.setLocation(0f, 20f, -1.5f);
 		icon.cellType = PackConfig.cellClickType.DEFAULT;
-		icon.setPackImageDepth(((UIWidget)bg).depth + 2);
+		icon.setPackImageDepth(bg.depth + 2);
 		icon.showItemCount = false;
 		isCreated = true;
 		iconFayin = UICreate.create<FayinItem>(((Component)this).gameObject, 0f, 20f, 0f);

@@ -52,7 +52,7 @@ public class TaskTrackCell : DragListCell
 		labTitle.effectStyle = UILabel.Effect.None;
 		labDesc = UICreate.createLabel(content, "", (int)descPos.x, (int)descPos.y, 200, 30, 15);
 		labDesc.effectStyle = UILabel.Effect.None;
-		UIPanel panel = ((Component)((Component)((Component)this).transform).parent.parent).GetComponent<UIPanel>();
+		UIPanel panel = ((Component)((Component)this).transform.parent.parent).GetComponent<UIPanel>();
 		Vector3 bottomLeft = ((UIRect)panel).worldCorners[0];
 		Vector3 topRight = ((UIRect)panel).worldCorners[2];
 		clipArea = new Vector4(-1000f, bottomLeft.y, 1000f, topRight.y);
@@ -183,12 +183,12 @@ public class TaskTrackCell : DragListCell
 	{
 		if ((Object)(object)mouse == (Object)null)
 		{
-			if (taskVO.fingerType != TaskFingerType.Off && isShowMouse)
+			if (taskVO.fingerType != TaskFingerType.None && isShowMouse)
 			{
 				LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath("GUI_xinshou_zhiyin", "effects"), LoadedMouse, null, null, null, 2);
 			}
 		}
-		else if (taskVO.fingerType == TaskFingerType.Off || !isShowMouse)
+		else if (taskVO.fingerType == TaskFingerType.None || !isShowMouse)
 		{
 			mouse.gameObject.SetActive(false);
 		}
@@ -408,7 +408,7 @@ public class TaskTrackCell : DragListCell
 		else
 		{
 			bool flag = !TaskManager.GetInstance().IsClickMouseID(TaskUtil.GetMouseID(taskVO));
-			if (taskVO.fingerType != TaskFingerType.Off && flag)
+			if (taskVO.fingerType != TaskFingerType.None && flag)
 			{
 				mouse.gameObject.SetActive(true);
 			}

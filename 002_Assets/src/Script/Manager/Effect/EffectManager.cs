@@ -545,7 +545,7 @@ namespace AssemblyCSharp
 				if (up == null || up.pet == null)
 						return;
 				for (int i = 0; i < vo.targets.Count; i++) {
-						ThingPlayer target = ThingUtil.getThingById (vo.targets [i]);
+						ThingPlayer target = ThingUtil.getThingById ((long)vo.targets [i]);
 						if (target == null) {
 								continue;
 						}

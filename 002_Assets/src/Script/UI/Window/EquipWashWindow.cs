@@ -160,7 +160,7 @@ public class EquipWashWindow : Window {
 		
 		dragList = new DragList(content, new Vector4( 0, -161, 306, 420 ), DragList.Horizontal, "dragList");
 		dragList.setCell<EquipWashCell>(104, 280, 1, 1, 0f, 0);
-		dragList.setLocation( 186, (float)-77 ,0);
+		dragList.setLocation( 186, -77 ,0);
 		dragList.getTileList.sorting = UIGrid.Sorting.Horizontal;
 		dragList.setBarVisible( false );
 		dragList.dragable( true );
@@ -414,13 +414,13 @@ public class EquipWashWindow : Window {
 							}
 							oldscore=(int)EquipWashdata.score;
 							Scoretxt.text = string.Format(LanUtil.getValue( 310336), EquipWashdata.score);
-								string colorname="";
+								string freecolor="";
 								if(EquipWashData.xilianlist.freeCount==0){
-									colorname="e61e1e";
+									freecolor="e61e1e";
 								}else{
-									colorname="3c646e";
+									freecolor="3c646e";
 								}
-								freetxt.text=string.Format(LanUtil.getValue (310337),colorname,EquipWashData.xilianlist.freeCount,EquipWashData.xilianlist.freeMaxCount);
+								freetxt.text=string.Format(LanUtil.getValue (310337),freecolor,EquipWashData.xilianlist.freeCount,EquipWashData.xilianlist.freeMaxCount);
 								isusedGem.gameObject.SetActive(true);
 					
 					}

@@ -641,7 +641,7 @@ public class NpcTalkPopup : MonoBehaviour
 
     private GameObject LoadPlayer()
     {
-        var usData = PlayerData.getInstance().data;
+        UsData usData = PlayerData.getInstance().data;
         var vo = speakList[dramaIndex];
 
         if (vo.npcId == "u2")
@@ -712,7 +712,7 @@ public class NpcTalkPopup : MonoBehaviour
         //如果已经是空的了就不用加载
         if (NpcTalkPopup.instance == null || thingData == null || thingData.modelSrc == null)
         {
-            LoadManager.Instance.RemoveResource(param.url, loadNpcComplete);
+            LoadManager.Instance.RemoveResource(param.url, loadNpcComplete, false);
             return;
         }
         npcLoadParam = param;
@@ -961,7 +961,7 @@ public class NpcTalkPopup : MonoBehaviour
 
         if (npcLoadParam != null)
         {
-            LoadManager.Instance.RemoveResource(npcLoadParam.url, loadNpcComplete);
+            LoadManager.Instance.RemoveResource(npcLoadParam.url, loadNpcComplete, false);
             npcLoadParam = null;
         }
     }

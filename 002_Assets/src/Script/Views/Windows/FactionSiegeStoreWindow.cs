@@ -75,13 +75,13 @@ public class FactionSiegeStoreWindow : Window
 
         if (this.moneyBg1 == null)
         {
-            this.moneyBg1 = UICreate.createUISprite(this.gameObject, "CheckBox_defaultImage", 303 + 124, -508, null, (string)null);
+            this.moneyBg1 = UICreate.createUISprite(this.gameObject, "CheckBox_defaultImage", 303 + 124, -508, null, null);
             this.moneyBg1.SetDimensions(150, 30);
             this.moneyBg1.depth = 1;
         }
         if (this.moneyBg2 == null)
         {
-            this.moneyBg2 = UICreate.createUISprite(this.gameObject, "CheckBox_defaultImage", 483 + 124, -508, null, (string)null);
+            this.moneyBg2 = UICreate.createUISprite(this.gameObject, "CheckBox_defaultImage", 483 + 124, -508, null, null);
             this.moneyBg2.SetDimensions(150, 30);
             this.moneyBg2.depth = 1;
         }

@@ -67,12 +67,12 @@ public class ArenaGetAwardWindow : SubWindow
         if (awardType == ArenaConst.REWARD_TYPE_FIRST.ToString())
         {
             toGetReward(ArenaConst.REWARD_TYPE_FIRST);
-            RedPointManager.GetInstance().SetState((int)RedPointType.SKIRMISH_TODAY_WIN1,false);
+            RedPointManager.GetInstance().SetState(RedPointType.ArenaFirstWin,false);
         }
         else if(awardType == ArenaConst.REWARD_TYPE_FIVE.ToString())
         {
             toGetReward(ArenaConst.REWARD_TYPE_FIVE);
-            RedPointManager.GetInstance().SetState((int)RedPointType.SKIRMISH_TODAY_WIN5,false);
+            RedPointManager.GetInstance().SetState(RedPointType.ArenaFiveWin,false);
         }
 
     }

@@ -18,9 +18,9 @@ public class ArenaManager
     }
     
     
-    private List<ArenaRankItem> _rankData;
+    private List<msg.ArenaRankItem> _rankData;
     private ArenaPanel          _arenaInfo;
-    public List<ArenaRankItem> rankData
+    public List<msg.ArenaRankItem> rankData
     {
         get { return _rankData; }
         set { _rankData = value; }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using AssemblyCSharp;
 using idlrpc;
 using msg;
-using MyUtil;
 using rpc;
 using UnityEngine;
 

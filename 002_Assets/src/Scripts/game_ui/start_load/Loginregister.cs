@@ -11,11 +11,10 @@ public class Loginregister : MonoBehaviour
 
     private UIInput accountInput;
 
-    /// <summary>在 StartPanel 旁边建 "LoginPanel"</summary>
+    /// <summary>在登录界面 ("Panel", ServerProxy 所在) 下建 "LoginPanel"</summary>
     public static void CreateLoginPanel()
     {
-        GameObject start = GameObject.Find("StartPanel");
-        GameObject go = UICreate.createGameObject(start.transform.parent.gameObject, 0, 0, 0);
+        GameObject go = UICreate.createGameObject(GameObject.Find("Panel"), 0, 0, 0);
         go.name = "LoginPanel";
         go.AddComponent<Loginregister>();
     }

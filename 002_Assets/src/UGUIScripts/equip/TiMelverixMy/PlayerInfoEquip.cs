@@ -23,7 +23,7 @@ public class PlayerInfoEquip : BasePanel
 	protected override void OnStart ()
 	{
 		instance = this;
-		PlayerEquipPanel.type = HandleType.wear;
+		PlayerEquipPanel.type = HandleType.NONE;
 		base.OnStart ();
 
 		equipSpriteList = new List<UIAtlasSimpleBg> ();
@@ -33,10 +33,10 @@ public class PlayerInfoEquip : BasePanel
 		totleStarCount = 0;
 		EquipVO equipVo;
 		while (iter.MoveNext()) {
-			if (iter.Value as EquipVO == null) {
+			if (iter.Current.Value as EquipVO == null) {
 				continue;
 			}
-			equipVo = iter.Value as EquipVO;
+			equipVo = iter.Current.Value as EquipVO;
 			totleStrongLv += IntensifyData.ServerGoldStrongData [equipVo.part - 1].curLevel;
 			totleStarCount += (uint)equipVo.star;
 

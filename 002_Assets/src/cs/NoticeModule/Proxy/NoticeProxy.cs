@@ -3,7 +3,6 @@ namespace AssemblyCSharp
 	using UnityEngine;
 	using PureMVC.Patterns;
 	using PureMVC.Interfaces;
-	using ObjectEvent;
 	using msg;
 
 	public class NoticeProxy : Proxy{

@@ -1,7 +1,6 @@
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using msg;
-using FastBuf;
 using AssemblyCSharp;
 
 namespace AssemblyCSharp

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using msg;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using FastBuf;
 using AssemblyCSharp;
 
 namespace AssemblyCSharp

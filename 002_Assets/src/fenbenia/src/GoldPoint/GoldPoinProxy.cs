@@ -1,6 +1,5 @@
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using FastBuf;
 using idlclient;
 using idlrpc;
 using AssemblyCSharp;

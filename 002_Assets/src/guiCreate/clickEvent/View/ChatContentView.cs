@@ -45,13 +45,13 @@ public partial class ChatContentView : MonoBehaviour {
 	/// <param name="occ">职业</param>
 	/// <param name="playerName"></param>
 	/// <param name="chatContent">原数据</param>
-	public void initChatContentView(double ID ,int occ, string playerName, string chatContent,int vip,bool istips = false, msg.ChatContent _ChatContent = null){
+	public void initChatContentView(double ID ,int occ, string playerName, string chatContent,int vipLevel,bool istips = false, msg.ChatContent _ChatContent = null){
 		//分割json数据的行
 		ChatContent = _ChatContent;
 		string SH = occ.ToString();
 		string PN = playerName;
 		string CC = chatContent;
-		int vh = vip;
+		int vh = vipLevel;
 		int ocid = occ;
 
 		label = UICreate.createLabel(gameObject,"",999,999,100,30,22);

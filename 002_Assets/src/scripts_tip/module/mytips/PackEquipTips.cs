@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using AssemblyCSharp;
-using SimpleFramework;
 using UnityEngine;
 
 public class PackEquipTips : EquipTips

@@ -1,7 +1,6 @@
 using System;
 using AssemblyCSharp;
 using msg;
-using SimpleFramework;
 using UnityEngine;
 
 //选中背包道具信息

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using SimpleFramework;
 
 public class UnionEquipTips : EquipTips
 {

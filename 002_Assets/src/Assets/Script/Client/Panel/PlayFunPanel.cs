@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using AssemblyCSharp;
 using UnityEngine;
-using UIEventListener = UIEventListener;
 
 
 //玩法功能  保护界面

@@ -546,7 +546,7 @@ public class RotateScoreExchangeWindow : SubWindow
         changeLuckyScore = SetTotleScore;
         managerData = RotatePanelManager.getInstance();
         listVo = managerData.scoreExchangeList;
-        this.styleName = this.styleType;
+        this.styleName = styleType;
         this.setSize(870, 515);
 
         UISprite scroBack = UICreate.createUISprite(content, "board2_cheng", 435, -165);

@@ -142,7 +142,7 @@ public class DaySingCell : DragNewCell
 	
 	private void initData()
 	{	
-		this._signInDay = data as msg.SignInDay;
+		this._signInDay = this.data as msg.SignInDay;
 
 		this.boadSprite.spriteName =  list.Contains(this._signInDay.state)?"board5_2":"board5_1";
 		this.dayindex.text = LanUtil.getValue(267015)+this._signInDay.day+LanUtil.getValue(267016);

@@ -120,7 +120,7 @@ public class FactionListPanel:BasePanel
 	/** 提示消息框*/
 	private void showtishi()
 	{
-		MyAlert.getInstance().showWindow(LanUtil.getValue(LanUtil.getValue(310349)), onOKMyAlert, "", null, 0, false, fontSize: 24,width:400,height:250, depth:gameObject.transform.parent.parent.GetComponent<Window>().getParentDepth()+3, is_mask: true);
+		MyAlert.getInstance().showWindow(LanUtil.getValue(LanUtil.getValue(310349)), onOKMyAlert, "", null, 0, false, fontsize: 24,w:400,h:250, depth:gameObject.transform.parent.parent.GetComponent<Window>().getParentDepth()+3);
 		MyAlert.cancelEnable = true;
 	}
 	

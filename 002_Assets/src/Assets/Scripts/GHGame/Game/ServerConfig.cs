@@ -229,6 +229,11 @@ public class ServerConfig {
     public static string gateKey = null;
 
     /// <summary>
+    /// 本地测试用的服务器 (中心服, 资源服) 地址, Player 从命令行设置
+    /// </summary>
+    public static string localServer = "127.0.0.1:8001";
+
+    /// <summary>
     /// 创角时间
     /// </summary>
     public static int creatTime = 0;
@@ -236,8 +241,8 @@ public class ServerConfig {
     public static void initLocalTest()
     {
         userID = "test";
-        center_server = "192.168.2.248:82";
-        cdn_server = "192.168.2.210/ghkr";
+        center_server = localServer;
+        cdn_server = localServer;
         single_port = 6700;
         time = "1234214";
         flag = "hi";

@@ -130,7 +130,7 @@ public class ArtifactManager
         }
         for(int i = 0; i < artHp.items.Length; i++)
         {
-            int count = PackListUtil.getInstance().getDragInfoVO(artHp.items[i], true).counts;
+            long count = PackListUtil.getInstance().getDragInfoVO(artHp.items[i], true).counts;
             if(count > 0)
             {
                 return true;
@@ -148,7 +148,7 @@ public class ArtifactManager
         }
         for (int i = 0; i < artCrit.items.Length; i++)
         {
-            int count = PackListUtil.getInstance().getDragInfoVO(artCrit.items[i], true).counts;
+            long count = PackListUtil.getInstance().getDragInfoVO(artCrit.items[i], true).counts;
             if (count > 0)
             {
                 return true;
@@ -165,7 +165,7 @@ public class ArtifactManager
         }
         for (int i = 0; i < art.items.Length; i++)
         {
-            int count = PackListUtil.getInstance().getDragInfoVO(art.items[i], true).counts;
+            long count = PackListUtil.getInstance().getDragInfoVO(art.items[i], true).counts;
             if (count > 0)
             {
                 return true;

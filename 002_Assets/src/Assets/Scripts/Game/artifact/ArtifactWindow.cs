@@ -40,7 +40,7 @@ public class ArtifactWindow : Window
         this.setSize(870, 570);
         this.name = "artifact";
         buttonList = UICreate.create<LuaButtonList>(content, -140, 30, 0);
-        buttonList.setType(LuaButtonList.Type.AchievePanel, "artifact", "ButtonSwitch");
+        buttonList.setType((int)LuaButtonList.ListType.PLAYER, "artifact", "ButtonSwitch");
 
         GameObject container = UICreate.createGameObject(content, 90, -85, 0);
         container.name = "BtnContainer";

@@ -23,7 +23,7 @@ public class PetEatMsgWindow : HintWindow
     {
         if (instance == null)
         {
-            GameObject go = UICreate.createGameObject(DataUtils.getMainUIGo(), 0, 0, 0);
+            GameObject go = UICreate.createGameObject(DataUtils.getMainUIGo, 0, 0, 0);
             instance = go.AddComponent<PetEatMsgWindow>();
             go.name = "PetEatMsgWindow";
         }

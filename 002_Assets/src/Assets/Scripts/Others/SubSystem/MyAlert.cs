@@ -24,6 +24,7 @@ public class MyAlert : NewSubWindow
     public static bool okBtnLeft = false;
     
     public delegate void ConfirmCallback();
+    public enum Style { BUTTON2 = 2 }
 	public static ConfirmCallback callback;
 	public static ConfirmCallback closeBack;
 	public static bool OKCloseWindow = true;

@@ -530,7 +530,7 @@ public class PackUtil
                 }
 
 
-                UpdateVO u = updateVO.uList[i];
+                PackUpdateVO u = updateVO.uList[i];
                 ToolVO data = PackListUtil.getInstance().getData(u.uuid);
 
                 if (data == null) continue;
@@ -699,7 +699,7 @@ public class PackUtil
         {
             for (int i = 0; i < updateVO.uList.Count; i++)
             {
-                UpdateVO u = updateVO.uList[i];
+                PackUpdateVO u = updateVO.uList[i];
                 ToolVO data = PackListUtil.getInstance().getData(u.uuid);
                 if (data == null)
                 {

@@ -477,7 +477,7 @@ public class WingRefinWindow : Window {
           SimpleBg power = UICreate.createSimpleBg(wingBG.gameObject, UrlManager.GetImagesPath("bg/bg_zhanli.png"), 290, 155, 310, 47);
           power.depth = wingBG.depth+1;
 
-          UISprite txt = UICreate.createUISprite(power.gameObject, "txt_zhandouli", -93, -4, MyUISettings.number);
+          UISprite txt = UICreate.createUISprite(power.gameObject, "txt_zhandouli", -93, -4, null, MyUISettings.number);
           txt.depth = wingBG.depth + 2;
           fightingImage=UICreate.create<NumberImage>(power.gameObject,0,0,0);
           fightingImage._depth = wingBG.depth + 2;

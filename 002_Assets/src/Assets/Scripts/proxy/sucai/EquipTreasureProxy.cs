@@ -118,7 +118,7 @@ public class EquipTreasureProxy : Proxy
 
     private static void SetRedPoint(EquipCJInfo msg)
     {
-        long diff = msg.freeTm - TimeUtil.getNowTick()/1000;
+        long diff = (long)msg.freeTm - TimeUtil.getNowTick()/1000;
         if (diff > 0)
         {
             RedPointManager.GetInstance().SetState(210, false);

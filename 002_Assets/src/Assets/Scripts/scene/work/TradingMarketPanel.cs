@@ -672,32 +672,6 @@ public class TradingMarketPanel : BasePanel
     #endregion
     public BuyTriggerDel BuyOver;
 }
-/// <summary>
-/// 拍卖行格子基础数据
-/// </summary>
-public interface IAuctionVO
-{
-    string id
-    {
-        get;
-        set;
-    }
-    int counts
-    {
-        get;
-        set;
-    }
-    int price
-    {
-        get;
-        set;
-    }
-    int moneyType
-    {
-        get;
-        set;
-    }
-}
 public class AuctionVO : IAuctionVO
 {
     protected string _id;

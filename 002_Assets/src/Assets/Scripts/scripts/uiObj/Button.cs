@@ -610,7 +610,7 @@ public class Button : NewBieButton
 			label.color = color;
 	}
 
-	public void effectStyle(UILabel.Effect effect, Color color)
+	public void effectStyle(UILabel.Effect effect = UILabel.Effect.None, Color color = default)
 	{
 		labelEffect = effect;
 		effectColor = color;

@@ -34,7 +34,7 @@ public class CoolDownImage : DragAbleImage
         if (coolTimeLabel == null)
         {
 
-            this.coolTimeLabel = UICreate.createLabel(gameObject, "label", x: 0, y: 0, width:100, height:30, fontSize:20);
+            this.coolTimeLabel = UICreate.createLabel(gameObject, "label", x: 0, y: 0, w:100, h:30, fontSize:20);
             this.coolTimeLabel.text = "";
             this.coolTimeLabel.name = "coolTimeLabel";
 			this.coolTimeLabel.pivot=UIWidget.Pivot.Center;
@@ -119,7 +119,7 @@ public class CoolDownImage : DragAbleImage
         if (!GlobalVar.coolManager.canUse(PackConfig.PACKCELLWAITCD)) {
             return;
         }
-        if (cooling || (!canShowEquip || (this.cellType != PackConfig.cellClickType.BAG_PACK && this.cellType != PackConfig.cellClickType.WAREHOUSE))) {
+        if (cooling || (!canShowEquip || (this.cellType != PackConfig.cellClickType.PACK && this.cellType != PackConfig.cellClickType.WAREHOUSE))) {
             destoryUnuseEffect();
         } else if (index != PackListUtil.getInstance().packCounts) {
             destoryUnuseEffect();

@@ -67,13 +67,13 @@ public class shakingshaking_HoliDayPanel : HoliDayBasePanel
         currentBG.depth = 0;
         currentBG.SetDimensions(740, 510);
 
-        activityBG = UICreate.createSimpleBg( currentBG.gameObject, UrlManager.GetImagesPath( "bg/hhsd_bj.png"), 0, 43, 731f, 422f);
+        activityBG = UICreate.createSimpleBg( currentBG.gameObject, UrlManager.GetImagesPath( "bg/hhsd_bj.png"), 0, 43, 731, 422);
         activityBG.depth = currentBG.depth + 1;
 
         mask = UICreate.createUISprite(activityBG.gameObject, "",  0, -25);
         mask.depth = currentBG.depth + 2; ;
        
-        SimpleBg boi = UICreate.createSimpleBg( mask.gameObject, UrlManager.GetImagesPath( "bg/hhsd_laohuji.png"), -170, 58, 360, 275f);
+        SimpleBg boi = UICreate.createSimpleBg( mask.gameObject, UrlManager.GetImagesPath( "bg/hhsd_laohuji.png"), -170, 58, 360, 275);
         boi.depth = mask.depth + 1;
         
         depth = PopupUtil.getNewDepth();
@@ -129,7 +129,7 @@ public class shakingshaking_HoliDayPanel : HoliDayBasePanel
 
         //description
 
-        UISprite yiwen = UICreate.createUISprite(gameObject,  "yiwen",  37,  -480,onclik : yiwenonclik);
+        UISprite yiwen = UICreate.createUISprite(gameObject,  "yiwen",  37,  -480,onClick : yiwenonclik);
         yiwen.depth = 1;
        
         UpdateActivityTime(holidayData.baseInfo);
@@ -406,7 +406,7 @@ public class shakingshaking_HoliDayPanel : HoliDayBasePanel
         {
 			MyAlert.cancelEnable = true;
             MyAlert.getInstance().showWindow(string.Format(LanUtil.getValue("296020"),costMoney_CJ),
-                    GiveBonusOK, "", null, 0, false, 24, 450, 250, 480, isAnchoredToTopLeft: true);
+                    GiveBonusOK, "", null, 0, false, 24, 450, 250, 480);
             return false;
         }
        

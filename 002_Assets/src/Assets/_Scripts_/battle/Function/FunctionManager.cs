@@ -465,7 +465,7 @@ public class FunctionManager
     }
 
     // 创建未开锁的图片
-    public UISprite CreateLock(GameObject go, int x, int y)
+    public UISprite CreateLock(GameObject go, int x = 0, int y = 0)
     {
         return UICreate.createUISprite(go, "suo", x, y, null);
     }

@@ -54,7 +54,7 @@ internal class TreasureHurtListItem : DragListCell
     void onRole(GameObject obj)
     {
 
-        ThingPlayer player = ThingUtil.getThingById(vo.objId);
+        ThingPlayer player = ThingUtil.getThingById((long)vo.objId);
         if (player != null && (player as UserPlayer) != null)
         {
             (player as UserPlayer).selected = true;

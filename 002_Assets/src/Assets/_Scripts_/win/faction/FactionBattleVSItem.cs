@@ -54,7 +54,7 @@ public class FactionBattleVSItem : DragListCell
         bg.SetDimensions(820, 70);
         bg.depth = 2;
 
-        lblPiaoDai = UICreate.createLabelType(bg.gameObject, "", 101, -50, outline: 22);
+        lblPiaoDai = UICreate.createLabelType(bg.gameObject, "", 101, -50, fontSize: 22);
         lblPiaoDai.pivot = UIWidget.Pivot.Left;
         lblPiaoDai.depth = 4;
         lblPiaoDai.transform.localPosition = new Vector3(-368 ,0);
@@ -67,25 +67,25 @@ public class FactionBattleVSItem : DragListCell
         spWin2.depth = 5;
         spWin2.gameObject.SetActive(false);
 
-        lblCenter1 = UICreate.createLabelType(gameObject, "", 101, 150, 18, outline: 22);
+        lblCenter1 = UICreate.createLabelType(gameObject, "", 101, 150, 18, fontSize: 22);
         lblCenter1.depth = 6;
-        lblCenter2 = UICreate.createLabelType(gameObject, "", 101, 150, -17, outline: 22);
+        lblCenter2 = UICreate.createLabelType(gameObject, "", 101, 150, -17, fontSize: 22);
         lblCenter2.depth = 6;
 
-        lblName1 = UICreate.createLabelType(objName1, "", 107, 150, 18, outline: 22);
+        lblName1 = UICreate.createLabelType(objName1, "", 107, 150, 18, fontSize: 22);
         lblName1.depth = 6;
         lblName1.pivot = UIWidget.Pivot.Right;
         lblName1.transform.localPosition = new Vector3(98, 18);
-        lblName2 = UICreate.createLabelType(objName1, "", 107, 150, 18, outline: 22);
+        lblName2 = UICreate.createLabelType(objName1, "", 107, 150, 18, fontSize: 22);
         lblName2.depth = 6;
         lblName2.pivot = UIWidget.Pivot.Left;
         lblName2.transform.localPosition = new Vector3(200, 18);
 
-        lblName3 = UICreate.createLabelType(objName2, "", 107, 150, 18, outline: 22);
+        lblName3 = UICreate.createLabelType(objName2, "", 107, 150, 18, fontSize: 22);
         lblName3.depth = 6;
         lblName3.pivot = UIWidget.Pivot.Right;
         lblName3.transform.localPosition = new Vector3(98, -17);
-        lblName4 = UICreate.createLabelType(objName2, "", 107, 150, 18, outline: 22);
+        lblName4 = UICreate.createLabelType(objName2, "", 107, 150, 18, fontSize: 22);
         lblName4.depth = 6;
         lblName4.pivot = UIWidget.Pivot.Left;
         lblName4.transform.localPosition = new Vector3(200, -17);
@@ -100,7 +100,7 @@ public class FactionBattleVSItem : DragListCell
         var star = _vo.againstData != null ? _vo.againstData.star : _vo.groupData.star;
         lblPiaoDai.text = LanUtil.getValue(108270 + FactionConst.FACTION_PIAODAI_LBL_INDEX[star - 1]);
         
-        if(FactionBattleMgr.getInstance().getBattleState() == FactionConst.BattleState.End)
+        if(FactionBattleMgr.getInstance().getBattleState() == FactionConst.STATE_BATTLE_END)
         {
             updateEnd();
         }else

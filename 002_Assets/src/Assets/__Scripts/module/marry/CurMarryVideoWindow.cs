@@ -332,7 +332,7 @@ public class CurMarryVideoWindow : ActvityBaseWindow
 						ChargePromptWindow.getInstance().ShowWindow(buyFlowerCost, 1);
 					}
 					else
-					MarryManager.GetInstance().Sendmarryopt((int)msg.marryOperInfo.roseFlower);
+					MarryManager.GetInstance().Sendmarryopt((int)Marryopt.Rose);
 							
 				}, "", null, 0, false, 24, 400, 250, 480, true);
 				break;
@@ -347,7 +347,7 @@ public class CurMarryVideoWindow : ActvityBaseWindow
 						ChargePromptWindow.getInstance().ShowWindow(buyFireCost, 1);
 					}
 					else					
-					MarryManager.GetInstance().Sendmarryopt((int)msg.marryOperInfo.rockets);
+					MarryManager.GetInstance().Sendmarryopt((int)Marryopt.Fireworks);
 				}, "", null, 0, false, 24, 400, 250, 480, true);
 
 				break;
@@ -358,17 +358,17 @@ public class CurMarryVideoWindow : ActvityBaseWindow
 					MarryManager.GetInstance().TodoRemingCd(MarryManager.winecdtime);
 					SetCDTime(MarryManager.winecdtime);
 					AppFacade.getInstance().SendNotification("S_SETMARRYWINECD");
-					MarryManager.GetInstance().Sendmarryopt((int)msg.marryOperInfo.wine);
+					MarryManager.GetInstance().Sendmarryopt((int)Marryopt.wine);
 				}
 				break;
 			case "Dianzangbtn":
-				MarryManager.GetInstance().Sendmarryopt((int)msg.marryOperInfo.praise);
+				MarryManager.GetInstance().Sendmarryopt((int)Marryopt.Fabulous);
 				break;
 		
 			case "SendBtn":
 				string value =uiInput.value;
 				if (!string.IsNullOrEmpty(value)) {
-					MarryManager.GetInstance().Sendmarryopt((int)msg.marryOperInfo.message,FilterText.GetInstance().GetFilterStr(value));
+					MarryManager.GetInstance().Sendmarryopt((int)Marryopt.talk,FilterText.GetInstance().GetFilterStr(value));
 					uiInput.value = "";
 				}else{
 					FloatTextControl.addCenterMulti(LanUtil.getValue(LanUtil.getValue(310601)));
@@ -447,14 +447,14 @@ public class CurMarryVideoWindow : ActvityBaseWindow
 	public void updateMarryPanelOper(msg.marryOperInfo Data)
 	{
 		if (Data.name== PlayerData.getInstance().data.nickname) {
-			if(Data.opt==(int)msg.marryOperInfo.roseFlower||Data.opt==(int)msg.marryOperInfo.rockets){
+			if(Data.opt==(int)Marryopt.Rose||Data.opt==(int)Marryopt.Fireworks){
 				SetAnimator(3);
-			}else if(Data.opt==3||Data.opt==(int)msg.marryOperInfo.wine){
+			}else if(Data.opt==3||Data.opt==(int)Marryopt.wine){
 				SetAnimator(2);
 			}
 		}
-		if(Data.opt==(int)msg.marryOperInfo.roseFlower||Data.opt==(int)msg.marryOperInfo.rockets){
-			PlayUIEffe(Data.opt==(int)msg.marryOperInfo.roseFlower?"GUI_meiguihua":"GUI_yanhua");
+		if(Data.opt==(int)Marryopt.Rose||Data.opt==(int)Marryopt.Fireworks){
+			PlayUIEffe(Data.opt==(int)Marryopt.Rose?"GUI_meiguihua":"GUI_yanhua");
 		}
 		AddMiniUITable(MarryManager.GetInstance().GetShowMes(Data));
 		dianzannum.text = Data.likeNum+"";

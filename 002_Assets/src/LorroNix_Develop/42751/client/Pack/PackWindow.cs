@@ -100,7 +100,7 @@ public class PackWindow : Window, IToolLock, ICoolDown
     public override void destroy()
     {
         // 取消强化任务指引
-        StrongManager.GetInstance().m_strongFuntionType = StrongManager.StrongFunType.NONE.ToString();
+        StrongManager.GetInstance().m_strongFuntionType = "NONE";
 
         showWindow = false;
         AppFacade.getInstance().SendNotification("sSetHellTelvarelModel", true);
@@ -192,21 +192,21 @@ public class PackWindow : Window, IToolLock, ICoolDown
         goldText.pivot = UIWidget.Pivot.Right;
         goldText.transform.localPosition = new Vector3(198F, 15F, 0F);
         goldText.effectStyle = UILabel.Effect.None;
-        goldText.color = Convert.HexToColor("1E1E1E");//(30, 30, 30, 255)
+        goldText.color = LabelColorUtil.GetColor("1E1E1E");//(30, 30, 30, 255)
 
         bindGoldText = UICreate.createLabel(moneyGroup, "", 0, 0, 100, 30, 20);
         bindGoldText.name = "bindGoldText";
         bindGoldText.pivot = UIWidget.Pivot.Right;
         bindGoldText.transform.localPosition = new Vector3(362F, 15F, 0F);
         bindGoldText.effectStyle = UILabel.Effect.None;
-        bindGoldText.color = Convert.HexToColor("1E1E1E");
+        bindGoldText.color = LabelColorUtil.GetColor("1E1E1E");
 
         copperText = UICreate.createLabel(moneyGroup, "", 0, 0, 100, 30, 20);
         copperText.name = "copperText";
         copperText.pivot = UIWidget.Pivot.Right;
         copperText.transform.localPosition = new Vector3(37F, 15F, 0F);
         copperText.effectStyle = UILabel.Effect.None;
-        copperText.color = Convert.HexToColor("1E1E1E");
+        copperText.color = LabelColorUtil.GetColor("1E1E1E");
 
         //按钮
         petEatBtn = UICreate.createButton(gameObject, LanUtil.getValue(6069), 643, -552, 154, 56, 28);
@@ -321,7 +321,7 @@ public class PackWindow : Window, IToolLock, ICoolDown
         InvokeRepeating("SetClickTime", 0f, 1f);
 
         //清除强化指引
-        StrongManager.GetInstance().m_strongFuntionType = StrongManager.StrongFunType.NONE.ToString();
+        StrongManager.GetInstance().m_strongFuntionType = "NONE";
         //整理物品
         AppFacade.getInstance().SendNotification("sPackSort", 2);
     }
@@ -457,7 +457,7 @@ public class PackWindow : Window, IToolLock, ICoolDown
     public void notifyCooling(string id, int percent, int remainTime, int totalTime)
     {
         if (listContainer == null) return;
-        if (listContainer.currDataIndex != PackConfig.cellClickType.PACK && id == PackConfig.PACKCELLWAITCD)
+        if (listContainer.currDataIndex != (int)PackConfig.cellClickType.PACK && id == PackConfig.PACKCELLWAITCD)
             return;
 
         listContainer.setCellCoolDown(id, percent, remainTime, totalTime);

@@ -1,4 +1,3 @@
-using TelneTro.Data.GemTrialBossConfig;
 using AssemblyCSharp;
 using UnityEngine;
 

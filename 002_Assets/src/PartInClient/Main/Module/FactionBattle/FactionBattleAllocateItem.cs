@@ -66,11 +66,11 @@ public class FactionBattleAllocateItem : MonoBehaviour
     {
         if (type == 1)
         {
-            RedPointManager.GetInstance().SetState(ERedPointStatus.REDPOINT_FACTIONBATTLE_ALLOCATE_GET_URGE, btn.enable);
+            RedPointManager.GetInstance().SetState(RedPointType.FactionBattleAllocate1, btn.enable);
         }
         else
         {
-            RedPointManager.GetInstance().SetState(ERedPointStatus.REDPOINT_FACTIONBATTLE_ALLOCATE_COUNT_GET, btn.enable);
+            RedPointManager.GetInstance().SetState(RedPointType.FactionBattleAllocate2, btn.enable);
         }
     }
 

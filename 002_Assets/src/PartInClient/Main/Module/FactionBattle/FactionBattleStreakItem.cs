@@ -64,13 +64,13 @@ public class FactionBattleStreakItem : MonoBehaviour
 
             FactionBattleMgr.getInstance().curStreakItem = this;
 
-            RedPointManager.GetInstance().SetState(ERedPointStatus.REDPOINT_FACTIONBATTLE_ALLOCATE_COUNT, FactionBattleMgr.getInstance().isHaveAssign());
+            RedPointManager.GetInstance().SetState(RedPointType.FactionBattleAllocate, FactionBattleMgr.getInstance().isHaveAssign());
         }
     }
 
     public void rUpdateBtnInfo()
     {
-        RedPointManager.GetInstance().SetState(ERedPointStatus.REDPOINT_FACTIONBATTLE_ALLOCATE_COUNT, FactionBattleMgr.getInstance().isHaveAssign());
+        RedPointManager.GetInstance().SetState(RedPointType.FactionBattleAllocate, FactionBattleMgr.getInstance().isHaveAssign());
 
         int times = FactionBattleConfig.getInstance().getStreakTimesByIndex(_index);
 

@@ -140,7 +140,7 @@ public class TreasureContainer : MonoBehaviour
 		{
 			this.dragList = new DragList(base.gameObject, new UnityEngine.Vector4(51f, -157f, 446f, 384f), DragList.Vertical, "dragList");
 			this.dragList.isHorizontalPage = true;
-			this.dragList.setCell<WarehouseItem>(350, 448, 1, 1, 55f, -145f);
+			this.dragList.setCell<WarehouseItem>(350, 448, 1, 1, 55f, -145);
 			this.dragList.setLocation(128, -2, -2);
 			this.dragList.pageScrollCallBack = new DragList.PageScrollCallBack(this.PageCall);
 			this.dragList.showPageDot(new UnityEngine.Vector3(16f, -338f, 0f), 30);
@@ -153,7 +153,7 @@ public class TreasureContainer : MonoBehaviour
 			listdata.Add(null);
 		}
 		this.dragList.setListData(listdata);
-		Button takeOutBtn = UICreate.createButton(base.gameObject, LanUtil.getValue(110418), 190f, -392f, 154f, 56f, 28);
+		Button takeOutBtn = UICreate.createButton(base.gameObject, LanUtil.getValue(110418), 190, -392, 154, 56, 28);
 		takeOutBtn.labelColor = UnityEngine.Color.white;
 		takeOutBtn.name = "sortBtn";
 		takeOutBtn.setSize(154, 56);
@@ -249,13 +249,13 @@ public class TreasureContainer : MonoBehaviour
 		{
 			if (this.saleBtn == null)
 			{
-				this.saleBtn = UICreate.createButton(base.gameObject, LanUtil.getValue(105102), 269f, -362f, 80f, 50f, 28);
+				this.saleBtn = UICreate.createButton(base.gameObject, LanUtil.getValue(105102), 269, -362, 80, 50, 28);
 				this.saleBtn.onClick = new UIEventListener.VoidDelegate(this.onSaleClick);
 			}
 		}
 		else if (this.sortBtn == null)
 		{
-			this.sortBtn = UICreate.createButton(base.gameObject, LanUtil.getValue(105103), 345f, -395f, 154f, 56f, 28);
+			this.sortBtn = UICreate.createButton(base.gameObject, LanUtil.getValue(105103), 345, -395, 154, 56, 28);
 			this.sortBtn.labelColor = UnityEngine.Color.white;
 			this.sortBtn.setSize(154, 56);
 			this.sortBtn.FontSize = 28;

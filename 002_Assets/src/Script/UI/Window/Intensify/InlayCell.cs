@@ -198,7 +198,7 @@ public class InlayCell : DragListCell
 		}
 		if (tipsIcon.gameObject.activeSelf){
 			FunctionManager.GetInstance().IsOpenedFunction("BaoshiQiangqian");
-			RedPointManager.GetInstance().SetState((int)RedPointManager.BTN.INTENSIFY, true);
+			RedPointManager.GetInstance().SetState(RedPointType.EquipInlay, true);
 		}
 	}
 

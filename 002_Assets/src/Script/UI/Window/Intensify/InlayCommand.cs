@@ -119,7 +119,7 @@ public class InlayProxy : Proxy {
 		if (PackdataProvider.Count > 0 )
 		{
 
-			RedPointManager.GetInstance().SetState((int)RedPointManager.BTN.INTENSIFY, false);
+			RedPointManager.GetInstance().SetState(RedPointType.EquipInlay, false);
 			Dictionary<int, EquipVO> equips = PlayerData.getInstance().data.equipList;
 			foreach (var item in equips)
 			{
@@ -136,7 +136,7 @@ public class InlayProxy : Proxy {
 							if (othermarkstone)
 							{
 								FunctionManager.GetInstance().IsOpenedFunction("BaoshiQiangqian");
-								RedPointManager.GetInstance().SetState((int)RedPointManager.BTN.INTENSIFY, true);
+								RedPointManager.GetInstance().SetState(RedPointType.EquipInlay, true);
 							}
 						}
 						else
@@ -144,7 +144,7 @@ public class InlayProxy : Proxy {
 							if (WeaponMarkstone)
 							{
 								FunctionManager.GetInstance().IsOpenedFunction("BaoshiQiangqian");
-								RedPointManager.GetInstance().SetState((int)RedPointManager.BTN.INTENSIFY, true);
+								RedPointManager.GetInstance().SetState(RedPointType.EquipInlay, true);
 							}
 						}
 
@@ -155,7 +155,7 @@ public class InlayProxy : Proxy {
 		}
 		else
 		{
-			RedPointManager.GetInstance().SetState((int)RedPointManager.BTN.INTENSIFY, false);
+			RedPointManager.GetInstance().SetState(RedPointType.EquipInlay, false);
 		}
 
 	}

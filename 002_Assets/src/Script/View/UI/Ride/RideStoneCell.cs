@@ -110,7 +110,7 @@ public class RideStoneCell : DragListCell
         msg.RideStone stone = new msg.RideStone();
         stone.itemId = double.Parse(itemid);
         stone.count = 1;
-        AppFacade.getInstance().SendNotification(NotiConst.RIDE_USE_STONE, stone);
+        AppFacade.getInstance().SendNotification(NotiConst.S_RIDE_USE_STONE, stone);
     }
 }
 

@@ -19,7 +19,7 @@ public class RideStoneWindow : SubWindow
         if (RideManager.GetInstance().isInited)
             UpdateData();
         else
-            AppFacade.getInstance().SendNotification(NotiConst.RIDE_INFO);
+            AppFacade.getInstance().SendNotification(NotiConst.S_RIDE_INFO);
     }
 
     protected override void OnLaterStart()

@@ -1,6 +1,4 @@
 using com.game.vo;
-using SummerFramework;
-using StaticData.Config;
 using com.game.module.role;
 using com.game.module.core;
 using com.game.manager;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using msg;
 using AssemblyCSharp;
-using MsgHandle;
 
 
 public class PackUpdatePool : MonoBehaviour

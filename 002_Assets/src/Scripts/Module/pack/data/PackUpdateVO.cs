@@ -1,6 +1,5 @@
 using UnityEngine;
 using Proto;
-using MsgHandle;
 using AssemblyCSharp;
 using LuaInterface;
 

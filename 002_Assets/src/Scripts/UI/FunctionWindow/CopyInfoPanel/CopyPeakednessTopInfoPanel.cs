@@ -144,7 +144,7 @@ public class CopyPeakednessTopInfoPanel : BaseCopyInfoPanel
 
     void shoutips(GameObject go)
     {
-        SystemMsgData ts = new SystemMsgData(LanUtil.getValue(310052), "", SysMsgWindowType.SubWindowActvity, 580, 363, 0);
+        SystemMsgData ts = new SystemMsgData(LanUtil.getValue(310052), "", SubWindow.styleType, 580, 363, 0);
         AppFacade.getInstance().SendNotification("menuOpen",
         new ModuleParam("SystemMsgWindow", 0, 0, null, ts));
     }

@@ -34,7 +34,7 @@ public class FriendWithSubCell : DragListCell
         nameLabel.name = "nameLabel";
         nameLabel.depth = 2;
 
-        selectedSprite = UICreate.createUISprite(this.gameObject, "hy_jiantou1", -155, 0, ChatManager.GetInstance().uiAtlas);
+        selectedSprite = UICreate.createUISprite(this.gameObject, "hy_jiantou1", -155, 0, null, ChatManager.GetInstance().uiAtlas);
         selectedSprite.depth = 2;
         selectedSprite.transform.localEulerAngles = new Vector3(0, 0, 90);
 

@@ -42,7 +42,7 @@ public class FriendsManager
     public FriendPanelAllInfo _FriendPanelAllInfo;
 
 
-    public Dictionary<Double, InviteFriend> _InviteFriendlist;
+    public Dictionary<double, InviteFriend> _InviteFriendlist;
     public FriendWithSubCell NowFriendWithSubCell;
 
     public Dictionary<double, personCommonInfo> contactList;

@@ -20,7 +20,7 @@ public class RecomFriendCell : DragListCell
         onClick = onAllClick;
         base.createChildren();
 
-        boadSprite = UICreate.createUISprite(this.gameObject, "board3_1", 0, 0, MyUISettings.atlas4);
+        boadSprite = UICreate.createUISprite(this.gameObject, "board3_1", 0, 0, null, MyUISettings.atlas4);
         boadSprite.SetDimensions(346, 100, 1);
         boadSprite.depth = 2;
 
@@ -36,7 +36,7 @@ public class RecomFriendCell : DragListCell
         lvLabel.transform.localPosition = new Vector3(-75, -18);
         lvLabel.depth = 3;
 
-        Icon = UICreate.createUISprite(this.gameObject, "000", -122, 0, ChatManager.GetInstance().uiAtlas);
+        Icon = UICreate.createUISprite(this.gameObject, "000", -122, 0, null, ChatManager.GetInstance().uiAtlas);
         Icon.SetDimensions(80, 80);
         Icon.depth = 4;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using PushMessageHandler;
 using log4net;
 using MiniJSON;
 using msg;

@@ -111,7 +111,7 @@ public class HellTelvarelShiLevelUpPanel : BasePanel
         img.onClick = onClickRate;
 
 
-        btnLevelUp = UICreate.createCustomInlayButton(gameObject, "BtnLevel", "btn3", "click_Mask", "", 102, -271, OnClickLevelUp, sheetName: "MyUISettings");
+        btnLevelUp = UICreate.createCustomInlayButton(gameObject, "BtnLevel", "btn3", "click_Mask", "", 102, -271, OnClickLevelUp, atlasName: "MyUISettings");
         btnLevelUp.setText(LanUtil.getValue("[82460a]사 용"), false);
         btnLevelUp.setTextEffect(UILabel.Effect.None);
         btnLevelUp.setSize(155, 55);

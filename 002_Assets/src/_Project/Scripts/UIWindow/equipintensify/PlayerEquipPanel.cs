@@ -16,7 +16,7 @@ public class PlayerEquipPanel : BasePanel {
 	private static Dictionary<string,object> inlayConfig ;
 	
 	void Awake() {
-		type = HandleType.NULL;
+		type = HandleType.NONE;
 	}
 	
 	protected override void OnStart(){

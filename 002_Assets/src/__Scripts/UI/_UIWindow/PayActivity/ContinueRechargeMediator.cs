@@ -2,7 +2,6 @@ using UnityEngine;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using System.Collections.Generic;
-using MathLib;
 using System.Collections;
 
 public class ContinueRechargeMediator : Mediator

@@ -1,5 +1,3 @@
-using Assets.script.Game.logic.dataStructs;
-using Assets.script.util;
 using AssemblyCSharp;
 using LuaInterface;
 using System;

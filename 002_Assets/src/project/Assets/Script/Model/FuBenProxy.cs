@@ -6,10 +6,8 @@ using PureMVC.Patterns;
 using PureMVC.Interfaces;
 
 using Proto;
-using DramaCore.Code;
 using msg;
 using System;
-using GameFramework;
 
 namespace AssemblyCSharp
 {
@@ -299,7 +297,7 @@ namespace AssemblyCSharp
                 GameCopyUtil.buyGuwuBuff = true;
             }
         }
-        void rUpdateExpCopyPanel(rpc.Context cont, ExpPanel msg)
+        void rUpdateExpCopyPanel(rpc.Context cont, msg.ExpPanel msg)
         {
             FuBenManager.getInstance().ExpInfo = msg;
             AppFacade.getInstance().SendNotification("UpdateExpPanel", msg);

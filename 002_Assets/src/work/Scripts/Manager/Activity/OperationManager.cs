@@ -274,7 +274,7 @@ public class OperationManager
     public void UpdataCost(msg.ActivityCost dataCost)
     {
         buttonOpen[1] = true;
-        m_costData.m_endTime = dataCost.openPrizeTm;
+        m_costData.m_endTime = (long)dataCost.openPrizeTm;
         m_costData.m_state = dataCost.state;
         m_costData.m_rankCostMin = dataCost.minGold;
         m_costData.m_costRankList.Clear();
@@ -457,7 +457,7 @@ public class OperationManager
     public void UpdataSmashData(msg.ActivityEggValue msg)
     {
         m_smashData.m_hasHitAllCount = msg.eggCount;
-        m_smashData.m_freeTime = msg.rTime;
+        m_smashData.m_freeTime = (long)msg.rTime;
         m_smashData.m_freeFrush = msg.rFlushCount;
 
         for (int i=0;i< msg.RewardStateList.Count;i++)

@@ -31,14 +31,14 @@ public class FundRootView : UnityEngine.MonoBehaviour
 		descSprite.SetDimensions(474, 202);
 		descSprite.depth = NGUITools.CalculateNextDepth(this.gameObject);
 
-		lblTitle = UICreate.createLabel(this.gameObject, LanUtil.getValue(102506), -80, -91, 100, 30, UICreate.LEFT_CENTER);
+		lblTitle = UICreate.createLabel(this.gameObject, LanUtil.getValue(102506), -80, -91, 100, 30);
 		lblTitle.name = "lblTitle";
 		lblTitle.fontSize = 24;
 		lblTitle.effectStyle = UILabel.Effect.None;
 		lblTitle.depth = 5;
 
         string desc = string.Format("{0}\n{1}\n{2}", LanUtil.getValue(102507), LanUtil.getValue(102508), LanUtil.getValue(102509));
-        descLabel = UICreate.createLabel(this.gameObject, desc, 0, 0, 100, 30, UICreate.LEFT_CENTER);
+        descLabel = UICreate.createLabel(this.gameObject, desc, 0, 0, 100, 30);
         descLabel.overflowMethod = UILabel.Overflow.ShrinkContent;
         descLabel.spacingY = 10;
         descLabel.SetDimensions(452, 166);

@@ -27,7 +27,7 @@ public class GodSoulDecomposeWindow : SubWindow
     public void InitUI()
     {
         this.setSize(600, 440);
-        this.verticalTitleName = LanUtil.getValue(LanUtil.getValue(310468));
+        this.abt = LanUtil.getValue(LanUtil.getValue(310468));
         updateReaderQ(3400);
 
         filters = new string[] { 
@@ -68,13 +68,14 @@ public class GodSoulDecomposeWindow : SubWindow
         checkBox.onSelect = OnSelect;
 
         GameObject consumeBg = UICreate.createGameObject(content, 175, -328);
-        UILabel lab1 = UICreate.createLabelType(consumeBg, LanUtil.getValue(LanUtil.getValue(310475)), UICreate.LEFT);
+        UILabel lab1 = UICreate.createLabelType(consumeBg, LanUtil.getValue(LanUtil.getValue(310475)));
+        lab1.pivot = UIWidget.Pivot.Left;
         lab1.effectStyle = UILabel.Effect.None;
         UIAtlasImage icon = UICreate.createUIAtlasImage(consumeBg, UrlManager.ModuleAtlasPath("godSoul", "money1"), 70, 0, 28, 29);
         UISprite board2 = UICreate.createUISprite(consumeBg, "board2", 135, 0);
         board2.SetDimensions(180, 35);
         board2.depth = -1;
-        labExp = UICreate.createLabelType(consumeBg, "0", UICreate.LEFT, 88, 0, 200, 30);
+        labExp = UICreate.createLabelType(consumeBg, "0", 1024, 88, 0, 200, 30);
         labExp.effectStyle = UILabel.Effect.None;
 
         GameObject helper = UICreate.createGameObject(content, 60, -323);

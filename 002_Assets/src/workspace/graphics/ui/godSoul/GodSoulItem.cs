@@ -63,7 +63,7 @@ public class GodSoulItem : BasePanel
 		else if (itemType == GodSoulItemType.Core)
 			bg = UICreate.createUIAtlasImage (gameObject, UrlManager.ModuleAtlasPath ("godSoul", "bgItem" + ((int)itemType).ToString ()), 0, 0, 114, 80);
         icon = UICreate.createUIAtlasImage(gameObject, UrlManager.ModuleAtlasPath("godSoul", "-1"), 0, 0, iconW, iconH);
-        labText = UICreate.createLabelType(gameObject, text, UICreate.CENTER, 0, -50, 1, 1);
+        labText = UICreate.createLabelType(gameObject, text, 1024, 0, -50, 1, 1);
         bg.enable = false;
 		icon.enable = false;
 

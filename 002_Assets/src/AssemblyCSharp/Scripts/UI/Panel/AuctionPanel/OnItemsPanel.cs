@@ -74,7 +74,7 @@ public class OnItemsPanel : BasePanel {
 
         if (AuctionConfig.isLink == false)
         {
-            UILabel label = UICreate.createLoadMsgLab(gameObject, LanUtil.getValue(161118), new Vector3(0, 0, 0), new Vector2(760 / 2, 438), AuctionWindow.depth + 2);
+            UILabel label = UICreate.createLoadMsgLab(gameObject, LanUtil.getValue(161118), new Vector3(0, 0, 0), new Vector2(760 / 2, 438), AuctionWindow.depth + 2, Vector2.zero, Vector2.zero);
         }
 
     
@@ -139,7 +139,7 @@ public class OnItemsPanel : BasePanel {
     }
     private void NotItemMsg()
     {
-        auctionPack = UICreate.createUISprite(gameObject, "jy_jianbian", 0, 0, AuctionWindow.actionAtlas);
+        auctionPack = UICreate.createUISprite(gameObject, "jy_jianbian", 0, 0, null, AuctionWindow.actionAtlas);
         auctionPack.depth = 1;
 
         UILabel soldNum = UICreate.createLabel(auctionPack.gameObject, LanUtil.getValue(161203), 0, 0);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using AssemblyCSharp;
 using UnityEngine;
-using UIEventListener = UIEventListener;
 
 /**
  *  查看其他玩家装备界面

@@ -767,7 +767,7 @@ public class ToolImage : UIAtlasImage, IToolImage {
 
     private bool isCooling(ToolVO vo) {
         if (PackUtil.getInstance().packListContainer == null) return false;
-        List<string> list = PackUtil.getInstance().packListContainer.getCoolId();
+        ICollection list = PackUtil.getInstance().packListContainer.getCoolId();
         foreach (string id in list) {
             if (vo.id == id) return true;
         }

@@ -314,11 +314,11 @@ public class GoldPointManager
         {
             if (MoneyConfig.isEnoughMoney(data.m_costMoney.m_costMoney, 1))
             {
-                RedPointManager.GetInstance().SetState(RedPointManager.RPT.GOLD, true);
+                RedPointManager.GetInstance().SetState(RedPointType.GoldPointDo, true);
                 return;
             }
         }
-        RedPointManager.GetInstance().SetState(RedPointManager.RPT.GOLD, false);
+        RedPointManager.GetInstance().SetState(RedPointType.GoldPointDo, false);
     }
     public static GoldPointManager GetInstance()
     {

@@ -208,7 +208,7 @@ public class FayinTreasureWindow:Window {
         for (int l = 0; l < fayinList.Count;l++ )
         {
             FayinShowItem item = UICreate.createGameObject(dragList.getTileList.gameObject, 0f, 0f, 0f).AddComponent<FayinShowItem>();
-            item.Init(fayinList[l]);
+            item.Init(fayinList[l], dragList);
             item.setBoxCliderSize(110, 90);
             if ((l + 1) % 4 == 0)
             {
@@ -337,7 +337,7 @@ public class FayinTreasureWindow:Window {
         if (time <= 0)
         {
             AppFacade.getInstance().SendNotification("FayinOneLottery");
-            RedPointManager.GetInstance().SetState((int)RedPointManager.MenuType.Fayin, false);
+            RedPointManager.GetInstance().SetState((int)RedPointType.LotteryFayin, false);
         }
         else
         {
@@ -360,7 +360,7 @@ public class FayinTreasureWindow:Window {
         if (time <= 0)
         {
             AppFacade.getInstance().SendNotification("FayinOneLottery");
-            RedPointManager.GetInstance().SetState((int)RedPointManager.MenuType.Fayin, false);
+            RedPointManager.GetInstance().SetState((int)RedPointType.LotteryFayin, false);
         }
         else
         {

@@ -67,7 +67,7 @@ public class FirstChargeProxy : Proxy
         rgm.day = msg.day;
         rgm.gold = msg.gold;
         rgm.haoliList = new List<HaoLiStateLsit>();
-        RedPointManager.GetInstance().SetState(RedPointManager.REDPOINT.LI_BAO, false);
+        RedPointManager.GetInstance().SetState(RedPointType.IconWuxianhaoli, false);
         for (int pp = 0; pp < msg.stateList.Count; pp++)
         {
             HaoLiStateLsit hll = new HaoLiStateLsit();
@@ -77,7 +77,7 @@ public class FirstChargeProxy : Proxy
             rgm.haoliList.Add(hll);
             if (msg.stateList[pp].state == 1 || msg.stateList[pp].extraState == 1)
             {
-                RedPointManager.GetInstance().SetState(RedPointManager.REDPOINT.LI_BAO, true);
+                RedPointManager.GetInstance().SetState(RedPointType.IconWuxianhaoli, true);
             }
         }
     }
@@ -105,7 +105,7 @@ public class FirstChargeProxy : Proxy
         isOverPayRepeat = true;
         if (msg.code == 0)
         {
-            RedPointManager.GetInstance().SetState(RedPointManager.REDPOINT.PAYREPEAT, false);
+            RedPointManager.GetInstance().SetState(RedPointType.PayRepeat, false);
             RepetRechargeData.getInstance().number = msg.num - 1;
             RepetRechargeData.getInstance().currentDay = msg.day > 0 ? msg.day : 1;
             RepetRechargeData.getInstance().ListRecharge = new List<RepetRechargeData.everDayData>();
@@ -117,7 +117,7 @@ public class FirstChargeProxy : Proxy
                 {
                     if (FunctionManager.GetInstance().IsOpenedFunction("PayRepeat"))
                     {
-                        RedPointManager.GetInstance().SetState(RedPointManager.REDPOINT.PAYREPEAT, true);
+                        RedPointManager.GetInstance().SetState(RedPointType.PayRepeat, true);
                     }
                     isOverPayRepeat = false;
                     data.state = msg.stateList[pp].state;
@@ -145,7 +145,7 @@ public class FirstChargeProxy : Proxy
     private void UpdateFirstRecharge(rpc.Context cont, FirstRechareInfo msg)
     {
         isOverfirstAward = true;
-        RedPointManager.GetInstance().SetState(RedPointManager.REDPOINT.FIRSTPAY, false);
+        RedPointManager.GetInstance().SetState(RedPointType.FirstPayAward, false);
         for (int pp = 0; pp < msg.stateList.Count; pp++)
         {
             if (msg.stateList[pp].index == 1 && msg.stateList[pp].state == 1)
@@ -154,7 +154,7 @@ public class FirstChargeProxy : Proxy
             }
             if (msg.stateList[pp].state == 1)
             {
-                RedPointManager.GetInstance().SetState(RedPointManager.REDPOINT.FIRSTPAY, true);
+                RedPointManager.GetInstance().SetState(RedPointType.FirstPayAward, true);
                 isOverfirstAward = false;
                 break;
             }
@@ -177,7 +177,7 @@ public class FirstChargeProxy : Proxy
         isOverPayRepeat = true;
         if (msg.code == 0)
         {
-            RedPointManager.GetInstance().SetState(RedPointManager.REDPOINT.PAYREPEAT, false);
+            RedPointManager.GetInstance().SetState(RedPointType.PayRepeat, false);
             RepetRechargeData.getInstance().currentDay = msg.day > 0 ? msg.day : 1;
             RepetRechargeData.getInstance().number = msg.num - 1;
             RepetRechargeData.getInstance().ListRecharge = new List<RepetRechargeData.everDayData>();
@@ -189,7 +189,7 @@ public class FirstChargeProxy : Proxy
                 {
                     if (FunctionManager.GetInstance().IsOpenedFunction("PayRepeat"))
                     {
-                        RedPointManager.GetInstance().SetState(RedPointManager.REDPOINT.PAYREPEAT, true);
+                        RedPointManager.GetInstance().SetState(RedPointType.PayRepeat, true);
                     }
 
                     isOverPayRepeat = false;
@@ -247,12 +247,12 @@ public class FirstChargeProxy : Proxy
         isOverfirstAward = true;
         if (msg.code == 0)
         {
-            RedPointManager.GetInstance().SetState(RedPointManager.REDPOINT.FIRSTPAY, false);
+            RedPointManager.GetInstance().SetState(RedPointType.FirstPayAward, false);
             for (int pp = 0; pp < msg.stateList.Count; pp++)
             {
                 if (msg.stateList[pp].state == 1)
                 {
-                    RedPointManager.GetInstance().SetState(RedPointManager.REDPOINT.FIRSTPAY, true);
+                    RedPointManager.GetInstance().SetState(RedPointType.FirstPayAward, true);
                     isOverfirstAward = false;
                     break;
                 }

@@ -48,7 +48,7 @@ public class CopyGuardCityWindow : Window
         objButToggle.transform.name = "ButtonList";
         objButToggle.layer = content.layer;
         objButToggle.transform.parent = content.transform;
-        buttonList.setType(LuaButtonList.EventMessage.WindowBase, "CopyGuardCityWindow", "ButtonSwitch");
+        buttonList.setType((int)LuaButtonList.ListType.GAMECOPYFACTION, "CopyGuardCityWindow", "ButtonSwitch");
 
         objLeft = new GameObject();
         objLeft.transform.parent = this.gameObject.transform;

@@ -173,8 +173,8 @@ public class PetInfomationsPanel:Window
 		}
 		MWlevel.text = MountAndPetDataCenter.MWServerData.level+LanUtil.getValue(264066);
 		ModelNameTxt.text = JsonUtil.getString(MountEvolutionConfig.getPetConfig(),MountAndPetDataCenter.currentPetid+".name");
-		progressBar.setMax(MountAndPetDataCenter.MWServerData.maxExp);
-		progressBar.setValue(MountAndPetDataCenter.MWServerData.exp);
+		progressBar.setMax((long)MountAndPetDataCenter.MWServerData.maxExp);
+		progressBar.setValue((long)MountAndPetDataCenter.MWServerData.exp);
 		progressBar.setText(MountAndPetDataCenter.MWServerData.exp+"/"+MountAndPetDataCenter.MWServerData.maxExp);
 
 		string Propertytext = "";

@@ -290,7 +290,7 @@ public class PetGrowUpShowWindow :SubWindow
         UISprite di = UICreate.createUISprite(go, "board2",
                               -130, 0, null, MyUISettings.atlas4);
         di.depth = 1;
-        UILabel lbl = UICreate.createLabelType(go, title, 107023, -210, 0f, 160, 36);
+        UILabel lbl = UICreate.createLabelType(go, title, 107023, -210, 0, 160, 36);
         lbl.pivot = UIWidget.Pivot.Center;
         di.SetDimensions(216, 50);
         return go;

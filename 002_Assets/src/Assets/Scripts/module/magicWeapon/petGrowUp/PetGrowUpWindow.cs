@@ -277,7 +277,7 @@ public class PetGrowUpWindow : Window
         UISprite di = UICreate.createUISprite(go, "board2",
                                 -130, 0, null, MyUISettings.atlas4);
         di.depth = 1;
-        UILabel lbl = UICreate.createLabelType(go, title, 107024, -180, 0f, 100, 36);
+        UILabel lbl = UICreate.createLabelType(go, title, 107024, -180, 0, 100, 36);
         di.SetDimensions(216, 50);
         return go;
     }

@@ -120,7 +120,7 @@ public class FactionWarehouseContainer : MonoBehaviour {
         {
             dragList = new AssemblyCSharp.DragList(gameObject, new Vector4(51 , -157f , 446, 384), AssemblyCSharp.DragList.Vertical, "dragList");
             dragList.isHorizontalPage = true;
-            dragList.setCell<AssemblyCSharp.WarehouseItem>(350, 448, 1, 1, 55, -145f);
+            dragList.setCell<AssemblyCSharp.WarehouseItem>(350, 448, 1, 1, 55, -145);
 
             dragList.setLocation(128, -2, -2);
             dragList.pageScrollCallBack = PageCall;

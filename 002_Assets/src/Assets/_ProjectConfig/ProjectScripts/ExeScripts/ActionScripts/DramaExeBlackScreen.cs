@@ -26,7 +26,7 @@ public class DramaExeBlackScreen
 		
 		if (isFrame)
 		{
-			this.bgImg = UICreate.createImage(this.panel.gameObject, UrlManager.GetImagesPath("loading/login_bg.jpg"), 0, 0, 1147, 646, null, null, null, null);
+			this.bgImg = UICreate.createImage(this.panel.gameObject, UrlManager.GetImagesPath("loading/login_bg.jpg"), 0, 0, 1147, 646);
 			this.bgImg.setEnable(false, false);
 		
 			this.filedSqrite = UICreate.createUIAtlasUIFilledSprite(this.panel.gameObject, UrlManager.ModuleAtlasPath("zhuangBi", "word"), 0, 0, 927, 484, 0f);

@@ -166,7 +166,7 @@ public class ChatViewProxy: Proxy
         data.val = uuid;
         RPCC2tChat.getEquipInfo_async(data);
     }
-    void getEquipInforesponse(ChatEquip msg)
+    void getEquipInforesponse(msg.ChatEquip msg)
     {
         EquipVO vo = MoreUtil.equip(msg.item.itemId.ToString()) as EquipVO;
         if (vo != null)

@@ -451,7 +451,7 @@ public class TaskProxy : Proxy
     {
         DropItemData dropItemData;
         DropItemThing dropItemThing;
-        foreach (TaskItem taskItem in msg.itemList)
+        foreach (var taskItem in msg.itemList)
         {
             dropItemData = new DropItemData();
             dropItemData.cid = taskItem.itemId.ToString();

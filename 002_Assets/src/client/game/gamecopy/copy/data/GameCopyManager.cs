@@ -146,7 +146,7 @@ public class GameCopyManager
 	{
 		if (_singleTreasureBossInfo != null && index < _singleTreasureBossInfo.bossList.Count && string.IsNullOrEmpty(_singleTreasureBossInfo.bossList[index].name) == false)
 		{
-			return _singleTreasureBossInfo.bossList[index].objId;
+			return (long)_singleTreasureBossInfo.bossList[index].objId;
 		}
 		return 0;
 	}
@@ -643,7 +643,7 @@ public class GameCopyManager
 		string str = "";
 		for (int i = 0; i < lsPKRecord.Count; i++)
 		{
-			int time = UnityEngine.Mathf.RoundToInt(TimeUtil.getNowTick() / 1000 - lsPKRecord[i].tm);
+			int time = UnityEngine.Mathf.RoundToInt((float)(TimeUtil.getNowTick() / 1000 - lsPKRecord[i].tm));
 			string strTime = "";
 			if (time >= 24 * 3600)
 			{

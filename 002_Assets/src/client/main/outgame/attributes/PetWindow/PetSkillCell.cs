@@ -70,10 +70,10 @@ public class PetSkillCell : MonoBehaviour
             vo.petskillInfo = thisVO;
 
             FlauntVO fvo = new FlauntVO();
-            fvo.type = FlauntVO.eType.EAT_SKILLINFO;
+            fvo.type = FlauntUtil.PET_SKILLINTRO;
             fvo.petskillvo = vo;
-            AppFacade.getInstance().SendNotification(MenuName.menuOpen, new ModuleParam(ModuleName.flaunt));
-            AppFacade.getInstance().SendNotification(NotiConst.RGET_FLAUNT_INFO, fvo);
+            AppFacade.getInstance().SendNotification(NotiConst.MENU_OPEN, new ModuleParam(ModuleName.flaunt));
+            AppFacade.getInstance().SendNotification(NotiConst.R_GET_FLAUNTINFO, fvo);
         }
     }
 

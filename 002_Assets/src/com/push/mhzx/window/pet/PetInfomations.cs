@@ -242,8 +242,8 @@ public class PetInfomations : MonoBehaviour, ITabbed
         MWlevel.text = MountAndPetDataCenter.MWServerData.level + LanUtil.getValue(310099);
         ModelNameTxt.text = JsonUtil.getString(petData, MountAndPetDataCenter.currentPetid + ".name");
 
-        progressBar.setMax(MountAndPetDataCenter.MWServerData.maxExp);
-        progressBar.setValue(MountAndPetDataCenter.MWServerData.exp);
+        progressBar.setMax((long)MountAndPetDataCenter.MWServerData.maxExp);
+        progressBar.setValue((long)MountAndPetDataCenter.MWServerData.exp);
         progressBar.setText(MountAndPetDataCenter.MWServerData.exp + "/" + MountAndPetDataCenter.MWServerData.maxExp);
 
         string text = "";

@@ -1,7 +1,6 @@
 using UnityEngine;
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
-using Mogo.Util;
 using Proto;
 namespace  AssemblyCSharp
 {

@@ -47,7 +47,7 @@ namespace AssemblyCSharp
         {
         	createChildren ();
         	id = data.ToString ();
-        	if (WelfareUtil.welfareConfig.Contains (data.ToString())) {
+        	if (WelfareUtil.welfareConfig.ContainsKey (data.ToString())) {
 				id = data.ToString ();
 				name.text = JsonUtil.getString (WelfareUtil.welfareConfig, data.ToString() + ".name");
 				if(id == WelfareUtil.showDefaultPanel())

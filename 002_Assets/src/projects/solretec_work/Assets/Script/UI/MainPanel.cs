@@ -338,8 +338,8 @@ public class MainPanel
 		}
 		
 		//离开boss场景后移除boss场景杀手列表瞄点
-		if(BossScenePanel.instance != null)
-			BossScenePanel.instance.updateBossKillerInfoByBossID(0);
+		if(ShuShanInfoPanel.instance != null)
+			ShuShanInfoPanel.instance.updateBossKillerInfoByBossID(0);
 	}
 	public void hideNpcHead()
 	{
@@ -542,7 +542,7 @@ public class MainPanel
 
 	public void UpDateStrongBtton()
 	{
-		List<Notes> list = StrongManager.GetInstance().ReturnFunction();
+		List<string> list = StrongManager.GetInstance().ReturnFunction();
 		bool  isShow = list.Count > 0;
 	}
 	

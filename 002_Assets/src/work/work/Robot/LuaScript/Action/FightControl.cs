@@ -98,7 +98,7 @@ public class FightControl{
 	}
 
 	private void onAttackTimerExt(){
-		if(_player.actionState == PlayerActionState.IDLE && _player.nextAttackVO != null) {
+		if(_player.actionState == GlobalAnimation.Stand && _player.nextAttackVO != null) {
 			_player.nextAttackVO = null;
 			_player.anData.attacking = null;
 		}

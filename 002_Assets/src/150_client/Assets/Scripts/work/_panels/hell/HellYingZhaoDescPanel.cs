@@ -29,7 +29,7 @@ public class HellYingZhaoDescPanel : BasePanel {
 	}
 
 	protected void InitUI() {
-		sprTitle = UICreate.createUISprite(gameObject, "board2", 0, 0, onClick:null, uiAtlas:MyUISettings.atlas4);
+		sprTitle = UICreate.createUISprite(gameObject, "board2", 0, 0, onClick:null, atlas:MyUISettings.atlas4);
 		sprTitle.SetDimensions(216, 50);
 		sprTitle.pivot = UIWidget.Pivot.Left;
 		sprTitle.transform.localPosition = new Vector3(-234+125, 234);
@@ -38,8 +38,8 @@ public class HellYingZhaoDescPanel : BasePanel {
 
 		labLevel = UICreate.createLabelType(gameObject, "", 101, 130, 188, 300, 30, 24);
 		
-		UICreate.createUISprite(gameObject, "ssxf_icon2", -155, -200, onClick:null, uiAtlas:HellUtil.hellAtlas);
-		UICreate.createUISprite(gameObject, "ssxf_icon1", -36, -200, onClick:null, uiAtlas:HellUtil.hellAtlas);
+		UICreate.createUISprite(gameObject, "ssxf_icon2", -155, -200, onClick:null, atlas:HellUtil.hellAtlas);
+		UICreate.createUISprite(gameObject, "ssxf_icon1", -36, -200, onClick:null, atlas:HellUtil.hellAtlas);
 		UICreate.createLabelType(gameObject, LanUtil.getValue("【현재 속성】"), 127024, -283, 0, 200, 30, 20);
 		UICreate.createLabelType(gameObject, LanUtil.getValue("【다음Lv속성】"), 127024, -7, 0, 200, 30, 20);
 		labPropertyCur = UICreate.createLabelType(gameObject, "", 101024, -272, -67, 200, 104, 20);
@@ -55,9 +55,9 @@ public class HellYingZhaoDescPanel : BasePanel {
 		labCost1 = UICreate.createLabelType(gameObject, "131", 101, -140, -202, 200, 30, 20);
 		labCost2 = UICreate.createLabelType(gameObject, "132", 101, -20, -202, 200, 30, 20);
 		
-		UISprite st1 = UICreate.createUISprite(gameObject, "Line2_1", -127, 24, onClick:null, uiAtlas:null);
+		UISprite st1 = UICreate.createUISprite(gameObject, "Line2_1", -127, 24, onClick:null, atlas:null);
 		st1.SetDimensions(243, 16);
-		UISprite st2 = UICreate.createUISprite(st1.gameObject, "Line2_1", 243, 0, onClick:null, uiAtlas:null);
+		UISprite st2 = UICreate.createUISprite(st1.gameObject, "Line2_1", 243, 0, onClick:null, atlas:null);
 		st2.SetDimensions(243, 16);
 		st2.transform.localEulerAngles = new Vector3(0, 0, 180);
 		

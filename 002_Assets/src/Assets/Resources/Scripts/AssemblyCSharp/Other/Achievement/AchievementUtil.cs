@@ -45,7 +45,7 @@ public class AchievementUtil
 	private static string makeItem (string id, int num, UILabel label)
 	{
 		string str = "";
-		str = ToolUtil.makeMaterialString (id, num, label, UILabel.Overflow.ClampContent, false) + ",";
+		str = ToolUtil.makeMaterialString (id, num, label, 1, false) + ",";
 		return str;
 	}
 	

@@ -294,7 +294,7 @@ public class ItemDetailWindow:Base_ItemDetailWindow
 	/// <param name="_height">_height.</param>
 	/// <param name="equipType">Equip type.</param>
 	[System.Diagnostics.CodeAnalysis.SuppressMessage("Gendarme.Rules.Naming", "MethodNamesShouldBeginWithUpperCaseRule")]
-	public override void setBGsize(int _height,int equipType)
+	public override void setBGsize(int _height,int equipType = 0)
 	{
 		this.height_click = _height+10;
 		SetBGSize(width_click,height_click);

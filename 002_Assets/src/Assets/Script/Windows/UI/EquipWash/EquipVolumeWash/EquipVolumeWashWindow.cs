@@ -468,7 +468,7 @@ public class EquipVolumeWashWindow : Window
             materialText.text += ToolUtil.makeMaterialString(materialId, countNum, materialText);
         }
 
-        moneylabel.setText(MoneyConfig.makeMoneyString(itemCost));
+        moneylabel.setText(MoneyConfig.makeMoneyString(itemCost, MoneyConfig.GOLD));
     }
 
     private void checkMaterial()

@@ -434,7 +434,7 @@ public class ObtainSingleTreasurePanel : ObtainTreasureBasePanel {
 	private void checkPaoPao() {
 		bool isDouble = GameCopyManager.getInstance().isSingleDouble();
 		toolImgPaoPao.setCountByText((isDouble) ? strImgPaoPaoCount + "×2" : strImgPaoPaoCount);
-		lblPaoPao.text = (isDouble && flag % 2 == 0) ? TimeUtil.getNow(GameCopyManager.getInstance().getSingleDoubleTime()).ToString("yyyy-MM-dd HH:mm:ss") + " " + LanUtil.getValue(104109) + "。" : LanUtil.getValue(104017) + "。";
+		lblPaoPao.text = (isDouble && flag % 2 == 0) ? TimeUtil.getNow((long)GameCopyManager.getInstance().getSingleDoubleTime()).ToString("yyyy-MM-dd HH:mm:ss") + " " + LanUtil.getValue(104109) + "。" : LanUtil.getValue(104017) + "。";
 	}
 
 	private GameObject createObj(string objName, Vector3 loc, Transform parent) {

@@ -281,7 +281,7 @@ public class GameCopyFactionWindow : Window
 
     internal void rUpdateMonster(msg.FactionCopyMonster msg)
     {
-        var value = (float)msg.hp / msg.maxHp;
+        var value = (float)(msg.hp / msg.maxHp);
         spBar.transform.localScale = new Vector3(value, 1, 1);
         lblBar.text = NumberUtil.FormatCount((long)msg.hp) + "/" + NumberUtil.FormatCount((long)msg.maxHp);
     }

@@ -5,7 +5,6 @@ using LuaInterface;
 
 using UnityEngine;
 using AssemblyCSharp;
-using msg = com.game.module.test;
 using System.Linq;
 
 /// <summary>
@@ -170,7 +169,7 @@ public class Base_ItemDetailWindow : BaseTipsWindow
         SetBgCollider();
     }
 
-    public virtual void setBGsize(int _height, int equipType)
+    public virtual void setBGsize(int _height, int equipType = 0)
     {
     }
 

@@ -79,7 +79,7 @@ public class MailWindow : Window
 
         this.gameObject.name = "mail";
         buttonList = UICreate.create<LuaButtonList>(content, -140f, 30f, 0f);
-        buttonList.setType((int)LuaButtonList.TYPE.mail, "mail", "ButtonSwitch");
+        buttonList.setType((int)LuaButtonList.ListType.SOCIALIZE, "mail", "ButtonSwitch");
 
         LeftPanel = UICreate.createGameObject(content, 0, 0, 0);
         LeftPanel.name = "LeftPanel";

@@ -50,7 +50,7 @@ public class TreasureMainHurtItem : DragListCell
     void onRole(GameObject obj)
     {
 
-        ThingPlayer player = ThingUtil.getThingById(vo.objId);
+        ThingPlayer player = ThingUtil.getThingById((long)vo.objId);
         if (player != null && (player as UserPlayer) != null)
         {
             (player as UserPlayer).selected = true;

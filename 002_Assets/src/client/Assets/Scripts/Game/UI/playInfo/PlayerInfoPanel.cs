@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Text.RegularExpressions;
 using AssemblyCSharp;
-using AssemblyCSharp_ui;
 
 
 public class PlayerInfoPanel : BasePanel {

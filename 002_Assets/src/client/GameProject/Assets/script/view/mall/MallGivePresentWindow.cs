@@ -63,9 +63,9 @@ public class MallGivePresentWindow : SubWindow {
       {
          NewBieUtil.closeBtn = btnClose;
       }
-      titlenameUILabel.text = this.titleName;
+      titlenameUILabel.text = this.abt;
       bool b1 = string.IsNullOrEmpty(titleRes);
-      bool b2 = string.IsNullOrEmpty(titleName);
+      bool b2 = string.IsNullOrEmpty(abt);
       bool b3 = b1 && b2;
       titleSprite.gameObject.SetActive(!b3);
       UnityEngine.GameObject titleResGo = frameGo.transform.FindChild("titleSprite").gameObject;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Collections;
 using pack;
 using msg;
-using GameFramework;
 using RedPointEnum;
 using AssemblyCSharp;
 
@@ -348,7 +347,7 @@ public class PackListUtil
                     {
                         ItemCommand.AddTempPackGoodEquip(items[i]);
                         
-                        StrongManager.GetInstance().BoolIsShowStrong((int)(StrongConst.EQUIP_REPLACEABLE), true);
+                        StrongManager.GetInstance().BoolIsShowStrong((int)(RedPointType.ReplaceEquip), true);
         
                         return;
                     }
@@ -359,7 +358,7 @@ public class PackListUtil
                 if (items[i].limitTime > -1)
                 {
                     ItemCommand.AddTempPackGoodEquip(items[i]);
-                    StrongManager.GetInstance().BoolIsShowStrong((int)(StrongConst.EQUIP_REPLACEABLE), true);
+                    StrongManager.GetInstance().BoolIsShowStrong((int)(RedPointType.ReplaceEquip), true);
                     return;
                 }	
             }
@@ -416,7 +415,7 @@ public class PackListUtil
 	                break;
 	            }
 	        }
-	        StrongManager.GetInstance().BoolIsShowStrong((int)(StrongConst.EQUIP_REPLACEABLE), isMore);
+	        StrongManager.GetInstance().BoolIsShowStrong((int)(RedPointType.ReplaceEquip), isMore);
 	    }
 
 	//检测更好装备

@@ -95,7 +95,7 @@ namespace AssemblyCSharp
 		private UsData modelData;
 		public Vector3 colliderCenter = new Vector3(0, 150, -10);//碰撞盒的位置 
 		
-		public RotationPlayer (GameObject parent, string url, UsData usData = null, object obj = null, ModelPlayer.LoadCallback loadCallBack = null){
+		public RotationPlayer (GameObject parent, string url = "", UsData usData = null, object obj = null, ModelPlayer.LoadCallback loadCallBack = null){
 			_parent = parent;
 			
 			if(content == null){
@@ -141,7 +141,7 @@ namespace AssemblyCSharp
 			boxCollider.size = new Vector3 (300, 350, 300);
 			
 			FrameTimerManager.getInstance().add(0, 0, Update);
-			playerModel.setAction((int)ModelPlayer.Action.stand); 
+			playerModel.setAction(GlobalAnimation.Stand); 
 			playerModel.setActive(true);
 		}
 		public void updateModel(UsData data){

@@ -5,6 +5,7 @@ public class TipDialog : MonoBehaviour
 {
     public const int WIN_UPDATE_RESOURCE_BG = 1;
     public const int WIN_UPDATE_RESOURCE = 2;
+    public static class STYLE { public const int TWO_BUTTON = 2; }  // Show 的 btnNum
 
     private const int DIALOG_W = 490;
     private const int DIALOG_H = 340;

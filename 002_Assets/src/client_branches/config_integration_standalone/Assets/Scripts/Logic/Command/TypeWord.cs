@@ -1,7 +1,6 @@
 using System.Text.RegularExpressions;
 using System;
 using UnityEngine;
-using UIEventListener = UIEventListener;
 using SDic = System.Collections.Generic.Dictionary<string, object>;
 using AssemblyCSharp;
 

@@ -127,7 +127,7 @@ namespace AssemblyCSharp
 
                 if (isStand)
                 {
-                    GlobalVar.player.animationControl.SetAction(AnimalAction.STAND, 1, false,1f);
+                    GlobalVar.player.animationControl.SetAction(GlobalAnimation.Stand, 1, false,1f);
                 }
 				
                 if (fg != null) GameObject.Destroy(fg.gameObject);

@@ -2,7 +2,6 @@ using PureMVC.Interfaces;
 using PureMVC.Patterns;
 
 using System.Collections.Generic;
-using Vo;
 using System;
 using System.Collections;
 

@@ -187,7 +187,7 @@ public class ExpPanel : MonoBehaviour
     {
         CustomInlayButton btn = MainWinUtil.getInlayIcon(gameObject, iconName, spriteName, "click_Mask", "", 71, 81, 0, 0, true);
         btn.setDepth(1);
-        UISprite redPoint = UICreate.createRedPoint(btn.gameObject, iconName, 20, 28);
+        RedPoint redPoint = UICreate.createRedPoint(btn.gameObject, iconName, 20, 28);
         redPoint.depth = 5;
         return btn;
     }
@@ -197,7 +197,7 @@ public class ExpPanel : MonoBehaviour
         btn.setDepth(1);
 
         btn.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
-        UISprite redPoint = UICreate.createRedPoint(btn.gameObject, iconName, 83, 38);
+        RedPoint redPoint = UICreate.createRedPoint(btn.gameObject, iconName, 83, 38);
         redPoint.depth = 5;
 
         return btn;
@@ -208,7 +208,7 @@ public class ExpPanel : MonoBehaviour
 
         btn.setDepth(1);
 
-        UISprite redPoint = UICreate.createRedPoint(btn.gameObject, iconName, -83, 38);
+        RedPoint redPoint = UICreate.createRedPoint(btn.gameObject, iconName, -83, 38);
         redPoint.depth = 5;
         return btn;
     }

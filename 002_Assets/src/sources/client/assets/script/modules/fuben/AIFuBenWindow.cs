@@ -93,8 +93,8 @@ public class AIFuBenWindow : Window
 		base.OnLaterStart();
 		btnClose.setLocation(960, -12, -10);
 		//气泡
-		this._chat_screen_bubble_.gameObject.SetActive(true);
-		this._chat_screen_bubble_.transform.localPosition = new Vector3(this.w / 2, -22, 0);
+		this.abv.gameObject.SetActive(true);
+		this.abv.transform.localPosition = new Vector3(this.w / 2, -22, 0);
 	}
 
 	private IEnumerator loadAtlas()

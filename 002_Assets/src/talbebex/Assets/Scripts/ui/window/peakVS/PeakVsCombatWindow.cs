@@ -24,7 +24,7 @@ public class PeakVsCombatWindow : Window
     private void initUI()
     {
         setSize(890, 514);
-        this.mySprite.depth = -1;
+        this.abu.depth = -1;
         setBGStyle("cellbg1");
 
         UISprite sp1 = UICreate.createUISprite(content, "defaultBaseboard2", 445, -233);

@@ -17,7 +17,7 @@ public class PeakVsRankWindow : Window
     private void initUI()
     {
         setSize(615, 455);
-        this.mySprite.depth = -1;
+        this.abu.depth = -1;
         setBGStyle("cellbg1");
 
         UISprite sp1 = UICreate.createUISprite(content, "defaultBaseboard2", 307, -206);

@@ -18,7 +18,7 @@ public class PeakVsRecordWindow : Window
     private void initUI()
     {
         setSize(615, 395);
-        this.mySprite.depth = -1;
+        this.abu.depth = -1;
         setBGStyle("cellbg1");
 
         UISprite sp1 = UICreate.createUISprite(content, "defaultBaseboard2", 307, -176);

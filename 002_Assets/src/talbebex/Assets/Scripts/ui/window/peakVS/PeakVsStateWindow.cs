@@ -19,7 +19,7 @@ public class PeakVsStateWindow : Window
     private void initUI()
     {
         setSize(682, 370);
-        this.mySprite.depth = -1;
+        this.abu.depth = -1;
         setBGStyle("cellbg1");
 
         UISprite sp1 = UICreate.createUISprite(content, "defaultBaseboard2", 341, -163);

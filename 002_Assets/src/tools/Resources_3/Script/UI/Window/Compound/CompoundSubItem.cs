@@ -78,7 +78,7 @@ public class CompoundSubItem : MonoBehaviour
             for (int i = 0; i < arr.Count; i++)
             {
                 List<object> arr1 = arr[i] as List<object>;
-                ToolVO vo = PackListUtil.getInstance().getDragInfoVO(arr1[0].ToString(), true);
+                PackInfoVO vo = PackListUtil.getInstance().getDragInfoVO(arr1[0].ToString(), true);
                 if (vo.counts >= int.Parse(arr1[1].ToString()))
                 {
                     tipsIcon.gameObject.SetActive(true);

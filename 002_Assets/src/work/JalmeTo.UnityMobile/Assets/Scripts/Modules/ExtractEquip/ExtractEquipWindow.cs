@@ -105,20 +105,20 @@ public class ExtractEquipWindow :Window
             UICreate.createGameObject(content, 0 + 166 + 500, -8 -232, 0);
         
         atrScore = UICreate.createLabel(luaParen.gameObject, "", 0 -105, 0 + 185, 100, 30, 30);
-        atrScore.depth = windowBg.depth + 2;
+        atrScore.depth = abu.depth + 2;
         atrScore.pivot = UIWidget.Pivot.Center;
         atrScore.transform.localPosition = new Vector3(0, 0 + 185, 0);
         atrScore.effectStyle = UILabel.Effect.None;
 
         GiveBtn = UICreate.createButton(content, LanUtil.getValue("298001")
             , 0 + 700, -8 -473, 154, 56, 28);
-        GiveBtn.setDepth(windowBg.depth + 1);
+        GiveBtn.setDepth(abu.depth + 1);
         GiveBtn.onClick = GiveBtnClick;
         GiveBtn.styleName = "ButtonOrange";
         GiveBtn.effectStyle(UILabel.Effect.None, Color.white);
         Button inLayBtn = UICreate.createButton(content, LanUtil.getValue("298002")
             , 0 + 900, -8 - 473, 154, 56, 28);
-        inLayBtn.setDepth(windowBg.depth + 1);
+        inLayBtn.setDepth(abu.depth + 1);
         inLayBtn.onClick = InlayClick;
         inLayBtn.styleName = "ButtonOrange";
         inLayBtn.effectStyle(UILabel.Effect.None, Color.white);
@@ -163,7 +163,7 @@ public class ExtractEquipWindow :Window
     protected override void OnLaterStart()
     {
         base.OnLaterStart();
-        this.closeCallBack.gameObject.SetActive(true);
+        this.abv.gameObject.SetActive(true);
         ChangeSprTitleTxt(LanUtil.getValue(LanUtil.getValue(310247)));
     }
 

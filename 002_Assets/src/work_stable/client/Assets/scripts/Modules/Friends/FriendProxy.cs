@@ -118,7 +118,7 @@ namespace AssemblyCSharp
 		/// <param name="Data">_AddFriendinfo data</param>
 		public void reqAddFriendresponse(msg.RetObjCode Data)
 		{
-			if(Data.code==(int)ErrorMessage.Error_SUCCEED)
+			if(Data.code==(int)ErrorCode.Success)
 			{
 				FloatTextControl.addCenterMulti (LanUtil.getValue (263001));
 				AppFacade.getInstance().SendNotification("rAddFriendToList",Data.objId);
@@ -151,7 +151,7 @@ namespace AssemblyCSharp
 		
 		public void delPlayerresponse(RetCode msg)
 		{
-			if(msg.code == (int)ErrorMessage.Error_SUCCEED)
+			if(msg.code == (int)ErrorCode.Success)
 			{
 				FloatTextControl.addCenterMulti (LanUtil.getValue (263002));
 			}
@@ -172,7 +172,7 @@ namespace AssemblyCSharp
 		/// <param name="Data">Data.</param>
 		public void searchAddFriendresponse(msg.RetCode Data)
 		{
-			if(Data.code==(int)ErrorMessage.Error_SUCCEED)
+			if(Data.code==(int)ErrorCode.Success)
 			{
 				FloatTextControl.addCenterMulti (LanUtil.getValue (263003));
 			}
@@ -207,7 +207,7 @@ namespace AssemblyCSharp
 		
 		public void addAllFriendresponse(msg.RetCode msg)
 		{
-			if(msg.code == (int)ErrorMessage.Error_SUCCEED)
+			if(msg.code == (int)ErrorCode.Success)
 			{
 				FloatTextControl.addCenterMulti (LanUtil.getValue (263003));
 				AppFacade.getInstance().SendNotification("Raddallfriend");
@@ -244,7 +244,7 @@ namespace AssemblyCSharp
 		/// </summary>
 		public void blackOperresponse (msg.RetCode Data)
 		{
-			if(Data.code == (int)ErrorMessage.Error_SUCCEED)
+			if(Data.code == (int)ErrorCode.Success)
 			{
 				FloatTextControl.addCenterMulti(LanUtil.getValue(263004));
 			}
@@ -263,7 +263,7 @@ namespace AssemblyCSharp
 		}
 		public void confirmAddFriendresponse(msg.RetCode Data)
 		{
-			if(Data.code==(int)ErrorMessage.Error_SUCCEED)
+			if(Data.code==(int)ErrorCode.Success)
 			{
 				if(ConfirmFriendInfo.opt==(int)ConfirmOperate.Confirm_AGREE||ConfirmFriendInfo.opt==(int)ConfirmOperate.Confirm_REFUSE)
 				{
@@ -344,7 +344,7 @@ namespace AssemblyCSharp
 
 		public void searchStranger(msg.Stranger msg)
 		{
-			if(msg.code == (int)ErrorMessage.Error_SUCCEED)
+			if(msg.code == (int)ErrorCode.Success)
 			{
 				FriendsManager vo = FriendsManager.GetInstance();
 				vo.openListIndex =4;
@@ -543,7 +543,7 @@ namespace AssemblyCSharp
 			//如果 Rep = 0; 那么同意加好友成功，否则 失败
 			//"玩家（name）通过了你的交友申请！"
 			//"玩家（name）拒绝了你的交友申请！ ";
-			if(data.code == (int)ErrorMessage.Error_SUCCEED)
+			if(data.code == (int)ErrorCode.Success)
 			{
 				FloatTextControl.addCenterMulti (ErrorUtil.getValue (data.name+ LanUtil.getValue (263005)));
 			}

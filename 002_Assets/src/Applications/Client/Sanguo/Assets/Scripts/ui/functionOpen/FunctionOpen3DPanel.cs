@@ -60,7 +60,7 @@ public class FunctionOpen3DPanel : MonoBehaviour
         updatepanel(btnEnter.gameObject);
 
 
-        UIEffect uieffectGo = UICreate.createEffect(gameObject, path: UrlManager.ModelPath("GUI_ZQkaiqi", "effects/mainUI"), finish: LoadEffectFinish);
+        UIEffect uieffectGo = UICreate.createEffect(gameObject, url: UrlManager.ModelPath("GUI_ZQkaiqi", "effects/mainUI"), loadFinish: LoadEffectFinish);
         uieffectGo.transform.localScale = Vector3.one;
         uieffectGo.transform.localEulerAngles = new Vector3(0, 0, -1);
         uieffectGo.enabled = false;

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System;
 
-public enum InnateType {BattleBorn=0,CultIvationBorn=1,BullBorn=2}
-public enum InnateAtr { AtrOne = 1, AtrTwo = 2, AtrThree = 3 };
 
 public class InnateConfig
 {

@@ -324,7 +324,7 @@ namespace AssemblyCSharp
 						}                                                   
 						if (_actionType == RolePlayer.FIGHT) {
 								if (GlobalVar.hooking && FightConfig.useMulit && monster != null) {
-										FightConfig.mulitSkill();
+										FightConfig.mulitSkill(true);
 								}
 
 								fight.sendAttack(_movingTarget);

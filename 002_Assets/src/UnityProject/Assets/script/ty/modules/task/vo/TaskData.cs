@@ -2,7 +2,7 @@ using UnityEngine;
 using AssemblyCSharp;
 
 
-public class TaskData : IComparable
+public class TaskData : System.IComparable
 {
     public int id;
     public int level;

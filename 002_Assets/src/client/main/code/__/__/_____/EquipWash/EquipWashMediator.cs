@@ -4,7 +4,6 @@ using msg;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using UnityEngine;
-using CombineSystem;
 using Proto;
 
 namespace AssemblyCSharp

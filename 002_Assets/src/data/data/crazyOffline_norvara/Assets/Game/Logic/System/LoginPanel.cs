@@ -1,4 +1,3 @@
-using Kender.uGUI;
 using AssemblyCSharp;
 using UnityEngine;
 using com.robot.core.net;

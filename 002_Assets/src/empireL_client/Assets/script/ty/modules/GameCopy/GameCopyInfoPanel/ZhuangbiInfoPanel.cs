@@ -1,5 +1,4 @@
 using Assets.script.ty.modules.GameCopy;
-using Common.ExtendComponent;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using System.Collections.Generic;

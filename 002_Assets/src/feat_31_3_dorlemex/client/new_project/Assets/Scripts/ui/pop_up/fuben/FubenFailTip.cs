@@ -19,7 +19,7 @@ public class FubenFailTip : MonoBehaviour
 		blackBg.transform.localPosition=new Vector3(0,0,1);
 		blackBg.alpha=0.5f;
 		blackBg.depth=-1;
-		blackBg.SetDimensions (GlobalVar.fullScreenWidth*1.3f, GlobalVar.fullScreenHeight*1.3f);
+		blackBg.SetDimensions ((int)(GlobalVar.fullScreenWidth*1.3f), (int)(GlobalVar.fullScreenHeight*1.3f));
 
 		UISprite cellBg= UICreate.createUISprite (gameObject, "cellbg1", 0, 0);
 		cellBg.SetDimensions (570, 255);
@@ -98,7 +98,7 @@ public class FubenFailTip : MonoBehaviour
 
     double equipDetail(ToolVO tempVO)
     {
-        string[] intensifyProArray = IntensifyUtil.getProString();
+        IntensifyUtil.getProString();
         double allScore = 0;
         EquipVO equipVo = tempVO as EquipVO;
         Dictionary<string, object> refine_data = JsonUtil.getMiniObject(IntensifyConfig.getConfig(),"1") as Dictionary<string,object>;

@@ -1,0 +1,137 @@
+// The Proto messages of family 0102 (1… requests): the requests of the modules whose numbers the source does not carry
+// (upgrade equip 01, faction fighting 02, cornucopia 03, dragon road 04, boss 05, faction war 06, sacrifice 07,
+// talisman upgrade 08, talisman soul 09); members as their proxies send them
+using AssemblyCSharp;
+using ProtoBuf;
+
+namespace Proto
+{
+	[ProtoContract]
+	public class Proto10102102 : ICmd
+	{
+		[ProtoMember(1)] public string equip_id;
+		[ProtoMember(2)] public int pack_type;
+		[ProtoMember(3)] public int index;
+		[ProtoMember(4)] public string uuid;
+		[ProtoMember(5)] public int auto_buy;
+		public int getTypeId() { return 10102102; }
+	}
+
+	[ProtoContract]
+	public class Proto10102103 : ICmd
+	{
+		[ProtoMember(1)] public string uuid;
+		public int getTypeId() { return 10102103; }
+	}
+
+	[ProtoContract]
+	public class Proto10102104 : ICmd
+	{
+		[ProtoMember(1)] public string uuid;
+		public int getTypeId() { return 10102104; }
+	}
+
+	[ProtoContract]
+	public class Proto10102204 : ICmd
+	{
+		[ProtoMember(1)] public int page_index;
+		public int getTypeId() { return 10102204; }
+	}
+
+	[ProtoContract]
+	public class Proto10102205 : ICmd
+	{
+		[ProtoMember(1)] public int page_index;
+		public int getTypeId() { return 10102205; }
+	}
+
+	[ProtoContract]
+	public class Proto10102301 : ICmd
+	{
+		[ProtoMember(1)] public int cor_index;
+		public int getTypeId() { return 10102301; }
+	}
+
+	[ProtoContract]
+	public class Proto10102303 : ICmd
+	{
+		[ProtoMember(1)] public int result;
+		public int getTypeId() { return 10102303; }
+	}
+
+	[ProtoContract]
+	public class Proto10102504 : ICmd
+	{
+		[ProtoMember(1)] public int boss_sort;
+		[ProtoMember(2)] public int floor;
+		public int getTypeId() { return 10102504; }
+	}
+
+	[ProtoContract]
+	public class Proto10102602 : ICmd
+	{
+		[ProtoMember(1)] public int page_index;
+		public int getTypeId() { return 10102602; }
+	}
+
+	[ProtoContract]
+	public class Proto10102701 : ICmd
+	{
+		[ProtoMember(1)] public int ball_index;
+		public int getTypeId() { return 10102701; }
+	}
+
+	[ProtoContract]
+	public class Proto10102702 : ICmd
+	{
+		[ProtoMember(1)] public int ball_index;
+		[ProtoMember(2)] public int sacrifice_type;
+		public int getTypeId() { return 10102702; }
+	}
+
+	[ProtoContract]
+	public class Proto10102802 : ICmd
+	{
+		[ProtoMember(1)] public int talisman_id;
+		public int getTypeId() { return 10102802; }
+	}
+
+	[ProtoContract]
+	public class Proto10102803 : ICmd
+	{
+		[ProtoMember(1)] public int talisman_id;
+		[ProtoMember(2)] public int auto_use;
+		public int getTypeId() { return 10102803; }
+	}
+
+	[ProtoContract]
+	public class Proto10102804 : ICmd
+	{
+		[ProtoMember(1)] public int talisman_id;
+		[ProtoMember(2)] public int is_put;
+		public int getTypeId() { return 10102804; }
+	}
+
+	[ProtoContract]
+	public class Proto10102902 : ICmd
+	{
+		[ProtoMember(1)] public int talisman_id;
+		public int getTypeId() { return 10102902; }
+	}
+
+	[ProtoContract]
+	public class Proto10102903 : ICmd
+	{
+		[ProtoMember(1)] public int talisman_id;
+		[ProtoMember(2)] public int auto_use;
+		public int getTypeId() { return 10102903; }
+	}
+
+	[ProtoContract]
+	public class Proto10102904 : ICmd
+	{
+		[ProtoMember(1)] public int talisman_id;
+		[ProtoMember(2)] public int is_put;
+		public int getTypeId() { return 10102904; }
+	}
+}

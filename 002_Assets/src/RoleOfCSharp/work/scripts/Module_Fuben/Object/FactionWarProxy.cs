@@ -1,0 +1,46 @@
+namespace AssemblyCSharp
+{
+	using PureMVC.Patterns;
+	using Proto;
+
+	/// <summary>
+	/// 阵营战: 加入, 排行, 退出, 副本排行, 首次进入时的信息 (协议 family 0102 06xx)
+	/// </summary>
+	public class FactionWarProxy : Proxy
+	{
+		public new static string NAME = "FactionWarProxy";
+		private IConnection con;
+
+		public FactionWarProxy() : base(NAME)
+		{
+			con = ConnectionManager.getConnection("default");
+		}
+
+		public void sJoinFactionWar()
+		{
+			con.sendMsg<BaseCmd>(new BaseCmd(10102601));
+		}
+
+		public void sGetFactionWarRank(int page)
+		{
+			Proto10102602 vo = new Proto10102602();
+			vo.page_index = page;
+			con.sendMsg<Proto10102602>(vo);
+		}
+
+		public void sExitFactionWar()
+		{
+			con.sendMsg<BaseCmd>(new BaseCmd(10102603));
+		}
+
+		public void sGetInstanceRankingData()
+		{
+			con.sendMsg<BaseCmd>(new BaseCmd(10102604));
+		}
+
+		public void sRequestInfoFirstTime()
+		{
+			con.sendMsg<BaseCmd>(new BaseCmd(10102605));
+		}
+	}
+}

@@ -1,0 +1,54 @@
+using System;
+using PureMVC.Patterns;
+using AssemblyCSharp;
+using Proto;
+
+/// <summary>
+/// 聚宝盆副本: 选盆, 开始, 结果, 进入, 领奖, 排行 (协议 family 0102 03xx)
+/// </summary>
+public class CornucopiaProxy : Proxy
+{
+	public new static string NAME = "CornucopiaProxy";
+	private IConnection con;
+
+	public CornucopiaProxy() : base(NAME)
+	{
+		con = ConnectionManager.getConnection("default");
+	}
+
+	//index: 1 铜盆, 2 银盆, 3 金盆 (ChooseCorItem)
+	public void sChooseCor(int index)
+	{
+		Proto10102301 vo = new Proto10102301();
+		vo.cor_index = index;
+		con.sendMsg<Proto10102301>(vo);
+	}
+
+	public void sBeginGameCor()
+	{
+		con.sendMsg<BaseCmd>(new BaseCmd(10102302));
+	}
+
+	//body: 本局的结果
+	public void sCorResult(object body)
+	{
+		Proto10102303 vo = new Proto10102303();
+		vo.result = Convert.ToInt32(body);
+		con.sendMsg<Proto10102303>(vo);
+	}
+
+	public void sEnterGameCor()
+	{
+		con.sendMsg<BaseCmd>(new BaseCmd(10102304));
+	}
+
+	public void sRewardCor()
+	{
+		con.sendMsg<BaseCmd>(new BaseCmd(10102305));
+	}
+
+	public void sCorRank()
+	{
+		con.sendMsg<BaseCmd>(new BaseCmd(10102306));
+	}
+}

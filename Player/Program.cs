@@ -1,0 +1,70 @@
+// The host's part, as the Unity player does it: the screen size, the first scene, the frame loop (30 frames a second).
+// Commands on stdin, one a line, each run between two frames (for runs and tests):
+//   click PATH   taps the object (path as GameObject.Find takes it; a hidden object is found too, for labels)
+//   label PATH   prints the text of its label
+//   input PATH TEXT   types TEXT into its input field
+//   frames N     lets N frames pass before the next command
+//   quit         (also at the end of stdin)
+// usage: Player [server host:port (default 127.0.0.1:8001)] [screen width height (default 960 640)]
+using System;
+using System.Collections.Concurrent;
+using System.Threading;
+using UnityEngine;
+using UnityEngineInternal;
+
+namespace Player
+{
+	public static class Program
+	{
+		static void Main(string[] args)
+		{
+			if (args.Length > 0) ServerConfig.localServer = args[0];
+			if (args.Length > 2)
+			{
+				Screen.width = int.Parse(args[1]);
+				Screen.height = int.Parse(args[2]);
+			}
+			BlockingCollection<string> commands = new BlockingCollection<string>();
+			new Thread(() =>
+			{
+				for (string line; (line = Console.ReadLine()) != null;) commands.Add(line);
+				commands.Add("quit");
+			}) { IsBackground = true }.Start();
+			Scenes.start();
+			for (int wait = 0; ; Thread.Sleep(33))
+			{
+				if (wait > 0) wait--;
+				else if (commands.TryTake(out string line)) wait = run(line);
+				EngineLoop.Step(1 / 30f);
+			}
+		}
+
+		/// <summary>Runs one command; gives the frames to let pass before the next.</summary>
+		public static int run(string line)
+		{
+			string[] words = line.Trim().Split(new[] { ' ' }, 3);
+			GameObject go = words.Length > 1 ? find(words[1]) : null;
+			switch (words[0])
+			{
+				case "quit": Environment.Exit(0); break;
+				case "frames": return int.Parse(words[1]);
+				case "click" when go != null: UICamera.Click(go); break;
+				case "label" when go != null: Console.WriteLine(words[1] + ": " + go.GetComponent<UILabel>()?.text); break;
+				case "input" when go != null: go.GetComponent<UIInput>().value = words.Length > 2 ? words[2] : ""; break;
+				case "": break;
+				default: Console.WriteLine("? " + line); break;
+			}
+			return 0;
+		}
+
+		/// <summary>The object at path ("name/child/..."): an active one as GameObject.Find gives it, else a hidden one.</summary>
+		public static GameObject find(string path)
+		{
+			GameObject go = GameObject.Find(path);
+			string[] names = path.Split(new[] { '/' }, 2);
+			foreach (GameObject g in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+				if (go == null && g.name == names[0]) go = names.Length == 1 ? g : g.transform.Find(names[1])?.gameObject;
+			return go;
+		}
+	}
+}
