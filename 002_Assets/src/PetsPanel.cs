@@ -1,9 +1,5 @@
 using UnityEngine;
-using com.game.vo;
 using System;
-using com.game.consts;
-using com.game.data;
-using com.game.module.role;
 using AssemblyCSharp;
 
 public class PetsPanel : MonoBehaviour, ITabbed

@@ -1,5 +1,4 @@
 using AssemblyCSharp;
-using Lua;
 using LuaInterface;
 using UnityEngine;
 public class LuaWindow : Popup {

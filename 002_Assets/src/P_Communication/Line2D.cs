@@ -35,14 +35,14 @@ public class Line2D
 	}
 
 	/// <summary>
-	/// 点到直线的有符号距离: 左侧为正, 右侧为负
+	/// 点到直线的有符号距离: 左侧 (y 轴向上看) 为正, 右侧为负; 线段退化成一点时为 0
 	/// </summary>
 	public float SignedDistance(Vector2 point)
 	{
 		Vector2 dir = m_pointB - m_pointA;
 		float len = dir.magnitude;
 		if (len < NavMeshAgent2D.EPSILON)
-			return Vector2.Distance(m_pointA, point);
+			return 0;
 		return (dir.x * (point.y - m_pointA.y) - dir.y * (point.x - m_pointA.x)) / len;
 	}
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using message;
 #pragma warning disable 169
 namespace AssemblyCSharp {
 	public class ThingData {

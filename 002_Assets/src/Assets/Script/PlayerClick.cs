@@ -1,19 +1,5 @@
 using UnityEngine;
-using com.game.data;
-using com.game.module.ActionComponse;
-using com.game.vo;
-using com.game.vo.map;
-using thing.animal.data;
-using com.game.data;
-using com.game.manager;
-using com.game.module.fight.vo;
-using com.game.module.pickThing.control;
-using com.game.utils;
 
-using com.game.Public.Confirm;
-using com.game;
-using com.game.module.fuben;
-using com.net;
 
 namespace AssemblyCSharp
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Linq;
 using System;
-using idlclientapi;
 using AssemblyCSharp;
 //领取红包红包显示的面板
 public class GuildRedPacketTip : MonoBehaviour {

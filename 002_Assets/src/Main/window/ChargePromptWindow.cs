@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using AssemblyCSharp;
-using ws_message;
 
 public class ChargePromptWindow : HintWindow
 {

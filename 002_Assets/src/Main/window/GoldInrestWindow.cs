@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ws_message;
 
 public class GoldInrestMediator : PureMVC.Patterns.Mediator
 {

@@ -1,6 +1,4 @@
 using AssemblyCSharp;
-using idlbase;
-using idlclient;
 using idlrpc;
 using msg;
 using PureMVC.Patterns;

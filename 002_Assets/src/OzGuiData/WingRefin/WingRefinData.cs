@@ -2,8 +2,6 @@ using AssemblyCSharp;
 using System.Collections.Generic;
 using System;
 using msg;
-using idlclientbean;
-using idlbean;
 
 public class WingRefinData {
 

@@ -1,11 +1,9 @@
 using System;
 using PureMVC.Patterns;
 using AssemblyCSharp;
-using idlbean;
 using msg;
 using idlrpc;
 using rpc;
-using fogs.proto.msg;
 
 public class WingRefinProxy : Proxy
 {

@@ -3,7 +3,6 @@ using PureMVC.Patterns;
 using idlrpc;
 using msg;
 using PureMVC.Interfaces;
-using msg_item_common;
 using AssemblyCSharp;
 public class SettingProxy : Proxy
 {

@@ -1,4 +1,3 @@
-using com.nucleus.scene.game.map;
 using idlrpc;
 using msg;
 using PureMVC.Patterns;

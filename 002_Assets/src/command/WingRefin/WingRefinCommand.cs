@@ -1,8 +1,6 @@
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
 using AssemblyCSharp;
-using idlbean;
-using idlclientbean;
 using msg;
 using rpc;
 using idlrpc;

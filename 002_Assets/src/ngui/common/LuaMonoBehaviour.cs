@@ -1,5 +1,4 @@
 using UnityEngine;
-using Lua;
 using LuaInterface;
 
 public class LuaMonoBehaviour : MonoBehaviour

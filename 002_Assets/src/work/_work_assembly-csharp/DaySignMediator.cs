@@ -1,7 +1,6 @@
 using PureMVC.Patterns;
 using System;
 using System.Collections.Generic;
-using AssemblyCSharp.jsonDate;
 using UnityEngine;
 using PureMVC.Interfaces;
 using AssemblyCSharp;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using Proto;
 
-using pm;
 
 using PureMVC.Interfaces;
 using PureMVC.Patterns;

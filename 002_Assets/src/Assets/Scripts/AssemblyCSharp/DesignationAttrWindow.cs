@@ -1,5 +1,4 @@
 using UnityEngine;
-using ccU3DEngine;
 using msg;
 using AssemblyCSharp;
 

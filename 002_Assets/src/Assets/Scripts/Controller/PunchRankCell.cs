@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using flash.display;
 using AssemblyCSharp;
 
 public class PunchRankCell : DragListCell

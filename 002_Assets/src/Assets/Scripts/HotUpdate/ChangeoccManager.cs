@@ -1,10 +1,4 @@
 using AssemblyCSharp;
-using com.game.module.core;
-using com.game.module.fight.vo;
-using com.game.module.manager;
-using com.game.module.test;
-using com.game.utils;
-using com.game.vo;
 using msg;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using AssemblyCSharp;
 using UnityEngine;
 using System.Linq;
-using cambrian.message.protocols;
 using Debug = System.Diagnostics.Debug;
 
 public class FashionPanel:SubWindow

@@ -4,8 +4,6 @@ using PureMVC.Interfaces;
 using System.Collections;
 using System.Collections.Generic;
 using AssemblyCSharp;
-using idlbean;
-using idlclientbean;
 using msg;
 
 public class WingRefinMediator : Mediator

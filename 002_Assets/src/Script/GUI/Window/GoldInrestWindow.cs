@@ -2,9 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using AssemblyCSharp;
-using com.game.module.test;
-using com.game.Public.Message;
-using com.game.module.ViP;
 
 public class GoldInrestWindow : Window
 {

@@ -2,16 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using AssemblyCSharp;
-using com.game.manager;
-using com.game.vo;
-using com.u3d.bases.display;
-using com.game.data;
-using com.game.manager.display;
-using com.game.module.map;
-using com.net.interfaces;
 using msg;
-using com.game.utils;
-using com.game.module.fuben;
 
 public class FayinTowerWindow : Window
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using message.resp;
 using AssemblyCSharp;
 
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using AssemblyCSharp;
 using msg;
-using pbm;
 
 public class FlopWindow : ActvityBaseWindow
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using AssemblyCSharp;
 using System.Collections.Generic;
-using pbm;
 using msg;
 
 public class FloprewardView : BaseTreasureGiveItem<List<ActivityAward>>

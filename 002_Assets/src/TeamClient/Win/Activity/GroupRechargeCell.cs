@@ -1,6 +1,5 @@
 using UnityEngine;
 using AssemblyCSharp;
-using pbm;
 using msg;
 
 public class GroupRechargeCell : DragListCell

@@ -1,6 +1,5 @@
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using idlclient;
 using idlrpc;
 using AssemblyCSharp;
 using msg;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using drarolia;
 using System.Collections.Generic;
 using AssemblyCSharp;
 

@@ -1,11 +1,8 @@
 using UnityEngine;
 using System;
 using AssemblyCSharp;
-using com.game.module.fub;
-using com.game.probuf;
 using msg;
 using idlrpc;
-using com.game.vo;
 
 
 public class MeleeRankItem : MonoBehaviour

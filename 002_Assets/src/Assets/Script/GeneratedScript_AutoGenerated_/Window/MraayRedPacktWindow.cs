@@ -3,7 +3,6 @@ using System.Linq;
 using UnityEngine;
 using AssemblyCSharp;
 using msg;
-using drpc;
 
 public class MraayRedPacktWindow: Window
 {

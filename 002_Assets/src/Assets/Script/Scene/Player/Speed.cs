@@ -1,14 +1,7 @@
 using System;
 using UnityEngine;
 
-using com.game.data;
-using com.game.vo;
-using com.game.vo.map;
 
-using thing.animal.data;
-using thing.tool.data;
-using com.game;
-using com.game.vo.goods;
 
 namespace AssemblyCSharp
 {

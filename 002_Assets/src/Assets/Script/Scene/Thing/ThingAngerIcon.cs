@@ -1,7 +1,6 @@
 using UnityEngine;
 
 
-using com.galderix.Utils;
 
 public class ThingAngerIcon : MonoBehaviour
 {

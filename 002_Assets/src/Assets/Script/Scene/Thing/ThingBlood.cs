@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 
 
-using com.galderix.Utils;
 
 public class ThingBlood : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 
-using com.game;
 
 namespace AssemblyCSharp
 {

@@ -4,16 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 
-using com.game.data;
-using com.game.vo;
-using com.game.vo.map;
-using com.galderix.Utils;
-using com.game.module.sound;
-using com.game.Public.Confirm;
-using com.game.manager;
-using com.game.module.fuben;
-using com.game;
-using com.game.protocol;
 
 namespace AssemblyCSharp
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using enums;
 
 public class DaySingCell : DragNewCell
 {	

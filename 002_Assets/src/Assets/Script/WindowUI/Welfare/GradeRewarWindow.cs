@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using AssemblyCSharp;
-using enums;
 
 public class GradeRewarWindow:Window
 {	

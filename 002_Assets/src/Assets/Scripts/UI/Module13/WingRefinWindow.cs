@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using AssemblyCSharp;
-using strings;
 
 public class WingRefinWindow : Window {
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using MessageLib;
 using AssemblyCSharp;
 
 	public class OnBuyWindow:Window{

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System;
 using msg;
 using AssemblyCSharp;
-using com.game.module.test;
 using idlrpc;
 using rpc;
 

@@ -1,5 +1,4 @@
 using AssemblyCSharp;
-using MessageLib;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using AssemblyCSharp;
 
-using MessageLib;
 using ProtoBuf;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using proto;
 using msg;
 using rpc;
 using AssemblyCSharp;

@@ -1,8 +1,4 @@
 using UnityEngine;
-using com.game.module.test;
-using com.game.vo;
-using com.game.module.core;
-using com.game.utils;
 using AssemblyCSharp;
 using Object = UnityEngine.Object;
 

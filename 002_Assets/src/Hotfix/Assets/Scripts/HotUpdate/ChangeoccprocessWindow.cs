@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using com.game.module.test;
 using System;
-using com.game.vo;
-using com.game.module.core;
 using AssemblyCSharp;
 
 public class ChangeoccprocessWindow : SubWindow

@@ -1,7 +1,4 @@
 using UnityEngine;
-using com.game.manager;
-using com.game.vo;
-using com.game.utils;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using AssemblyCSharp;

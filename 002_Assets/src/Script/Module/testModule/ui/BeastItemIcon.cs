@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using AssemblyCSharp;
 using msg;
-using proto;
 using UnityEngine;
 
 public class BeastItemIcon : MonoBehaviour

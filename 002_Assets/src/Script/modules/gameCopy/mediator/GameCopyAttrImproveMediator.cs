@@ -1,18 +1,10 @@
-using com.game.vo;
-using com.game.module.role;
-using com.game.module.core;
-using com.game.manager;
 using UnityEngine;
 using System.Collections.Generic;
 using System;
 
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using Protocol.Code;
-using Protocol;
-using com.game.consts;
 
-using com.game.sound;
 using msg;
 
 /// <summary>

@@ -1,10 +1,6 @@
 using System;
-using com.game.module.core;
 using UnityEngine;
-using com.game.module.test;
 using System.Collections.Generic;
-using com.game.manager;
-using com.game.module.effect;
 
 public class MarrymainWindow : Window
 {

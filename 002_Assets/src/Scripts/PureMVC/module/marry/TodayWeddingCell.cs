@@ -1,10 +1,5 @@
 using System;
-using com.game.utils;
-using com.game.manager;
-using com.game.module.core;
-using com.u3d.bases.display;
 using UnityEngine;
-using com.game.module.test;
 using msg;
 
 public class TodayWeddingCell:DragListCell

@@ -1,8 +1,6 @@
 using System;
-using com.game.module.core;
 using UnityEngine;
 using System.Collections.Generic;
-using com.game.module.test;
 using msg;
 
 

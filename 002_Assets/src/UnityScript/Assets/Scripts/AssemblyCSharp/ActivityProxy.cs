@@ -5,7 +5,6 @@ using idlrpc;
 using UnityEngine;
 using PureMVC.Patterns;
 using AssemblyCSharp;
-using um.model.util;
 using LuaInterface;
 
 namespace AssemblyCSharp

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using msg;
-using client_tools;
 using AssemblyCSharp;
 
 public class TaskDailyView : Window

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using client_tools;
 using AssemblyCSharp;
 
 public class TaskLimiteListCell : MonoBehaviour

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using AssemblyCSharp;
 using UnityEngine;
 using System;
-using message;
 
 public class TaskDailyListCell : MonoBehaviour
 {

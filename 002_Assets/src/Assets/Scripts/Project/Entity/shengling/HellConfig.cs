@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MessageLib.Message.Opcode;
-using MessageLib;
 using AssemblyCSharp;
 
 /*=============================================================================

@@ -3,7 +3,6 @@ using PureMVC.Patterns;
 using System.Collections.Generic;
 using rpc;
 using ProtoBuf;
-using idlclient;
 using idlrpc;
 using AssemblyCSharp;
 using msg;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using AssemblyCSharp;
-using drarolia;
 
 public class CopyGuardCityWindow : Window
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using MessageLib;
 using AssemblyCSharp;
 
 	public class MyAuctionListItem:DragListCell {

@@ -1,10 +1,8 @@
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using System.Collections.Generic;
-using message;
 using UnityEngine;
 using msg;
-using pbm;
 using System.Collections;
 
 public class RideFashionMediator : Mediator

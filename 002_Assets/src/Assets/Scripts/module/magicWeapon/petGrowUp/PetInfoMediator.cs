@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
-using message;
 
 public class PetInfoMediator : Mediator
 {

@@ -3,10 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
-using com.game.vo;
-using com.game.manager;
-using com.game.utils;
-using com.game.module.map;
 using AssemblyCSharp;
 
 /// <summary>

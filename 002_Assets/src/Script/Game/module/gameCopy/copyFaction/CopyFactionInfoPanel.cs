@@ -1,9 +1,4 @@
 using UnityEngine;
-using com.game.manager;
-using com.game.vo;
-using com.u3d.bases.debug;
-using com.game.utils;
-using com.game.module.map;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using AssemblyCSharp;

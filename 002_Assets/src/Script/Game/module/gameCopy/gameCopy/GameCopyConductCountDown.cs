@@ -1,7 +1,4 @@
 using UnityEngine;
-using com.game;
-using com.game.manager;
-using com.game.vo;
 
 
  public class GameCopyConductCountDown : MonoBehaviour {

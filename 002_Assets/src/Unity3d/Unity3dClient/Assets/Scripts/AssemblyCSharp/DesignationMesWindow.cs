@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ccU3DEngine;
 using msg;
 public class DesignationMesWindow : BlankWindow
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using AssemblyCSharp;
-using ccU3DEngine;
 using msg;
 
 public class DseignationCell : DragListCell

@@ -1,6 +1,5 @@
 using UnityEngine;
 using AssemblyCSharp;
-using ccU3DEngine;
 using msg;
 public class DseignationTypeCell : DragListCell
 {

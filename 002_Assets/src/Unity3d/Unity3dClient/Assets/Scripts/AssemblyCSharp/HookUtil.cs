@@ -1,7 +1,6 @@
 using Proto;
 using UnityEngine;
 using AssemblyCSharp;
-using ccU3DEngine;
 
 /// <summary>
 /// 挂机处理工具类

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using com.game.module.ViP;
 
 
 public class MonthCardMediator : PureMVC.Patterns.Mediator

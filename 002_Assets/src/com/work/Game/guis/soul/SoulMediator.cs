@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
 using System.Collections;
-using msg_rank_robot_info_proto;
 
 public class SoulMediator : Mediator
 {

@@ -1,5 +1,4 @@
 using System;
-using com.nucleus.logic;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using AssemblyCSharp;
 using msg;
-using script;
 using UnityEngine;
 
 public class RankRechargeUtil : MonoBehaviour

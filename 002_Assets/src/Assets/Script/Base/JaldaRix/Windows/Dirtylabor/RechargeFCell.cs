@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using AssemblyCSharp;
 using msg;
-using script.item;
 using UnityEngine;
 
 public class RechargeFCell : DragListCell

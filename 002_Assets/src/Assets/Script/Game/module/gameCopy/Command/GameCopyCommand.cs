@@ -1,12 +1,6 @@
 using UnityEngine;
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
-using com.game.vo;
-using com.game.manager;
-using com.game.utils;
-using com.game.module.map;
-using com.game.Public.Confirm;
-using com.game.manager.DropManager;
 using AssemblyCSharp;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using mymessage;
 using UnityEngine;
 
 public class SkyStairRewardPanel : SkyStairBasePanel

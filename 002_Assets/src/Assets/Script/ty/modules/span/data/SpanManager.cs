@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using msg;
-using pb;
 using AssemblyCSharp;
 
 

@@ -1,7 +1,6 @@
 using AssemblyCSharp;
 using UnityEngine;
 using System;
-using cm.service.net;
 using msg;
 
 public class AllPeopleRedPacketCell : DragListCell

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using AssemblyCSharp;
 using msg;
 using UnityEngine;
-using cm.service.net;
 using PureMVC.Interfaces;
 
 

@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
-using table;
 using System.Collections.Generic;
 using System.Collections;
-using pack;
 using msg;
 using RedPointEnum;
 using AssemblyCSharp;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using idlclass;
 using idlrpc;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;

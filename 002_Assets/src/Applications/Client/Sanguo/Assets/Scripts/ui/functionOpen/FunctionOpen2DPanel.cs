@@ -1,6 +1,5 @@
 using AssemblyCSharp;
 using UnityEngine;
-using com.game.manager;
 
 public class FunctionOpen2DPanel : MonoBehaviour
 {

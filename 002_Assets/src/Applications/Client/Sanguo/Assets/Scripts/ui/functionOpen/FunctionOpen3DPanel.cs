@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using AssemblyCSharp;
 using UnityEngine;
-using com.game.manager;
 
 public class FunctionOpen3DPanel : MonoBehaviour
 {

@@ -1,9 +1,5 @@
 using AssemblyCSharp;
 using UnityEngine;
-using com.game.data;
-using com.game.manager;
-using com.game;
-using com.game.consts;
 
 /// <summary>
 /// 功能开启类

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using AssemblyCSharp;
 using UnityEngine;
-using com.game.manager;
-using com.game;
-using com.game.data;
 
 public class FunctionPreview : BasePanel {
     private UIAtlas uiAtlas;

@@ -3,10 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
-using qx;
 using msg;
-using com.prisaria.utils;
-using com.game.sound;
 
 namespace AssemblyCSharp
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using AssemblyCSharp;
 using msg;
-using script.activities.window.bianjing;
-using script.niudanbianshen.windows.animal;
-using script.item;
 using UnityEngine;
 
 public class QilinPowerPanel : ActvityBaseWindow

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using mygame;
 using msg;
 using MiniJSON;
 using PureMVC.Patterns;

@@ -1,6 +1,5 @@
 using AssemblyCSharp;
 using UnityEngine;
-using com.robot.core.net;
 
 
 public class LoginPanel : MonoBehaviour {

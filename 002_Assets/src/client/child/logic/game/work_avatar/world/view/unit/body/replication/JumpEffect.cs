@@ -1,5 +1,4 @@
 using System;
-using gameenum;
 using UnityEngine;
 
 namespace AssemblyCSharp
