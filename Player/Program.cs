@@ -19,11 +19,8 @@ namespace Player
 		static void Main(string[] args)
 		{
 			if (args.Length > 0) ServerConfig.localServer = args[0];
-			if (args.Length > 2)
-			{
-				Screen.width = int.Parse(args[1]);
-				Screen.height = int.Parse(args[2]);
-			}
+			Screen.width = args.Length > 2 ? int.Parse(args[1]) : 960;
+			Screen.height = args.Length > 2 ? int.Parse(args[2]) : 640;
 			BlockingCollection<string> commands = new BlockingCollection<string>();
 			new Thread(() =>
 			{

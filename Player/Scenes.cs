@@ -51,7 +51,7 @@ namespace Player
 		static void gameLogin()
 		{
 			GameObject ui = anchor(add(null, "UI Root (2D)"));
-			ui.transform.parent.gameObject.AddComponent<LoginAinmation2>();
+			ui.transform.parent.gameObject.AddComponent<LoginAinmation2>();   //on the camera
 			GameObject start = add(ui, "StartPanel");
 			GameStartPanelDll startDll = start.AddComponent<GameStartPanelDll>();
 			startDll.lblVersion = add(start, "lblVersion").AddComponent<UILabel>();

@@ -7,6 +7,7 @@ public class UILabel : UIWidget
 	public enum Effect { None, Shadow, Outline, Outline8 }
 	public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight, ResizeBoth }
 	public enum Crispness { Never, OnDesktop, Always }
+	public enum Anchor { Left = 1, Center, Right }	// the modified NGUI's text side: same numbers as NGUIText.Alignment
 
 	string mText = "";
 	int mFontSize = 16;

@@ -24,6 +24,14 @@ public class UIGrid : UIWidgetContainer
 	protected virtual void Start() { if (!mInitDone) Init(); Reposition(); }
 	protected virtual void Update() { if (repositionNow) { repositionNow = false; Reposition(); } }
 
+	public List<Transform> children { get { return GetChildList(); } }
+
+	public void AddChild(Transform t)
+	{
+		t.parent = transform;
+		Reposition();
+	}
+
 	public List<Transform> GetChildList()
 	{
 		List<Transform> list = new List<Transform>();

@@ -202,6 +202,6 @@ public class UIAtlas : MonoBehaviour
 public class UIFont : MonoBehaviour
 {
 	public Material material;
-	public Font dynamicFont;
+	public Font dynamicFont = new Font();   // the game's fonts are dynamic ones: a blank one
 	public int size = 20;
 }

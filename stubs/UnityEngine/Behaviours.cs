@@ -285,7 +285,7 @@ namespace UnityEngineInternal
 		}
 		static GameObject Build(GameObject s, Transform parent, Dictionary<Object, Object> map)
 		{
-			var d = new GameObject(s.name, false) { tag = s.tag, layer = s.layer, placeholder = s.placeholder, active = s.active };
+			var d = new GameObject(s.name, false) { tag = s.tag, layer = s.layer, placeholder = s.placeholder, isActive = s.isActive };
 			map[s] = d;
 			map[s.transform] = d.transform;
 			d.transform.localPosition = s.transform.localPosition;

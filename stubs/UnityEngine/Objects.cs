@@ -68,7 +68,7 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal readonly bool isAsset;   // a loaded prefab: not in the scene, its scripts get no messages
 		internal bool placeholder;        // art the project doesn't have: GetComponent adds what is asked
-		internal bool keepOnLoad, active = true;
+		internal bool keepOnLoad, isActive = true;
 
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
@@ -89,13 +89,14 @@ namespace UnityEngine
 			if (!asset) scene.Add(this);
 		}
 
-		public bool activeSelf => active;
-		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		public bool active { get => isActive; set => SetActive(value); }
+		public bool activeSelf => isActive;
+		public bool activeInHierarchy => isActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public void SetActive(bool value)
 		{
-			if (active == value) return;
+			if (isActive == value) return;
 			bool was = activeInHierarchy;
-			active = value;
+			isActive = value;
 			EngineLoop.ActiveChanged(this, was);
 		}
 		public void SetActiveRecursively(bool state)

@@ -9,6 +9,7 @@ namespace AssemblyCSharp
 	public class FrameTimerManager
 	{
 		private static Dictionary<string, FrameTimer> timers = new Dictionary<string, FrameTimer>();
+		private static Dictionary<string, FrameEventer> eventers = new Dictionary<string, FrameEventer>();
 
 		public static FrameTimer getInstance(string name = "default")
 		{
@@ -22,15 +23,25 @@ namespace AssemblyCSharp
 			return timer;
 		}
 
+		public static FrameEventer getEventer(string name = "default")
+		{
+			FrameEventer eventer;
+			if (!eventers.TryGetValue(name, out eventer)) eventers[name] = eventer = new FrameEventer();
+			return eventer;
+		}
+
 		public static void frameHandle()
 		{
 			foreach (FrameTimer timer in new List<FrameTimer>(timers.Values)) timer.frameHandle();
+			foreach (FrameEventer eventer in new List<FrameEventer>(eventers.Values)) eventer.frameHandle();
 		}
 
 		public static void clear()
 		{
 			foreach (FrameTimer timer in timers.Values) timer.dispose();
 			timers.Clear();
+			foreach (FrameEventer eventer in eventers.Values) eventer.dispose();
+			eventers.Clear();
 		}
 	}
 }

@@ -4,6 +4,7 @@ public enum TaskState{
 	ACCEPT,
 	PROCESSING,
 	FINISH,
-	END
+	END,
+	LOCK
 	
 }

@@ -594,7 +594,7 @@ public class WritheEggWindow : Window
     protected override void OnLaterStart()
     {
         base.OnLaterStart();
-        tabs.gameObject.SetActive(true);
+        buttonlistbgSprite.gameObject.SetActive(true);
         //更改标题
         ChangeSprTitleTxt(LanUtil.getValue(LanUtil.getValue(310634)));
     }

@@ -219,12 +219,19 @@ namespace Proto
 	[ProtoContract]
 	public class Proto50100801 : ICmd
 	{
+		[ProtoMember(1)] public int left_times;
+		[ProtoMember(2)] public int total_times;
+		[ProtoMember(3)] public int pack_size;
+		[ProtoMember(4)] public List<ProtoItem> item_list = new List<ProtoItem>();
 		public int getTypeId() { return 50100801; }
 	}
 
 	[ProtoContract]
 	public class Proto50100802 : ICmd
 	{
+		[ProtoMember(1)] public int page_index;
+		[ProtoMember(2)] public int total_page;
+		[ProtoMember(3)] public List<ProtoItem> apply_list = new List<ProtoItem>();
 		public int getTypeId() { return 50100802; }
 	}
 
@@ -238,6 +245,7 @@ namespace Proto
 	[ProtoContract]
 	public class Proto50100807 : ICmd
 	{
+		[ProtoMember(1)] public List<string> record_list = new List<string>();
 		public int getTypeId() { return 50100807; }
 	}
 

@@ -310,6 +310,9 @@ namespace Proto
 	[ProtoContract]
 	public class ProtoKiller
 	{
+		[ProtoMember(1)] public string role_name;
+		[ProtoMember(2)] public int role_level;
+		[ProtoMember(3)] public int kill_time;
 	}
 
 	[ProtoContract]

@@ -434,7 +434,7 @@ public class GuildRedPacketTip : MonoBehaviour {
 	{
 		if(m_redPointInfo.m_info.state == 0)
 		{
-			RedPacketGiveInfo b = new RedPacketGiveInfo();
+			msg.RedPacketGiveInfo b = new msg.RedPacketGiveInfo();
 			b.type = 1;
 			b.uuid = m_redPointInfo.m_info.uuid;
 			b.configId = m_redPointInfo.m_info.configId;

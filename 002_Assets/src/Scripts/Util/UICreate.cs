@@ -214,6 +214,15 @@ public class UICreate
 		label.fontStyle = fontStyle;
 		return label;
 	}
+
+	// 同上, 带对齐点和文字对齐, 宽高自动
+	public static UILabel createLabelType (GameObject p, string lab, int type, int x, int y, UIWidget.Pivot pivot, UILabel.Anchor anchor, int fontSize = 20)
+	{
+		UILabel label = createLabelType(p, lab, type, x, y, 1, 1, fontSize);
+		label.pivot = pivot;
+		label.alignment = (NGUIText.Alignment)anchor;
+		return label;
+	}
 	
 	public static UIEffect createEffect(GameObject p , string url = "" , float x = 0 , float y = 0 , float z = 0 
 	                                    , UIEventListener.VoidDelegate loadFinish = null , bool isDestroy = true)
@@ -718,6 +727,22 @@ public class UICreate
 		go.transform.localScale = Vector3.one;
 		go.transform.localPosition = new Vector3(x , y , z);
 		return go;
+	}
+
+	// w*h 的矩形区域 (空的 UIWidget), 放一组子控件
+	public static GameObject createRect(GameObject p , float x , float y , int w , int h)
+	{
+		GameObject go = createGameObject(p , x , y);
+		go.AddComponent<UIWidget>().SetDimensions(w , h);
+		return go;
+	}
+
+	// 功能开启的提示红点, 不挂父节点 (由调用者放)
+	public static GameObject createFunctionOpen(int depth)
+	{
+		UISprite sprite = createUISprite(null , "hongdian");
+		sprite.depth = depth;
+		return sprite.gameObject;
 	}
 	
 	public static CustomButton createCustomButton(GameObject p , string btnName ,string normalPath ,string clickPath = "" , string disablePath = "" ,int x = 0, int y = 0 

@@ -21,6 +21,7 @@ public class UrlManager
 		private static string serverResourcesPath = "";
 		public static string FIX_HTTP = "http://";
 		public const string EFFECT_PETMOUNT = "effects/petMount";	// 宠物坐骑特效目录
+		public const string EFFECTS_PATH = "effects/mainUI";	// 界面特效目录
 		
 
 		private static string FIX_RESOURCE = "/lyResources";

@@ -48,7 +48,7 @@ public class PlayerDeadWindow3 : Window
 	}
 
 	void initUI() {
-        bgSprite.depth=-2;
+        abu.depth=-2;
         setBGStyle("cellbg1");
         setSize(528, 279);
         btnClose.gameObject.SetActive(false);
@@ -326,7 +326,7 @@ class RechargeAlert : SubWindow
         setSize(435, 300);
         UISprite _bg = UICreate.createUISprite(this.gameObject, "board9", 218, -118);
         _bg.SetDimensions(this.w - 50, this.h - 100);
-        text =  LanUtil.getValue(103007);
+        abt =  LanUtil.getValue(103007);
         UILabel lblRecharge = UICreate.createLabelType(this.content, LanUtil.getValue(103008), 1028, 226, 20, 1, 1, 20);
         ToolImage _image = UICreate.create<ToolImage>(content, 220, -62);
         _image.Value=MoreUtil.PackVo("3990040000003");

@@ -563,8 +563,8 @@ using msg;
 				GoldNum.text = "[b]" + needmoney.ToString();
 			}
 			UpdateActivityTime(info.baseInfo);
-			timeLabel.transform.localPosition = new Vector2(18, -481);
-			timeLabel.fontSize = 24;
+			ahk.transform.localPosition = new Vector2(18, -481);
+			ahk.fontSize = 24;
 		}
 
 		private void OneBtnClick(GameObject go)

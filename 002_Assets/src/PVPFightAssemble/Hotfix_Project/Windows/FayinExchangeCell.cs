@@ -88,7 +88,7 @@ public class FayinExchangeCell : DragListCell {
 
     private void OkClick()
     {
-        ExchangeFayin msgA = new ExchangeFayin();
+        msg.ExchangeFayin msgA = new msg.ExchangeFayin();
         msgA.color = fayinConfVO.quality;
         msgA.id = fayinConfVO.type;
         AppFacade.getInstance().SendNotification("sFayinExchange", msgA);

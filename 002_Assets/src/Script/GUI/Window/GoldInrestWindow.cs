@@ -557,7 +557,7 @@ public class GoldInrestWindow : Window
     {
         string strsMsg = JsonUtil.getString(VipConfig.getVipConfig(), "yuanBaoMsg");
         AppFacade.getInstance().SendNotification("menuOpen",
-                new ModuleParam("SystemMsgWindow", eMsgOperate.eMsg_Null, 0, null, new SystemMsgData(strsMsg,
+                new ModuleParam("SystemMsgWindow", 0, 0, null, new SystemMsgData(strsMsg,
              LanUtil.getValue(109422), "SubWindowActvity", 600, 350, 0)));
     }
 

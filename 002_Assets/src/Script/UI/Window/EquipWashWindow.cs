@@ -6,6 +6,7 @@ using MiniJSON;
 using UnityEngine;
 using System.Linq;
 using msg;
+using ProtoBuf;
 using AssemblyCSharp;
 
 public class EquipWashWindow : Window {

@@ -50,7 +50,7 @@ namespace AssemblyCSharp
 
 			var tabContainer_g = UICreate.createRect(tabcontainer, -575, 27, 215, 500);
 
-			var tabGo = UICreate.Instantiate(AssetMgr.Load("UI/Prefab/Qianjiangtangtablelct", typeof(GameObject)) as GameObject);
+			var tabGo = GameObject.Instantiate(AssetMgr.Load("UI/Prefab/Qianjiangtangtablelct", typeof(GameObject)) as GameObject);
 
 			var tabTransform = tabGo.transform;
 			var subGrid = AfterLaunchUtil.AddPanelChild(tabContainer_g, tabTransform);
@@ -67,9 +67,9 @@ namespace AssemblyCSharp
 			btn1.AddComponent<UIEventListener>().onHover = onHover;
 			btn1.AddComponent<UIEventListener>().onPress = onPress;
 			var btnSignContainer = UICreate.createGameObject(btn1);
-			var btnSignBg = UICreate.createUISprite(btnSignContainer, "choose_left", 0, 0, "choose_left");
+			var btnSignBg = UICreate.createUISprite(btnSignContainer, "choose_left", 0, 0);
 			btnSign.init(btnSignContainer, btnSignBg);
-			btnSign.Label = UICreate.createTypeLabel(btnSignContainer, "223034", 35, 0, 3, 1, 1, 22);
+			btnSign.Label = UICreate.createLabelType(btnSignContainer, LanUtil.getValue(223034), 3, 35, 0, 1, 1, 22);
 			btnSign.Selected = true;
 
 			btnPray = new CustomInlayButton();
@@ -81,9 +81,9 @@ namespace AssemblyCSharp
 			btn2.AddComponent<UIEventListener>().onHover = onHover;
 			btn2.AddComponent<UIEventListener>().onPress = onPress;
 			var btnPrayContainer = UICreate.createGameObject(btn2);
-			var btnPrayBg = UICreate.createUISprite(btnPrayContainer, "choose_left", 0, 0, "choose_left");
+			var btnPrayBg = UICreate.createUISprite(btnPrayContainer, "choose_left", 0, 0);
 			btnPray.init(btnPrayContainer, btnPrayBg);
-			btnPray.Label = UICreate.createType2Label(btnPrayContainer, LanUtil.getValue(223036), 85, 40, 3, 1, 1, 22);
+			btnPray.Label = UICreate.createLabelType(btnPrayContainer, LanUtil.getValue(223036), 3, 85, 40, 1, 1, 22);
 			var btnPrayGO = new GameObject("btnPrayEffect");
 			NGUITools.SetActive(btnPrayGO, false);
 			btnPrayGO.transform.parent = btnPrayContainer.transform;
@@ -101,9 +101,9 @@ namespace AssemblyCSharp
 			btn3.AddComponent<UIEventListener>().onHover = onHover;
 			btn3.AddComponent<UIEventListener>().onPress = onPress;
 			var btnGraderewardContainer = UICreate.createGameObject(btn3);
-			var btnGraderewardBg = UICreate.createUISprite(btnGraderewardContainer, "choose_left", 0, 0, "choose_left");
+			var btnGraderewardBg = UICreate.createUISprite(btnGraderewardContainer, "choose_left", 0, 0);
 			btnGradereward.init(btnGraderewardContainer, btnGraderewardBg);
-			btnGradereward.Label = UICreate.createType2Label(btnGraderewardContainer, "223035", 85, 40, 3, 1, 1, 22);
+			btnGradereward.Label = UICreate.createLabelType(btnGraderewardContainer, LanUtil.getValue(223035), 3, 85, 40, 1, 1, 22);
 			var btnGraderewardGO = new GameObject("btnGraderewardEffect");
 			NGUITools.SetActive(btnGraderewardGO, false);
 			btnGraderewardGO.transform.parent = btnGraderewardContainer.transform;
@@ -120,9 +120,9 @@ namespace AssemblyCSharp
 			btn4.AddComponent<UIEventListener>().onHover = onHover;
 			btn4.AddComponent<UIEventListener>().onPress = onPress;
 			var btnExchangeContainer = UICreate.createGameObject(btn4);
-			var btnExchangeBg = UICreate.createUISprite(btnExchangeContainer, "choose_left", 0, 0, "choose_left");
+			var btnExchangeBg = UICreate.createUISprite(btnExchangeContainer, "choose_left", 0, 0);
 			btnExchangePackage.init(btnExchangeContainer, btnExchangeBg);
-			btnExchangePackage.Label = UICreate.createType2Label(btnExchangeContainer, "223037", 85, 40, 3, 1, 1, 22);
+			btnExchangePackage.Label = UICreate.createLabelType(btnExchangeContainer, LanUtil.getValue(223037), 3, 85, 40, 1, 1, 22);
 			var btnExchangeGO = new GameObject("btnExchangeEffect");
 			NGUITools.SetActive(btnExchangeGO, false);
 			btnExchangeGO.transform.parent = btnExchangeContainer.transform;
@@ -140,9 +140,9 @@ namespace AssemblyCSharp
 			btn5.AddComponent<UIEventListener>().onHover = onHover;
 			btn5.AddComponent<UIEventListener>().onPress = onPress;
 			var btnOnlineContainter = UICreate.createGameObject(btn5);
-			var btnOnlineBonusBg = UICreate.createUISprite(btnOnlineContainter, "choose_left", 0, 0, "choose_left");
+			var btnOnlineBonusBg = UICreate.createUISprite(btnOnlineContainter, "choose_left", 0, 0);
 			btnOnlineBonus.init(btnOnlineContainter, btnOnlineBonusBg);
-			btnOnlineBonus.Label = UICreate.createType2Label(btnOnlineContainter, "223038", 85, 40, 3, 1, 1, 22);
+			btnOnlineBonus.Label = UICreate.createLabelType(btnOnlineContainter, LanUtil.getValue(223038), 3, 85, 40, 1, 1, 22);
 			var btnOnlineGO = new GameObject("btnOnlineBonusEffect");
 			NGUITools.SetActive(btnOnlineGO, false);
 			btnOnlineGO.transform.parent = btnOnlineContainter.transform;
@@ -182,25 +182,25 @@ namespace AssemblyCSharp
 				btn5.GetComponent<UIButton>().enabled = FunctionManager.GetInstance().IsOpenedFunction("OnlineBonus");
 			}
 
-			DaySignPanel = new DaySignPanel();
+			DaySignPanel = UICreate.create<DaySignPanel>(content);
 			DaySignPanel.setPanels();
 			DaySignPanel.createUI(content, new Vector3(-8, 12));
 			DaySignPanel.Initdata();
 			AddDSChild(DaySignPanel.gameObject);
 
-			GraderewardPanel = new GraderewardPanel();
+			GraderewardPanel = UICreate.create<GraderewardPanel>(content);
 			GraderewardPanel.setPanels();
 			GraderewardPanel.createUI(content, new Vector3(-8, 12));
 			GraderewardPanel.Initdata();
 			AddDSChild(GraderewardPanel.gameObject);
 
-			PrayPanel = new PrayPanel();
+			PrayPanel = UICreate.create<PrayPanel>(content);
 			PrayPanel.setPanels();
 			PrayPanel.createUI(content, new Vector3(-8, 12));
 			PrayPanel.Initdata();
 			AddDSChild(PrayPanel.gameObject);
 
-			ExchangePackagePanel = new ExchangePackagePanel();
+			ExchangePackagePanel = UICreate.create<ExchangePackagePanel>(content);
 			ExchangePackagePanel.setPanels();
 			ExchangePackagePanel.createUI(content, new Vector3(-8, 12));
 			ExchangePackagePanel.Initdata();
@@ -208,15 +208,32 @@ namespace AssemblyCSharp
 
 			if (FunctionManager.GetInstance().IsOpenedFunction("OnlineBonus"))
 			{
-				var onlineBonusPanel = new OnlineBonusPanel();
+				var onlineBonusPanel = UICreate.create<OnlineBonusPanel>(content);
 				onlineBonusPanel.setPanels();
 				onlineBonusPanel.createUI(content, new Vector3(-8, 12));
 				onlineBonusPanel.Initdata();
 				AddDSChild(onlineBonusPanel.gameObject);
 
-				UICreate.DestroyGameObjImmediate(btn5.gameObject, false);
+				GameObject.DestroyImmediate(btn5.gameObject);
 			}
-			else UICreate.DestroyGameObjImmediate(btn5.gameObject, false);
+			else GameObject.DestroyImmediate(btn5.gameObject);
+		}
+
+		//加进页签的页: 开窗时只显示签到页 (与选中的签到页签一致)
+		private void AddDSChild(GameObject go)
+		{
+			go.SetActive(go == DaySignPanel.gameObject);
+		}
+
+		//页签按下 (悬停同) 时压暗底图, 同 CustomInlayButton 的点击遮罩
+		private void onHover(GameObject go, bool state)
+		{
+			onPress(go, state);
+		}
+
+		private void onPress(GameObject go, bool state)
+		{
+			go.GetComponentInChildren<UISprite>().color = state ? new Color(186f / 255f, 186f / 255f, 186f / 255f) : Color.white;
 		}
 
 		protected override void OnLaterStart()

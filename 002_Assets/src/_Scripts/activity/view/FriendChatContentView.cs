@@ -432,6 +432,20 @@ public partial class FriendChatContentView : MonoBehaviour
 			exPos.Add (pvec);
 		}
 	}
+	//带换行的文字: 换行前的接在当前行, 记下换行后的长度
+	public void divisionExWarp (string content)
+	{
+		int wrap = checkStringWrap (content);
+		checkStringEx (content.Substring (0, wrap));
+		label.text += "\n";
+		warpStrLen = content.Length - wrap - 1;
+	}
+	//换行后的文字另起一行
+	public void strRestructuring (int index, string[] cons)
+	{
+		label.text += cons [index].Substring (cons [index].Length - warpStrLen);
+		exPos.Add (new Vector2 (label.width, label.height));
+	}
 	//添加表情
 	public GameObject addExpression (GameObject parent, string ExID)
 	{

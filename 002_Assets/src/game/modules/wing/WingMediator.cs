@@ -41,7 +41,7 @@ public class WingMediator : PureMVC.Patterns.Mediator
                 view.SetData();
                 break;
             case "R_LvlUpWing":
-                view.rLvlUpWing((AssemblyCSharp.WingInfo)body);
+                view.rLvlUpWing((WingInfo)body);
                 break;
             case "R_ChangeWing":
                 view.rChangeWing();

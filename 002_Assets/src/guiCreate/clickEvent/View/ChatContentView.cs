@@ -575,6 +575,22 @@ else{
 		}
 	}
 	/// <summary>
+	/// 增加带换行的文字: 换行前的接在当前行, 记下换行后的长度
+	/// </summary>
+	public void divisionExWarp(string content){
+		int wrap = checkStringWrap(content);
+		checkStringEx(content.Substring(0,wrap));
+		label.text += "\n";
+		warpStrLen = content.Length - wrap - 1;
+	}
+	/// <summary>
+	/// 换行后的文字另起一行
+	/// </summary>
+	public void strRestructuring(int index,string[] exStr){
+		label.text += exStr[index].Substring(exStr[index].Length - warpStrLen);
+		exPos.Add(new Vector2(label.width,label.height));
+	}
+	/// <summary>
 	/// 增加表情
 	/// </summary>
 	public GameObject addExpression(GameObject parent,string ExID){

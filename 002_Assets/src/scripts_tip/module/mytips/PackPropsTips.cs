@@ -28,7 +28,7 @@ public class PackPropsTips : PropsTips
         if (isWaiting)
         {
             isWaiting = false;
-            SetPackData(tempData, mBase_ItemDetailWindow);
+            SetPackData(tempData, alq);
         }
     }
     private double priceRefrence;
@@ -44,7 +44,7 @@ public class PackPropsTips : PropsTips
     {
         if (data == null) return;
         tempData = data;
-        mBase_ItemDetailWindow = fw;
+        alq = fw;
         if (!isCreate)
         {
             isWaiting = true;
@@ -60,12 +60,12 @@ public class PackPropsTips : PropsTips
             UIPanel scrollPanel = myScrollView.GetComponent<UIPanel>();
             if (Math.Abs(containMAXHeight) > 350)
             {
-                mBase_ItemDetailWindow.setBGsize(DataUtils.absInt(500));
+                alq.setBGsize(DataUtils.absInt(500));
                 scrollPanel.baseClipRegion = new Vector4(150, -Math.Abs(containMAXHeight) / 2, bgSprite.width - 5, 370);
             }
             else
             {
-                mBase_ItemDetailWindow.setBGsize(DataUtils.absInt(Math.Abs(containMAXHeight) + 120));
+                alq.setBGsize(DataUtils.absInt(Math.Abs(containMAXHeight) + 120));
                 scrollPanel.baseClipRegion = new Vector4(150, -Math.Abs(containMAXHeight) / 2, bgSprite.width - 5, Math.Abs(containMAXHeight));
             }
             IsShowScrollbar(350);

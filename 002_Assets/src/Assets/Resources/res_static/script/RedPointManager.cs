@@ -9,6 +9,15 @@ public class RedPointManager
 {
     private static RedPointManager instance;
     public static bool isInited = false;
+    // 红点类型 (type 的名字, 值同 RedPointType)
+    public enum MsgID
+    {
+        EQUIPINTENSIFY = RedPointType.EquipStrengthen,  //强化
+        EQUIPINLAY = RedPointType.EquipInlay,           //镶嵌
+        SHENGYUAN_INTENSIFY_ID = RedPointType.EquipSuit,//圣装
+        MWBONE_TYPE = RedPointType.PetGrowUp,           //宝物培养
+        MWEQUIP_TYPE = RedPointType.PetLevelUp,         //宝物吞噬装备
+    }
     bool isInitPack = false;
     /// <summary>
     /// 红点列表
@@ -105,6 +114,13 @@ public class RedPointManager
 		bool isShow = false;
 		redPointData.TryGetValue(type,out isShow);
         return isShow;
+    }
+    /// <summary>
+    /// 该类型的红点是否亮着 (同 IsShow)
+    /// </summary>
+    public static bool HaveRedPoint(int type)
+    {
+        return GetInstance().IsShow(type);
     }
     public void AddRedPoint(RedPoint point)
     {

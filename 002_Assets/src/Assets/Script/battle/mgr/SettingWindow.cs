@@ -28,7 +28,7 @@ public class SettingWindow : Window
 
 	void Awake()
 	{
-		LoadManager.getInstance().LoadModuleResource(UrlManager.ModuleAtlasPath("setting").Replace("?", ""), LoadAtlas, null, null, null, enResType.UIAtlas);
+		LoadManager.getInstance().LoadModuleResource(UrlManager.ModuleAtlasPath("setting").Replace("?", ""), LoadAtlas, null, null, null, 2);
 	}
 
 	private void LoadAtlas(LoadParam param)
@@ -117,7 +117,7 @@ public class SettingWindow : Window
 	protected override void OnLaterStart()
 	{
 		base.OnLaterStart();
-		windowNameLab.gameObject.SetActive(true);
+		titlenameUILabel.gameObject.SetActive(true);
 		ChangeSprTitleTxt(LanUtil.getValue(LanUtil.getValue(310726)));
 
 		GameObject btnListGo = UICreate.createGameObject(content, 0, 0, 0);
@@ -149,9 +149,9 @@ public class SettingWindow : Window
 
 	public override void destroy()
 	{
-		if (tittle != null)
+		if (buttonList != null)
 		{
-			GameObject.Destroy(tittle.gameObject);
+			GameObject.Destroy(buttonList.gameObject);
 		}
 
 		SettingVO.IsOpenAnnouncement = false;

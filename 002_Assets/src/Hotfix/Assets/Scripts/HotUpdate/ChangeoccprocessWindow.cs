@@ -32,7 +32,7 @@ public class ChangeoccprocessWindow : SubWindow
     {
         setSize(580, 420);
 
-        titleName = LanUtil.getValue(261023);
+        abt = LanUtil.getValue(261023);
         updateReaderQ(3500);
         UISprite vBg = UICreate.createUISprite(content, "window_jiange", 218f, -141f);
         vBg.SetDimensions(36, 390);

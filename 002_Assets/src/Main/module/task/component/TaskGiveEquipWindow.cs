@@ -20,7 +20,7 @@ public class TaskGiveEquipWindow : SubWindow
 
     protected void initUI()
     {
-        title = LanUtil.getValue(131037);
+        abt = LanUtil.getValue(131037);
         setSize(460, 490);
         UISprite spBG = UICreate.createUISprite(content, "board9", 0, 0);
         spBG.SetDimensions(435, 460);

@@ -26,7 +26,7 @@ public class OperatingGemPanel : SubWindow
 
     private void InitUI()
     {
-        panelName = LanUtil.getValue(LanUtil.getValue(310261));
+        abt = LanUtil.getValue(LanUtil.getValue(310261));
         updateReaderQ(3450);
 
         Button unloadbtn = UICreate.createButton(content, LanUtil.getValue(LanUtil.getValue(310262)), 150, -272,154,56);

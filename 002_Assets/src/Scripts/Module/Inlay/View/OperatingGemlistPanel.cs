@@ -28,7 +28,7 @@ public class OperatingGemlistPanel : SubWindow
     private void InitUI()
     {
         setSize(546, 380);
-        panelName = LanUtil.getValue(LanUtil.getValue(310261));
+        abt = LanUtil.getValue(LanUtil.getValue(310261));
         updateReaderQ(3500);
         Button btn = UICreate.createButton(content, LanUtil.getValue(LanUtil.getValue(310249)), 280, -270, 155, 50);
         btn.name = "GoshopBtn";

@@ -19,7 +19,7 @@ public class PackUpdateVO
     public ProtoSuit suit;
     public float increaseHrut;
     public float reduceHurt;
-    public IMsg iMsg;
+    public msg.IMsg iMsg;
 
     public PackUpdateVO(int packType = 0, int index = 0, string id = null, int count = 0, int bind = 0)
     {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using log4net;
 using MiniJSON;
 using msg;
+using ProtoBuf;
 
 public class EquipWashData
 {

@@ -3172,7 +3172,7 @@ namespace AssemblyCSharp
 				ActivityManager.GetInstance ().updateZeroGiftStatusByIndex (msg.index, 2);
 				AppFacade.getInstance().SendNotification("rGetZeroInfo");
 
-				List<ActivityAward> list = um.model.util.ActivityConfig.getZeroRewardItems(msg.index - 1);
+				List<ActivityAward> list = ActivityConfig.getZeroRewardItems(msg.index - 1);
 				FloprewardView.getInstance ().SetData (list);
 			}
 		}
@@ -3185,7 +3185,7 @@ namespace AssemblyCSharp
 			if (msg.code == 0) {
 				ActivityManager.GetInstance ().updateZeroGiftStatusByIndex (msg.index, 2);
 				AppFacade.getInstance().SendNotification("rGetZeroInfo");
-				FloprewardView.getInstance ().SetData (um.model.util.ActivityConfig.getZeroRewardItems(msg.index -1));
+				FloprewardView.getInstance ().SetData (ActivityConfig.getZeroRewardItems(msg.index -1));
 			}
 		}
 

@@ -234,6 +234,37 @@ public class CustomInlayButton : ActivityIcon
 		get{ return isClick; }
 	}
 
+	//用建好的底图做页签: 先定位置, 大小, 常态图和层次
+	public void init (float _x, float _y, int _w, int _h, string _normalUrl, int d)
+	{
+		setLocation (_x, _y, 0);
+		setSize (_w, _h);
+		normalUrl = _normalUrl;
+		depth = d;
+	}
+
+	//再接上容器和底图 (底图原来的图作选中态), 先显示常态
+	public void init (GameObject container, UISprite sprite)
+	{
+		container.transform.localPosition = new Vector3 (x, y, z);
+		uiSprite = sprite;
+		clickUrl = sprite.spriteName;
+		setSize (w, h);
+		setDepth (depth);
+		showNormalState ();
+	}
+
+	public UILabel Label {
+		set{ textlabel = value; }
+		get{ return textlabel; }
+	}
+
+	//特效挂点 (setEffectVisible 开关它)
+	public GameObject effectContainer {
+		set{ effectObject = value; }
+		get{ return effectObject; }
+	}
+
 	public void playEffects (bool enable = true, int y = -1)
 	{
 		isPlay = enable;

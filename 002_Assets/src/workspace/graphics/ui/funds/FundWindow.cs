@@ -15,8 +15,8 @@ public class FundWindow : Window
     private void InitUI()
     {
         this.setSize(518, 541);
-        bg.atlas = MyUISettings.atlas3;
-        bg.spriteName = "cellbg1";
+        abu.atlas = MyUISettings.atlas3;
+        abu.spriteName = "cellbg1";
         this.gameObject.name = "FundWindow";
 
         rootView = UICreate.create<FundRootView>(content, 260, -200, 0);

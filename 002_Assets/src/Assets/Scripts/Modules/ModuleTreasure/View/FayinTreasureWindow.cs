@@ -377,7 +377,7 @@ public class FayinTreasureWindow:Window {
     protected override void OnLaterStart()
     {
         base.OnLaterStart();
-        mtitle.gameObject.SetActive(true);
+        abv.gameObject.SetActive(true);
         ChangeSprTitleTxt(LanUtil.getValue(LanUtil.getValue(310811)));
     }
 

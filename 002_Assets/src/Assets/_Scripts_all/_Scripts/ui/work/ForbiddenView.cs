@@ -487,7 +487,7 @@ public class ForbiddenView:ObtainTreasureBasePanel
         else
         {
             ChargePromptWindow.getInstance().ShowWindow(price,
-                (int) iface.engineroot.ChargePromptWindow.OpenTypeFlag.OPEN_TYPE_LACK_GOLD, null);
+                (int) ChargePromptWindow.chargeType.GOLD, null);
         }
     }
 

@@ -67,7 +67,7 @@ public class RankingWindow : Window
     protected override void OnLaterStart()
     {
         base.OnLaterStart();
-        closeBtn.gameObject.SetActive(true);
+        btnClose.gameObject.SetActive(true);
         ChangeSprTitleTxt(LanUtil.getValue(LanUtil.getValue(310725)));
     }
     protected void initUI()
@@ -107,7 +107,7 @@ public class RankingWindow : Window
         }
         UISprite ReadMeBG = UICreate.createUISprite(content, "board1", 544, 17, null);
         ReadMeBG.SetDimensions(600, 48);
-        ReadMeBG.depth = titleBG.depth + 2;
+        ReadMeBG.depth = abv.depth + 2;
         UILabel lab1 = UICreate.createLabelType(ReadMeBG.gameObject, LanUtil.getValue(201002), 127, -246, 0, 1, 1);
         lab1.fontSize = 24;
         lab1.effectStyle = UILabel.Effect.None;
@@ -124,7 +124,7 @@ public class RankingWindow : Window
 
         UISprite jiangeLeft = UICreate.createUISprite(content, "window_jiange", 235, -208);
         jiangeLeft.SetDimensions(20, 495);
-        jiangeLeft.depth = titleBG.depth + 1;
+        jiangeLeft.depth = abv.depth + 1;
 
         UILabel myRank = UICreate.createLabel(content, LanUtil.getValue(201006), 671, -488, 100, 30, 24);
         myRank.fontSize = 24;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using msg;
+using ActionState = msg.ActionState;
 using idlrpc;
 using rpc;
 using AssemblyCSharp;

@@ -478,6 +478,9 @@ public class GameCopyManager
 	#endregion
 
 	#region 推荐属性
+	//attrImprove 配置里的键
+	public const string ATTR_UP_RECOMMAND = "up_recommand", ATTR_BAG_ITEMID = "bag_item_id", ATTR_ADD_POWER = "add_power";
+	public const string ATTR_WEAPON = "weapon", ATTR_WEAPON_POS = "weapon_pos", ATTR_WEAPON_SCALE = "weapon_scale", ATTR_WEAPON_ROT = "weapon_rot";
 	private Dictionary<string, object> dictAttrAlert;
 	public int curAlertMapID = 0;
 	public Dictionary<string, object> getAlertByMapid(int map)

@@ -8,7 +8,7 @@ public class HellYuLingDescPanel : HellDescPanel
 	private int id = -1;
 	private string[] strname2 = new string[]{"청룡", "주작", "백호", "현무", "기린", "대붕", "응룡", "영소"};
 
-	public LoadModel loadModel;
+	public HellYingZhaoDescPanel.LoadModel loadModel;
 	
 	private GameObject levelContainer;
 	public YuLingLevelVO levelVO;

@@ -261,7 +261,7 @@ namespace AssemblyCSharp
             {
                 if (_data.toolVo.id != "205900004")
                 {
-                    ItemDetailUtil.openDetail(AssemblyCSharp.PackConfig.cellClickType.DEFAULT, _data.toolVo);
+                    ItemDetailUtil.openDetail(PackConfig.cellClickType.DEFAULT, _data.toolVo);
                 }
             }
         }

@@ -22,7 +22,7 @@ public class PeakBidWindow : Window
     private void initUI()
     {
         setSize(890, 555);
-        wbg.depth = -1;
+        abu.depth = -1;
         setBGStyle("cellbg1");
 
         UICreate.createUISprite(content, "defaultBaseboard2", 445, -202).SetDimensions(858, 375);

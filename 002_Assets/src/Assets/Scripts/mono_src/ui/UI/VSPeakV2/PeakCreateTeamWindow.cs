@@ -16,7 +16,7 @@ public class PeakCreateTeamWindow : Window
     {
         setSize(485, 315);
 
-        wbg.depth = -1;
+        abu.depth = -1;
         UICreate.createUISprite(content, "defaultBaseboard2", 242, -104).SetDimensions(458, 183);
         UICreate.createUIAtlasSimpleBg(this.content.gameObject, UrlManager.ModuleAtlasPath("peakVS", "title_bg"), 245, 14);
         UIAtlasSimpleBg ts = UICreate.createUIAtlasSimpleBg(this.content.gameObject, UrlManager.ModuleAtlasPath("peakVS", "creat"), 256, 16);

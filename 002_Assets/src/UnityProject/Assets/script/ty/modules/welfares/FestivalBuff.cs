@@ -22,7 +22,7 @@ public class FestivalBuff : BasePanel
         m_dragList = new DragList(gameObject, new Vector4(203, -151, 831, 420), DragList.Horizontal, "dragList");
         m_dragList.setLocation(203 + 25, -151, 0);
 
-        m_dragList.setCell<FestivalBuffCell>(113, 412, 2, 1, 0, Direction.LEFT);
+        m_dragList.setCell<FestivalBuffCell>(113, 412, 2, 1, 0, 0);
         m_dragList.setBarVisible(false);
         m_dragList.depth = depth;
     }

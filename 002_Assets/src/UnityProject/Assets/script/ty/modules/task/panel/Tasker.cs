@@ -70,9 +70,7 @@ public class Tasker
                 this.DoGuide(task.guideid);
             }
             TaskKind kind = task.kind;
-            if (kind >= TaskKind.PHOTO && kind <= TaskKind.MAKE_EQUIP)
-                kind = TaskKind.OPEN_WINDOW;
-            if (kind >= TaskKind.USE_BOOK_XPOINT && kind <= TaskKind.FIGHT_POINT)
+            if (kind >= TaskKind.STRONG_EQUIP && kind <= TaskKind.GIRLGOD)
                 kind = TaskKind.OPEN_WINDOW;
             switch (kind)
             {
@@ -131,21 +129,21 @@ public class Tasker
     }
     private void ChestOpenWindow(System.Object extra)
     {
-        int windowType = JsonUtil.getInt(extra, "0", 0);
+        int windowType = JsonUtil.getInt(extra, "0");
         string moduleName;
         if (windowType == 1)
         {
-            moduleName = JsonUtil.getString(extra, "1", null);
+            moduleName = JsonUtil.getString(extra, "1");
             if (string.IsNullOrEmpty(moduleName))
                 return;
             AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(moduleName, 0, 0, null, null));
         }
         else if (windowType == 2)
         {
-            moduleName = JsonUtil.getString(extra, "1", null);
+            moduleName = JsonUtil.getString(extra, "1");
             if (string.IsNullOrEmpty(moduleName))
                 return;
-            System.Object param = JsonUtil.getMiniObject(extra, "2", null);
+            System.Object param = JsonUtil.getMiniObject(extra, "2");
             AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(moduleName, 0, 0, null, param));
         }
     }

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using msg;
+using ProtoBuf;
 using MiniJSON;
 using PureMVC.Patterns;
 using Proto;

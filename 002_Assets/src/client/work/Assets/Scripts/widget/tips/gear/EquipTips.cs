@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using AssemblyCSharp;
+using ProtoBuf;
 
 public class EquipTips : TipsBase
 {

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// 福利窗口的在线奖励页: 底板; Initdata 向服务器要在线奖励数据 (回包刷新在线奖励的开启和红点)
+	/// </summary>
+	public class OnlineBonusPanel : BasePanel
+	{
+		protected override void OnStart ()
+		{
+			base.OnStart ();
+			this.transform.name = "OnlineBonusPanel";
+			UISprite bg = UICreate.createUISprite(this.gameObject, "board2", 500, -235);
+			bg.SetDimensions(966, 440);
+		}
+
+		//页面的层次基准取福利窗口的层
+		public void setPanels ()
+		{
+			depth = WelfareWindow.depth;
+		}
+
+		//挂到 p 下的 pos 处并马上建好界面, 不再由 Start 重建
+		public void createUI (GameObject p, Vector3 pos)
+		{
+			transform.parent = p.transform;
+			transform.localPosition = pos;
+			OnStart ();
+			enabled = false;
+		}
+
+		public void Initdata ()
+		{
+			AppFacade.getInstance().SendNotification("sGetOnLineData");
+		}
+	}
+}

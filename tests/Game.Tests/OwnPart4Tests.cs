@@ -1,0 +1,35 @@
+using msg;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class OwnPart4Tests
+    {
+        static UpdateItemByUuid update(int optFlag, double itemId, int count)
+        {
+            UpdateItemByUuid vo = new UpdateItemByUuid();
+            vo.optFlag = optFlag;
+            vo.item.itemId = itemId;
+            vo.item.count = count;
+            return vo;
+        }
+
+        // The pack updates not yet applied (PackUpdatePool) count an item by UpdateItemByUuid.optFlag as PackProxy reads it
+        // (EquipUpdatePackType): added (1) and count grown (4) add, removed (2) and destroyed (5) take away, an update (3) neither.
+        [Fact]
+        public void PendingPackUpdatesCountAnItemByTheirOperation()
+        {
+            PackUpdatePool.packUpdateList.Clear();
+            PackUpdatePool.packUpdateList.Add(update(1, 201, 5));
+            PackUpdatePool.packUpdateList.Add(update(4, 201, 3));
+            PackUpdatePool.packUpdateList.Add(update(2, 201, 2));
+            PackUpdatePool.packUpdateList.Add(update(5, 201, 1));
+            PackUpdatePool.packUpdateList.Add(update(3, 201, 100));
+            PackUpdatePool.packUpdateList.Add(update(1, 999, 7));
+
+            Assert.Equal(5, PackUpdatePool.GetItemCount("201"));
+            Assert.Equal(12, PackUpdatePool.GetItemsCount(new[] { "201", "999" }));
+            PackUpdatePool.packUpdateList.Clear();
+        }
+    }
+}
