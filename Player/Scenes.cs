@@ -9,9 +9,10 @@ namespace Player
 	/// </summary>
 	public static class Scenes
 	{
-		/// <summary>Builds the first scene and has LoadLevel build the others.</summary>
+		/// <summary>Builds the first scene and has LoadLevel build the others; the game's files come from the resource server.</summary>
 		public static void start()
 		{
+			UrlManager.serverRes = true;
 			Application.levelBuilder = build;
 			build("first");
 		}

@@ -4,12 +4,15 @@
 // are kept. A ByteCode request is answered with the frames the reply file names for its type id, a call of an object
 // it does not serve with the message the reply file names for it; every ByteCode frame and rpc call is logged.
 // On the same port it answers the client's http requests as its center and resource servers do: the server list
-// (ServerList) names this server; any other file (versions, res_path, art) is empty, as the stand-in ships none.
+// (ServerList) names this server; a file under /lyResources/ comes from the resource folder (a .data file gzipped, as
+// ConfigManager unpacks it); any other file (versions, res_path, art) is empty, as the project ships none.
 // usage: GameServer [port (default 8001)] [reply file, # comments; lines "requestTypeId answerTypeId errorCode [bodyHex]"
 //        for ByteCode requests, "Identity.oper MessageName [bodyHex]" for rpc calls (body: the message as MessageLib writes it)]
+//        [resource folder (002_Assets/lyResources)]
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -25,6 +28,7 @@ class GameServer : ISocket
     static readonly Dictionary<string, ProtoMessage> answers = new Dictionary<string, ProtoMessage>();
     static readonly Dictionary<string, List<CharactorInfo>> characters = new Dictionary<string, List<CharactorInfo>>();
     static int port, nextObjId = 1000;
+    static string resources;
     static readonly int HTTP_GET = BitConverter.ToInt32(Encoding.ASCII.GetBytes("GET "));   //where a frame has its length
 
     readonly Socket socket;
@@ -46,6 +50,7 @@ class GameServer : ISocket
     {
         port = args.Length > 0 ? int.Parse(args[0]) : 8001;
         if (args.Length > 1) readReplies(args[1]);
+        if (args.Length > 2) resources = args[2];
         register();
         TcpListener listener = new TcpListener(IPAddress.Loopback, port);
         listener.Start();
@@ -201,15 +206,25 @@ class GameServer : ISocket
         socket.Close();
     }
 
-    //an http GET: the server list [{id,name,status,ip,port}] for ServerList, else an empty file
+    //an http GET: the server list [{id,name,status,ip,port}] for ServerList, a resource file, else an empty file
     void web(NetworkStream stream)
     {
         StreamReader lines = new StreamReader(stream);
         string path = lines.ReadLine().Split(' ')[0];
         while (lines.ReadLine() is string line && line.Length > 0) { }
         Console.WriteLine("get " + path);
-        string body = path.Contains("/serverlist") ? "[{\"id\":1,\"name\":\"127.0.0.1:" + port + "\",\"status\":0,\"ip\":\"127.0.0.1\",\"port\":" + port + "}]" : "";
-        socket.Send(Encoding.UTF8.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + Encoding.UTF8.GetByteCount(body) + "\r\nConnection: close\r\n\r\n" + body));
+        string file = path.Split('?')[0];
+        string[] under = file.Split("/lyResources/");
+        byte[] body = Encoding.UTF8.GetBytes(path.Contains("/serverlist") ? "[{\"id\":1,\"name\":\"127.0.0.1:" + port + "\",\"status\":0,\"ip\":\"127.0.0.1\",\"port\":" + port + "}]" : "");
+        if (resources != null && under.Length > 1 && File.Exists(Path.Combine(resources, under[1]))) body = File.ReadAllBytes(Path.Combine(resources, under[1]));
+        if (file.EndsWith(".data"))
+        {
+            MemoryStream packed = new MemoryStream();
+            using (GZipStream gzip = new GZipStream(packed, CompressionMode.Compress)) gzip.Write(body);
+            body = packed.ToArray();
+        }
+        socket.Send(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n"));
+        socket.Send(body);
     }
 
     void handle(byte[] packet)

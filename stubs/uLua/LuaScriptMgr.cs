@@ -34,9 +34,13 @@ public class LuaScriptMgr
 local function check(...) if ... == err then error(select(2, ...), 0) end return ... end
 return function(f) return function(...) return check(f(...)) end end, err";
 
+	// the states Lua code runs in: kept from the GC, whose finalizer would close a state that still calls back
+	static List<LuaState> states = new List<LuaState>();
+
 	public LuaScriptMgr()
 	{
 		lua = new LuaState();
+		states.Add(lua);
 		L = lua.Handle;
 	}
 

@@ -31,6 +31,12 @@ public class CreateRole : MonoBehaviour
 		UICreate.createUISprite(gameObject, "dice", 180f, -200f, onRandom, Loginregister.atlas);
 		UICreate.createUISprite(gameObject, "serverStart", 400f, -260f, onCreate, Loginregister.atlas);
 		getProxy().getRandomName(career);
+		ConfigManager.getInstance().init();
+	}
+
+	void Update()
+	{
+		ConfigManager.getInstance().OnFrame();
 	}
 
 	private ServerProxy getProxy()
