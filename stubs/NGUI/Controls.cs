@@ -5,7 +5,7 @@ using UnityEngine;
 // A bar from 0 to 1: keeps its value, fills its foreground and calls onChange when the value changes.
 public class UIProgressBar : UIWidgetContainer
 {
-	public enum FillDirection { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
+	public enum FillDirection { LeftToRight, TopToBottom }
 	public delegate void OnDragFinished();
 
 	public UIWidget foregroundWidget, backgroundWidget;
@@ -39,7 +39,7 @@ public class UIProgressBar : UIWidgetContainer
 
 public class UISlider : UIProgressBar
 {
-	public float sliderValue { get { return value; } set { this.value = value; } }
+	public float sliderValue { set { this.value = value; } }
 }
 
 public class UIScrollBar : UIProgressBar
@@ -50,8 +50,8 @@ public class UIScrollBar : UIProgressBar
 // A text field: keeps its value, shows it on its label and calls onChange.
 public class UIInput : UIWidgetContainer
 {
-	public enum InputType { Standard, AutoCorrect }
-	public enum KeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+	public enum InputType { Standard }
+	public enum KeyboardType { Default }
 	public delegate char OnValidate(string text, int charIndex, char addedChar);
 
 	public UILabel label;
@@ -61,7 +61,6 @@ public class UIInput : UIWidgetContainer
 	public Color activeTextColor = Color.white, caretColor = Color.white, selectionColor = Color.white;
 	public OnValidate onValidate;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
-	public bool isSelected;
 	string mValue = "";
 
 	public string value
@@ -77,20 +76,6 @@ public class UIInput : UIWidgetContainer
 			if (label != null) label.text = v;
 			EventDelegate.Execute(onChange);
 		}
-	}
-
-	public string text { get { return value; } set { this.value = value; } }
-
-	// Typed characters: each one passes onValidate (0 drops it).
-	public void Insert(string typed)
-	{
-		string v = mValue;
-		foreach (char c in typed)
-		{
-			char ch = onValidate != null ? onValidate(v, v.Length, c) : c;
-			if (ch != 0) v += ch;
-		}
-		value = v;
 	}
 }
 

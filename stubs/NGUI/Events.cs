@@ -8,8 +8,7 @@ public class UICamera : MonoBehaviour
 {
 	public class MouseOrTouch
 	{
-		public Vector2 delta, totalDelta;
-		public GameObject current, pressed;
+		public Vector2 totalDelta;
 	}
 
 	public static Camera mainCamera { get { return Camera.main; } }
@@ -34,20 +33,10 @@ public class UICamera : MonoBehaviour
 	// A tap on go: press, release, click.
 	public static void Click(GameObject go)
 	{
-		currentTouch = new MouseOrTouch { current = go, pressed = go };
+		currentTouch = new MouseOrTouch();
 		Notify(go, "OnPress", true);
 		Notify(go, "OnPress", false);
 		Notify(go, "OnClick", null);
-		currentTouch = null;
-	}
-
-	// A drag on go by delta: press, drag, release.
-	public static void Drag(GameObject go, Vector2 delta)
-	{
-		currentTouch = new MouseOrTouch { current = go, pressed = go, delta = delta, totalDelta = delta };
-		Notify(go, "OnPress", true);
-		Notify(go, "OnDrag", delta);
-		Notify(go, "OnPress", false);
 		currentTouch = null;
 	}
 }
@@ -62,16 +51,12 @@ public class UIEventListener : MonoBehaviour
 
 	public object parameter;
 	public VoidDelegate onClick;
-	public BoolDelegate onHover, onPress, onSelect;
+	public BoolDelegate onHover, onPress;
 	public VectorDelegate onDrag;
 	public KeyCodeDelegate onKey;
 
 	void OnClick() { if (onClick != null) onClick(gameObject); }
-	void OnHover(bool isOver) { if (onHover != null) onHover(gameObject, isOver); }
 	void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
-	void OnSelect(bool selected) { if (onSelect != null) onSelect(gameObject, selected); }
-	void OnDrag(Vector2 delta) { if (onDrag != null) onDrag(gameObject, delta); }
-	void OnKey(KeyCode key) { if (onKey != null) onKey(gameObject, key); }
 
 	public static UIEventListener Get(GameObject go)
 	{
@@ -119,7 +104,7 @@ public class EventDelegate
 	}
 }
 
-// Tints its target (a widget's object) when hovered or pressed.
+// Tints its target (a widget's object) when pressed.
 public class UIButtonColor : MonoBehaviour
 {
 	public GameObject tweenTarget;
@@ -129,7 +114,7 @@ public class UIButtonColor : MonoBehaviour
 	Color mDefault;
 	bool mStarted;
 
-	public Color defaultColor { get { Start(); return mDefault; } set { Start(); mDefault = value; } }
+	public Color defaultColor { set { Start(); mDefault = value; } }
 
 	void Start()
 	{
@@ -140,7 +125,6 @@ public class UIButtonColor : MonoBehaviour
 		mDefault = w != null ? w.color : Color.white;
 	}
 
-	protected virtual void OnHover(bool isOver) { if (enabled) { Start(); TweenColor.Begin(tweenTarget, duration, isOver ? hover : mDefault); } }
 	protected virtual void OnPress(bool isPressed) { if (enabled) { Start(); TweenColor.Begin(tweenTarget, duration, isPressed ? pressed : mDefault); } }
 }
 
@@ -153,7 +137,7 @@ public class UIButton : UIButtonColor
 	void OnClick() { if (enabled) EventDelegate.Execute(onClick); }
 }
 
-// Scales its target up when hovered or pressed.
+// Scales its target up when pressed.
 public class UIButtonScale : MonoBehaviour
 {
 	public Transform tweenTarget;
@@ -170,14 +154,13 @@ public class UIButtonScale : MonoBehaviour
 		mScale = tweenTarget.localScale;
 	}
 
-	void OnHover(bool isOver) { if (enabled) { Start(); TweenScale.Begin(tweenTarget.gameObject, duration, isOver ? Vector3.Scale(mScale, hover) : mScale); } }
 	void OnPress(bool isPressed) { if (enabled) { Start(); TweenScale.Begin(tweenTarget.gameObject, duration, isPressed ? Vector3.Scale(mScale, pressed) : mScale); } }
 }
 
 // Keyboard navigation between buttons: the drop-down list only checks that it is there and enabled.
 public class UIButtonKeys : MonoBehaviour { }
 
-// Swaps its sprite's name as the button is hovered.
+// Shows its normal sprite (nothing hovers here).
 public class UIImageButton : MonoBehaviour
 {
 	public UISprite target;
@@ -190,5 +173,4 @@ public class UIImageButton : MonoBehaviour
 	}
 
 	void OnEnable() { SetSprite(normalSprite); }
-	void OnHover(bool isOver) { SetSprite(isOver ? hoverSprite : normalSprite); }
 }

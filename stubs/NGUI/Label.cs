@@ -6,8 +6,8 @@ public class UILabel : UIWidget
 {
 	public enum Effect { None, Shadow, Outline, Outline8 }
 	public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight, ResizeBoth }
-	public enum Crispness { Never, OnDesktop, Always }
-	public enum Anchor { Left = 1, Center, Right }	// the modified NGUI's text side: same numbers as NGUIText.Alignment
+	public enum Crispness { Never, OnDesktop }
+	public enum Anchor { Left = 1 }	// the modified NGUI's text side: same numbers as NGUIText.Alignment
 
 	string mText = "";
 	int mFontSize = 16;
@@ -27,12 +27,12 @@ public class UILabel : UIWidget
 	Overflow mOverflow = Overflow.ShrinkContent;
 
 	public Overflow overflowMethod { get { return mOverflow; } set { mOverflow = value; Fit(); } }
-	public Object ambigiousFont { get { return bitmapFont != null ? bitmapFont : (Object)trueTypeFont; } set { bitmapFont = value as UIFont; trueTypeFont = value as Font; } }
-	public UIFont font { get { return bitmapFont; } set { bitmapFont = value; } }
+	public Object ambigiousFont { set { bitmapFont = value as UIFont; trueTypeFont = value as Font; } }
+	public UIFont font { set { bitmapFont = value; } }
 	public string text { get { return mText; } set { mText = value ?? ""; Fit(); } }
 	public int fontSize { get { return mFontSize; } set { mFontSize = value; Fit(); } }
 	public bool multiLine { get { return maxLineCount != 1; } set { maxLineCount = value ? 0 : 1; } }
-	public int lineWidth { get { return width; } set { width = value; } }
+	public int lineWidth { set { width = value; } }
 
 	public Vector2 printedSize { get { return lastPrintedSize(mText); } }
 
@@ -74,7 +74,7 @@ public class UILabel : UIWidget
 
 public static class NGUIText
 {
-	public enum Alignment { Automatic, Left, Center, Right, Justified }
+	public enum Alignment { Automatic, Left, Center, Right }
 
 	// "[rrggbb]" at offset -> colour.
 	public static Color ParseColor(string text, int offset)

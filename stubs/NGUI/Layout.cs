@@ -72,16 +72,14 @@ public class UIGrid : UIWidgetContainer
 public class UITable : UIWidgetContainer
 {
 	public enum Direction { Down, Up }
-	public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
-	public delegate void OnReposition();
+	public enum Sorting { None, Alphabetic }
 
 	public int columns;
 	public Direction direction = Direction.Down;
 	public Sorting sorting = Sorting.None;
 	public Vector2 padding = Vector2.zero;
-	public bool hideInactive = true, keepWithinPanel;
+	public bool hideInactive = true;
 	public bool repositionNow;
-	public OnReposition onReposition;
 
 	public List<Transform> children
 	{
@@ -126,6 +124,5 @@ public class UITable : UIWidgetContainer
 			}
 			y += rowH[r] + padding.y * 2f;
 		}
-		if (onReposition != null) onReposition();
 	}
 }

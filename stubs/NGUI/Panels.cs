@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class UIDrawCall : MonoBehaviour
 {
-	public enum Clipping { None, TextureMask, SoftClip, ConstrainButDontClip, AlphaClip }
+	public enum Clipping { None, SoftClip, ConstrainButDontClip }
 	public int renderQueue;
 }
 
@@ -19,7 +19,7 @@ public class UIPanel : UIRect
 	public Vector4 baseClipRegion;
 	public Vector2 clipOffset;
 	public Vector2 clipSoftness = new Vector2(4f, 4f);
-	public bool showEverything, widgetsAreStatic, anchorOffset;
+	public bool widgetsAreStatic, anchorOffset;
 	public int sortingOrder;
 	public OnClippingMoved onClipMove;
 
@@ -69,9 +69,9 @@ public class UIPanel : UIRect
 [RequireComponent(typeof(UIPanel))]
 public class UIScrollView : MonoBehaviour
 {
-	public enum Movement { Horizontal, Vertical, Unrestrained, Custom }
-	public enum DragEffect { None, Momentum, MomentumAndSpring }
-	public enum ShowCondition { Always, OnlyIfNeeded, WhenDragging }
+	public enum Movement { Horizontal, Vertical, Unrestrained }
+	public enum DragEffect { None, MomentumAndSpring }
+	public enum ShowCondition { OnlyIfNeeded, WhenDragging }
 	public delegate void OnDragFinished();
 
 	public Movement movement = Movement.Horizontal;
@@ -102,15 +102,8 @@ public class UIScrollView : MonoBehaviour
 	public void RestrictWithinBounds(bool instant) { }
 	public void UpdateScrollbars(bool recalculateBounds) { }
 
-	// A touch on an item: a drag moves the content along the movement, the release ends the drag.
+	// A touch on an item: the release ends the drag.
 	public virtual void Press(bool pressed) { if (!pressed && onDragFinished != null) onDragFinished(); }
-
-	public void Drag(Vector2 delta)
-	{
-		if (movement == Movement.Horizontal) delta.y = 0f;
-		else if (movement == Movement.Vertical) delta.x = 0f;
-		MoveRelative(new Vector3(delta.x, delta.y, 0f));
-	}
 }
 
 // The older name of the scroll view.
@@ -122,13 +115,12 @@ public class UIDraggablePanel : UIScrollView
 	public override void Press(bool pressed) { if (pressed && onDragStart != null) onDragStart(); base.Press(pressed); }
 }
 
-// Forwards drags on an item to its scroll view (the older and the newer name).
+// Forwards touches on an item to its scroll view (the older and the newer name).
 public class UIDragScrollView : MonoBehaviour
 {
 	public UIScrollView scrollView;
 	public UIScrollView draggablePanel { get { return scrollView; } set { scrollView = value; } }
 	void OnPress(bool pressed) { if (scrollView != null) scrollView.Press(pressed); }
-	void OnDrag(Vector2 delta) { if (scrollView != null) scrollView.Drag(delta); }
 }
 
 public class UIDragPanelContents : UIDragScrollView { }
@@ -198,12 +190,10 @@ public class UICenterOnChild : MonoBehaviour
 	}
 }
 
-// Drags its target around with the touch.
+// Drags its target around with the touch (no drags are sent here: it keeps its settings).
 public class UIDragObject : MonoBehaviour
 {
-	public enum DragEffect { None, Momentum, MomentumAndSpring }
+	public enum DragEffect { None, MomentumAndSpring }
 	public Transform target;
 	public DragEffect dragEffect = DragEffect.MomentumAndSpring;
-
-	void OnDrag(Vector2 delta) { if (target != null && enabled) target.localPosition += new Vector3(delta.x, delta.y, 0f); }
 }

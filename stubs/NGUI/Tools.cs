@@ -40,22 +40,6 @@ public static class NGUITools
 		return go;
 	}
 
-	// A copy of prefab as a child of parent.
-	public static GameObject AddChild(GameObject parent, GameObject prefab)
-	{
-		GameObject go = (GameObject)Object.Instantiate(prefab);
-		if (parent != null)
-		{
-			Transform t = go.transform;
-			t.parent = parent.transform;
-			t.localPosition = Vector3.zero;
-			t.localRotation = Quaternion.identity;
-			t.localScale = Vector3.one;
-			go.layer = parent.layer;
-		}
-		return go;
-	}
-
 	public static T AddChild<T>(GameObject parent) where T : Component
 	{
 		GameObject go = AddChild(parent);
@@ -162,7 +146,7 @@ public class BetterList<T>
 	public T[] buffer = new T[8];
 	public int size;
 
-	public T this[int i] { get { return buffer[i]; } set { buffer[i] = value; } }
+	public T this[int i] { get { return buffer[i]; } }
 
 	public void Add(T item)
 	{
@@ -174,11 +158,5 @@ public class BetterList<T>
 	public void Sort(System.Comparison<T> comparer) { System.Array.Sort(buffer, 0, size, Comparer<T>.Create(comparer)); }
 }
 
-// Texts by key; with none loaded, a key stands for itself.
-public class Localization : MonoBehaviour
-{
-	static readonly Dictionary<string, string> mDictionary = new Dictionary<string, string>();
-
-	public static void Set(string key, string value) { mDictionary[key] = value; }
-	public static string Get(string key) { string v; return key != null && mDictionary.TryGetValue(key, out v) ? v : key; }
-}
+// Texts by key (a script's OnLocalize names it).
+public class Localization : MonoBehaviour { }

@@ -115,17 +115,8 @@ public class TweenScale : UITweener
 public class TweenRotation : UITweener
 {
 	public Vector3 from, to;
-	public Quaternion value { get { return transform.localRotation; } set { transform.localRotation = value; } }
+	public Quaternion value { set { transform.localRotation = value; } }
 	protected override void OnUpdate(float f, bool isFinished) { value = Quaternion.Euler(from * (1f - f) + to * f); }
-
-	public static TweenRotation Begin(GameObject go, float duration, Quaternion rot)
-	{
-		TweenRotation comp = Begin<TweenRotation>(go, duration);
-		comp.from = comp.value.eulerAngles;
-		comp.to = rot.eulerAngles;
-		if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
-		return comp;
-	}
 }
 
 // Fades the widget (or panel) on its object.
@@ -152,7 +143,7 @@ public class TweenAlpha : UITweener
 public class TweenWidth : UITweener
 {
 	public int from = 100, to = 100;
-	public int value { get { return NGUITools.Get<UIWidget>(gameObject).width; } set { NGUITools.Get<UIWidget>(gameObject).width = value; } }
+	public int value { set { NGUITools.Get<UIWidget>(gameObject).width = value; } }
 	protected override void OnUpdate(float f, bool isFinished) { value = Mathf.RoundToInt(from * (1f - f) + to * f); }
 
 	public static TweenWidth Begin(UIWidget widget, float duration, int width)

@@ -59,11 +59,10 @@ public class UIWidget : UIRect
 	public virtual int width { get { return mWidth; } set { mWidth = value; } }
 	public virtual int height { get { return mHeight; } set { mHeight = value; } }
 	public override float alpha { get { return color.a; } set { color.a = value; } }
-	public Pivot rawPivot { get { return pivot; } set { pivot = value; } }
+	public Pivot rawPivot { set { pivot = value; } }
 	public Vector2 localSize { get { return new Vector2(width, height); } }
-	public UIPanel panel { get { return NGUITools.FindInParents<UIPanel>(gameObject); } }
 	public bool isVisible { get { return gameObject.activeInHierarchy && finalAlpha > 0.001f; } }
-	public virtual Material material { get; set; }
+	public virtual Material material { get; }
 	public virtual Texture mainTexture { get { Material m = material; return m != null ? m.mainTexture : null; } set { } }
 
 	// The offset of the pivot inside the rectangle: (0,1) top left .. (1,0) bottom right.
@@ -123,8 +122,8 @@ public class UIWidget : UIRect
 
 public class UIBasicSprite : UIWidget
 {
-	public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
-	public enum FillDirection { Horizontal, Vertical, Radial90, Radial180, Radial360 }
+	public enum Type { Simple, Sliced, Tiled, Filled }
+	public enum FillDirection { Horizontal, Vertical, Radial360 }
 
 	public Type type = Type.Simple;
 	public FillDirection fillDirection = FillDirection.Radial360;
@@ -136,7 +135,7 @@ public class UISprite : UIBasicSprite
 {
 	public UIAtlas atlas;
 	public string spriteName;
-	public override Material material { get { return atlas != null ? atlas.spriteMaterial : null; } set { } }
+	public override Material material { get { return atlas != null ? atlas.spriteMaterial : null; } }
 
 	// The sprite's borders: left, bottom, right, top.
 	public Vector4 border { get { UISpriteData sd = GetAtlasSprite(); return sd == null ? Vector4.zero : new Vector4(sd.borderLeft, sd.borderBottom, sd.borderRight, sd.borderTop); } }
@@ -201,7 +200,6 @@ public class UIAtlas : MonoBehaviour
 // A bitmap font (the game loads one from an asset bundle and hands it to the labels).
 public class UIFont : MonoBehaviour
 {
-	public Material material;
 	public Font dynamicFont = new Font();   // the game's fonts are dynamic ones: a blank one
 	public int size = 20;
 }

@@ -7,7 +7,6 @@ namespace PureMVC.Interfaces
 	{
 		string Name { get; }
 		object Body { get; }
-		string Type { get; }
 	}
 
 	public interface IMediator

@@ -7,16 +7,14 @@ namespace PureMVC.Patterns
 {
 	public class Notification : INotification
 	{
-		public Notification(string name, object body = null, string type = null)
+		public Notification(string name, object body = null)
 		{
 			Name = name;
 			Body = body;
-			Type = type;
 		}
 
 		public string Name { get; private set; }
 		public object Body { get; private set; }
-		public string Type { get; private set; }
 	}
 
 	public class Facade
@@ -50,7 +48,7 @@ namespace PureMVC.Patterns
 		// the command registered for the name runs first, then every mediator interested in it
 		public void SendNotification(string name, object body = null, string type = null)
 		{
-			INotification notification = new Notification(name, body, type);
+			INotification notification = new Notification(name, body);
 			m_controller.ExecuteCommand(notification);
 			m_view.NotifyMediators(notification);
 		}
@@ -60,7 +58,7 @@ namespace PureMVC.Patterns
 	{
 		public Facade Facade { get { return Facade.Instance; } }
 
-		public void SendNotification(string name, object body = null, string type = null) { Facade.SendNotification(name, body, type); }
+		public void SendNotification(string name, object body = null) { Facade.SendNotification(name, body); }
 	}
 
 	public class Mediator : Notifier, IMediator

@@ -98,12 +98,10 @@ namespace UnityEngine
 		public int height { get; set; }
 		public TextureWrapMode wrapMode { get; set; }
 	}
-	public enum TextureWrapMode { Repeat, Clamp }
+	public enum TextureWrapMode { Clamp }
 
 	public class Texture2D : Texture
 	{
-		internal Texture2D() { }
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 		public void Compress(bool highQuality) { }
 	}
 
@@ -124,7 +122,6 @@ namespace UnityEngine
 	{
 		internal Material() { }
 		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source) { shader = source.shader; mainTexture = source.mainTexture; color = source.color; renderQueue = source.renderQueue; }
 		public Shader shader { get; set; }
 		public Texture mainTexture { get; set; }
 		public Color color { get; set; } = Color.white;

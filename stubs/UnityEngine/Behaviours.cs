@@ -18,7 +18,6 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineLoop.AddInvoke(this, methodName, time, repeatRate);
 		public void CancelInvoke() => EngineLoop.invokes.RemoveAll(i => i.owner == (object)this);
 		public void CancelInvoke(string methodName) => EngineLoop.invokes.RemoveAll(i => i.owner == (object)this && i.method == methodName);
-		public bool IsInvoking() => EngineLoop.invokes.Exists(i => i.owner == (object)this);
 		public bool IsInvoking(string methodName) => EngineLoop.invokes.Exists(i => i.owner == (object)this && i.method == methodName);
 
 		public Coroutine StartCoroutine(IEnumerator routine) => EngineLoop.StartRoutine(this, routine, null);
@@ -28,8 +27,6 @@ namespace UnityEngine
 			EngineLoop.Call(this, methodName, value, value != null, out object r);
 			return EngineLoop.StartRoutine(this, r as IEnumerator, methodName);
 		}
-		public void StopCoroutine(IEnumerator routine) => EngineLoop.StopRoutines(c => c.routine == routine);
-		public void StopCoroutine(Coroutine routine) => EngineLoop.StopRoutines(c => c == routine);
 		public void StopCoroutine(string methodName) => EngineLoop.StopRoutines(c => c.owner == (object)this && c.methodName == methodName);
 		public void StopAllCoroutines() => EngineLoop.StopRoutines(c => c.owner == (object)this);
 
@@ -95,7 +92,6 @@ namespace UnityEngineInternal
 			Resume(true);
 			foreach (var d in doomed.ToArray())
 				if (d.at <= Time.time && doomed.Remove(d)) DestroyNow(d.obj);
-			Input.EndFrame();
 		}
 
 		static bool Live(MonoBehaviour b) => !b.destroyed && b.isActiveAndEnabled;
@@ -132,12 +128,11 @@ namespace UnityEngineInternal
 		}
 		static void Send(MonoBehaviour b, string name) => Call(b, name, null, false, out _);
 
-		internal static void SendMessage(GameObject g, string name, object value, SendMessageOptions options, bool broadcast)
+		internal static void SendMessage(GameObject g, string name, object value, SendMessageOptions options)
 		{
 			bool found = false;
-			foreach (GameObject o in broadcast ? Subtree(g, true) : new[] { g })
-				foreach (Component c in o.components.ToArray())
-					if (c is MonoBehaviour b && !b.destroyed) found |= Call(b, name, value, value != null, out _);
+			foreach (Component c in g.components.ToArray())
+				if (c is MonoBehaviour b && !b.destroyed) found |= Call(b, name, value, value != null, out _);
 			if (!found && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + name + " has no receiver!");
 		}
 

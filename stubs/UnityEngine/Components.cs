@@ -31,7 +31,7 @@ namespace UnityEngine
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000;
 		public float depth { get; set; }
-		public int cullingMask { get; set; } = -1;
+		public int cullingMask { get; } = -1;
 		public Color backgroundColor { get; set; }
 		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
 		public RenderTexture targetTexture { get; set; }
@@ -66,7 +66,7 @@ namespace UnityEngine
 			return new Ray(o, orthographic ? transform.rotation * Vector3.forward : o - transform.position);
 		}
 	}
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3 }
 
 	public class Renderer : Component
 	{
@@ -108,18 +108,16 @@ namespace UnityEngine
 		public void SetInteger(string name, int value) => ints[name] = value;
 		// There are no clips: a state played is over at once.
 		AnimatorStateInfo state;
-		public void Play(string stateName, int layer = -1, float normalizedTime = 0) => state = new AnimatorStateInfo { name = stateName, hash = stateName.GetHashCode() };
 		public void Play(int stateNameHash, int layer = -1, float normalizedTime = 0) => state = new AnimatorStateInfo { hash = stateNameHash };
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => state;
 	}
-	public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
+	public enum AnimatorUpdateMode { UnscaledTime }
 	public struct AnimatorStateInfo
 	{
-		internal string name;
 		internal int hash;
 		public float normalizedTime => 1;
 		public int nameHash => hash;
-		public bool IsName(string name) => name == this.name;
+		public bool IsName(string name) => false;
 		public bool IsTag(string tag) => false;
 	}
 
@@ -137,7 +135,7 @@ namespace UnityEngine
 	{
 		public float speed { get; set; } = 1;
 	}
-	public enum AnimationCullingType { AlwaysAnimate, BasedOnRenderers }
+	public enum AnimationCullingType { AlwaysAnimate }
 
 	public struct Keyframe
 	{

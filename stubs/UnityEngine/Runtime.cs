@@ -37,12 +37,12 @@ namespace UnityEngine
 
 	public enum RuntimePlatform { OSXEditor = 0, WindowsPlayer = 2, WindowsWebPlayer = 5, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-	public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }
+	public enum ThreadPriority { BelowNormal = 1, Normal = 2, High = 4 }
 
 	public static class Application
 	{
 		static readonly string root = Path.Combine(Path.GetTempPath(), "UnityEngineStandIn");
-		public static RuntimePlatform platform { get; set; } = RuntimePlatform.WindowsPlayer;
+		public static RuntimePlatform platform { get; } = RuntimePlatform.WindowsPlayer;
 		public static string dataPath { get; } = Directory.CreateDirectory(Path.Combine(root, "Data")).FullName;
 		public static string persistentDataPath { get; } = Directory.CreateDirectory(Path.Combine(root, "Persistent")).FullName;
 		public static int targetFrameRate { get; set; } = -1;
@@ -74,15 +74,15 @@ namespace UnityEngine
 		static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
 		public static bool HasKey(string key) => prefs.ContainsKey(key);
 		public static void SetInt(string key, int value) => prefs[key] = value;
-		public static int GetInt(string key, int defaultValue = 0) => prefs.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
+		public static int GetInt(string key) => prefs.TryGetValue(key, out object v) && v is int i ? i : 0;
 		public static void SetFloat(string key, float value) => prefs[key] = value;
-		public static float GetFloat(string key, float defaultValue = 0) => prefs.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
+		public static float GetFloat(string key) => prefs.TryGetValue(key, out object v) && v is float f ? f : 0;
 		public static void SetString(string key, string value) => prefs[key] = value;
-		public static string GetString(string key, string defaultValue = "") => prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
+		public static string GetString(string key) => prefs.TryGetValue(key, out object v) && v is string s ? s : "";
 		public static void Save() { }
 	}
 
-	public enum LogType { Error, Assert, Warning, Log, Exception }
+	public enum LogType { Error, Warning, Log, Exception }
 	// To the console, and to the handler Application.RegisterLogCallback set.
 	public static class Debug
 	{
@@ -93,10 +93,8 @@ namespace UnityEngine
 			Application.logCallback?.Invoke(text, stackTrace, type);
 		}
 		public static void Log(object message) => Write(message?.ToString(), "", LogType.Log);
-		public static void Log(object message, Object context) => Log(message);
 		public static void LogWarning(object message) => Write(message?.ToString(), "", LogType.Warning);
 		public static void LogError(object message) => Write(message?.ToString(), "", LogType.Error);
-		public static void LogError(object message, Object context) => LogError(message);
 		public static void LogException(Exception exception) => Write(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "", LogType.Exception);
 	}
 
@@ -108,8 +106,8 @@ namespace UnityEngine
 		public static BlendWeights blendWeights { get; set; } = BlendWeights.FourBones;
 		public static AnisotropicFiltering anisotropicFiltering { get; set; } = AnisotropicFiltering.Enable;
 	}
-	public enum BlendWeights { OneBone = 1, TwoBones = 2, FourBones = 4 }
-	public enum AnisotropicFiltering { Disable, Enable, ForceEnable }
+	public enum BlendWeights { OneBone = 1, FourBones = 4 }
+	public enum AnisotropicFiltering { Disable, Enable }
 
 	public static class SystemInfo
 	{
@@ -133,35 +131,30 @@ namespace UnityEngine
 		public AndroidJavaClass(string className) : base(className) { }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 	public struct Touch
 	{
-		public int fingerId { get; set; }
-		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
-		public TouchPhase phase { get; set; }
+		public int fingerId { get; }
+		public Vector2 position { get; }
+		public Vector2 deltaPosition { get; }
+		public TouchPhase phase { get; }
 	}
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, A = 97, B = 98, F = 102, P = 112, T = 116, U = 117, V = 118, F5 = 286, UpArrow = 273, DownArrow = 274, Home = 278, LeftShift = 304, LeftAlt = 308 }
+	public enum KeyCode { Escape = 27, Space = 32, A = 97, B = 98, P = 112, T = 116, U = 117, V = 118, F5 = 286, UpArrow = 273, DownArrow = 274, Home = 278, LeftShift = 304, LeftAlt = 308 }
 
 	public static class Input
 	{
-		// Nothing is touched or pressed unless the host or a test says so here.
-		public static Touch[] touches { get; set; } = new Touch[0];
-		public static Vector3 mousePosition { get; set; }
-		public static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
-		public static readonly HashSet<int> buttonsHeld = new HashSet<int>();
-		static HashSet<KeyCode> lastKeys = new HashSet<KeyCode>();
-		static HashSet<int> lastButtons = new HashSet<int>();
-		internal static void EndFrame() { lastKeys = new HashSet<KeyCode>(keysHeld); lastButtons = new HashSet<int>(buttonsHeld); }
+		// Nothing is touched or pressed here.
+		public static Touch[] touches { get; } = new Touch[0];
+		public static Vector3 mousePosition { get; }
 
 		public static int touchCount => touches.Length;
 		public static Touch GetTouch(int index) => touches[index];
 		public static float GetAxis(string axisName) => 0;
-		public static bool GetKey(KeyCode key) => keysHeld.Contains(key);
-		public static bool GetKeyDown(KeyCode key) => keysHeld.Contains(key) && !lastKeys.Contains(key);
-		public static bool GetKeyUp(KeyCode key) => !keysHeld.Contains(key) && lastKeys.Contains(key);
-		public static bool GetMouseButton(int button) => buttonsHeld.Contains(button);
-		public static bool GetMouseButtonDown(int button) => buttonsHeld.Contains(button) && !lastButtons.Contains(button);
-		public static bool GetMouseButtonUp(int button) => !buttonsHeld.Contains(button) && lastButtons.Contains(button);
+		public static bool GetKey(KeyCode key) => false;
+		public static bool GetKeyDown(KeyCode key) => false;
+		public static bool GetKeyUp(KeyCode key) => false;
+		public static bool GetMouseButton(int button) => false;
+		public static bool GetMouseButtonDown(int button) => false;
+		public static bool GetMouseButtonUp(int button) => false;
 	}
 }

@@ -44,7 +44,7 @@ return function(f) return function(...) return check(f(...)) end end, err";
 		L = lua.Handle;
 	}
 
-	// Opens the bridge between C# and Lua. (uLua's Start also calls LuaBinder.Bind: it joins once LuaBinder builds.)
+	// Opens the bridge between C# and Lua.
 	public void Start()
 	{
 		lua.LoadString(bridge, "uLua");
@@ -61,7 +61,7 @@ return function(f) return function(...) return check(f(...)) end end, err";
 		return results(lua, top);
 	}
 
-	// Runs a Lua file from disk (LuaManager keeps the game's files from lua.data: reading them through getLuaBytes waits for LuaManager to build).
+	// Runs a Lua file from disk.
 	public object[] DoFile(string fileName)
 	{
 		int top = lua.GetTop();

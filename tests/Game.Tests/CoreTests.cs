@@ -61,6 +61,7 @@ namespace Game.Tests
                 gz.Write(text, 0, text.Length);
             }
             startLoginScene();
+            ConfigManager.getInstance().isInit = false;     // another test's start may have loaded the configs already
             ConfigManager.getInstance().init();             // LoadMpt(lang.data, loadLanConfigComplete) -> LanUtil.setData
             frames(3);
             Assert.Equal("核心测试", LanUtil.getValue("900001"));
