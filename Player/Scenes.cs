@@ -69,7 +69,7 @@ namespace Player
 			panel.AddComponent<ServerProxy>();
 		}
 
-		//the game: Game starts the facade and GameWorld, which finds the main camera, the UI corners and "mapClick"
+		//the game: Game starts the facade and GameWorld, which finds the main camera, the UI corners, "mapClick" and "window"
 		static void game()
 		{
 			GameObject camera = add(null, "Main Camera");
@@ -77,7 +77,7 @@ namespace Player
 			camera.AddComponent<Camera>();
 			camera.AddComponent<LoginAinmation2>();
 			GameObject ui = anchor(add(null, "UI Root (2D)"));
-			foreach (string corner in new[] { "topLeft", "topRight", "topMiddle", "bottomLeft", "bottomRight", "bottomMiddle", "mapClick" })
+			foreach (string corner in new[] { "topLeft", "topRight", "topMiddle", "bottomLeft", "bottomRight", "bottomMiddle", "mapClick", "window" })
 				add(ui, corner);
 			add(null, "Game").AddComponent<Game>();
 		}

@@ -5,7 +5,7 @@
 // it does not serve with the message the reply file names for it; every ByteCode frame and rpc call is logged.
 // On the same port it answers the client's http requests as its center and resource servers do: the server list
 // (ServerList) names this server; a file under /lyResources/ comes from the resource folder (a .data file gzipped, as
-// ConfigManager unpacks it); any other file (versions, res_path, art) is empty, as the project ships none.
+// ConfigManager unpacks it; a binary file X from its hex text X.hex); any other file (versions, res_path, art) is empty.
 // usage: GameServer [port (default 8001)] [reply file, # comments; lines "requestTypeId answerTypeId errorCode [bodyHex]"
 //        for ByteCode requests, "Identity.oper MessageName [bodyHex]" for rpc calls (body: the message as MessageLib writes it)]
 //        [resource folder (002_Assets/lyResources)]
@@ -16,6 +16,7 @@ using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using AssemblyCSharp;
 using msg;
@@ -216,7 +217,9 @@ class GameServer : ISocket
         string file = path.Split('?')[0];
         string[] under = file.Split("/lyResources/");
         byte[] body = Encoding.UTF8.GetBytes(path.Contains("/serverlist") ? "[{\"id\":1,\"name\":\"127.0.0.1:" + port + "\",\"status\":0,\"ip\":\"127.0.0.1\",\"port\":" + port + "}]" : "");
-        if (resources != null && under.Length > 1 && File.Exists(Path.Combine(resources, under[1]))) body = File.ReadAllBytes(Path.Combine(resources, under[1]));
+        string local = resources != null && under.Length > 1 ? Path.Combine(resources, under[1]) : null;
+        if (File.Exists(local)) body = File.ReadAllBytes(local);
+        else if (File.Exists(local + ".hex")) body = Convert.FromHexString(Regex.Replace(File.ReadAllText(local + ".hex"), "#.*|\\s", ""));
         if (file.EndsWith(".data"))
         {
             MemoryStream packed = new MemoryStream();

@@ -26,8 +26,8 @@ namespace Game.Tests
         {
             Dictionary<string, object> configs = (Dictionary<string, object>)typeof(ConfigManager).GetField("objDic", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ConfigManager.getInstance());
             configs["strong"] = MiniJSON.Json.Deserialize("{\"fightDes\":[],\"strongButton\":[],\"resource\":{},\"fightComment\":[]}");
-            configs["player_skill"] = MiniJSON.Json.Deserialize("{\"autoList\":{\"0\":[]},\"skillList\":{\"0\":{\"skill\":[],\"angerSkill\":[]}}}");
-            PlayerData.getInstance().parsePlayerData(new msg.HumanLoginInfo());
+            configs["player_skill"] = MiniJSON.Json.Deserialize("{\"autoList\":{\"1\":[]},\"skillList\":{\"1\":{\"skill\":[],\"angerSkill\":[]}},\"411109001\":{}}");
+            PlayerData.getInstance().parsePlayerData(new msg.HumanLoginInfo { baseInfo = { occ = 101 } });
         }
 
         static void frames(int n)

@@ -14,8 +14,9 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The start as a user goes through it: the Player's scenes, the stand-in server as a process on a free port,
-    // a login, a new character, the gate login, then a first request of the game scene and the answer the reply file names.
+    // The start as a user goes through it: the Player's scenes, the stand-in server as a process on a free port (with the
+    // project's resource folder), a login, a new character, the gate login, the game scene with its map, its first
+    // requests and the answer the reply file names for one of them.
     public class StartTests
     {
         class VipAnswer : Mediator
@@ -43,6 +44,7 @@ namespace Game.Tests
             try
             {
                 ServerConfig.localServer = "127.0.0.1:" + port;
+                new ConfigManager();   // none loaded yet, as in a new game process
                 Player.Scenes.start();
                 Assert.True(until(() => Player.Program.find("StartPanel/lblVersion")?.GetComponent<UILabel>().text.EndsWith(AssemblyCSharp.Version.SHOW_VERSION) == true));
                 Assert.True(until(() => GameObject.Find("LoginPanel/loginBtn") != null));
@@ -53,16 +55,17 @@ namespace Game.Tests
                 // no character yet: the create panel, with a name the server gave
                 Assert.True(until(() => Player.Program.find("rolePanel/Input")?.GetComponent<UIInput>().value.StartsWith("Hero") == true));
                 string name = Player.Program.find("rolePanel/Input").GetComponent<UIInput>().value;
+                Assert.True(until(() => ConfigManager.getInstance().inited));
                 Player.Program.run("click rolePanel/serverStart");
                 // created and chosen: the gate login (CGLogin.thirdLogin, CUHuman.getCharacter) gives the player's data
                 Assert.True(until(() => PlayerData.getInstance().data?.nickname == name));
                 lock (log) Assert.Contains("thirdLogin hero" + port + "/" + PlayerData.getInstance().data.roleId, log);
-                // the game scene's first requests come once its map is in (GameWorld.initPlayer): sent here as it sends them
-                AppFacade.getInstance().startUp();
+                // the game scene: once its map is in, GameWorld.initPlayer sends the first requests (sVipInfo among them)
+                Assert.True(until(() => GlobalVar.gameWorld != null));
                 VipAnswer mediator = new VipAnswer();
                 AppFacade.getInstance().RegisterMediator(mediator);
-                AppFacade.getInstance().SendNotification("sVipInfo");
                 Assert.True(until(() => mediator.heard));
+                Assert.True(GameWorld.isTileDataLoad);
                 Assert.Equal(1, VipInfoVO.getInstance().type);
                 lock (log) Assert.Contains("call C2URecharge.2", log);
             }
@@ -72,6 +75,8 @@ namespace Game.Tests
                 File.Delete(replies);
                 Application.levelBuilder = null;
                 Application.LoadLevel("");
+                UrlManager.serverRes = false;
+                new ConfigManager();
             }
         }
 
@@ -86,6 +91,7 @@ namespace Game.Tests
             start.ArgumentList.Add(Path.Combine(root, "stubs", "GameServer", "bin", configuration, "net10.0", "GameServer.dll"));
             start.ArgumentList.Add(port.ToString());
             start.ArgumentList.Add(replies);
+            start.ArgumentList.Add(Path.Combine(root, "002_Assets", "lyResources"));
             Process server = Process.Start(start);
             ManualResetEventSlim listening = new ManualResetEventSlim();
             server.OutputDataReceived += (s, e) =>

@@ -14,6 +14,7 @@ public class autoUpdateDll : MonoBehaviour
 
 	IEnumerator Start()
 	{
+		if (UrlManager.serverRes) yield break;   //UpdateApk goes to the login: no update
 		WWW www = new WWW(AutoUpdateUtil.getServerVersionPath() + UrlManager.getNewTime());
 		yield return www;
 		string[] lines = www.text.Replace("\r", "").Split('\n');
