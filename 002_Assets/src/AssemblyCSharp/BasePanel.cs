@@ -47,6 +47,21 @@ public class BasePanel : MonoBehaviour
 		transform.localPosition = new Vector3 (x, y, z);
 	}
 
+	//福利窗口的页: 层次基准取福利窗口的层
+	public void setPanels ()
+	{
+		depth = AssemblyCSharp.WelfareWindow.depth;
+	}
+
+	//挂到 p 下的 pos 处并马上建好界面 (之后 Initdata 就能填数据), 不再由 Start 重建
+	public void createUI (GameObject p, Vector3 pos)
+	{
+		transform.parent = p.transform;
+		transform.localPosition = pos;
+		OnStart ();
+		enabled = false;
+	}
+
 	public virtual void dispose ()
 	{
 		Destroy (gameObject);

@@ -1,79 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// 精彩活动 (1002/1003/1006/1007 类): 时间, 说明, 各档奖励
+/// 精彩活动 (1002/1003/1006/1007 类): 时间, 说明, 各档奖励 — WAPanel2 不带进度条
 /// </summary>
-public class WAPanel1 : MonoBehaviour {
+public class WAPanel1 : WAPanel2 {
 
-	private UIAtlasSimpleBg bgUp;
-	private UIAtlasSimpleBg bgDown;
-	private XScrollView scrollView;
-
-	private UILabel timeLabel;
-	private UILabel descLabel;
-	private XTableView awardTableView;
-
-	public int baseDepth = 2;
-
-	public void CreateSubviews() {
-		bgUp = UICreate.createUIAtlasSimpleBg(gameObject,UrlManager.ModuleAtlasPath("wonderActivity","wa_bg_1"),20,107,588,168,0);
-		bgUp.name = "BgUpSprite";
-		bgUp.depth = NGUITools.CalculateNextDepth(gameObject) + baseDepth;
-		bgUp.type = UISprite.Type.Sliced;
-
-		bgDown = UICreate.createUIAtlasSimpleBg(gameObject,UrlManager.ModuleAtlasPath("wonderActivity","wa_bg_2"),18,-103,580,252,0);
-		bgDown.name = "BgDownSprite";
-		bgDown.depth = NGUITools.CalculateNextDepth(gameObject) + baseDepth;
-		bgDown.type = UISprite.Type.Sliced;
-
-		scrollView = UICreate.create<XScrollView>(gameObject,20,107,0);
-		scrollView.CreateSubviews(558,140);
-		scrollView.name = "XScrollView";
-
-		timeLabel = UICreate.createBlackLabel(scrollView.gameObject,"",-262,52,100,30,20);
-		timeLabel.name = "TimeLabel";
-		timeLabel.depth = NGUITools.CalculateNextDepth(gameObject) + baseDepth;
-		timeLabel.fontSize = 19;
-
-		descLabel = UICreate.createBlackLabel(scrollView.gameObject,"",0,0,100,30,20);
-		descLabel.name = "DescLabel";
-		descLabel.depth = NGUITools.CalculateNextDepth(gameObject) + baseDepth;
-		descLabel.fontSize = 19;
-		descLabel.pivot = UIWidget.Pivot.TopLeft;
-		descLabel.spacingY = 4;
-		descLabel.overflowMethod = UILabel.Overflow.ResizeHeight;
-		descLabel.SetDimensions(531,86);
-		descLabel.transform.localPosition = new Vector3(-262,37);
-
-		awardTableView = UICreate.create<XTableView>(gameObject,17,-100,0);
-		awardTableView.name = "AwardTableView";
-		awardTableView.CreateSubviews<WAAwardCell>(570,242,88);
-	}
-
-	public void DestroySubviews() {
-		if (bgUp != null) {
-			bgUp.Clean();
-			bgUp = null;
-		}
-		if (bgDown != null) {
-			bgDown.Clean();
-			bgDown = null;
-		}
-		timeLabel = null;
-		descLabel = null;
-		awardTableView.DestroySubviews();
-	}
-
-	public void SetData() {
-		string timeStartString = TimeTransform.transSeconds9((long)WonderActivityUtil.startTick);
-		string timeEndString = TimeTransform.transSeconds9((long)WonderActivityUtil.stopTick);
-		timeLabel.text = string.Format(LanUtil.getValue(107200),timeStartString,timeEndString);
-
-		descLabel.text = string.Format(LanUtil.getValue(107201),WonderActivityUtil.themeVO.actContent);
-
-		scrollView.canDraggable = timeLabel.height + descLabel.height + 5 >= 140;
-
-		awardTableView.SetCellData(WonderActivityUtil.themeVO.awardList);
-		awardTableView.ResetPosition();
+	public new void CreateSubviews() {
+		base.CreateSubviews();
+		GetComponentInChildren<ProgressBar>().gameObject.SetActive(false);
 	}
 }

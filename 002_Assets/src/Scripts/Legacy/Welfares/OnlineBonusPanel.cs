@@ -15,21 +15,6 @@ namespace AssemblyCSharp
 			bg.SetDimensions(966, 440);
 		}
 
-		//页面的层次基准取福利窗口的层
-		public void setPanels ()
-		{
-			depth = WelfareWindow.depth;
-		}
-
-		//挂到 p 下的 pos 处并马上建好界面, 不再由 Start 重建
-		public void createUI (GameObject p, Vector3 pos)
-		{
-			transform.parent = p.transform;
-			transform.localPosition = pos;
-			OnStart ();
-			enabled = false;
-		}
-
 		public void Initdata ()
 		{
 			AppFacade.getInstance().SendNotification("sGetOnLineData");

@@ -29,31 +29,22 @@ namespace AssemblyCSharp
 			UICreate.createUISprite(this.gameObject, "btn6", 730, -380, onExp);
 		}
 
-		//页面的层次基准取福利窗口的层
-		public void setPanels ()
-		{
-			depth = WelfareWindow.depth;
-		}
-
-		//挂到 p 下的 pos 处并马上建好界面 (之后 Initdata 就能填数据), 不再由 Start 重建
-		public void createUI (GameObject p, Vector3 pos)
-		{
-			transform.parent = p.transform;
-			transform.localPosition = pos;
-			OnStart ();
-			enabled = false;
-		}
-
 		public void Initdata ()
 		{
+			fill (copperLabel, expLabel);
+		}
+
+		//两个标签填上祈愿的次数和花费 (祈愿窗口也用)
+		public static void fill (UILabel copperLabel, UILabel expLabel)
+		{
 			SupplicateInfo info = WelfareManager.GetInstance()._SupplicateInfo;
-			if (info == null) return;
+			if (info == null || copperLabel == null) return;
 			copperLabel.text = info.copper.copper + "\n" + info.copper.num + "/" + info.copper.total + "\n"
 				+ (info.copper.freeRemainTm <= 0 ? "0" : info.copper.gold.ToString());
 			expLabel.text = info.exp.exp + "\n" + info.exp.num + "/" + info.exp.total + "\n" + info.exp.gold;
 		}
 
-		private void onCopper (GameObject go)
+		public static void onCopper (GameObject go)
 		{
 			SupplicateInfo info = WelfareManager.GetInstance()._SupplicateInfo;
 			if (info == null || info.copper.num >= info.copper.total) return;
@@ -65,7 +56,7 @@ namespace AssemblyCSharp
 			AppFacade.getInstance().SendNotification("sSupCopper");
 		}
 
-		private void onExp (GameObject go)
+		public static void onExp (GameObject go)
 		{
 			SupplicateInfo info = WelfareManager.GetInstance()._SupplicateInfo;
 			if (info == null || info.exp.num >= info.exp.total) return;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using AssemblyCSharp;
-using msg;
 
 /// <summary>
 /// 祈愿窗口: 铜钱祈愿 (有免费时间) 和经验祈愿, 次数和花费来自 WelfareManager._SupplicateInfo
@@ -19,8 +18,8 @@ public class PrayWindow : Window
         AppFacade.getInstance().RegisterMediator(mediator);
         copperLabel = UICreate.createLabel(content, "", 40, -100, 300, 120, 20);
         expLabel = UICreate.createLabel(content, "", 380, -100, 300, 120, 20);
-        UICreate.createUISprite(content, "btn6", 180, -300, onCopper);
-        UICreate.createUISprite(content, "btn6", 520, -300, onExp);
+        UICreate.createUISprite(content, "btn6", 180, -300, PrayPanel.onCopper);
+        UICreate.createUISprite(content, "btn6", 520, -300, PrayPanel.onExp);
         Initdata();
         AppFacade.getInstance().SendNotification("sgetSupplicate");
     }
@@ -28,35 +27,7 @@ public class PrayWindow : Window
     /// <summary>祈愿信息到了</summary>
     public void Initdata()
     {
-        SupplicateInfo info = WelfareManager.GetInstance()._SupplicateInfo;
-        if (info == null || copperLabel == null) return;
-        copperLabel.text = info.copper.copper + "\n" + info.copper.num + "/" + info.copper.total + "\n"
-            + (info.copper.freeRemainTm <= 0 ? "0" : info.copper.gold.ToString());
-        expLabel.text = info.exp.exp + "\n" + info.exp.num + "/" + info.exp.total + "\n" + info.exp.gold;
-    }
-
-    private void onCopper(GameObject go)
-    {
-        SupplicateInfo info = WelfareManager.GetInstance()._SupplicateInfo;
-        if (info == null || info.copper.num >= info.copper.total) return;
-        if (info.copper.freeRemainTm > 0 && !MoneyConfig.isEnoughMoney(info.copper.gold, 3))
-        {
-            ChargePromptWindow.getInstance().ShowWindow(info.copper.gold);
-            return;
-        }
-        AppFacade.getInstance().SendNotification("sSupCopper");
-    }
-
-    private void onExp(GameObject go)
-    {
-        SupplicateInfo info = WelfareManager.GetInstance()._SupplicateInfo;
-        if (info == null || info.exp.num >= info.exp.total) return;
-        if (!MoneyConfig.isEnoughMoney(info.exp.gold, 3))
-        {
-            ChargePromptWindow.getInstance().ShowWindow(info.exp.gold);
-            return;
-        }
-        AppFacade.getInstance().SendNotification("sSupExp");
+        PrayPanel.fill(copperLabel, expLabel);
     }
 
     /// <summary>祈愿成功的特效: 1 铜钱, 2 经验</summary>
