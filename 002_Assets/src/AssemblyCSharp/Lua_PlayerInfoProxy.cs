@@ -19,6 +19,10 @@ namespace AssemblyCSharp
         public PlayerInfoProxy()
             : base(NAME)
         {
+            con = ConnectionManager.getConnection("default");
+            MsgUtil.addEventListener("50400600", rGetPlayerPropertyInfo);
+            MsgUtil.addEventListener("51400650", rEquipDetail);
+            MsgUtil.addEventListener("51400335", rGetRandomName);
             RPCC2mScene = rpc.ObjectMgr.getRegisterBy("C2mScene") as idlrpc.RPCC2mScene;
             RPCC2mScene.requesCombatAttr_response = rCombatAttr;
 

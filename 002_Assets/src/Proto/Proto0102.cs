@@ -1,6 +1,6 @@
 // The Proto messages of family 0102 (1… requests): the requests of the modules whose numbers the source does not carry
 // (upgrade equip 01, faction fighting 02, cornucopia 03, dragon road 04, boss 05, faction war 06, sacrifice 07,
-// talisman upgrade 08, talisman soul 09); members as their proxies send them
+// talisman upgrade 08, talisman soul 09); members as their proxies send them; the answers (5…) as their proxies read them
 using AssemblyCSharp;
 using ProtoBuf;
 
@@ -29,6 +29,13 @@ namespace Proto
 	{
 		[ProtoMember(1)] public string uuid;
 		public int getTypeId() { return 10102104; }
+	}
+
+	[ProtoContract]
+	public class Proto50102102 : ICmd
+	{
+		[ProtoMember(1)] public int aim_item_id;
+		public int getTypeId() { return 50102102; }
 	}
 
 	[ProtoContract]

@@ -44,6 +44,9 @@ namespace AssemblyCSharp
 				case "S_jiziExchange":
 					this.proxy.SjiziExchange(int.Parse(body.ToString()));
 					break;
+				case "sClickActivity":
+					ActivityUtil.openActivity(body.ToString());
+					break;
 				case "sGetActivityList":
 					this.proxy.sGetActivityIdList();
 					break;

@@ -15,6 +15,7 @@ public class UpgradeEquipProxy : Proxy
 	public UpgradeEquipProxy() : base(NAME)
 	{
 		con = ConnectionManager.getConnection("default");
+		MsgUtil.addEventListener("50102102", rUpgradeEquip);
 	}
 
 	public void sGetUpgradeEquipInfo()
@@ -32,6 +33,15 @@ public class UpgradeEquipProxy : Proxy
 		vo.uuid = Convert.ToString(body["uuid"]);
 		vo.auto_buy = Convert.ToInt32(body["autoBuy"]);
 		con.sendMsg<Proto10102102>(vo);
+	}
+
+	private void rUpgradeEquip(object bc)
+	{
+		if ((bc as ByteCode).getErrorCode() == 0)
+		{
+			Proto50102102 data = MsgUtil.unSerialize((bc as ByteCode).getBody(), typeof(Proto50102102)) as Proto50102102;
+			SendNotification("rUpgradeEquip", data.aim_item_id);
+		}
 	}
 
 	//body: 装备的 uuid

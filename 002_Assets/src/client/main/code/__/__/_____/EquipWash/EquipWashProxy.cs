@@ -29,6 +29,9 @@ namespace AssemblyCSharp
 
             RPCU2CEquip = rpc.ObjectMgr.getRegisterBy("U2CEquip") as idlrpc.RPCU2CEquip;
             RPCU2CEquip.updateXilian = new idlrpc.RPCU2CEquip.updateXilianHandler(updateXilian);
+            MsgUtil.addEventListener("51400620", rEquipWashInfo);
+            MsgUtil.addEventListener("51400619", rWashEquip);
+            MsgUtil.addEventListener("51400621", rEquipWashSave);
         }
 
         public void SequipXilian(object equipXilian)
