@@ -1,13 +1,14 @@
 // Stand-in for the game's login and game servers (not part of the client): one console program on 127.0.0.1.
 // It speaks the client's framing: rpc packets as Connection.rpcWrite frames them, ByteCode frames as ByteCodeFrame does.
 // Login RPCs (C2LLogin, CGLogin, CUHuman.getCharacter) are answered from what the client sent; the characters created
-// are kept. A ByteCode request is answered with the frames the reply file names for its type id, a call of an object
-// it does not serve with the message the reply file names for it; every ByteCode frame and rpc call is logged.
+// are kept; C2UTrade.requestKey names this server as the trade server. Any other call is answered with the message
+// the replies name for it, and after a call or a ByteCode request the server sends what the replies name for it:
+// ByteCode frames and calls of the client's own objects (U2C…), as the real server pushes. Every ByteCode frame and
+// rpc call is logged.
 // On the same port it answers the client's http requests as its center and resource servers do: the server list
 // (ServerList) names this server; a file under /lyResources/ comes from the resource folder (a .data file gzipped, as
 // ConfigManager unpacks it; a binary file X from its hex text X.hex); any other file (versions, res_path, art) is empty.
-// usage: GameServer [port (default 8001)] [reply file, # comments; lines "requestTypeId answerTypeId errorCode [bodyHex]"
-//        for ByteCode requests, "Identity.oper MessageName [bodyHex]" for rpc calls (body: the message as MessageLib writes it)]
+// usage: GameServer [port (default 8001)] [replies: a folder (every file in it) or a file, see readReplies and the README]
 //        [resource folder (002_Assets/lyResources)]
 using System;
 using System.Collections.Generic;
@@ -16,6 +17,7 @@ using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Threading;
 using AssemblyCSharp;
@@ -25,7 +27,7 @@ using rpc;
 class GameServer : ISocket
 {
     static readonly object turn = new object();
-    static readonly Dictionary<int, List<byte[]>> replies = new Dictionary<int, List<byte[]>>();
+    static readonly Dictionary<string, List<object>> pushes = new Dictionary<string, List<object>>();   //ByteCode frames, Calls
     static readonly Dictionary<string, ProtoMessage> answers = new Dictionary<string, ProtoMessage>();
     static readonly Dictionary<string, List<CharactorInfo>> characters = new Dictionary<string, List<CharactorInfo>>();
     static int port, nextObjId = 1000;
@@ -63,33 +65,75 @@ class GameServer : ISocket
         }
     }
 
-    static void readReplies(string file)
+    //the replies, a line each ("trigger what", # comments): the trigger is an rpc call (Identity.oper) or a ByteCode
+    //request (its type id); what is sent for it is
+    //  MessageName body               the call's answer
+    //  U2CXxx.oper MessageName body   a call of the client's object, after the answer
+    //  typeId errorCode body          a ByteCode frame, after the answer (its body a Proto<typeId> message)
+    //where a body is the message's fields as JSON ({"type":1,"list":[{…}]}) or as hex (as the game writes it), or empty
+    static void readReplies(string path)
     {
-        foreach (string line in File.ReadAllLines(file))
-        {
-            string[] p = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-            bool rpcCall = p.Length > 0 && p[0].Contains('.');
-            if (p.Length < (rpcCall ? 2 : 3) || p[0].StartsWith("#")) continue;
-            byte[] hex = Convert.FromHexString(p.Length > (rpcCall ? 2 : 3) ? p[p.Length - 1] : "");
-            if (rpcCall)
+        string[] files = Directory.Exists(path) ? Directory.GetFiles(path) : new[] { path };
+        Array.Sort(files, StringComparer.Ordinal);
+        foreach (string file in files)
+            foreach (string line in File.ReadAllLines(file))
             {
-                ByteArray body = new ByteArray(1);
-                body.writeBytes(hex, hex.Length);
-                answers[p[0]] = Protocol.parseFromArray(p[1], body);
-                continue;
+                string[] p = line.Trim().Split(new[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
+                if (p.Length < 2 || p[0].StartsWith("#")) continue;
+                string[] w = p[1].Split(new[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                string body = w.Length > 2 ? w[2].Trim() : "";
+                if (char.IsDigit(w[0][0]))
+                    push(p[0], ByteCodeFrame.encode(int.Parse(w[0]), int.Parse(w[1]), bytes(typeof(ICmd).Assembly.GetType("Proto.Proto" + w[0]), body)));
+                else if (w[0].Contains('.'))
+                    push(p[0], new Call { identity = w[0].Split('.')[0], oper = int.Parse(w[0].Split('.')[1]), msg = message(w[1], body) });
+                else answers[p[0]] = message(w[0], p[1].Substring(w[0].Length).Trim());
             }
-            int on = int.Parse(p[0]);
-            if (!replies.ContainsKey(on)) replies[on] = new List<byte[]>();
-            replies[on].Add(ByteCodeFrame.encode(int.Parse(p[1]), int.Parse(p[2]), hex));
-        }
+    }
+
+    static void push(string trigger, object what)
+    {
+        if (!pushes.ContainsKey(trigger)) pushes[trigger] = new List<object>();
+        pushes[trigger].Add(what);
+    }
+
+    static readonly JsonSerializerOptions fields = new JsonSerializerOptions { IncludeFields = true };
+
+    //a message of MessageLib by its name (the class the game's ProtoFactory makes), from its fields or hex
+    static ProtoMessage message(string name, string body)
+    {
+        if (body.StartsWith("{")) return (ProtoMessage)JsonSerializer.Deserialize(body, ProtoFactory.Instance().create_instance(name).GetType(), fields);
+        byte[] hex = Convert.FromHexString(Regex.Replace(body, "\\s", ""));
+        ByteArray buf = new ByteArray(1);
+        buf.writeBytes(hex, hex.Length);
+        return Protocol.parseFromArray(name, buf);
+    }
+
+    //a ByteCode body: a Proto message from its fields, written with protobuf-net as MsgUtil does, or hex
+    static byte[] bytes(Type proto, string body)
+    {
+        if (!body.StartsWith("{")) return Convert.FromHexString(Regex.Replace(body, "\\s", ""));
+        MemoryStream stream = new MemoryStream();
+        ProtoBuf.Serializer.NonGeneric.Serialize(stream, JsonSerializer.Deserialize(body, proto, fields));
+        return stream.ToArray();
     }
 
     //the server side of the login objects: a remote handler for each operation the client calls
+    //(its other operations, up to the last one the replies name, are answered as the replies say)
     class Served : RpcObject
     {
-        public Served(string id) { identity = id; ObjectMgr.registerObject(id, this, null); }
-        public Served on(int oper, RemoteHandler remote) { insert(oper, new OperInfo(null, remote)); return this; }
+        readonly List<int> own = new List<int>();
+        public Served(string id) { identity = id; ObjectMgr.registerObject(id, this, null); served.Add(this); }
+        public Served on(int oper, RemoteHandler remote) { own.Add(oper); insert(oper, new OperInfo(null, remote)); return this; }
+        public void replied(int last)
+        {
+            for (int oper = 0; oper <= last; oper++)
+            {
+                Call call = new Call { identity = identity, oper = oper };
+                if (!own.Contains(oper)) insert(oper, new OperInfo(null, (c, b) => new Unserved().handleCall(c, call, null) == HANDLERETURN.handleOk ? 0 : 4));
+            }
+        }
     }
+    static readonly List<Served> served = new List<Served>();
 
     //the calls of objects this server does not serve: answered with the reply file's message, if it names one
     class Unserved : ILuaRpc
@@ -119,6 +163,10 @@ class GameServer : ISocket
         new Served("CGLogin").on(0, (c, b) => answer(c, Protocol.parseFromArray("SysTime", b)))
             .on(1, (c, b) => of(c).thirdLogin(c, (LoginThird)Protocol.parseFromArray("LoginThird", b)));
         new Served("CUHuman").on(0, (c, b) => of(c).getCharacter(c));
+        new Served("C2UTrade").on(0, (c, b) => answer(c, new TradeLogin { ip = "127.0.0.1", port = port, key = of(c).account }));
+        foreach (Served s in served)
+            foreach (string call in answers.Keys)
+                if (call.StartsWith(s.identity + ".")) s.replied(int.Parse(call.Substring(s.identity.Length + 1)));
     }
 
     static readonly Dictionary<Session, GameServer> clients = new Dictionary<Session, GameServer>();
@@ -233,26 +281,34 @@ class GameServer : ISocket
     void handle(byte[] packet)
     {
         ByteCode bc = ByteCodeFrame.decode(packet);
+        string trigger;
         if (bc == null)
         {
             ByteArray call = new ByteArray(1);
             call.writeBytes(packet, packet.Length);
             call.readShort();
+            trigger = "";
             if (call.readByte() == MessageType.MessageTypeCall)
             {
                 call.readInt();   //the call's context id
-                Console.WriteLine("call " + call.readString(call.readByte()) + "." + call.readShort());
+                trigger = call.readString(call.readByte()) + "." + call.readShort();
+                Console.WriteLine("call " + trigger);
             }
             ByteArray ba = new ByteArray(1);
             ba.writeBytes(packet, packet.Length);
             NetInfo info = new NetInfo { netNumber = ba.readShort() };
             Operator.handlePacket(session, info, ba);
-            return;
         }
-        Console.WriteLine("frame " + bc.getTypeId() + " " + Convert.ToHexString(bc.getBody()));
-        List<byte[]> frames;
-        if (replies.TryGetValue(bc.getTypeId(), out frames))
-            foreach (byte[] frame in frames) socket.Send(frame);
+        else
+        {
+            trigger = bc.getTypeId().ToString();
+            Console.WriteLine("frame " + trigger + " " + Convert.ToHexString(bc.getBody()));
+        }
+        List<object> sent;
+        if (pushes.TryGetValue(trigger, out sent))
+            foreach (object what in sent)
+                if (what is Call call) Operator.invokeAsync(new Context { session = session, netInfo = new NetInfo() }, call, null);
+                else socket.Send((byte[])what);
     }
 
     public int rpcWrite(NetInfo netInfo, ByteArray buf)

@@ -98,7 +98,7 @@ namespace Game.Tests
             ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
             start.ArgumentList.Add(Path.Combine(root(), "stubs", "GameServer", "bin", configuration, "net10.0", "GameServer.dll"));
             start.ArgumentList.Add(port.ToString());
-            start.ArgumentList.Add(Path.Combine(root(), "stubs", "GameServer", "replies.txt"));
+            start.ArgumentList.Add(Path.Combine(root(), "stubs", "GameServer", "replies"));
             start.ArgumentList.Add(Path.Combine(root(), "002_Assets", "lyResources"));
             Process p = Process.Start(start);
             ManualResetEventSlim listening = new ManualResetEventSlim();
