@@ -28,7 +28,7 @@ class GameServer : ISocket
 {
     static readonly object turn = new object();
     static readonly Dictionary<string, List<object>> pushes = new Dictionary<string, List<object>>();   //ByteCode frames, Calls
-    static readonly Dictionary<string, ProtoMessage> answers = new Dictionary<string, ProtoMessage>();
+    static readonly Dictionary<string, List<ProtoMessage>> answers = new Dictionary<string, List<ProtoMessage>>();
     static readonly Dictionary<string, List<CharactorInfo>> characters = new Dictionary<string, List<CharactorInfo>>();
     static int port, nextObjId = 1000;
     static string resources;
@@ -38,6 +38,7 @@ class GameServer : ISocket
     readonly Session session;
     string account = "";
     CharactorInfo chosen;
+    readonly Dictionary<string, int> asked = new Dictionary<string, int>();   //how often each call was answered
 
     public RpcBridging rpcBridging { get; } = new RpcBridging();
     public int rpcId { get; }
@@ -67,7 +68,7 @@ class GameServer : ISocket
 
     //the replies, a line each ("trigger what", # comments): the trigger is an rpc call (Identity.oper) or a ByteCode
     //request (its type id); what is sent for it is
-    //  MessageName body               the call's answer
+    //  MessageName body               the call's answer (several: given in turn, the last to every later call)
     //  U2CXxx.oper MessageName body   a call of the client's object, after the answer
     //  typeId errorCode body          a ByteCode frame, after the answer (its body a Proto<typeId> message)
     //where a body is the message's fields as JSON ({"type":1,"list":[{…}]}) or as hex (as the game writes it), or empty
@@ -86,7 +87,11 @@ class GameServer : ISocket
                     push(p[0], ByteCodeFrame.encode(int.Parse(w[0]), int.Parse(w[1]), bytes(typeof(ICmd).Assembly.GetType("Proto.Proto" + w[0]), body)));
                 else if (w[0].Contains('.'))
                     push(p[0], new Call { identity = w[0].Split('.')[0], oper = int.Parse(w[0].Split('.')[1]), msg = message(w[1], body) });
-                else answers[p[0]] = message(w[0], p[1].Substring(w[0].Length).Trim());
+                else
+                {
+                    if (!answers.ContainsKey(p[0])) answers[p[0]] = new List<ProtoMessage>();
+                    answers[p[0]].Add(message(w[0], p[1].Substring(w[0].Length).Trim()));
+                }
             }
     }
 
@@ -140,9 +145,12 @@ class GameServer : ISocket
     {
         public int handleCall(Context cont, Call call, byte[] buf)
         {
-            ProtoMessage m;
-            if (!answers.TryGetValue(call.identity + "." + call.oper, out m)) return HANDLERETURN.handleNotExist;
-            Operator.responseAsync(cont, m);
+            List<ProtoMessage> m;
+            string name = call.identity + "." + call.oper;
+            if (!answers.TryGetValue(name, out m)) return HANDLERETURN.handleNotExist;
+            Dictionary<string, int> asked = clients[cont.session].asked;
+            asked[name] = asked.GetValueOrDefault(name) + 1;
+            Operator.responseAsync(cont, m[Math.Min(asked[name], m.Count) - 1]);
             return HANDLERETURN.handleOk;
         }
         public int handleCallBack(Context cont, byte[] buf) { return HANDLERETURN.handleNotExist; }
@@ -223,9 +231,10 @@ class GameServer : ISocket
         return answer(c, new LoginThirdR { code = chosen == null ? 1 : 0, objId = chosen == null ? 0 : chosen.objId });
     }
 
+    //the character chosen, on what the replies give for CUHuman.0 (skills …)
     int getCharacter(Context c)
     {
-        HumanLoginInfo info = new HumanLoginInfo();
+        HumanLoginInfo info = answers.TryGetValue("CUHuman.0", out List<ProtoMessage> m) ? (HumanLoginInfo)m[0] : new HumanLoginInfo();
         info.baseInfo.objId = chosen.objId;
         info.baseInfo.name = chosen.name;
         info.baseInfo.occ = chosen.occ;
