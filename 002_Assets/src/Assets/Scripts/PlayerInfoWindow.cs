@@ -114,6 +114,7 @@ public class PlayerInfoWindow : Window
         btnDesc.name = "BtnDesc";
         btnDesc.setDepth(5);
         btnDesc.onClick = OnBtnClick;
+        UICreate.createCustomInlayButton(panelProperty, "BtnAddProperty", "btnsmall_add", "click_Mask", "", 85, 0, OnBtnClick, "MyUISettings").setDepth(5);
 
         UISprite bgFight = UICreate.createUISprite(panelProperty, "jianbian_zhanli", -487, 56);
         bgFight.SetDimensions(290, 60);

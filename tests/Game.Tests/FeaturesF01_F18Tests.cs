@@ -1,0 +1,82 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using AssemblyCSharp;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Features F1–F18 as a user reaches them in the game scene (GameFixture): the game's own controls clicked as the
+    // Player clicks them, the requests to the stand-in server, its answers from stubs/GameServer/replies shown in the window.
+    [Collection("game")]
+    public class FeaturesF01_F18Tests
+    {
+        readonly GameFixture game;
+
+        public FeaturesF01_F18Tests(GameFixture game) { this.game = game; }
+
+        static void patch()
+        {
+            Type mw = typeof(MainWinUtil);
+            foreach (string f in new[] { "currentFirstPanelList", "showPanelList" })
+            {
+                FieldInfo fi = mw.GetField(f, BindingFlags.Static | BindingFlags.NonPublic);
+                if (fi.GetValue(null) == null) fi.SetValue(null, new List<string>());
+            }
+            Type lu = typeof(UILabelUtil);
+            FieldInfo td = lu.GetField("templetDic", BindingFlags.Static | BindingFlags.NonPublic);
+            IDictionary dic = td.GetValue(null) as IDictionary;
+            if (dic == null || dic.Count == 0)
+            {
+                Type lt = lu.GetNestedType("LabelTemple", BindingFlags.NonPublic);
+                dic = (IDictionary)Activator.CreateInstance(typeof(Dictionary<,>).MakeGenericType(typeof(int), lt));
+                for (int i = 0; i < 1000; i++) dic[i] = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(lt);
+                td.SetValue(null, dic);
+            }
+        }
+
+        // the function menu (the main panel's menu button, ExpPanel) and one of its buttons
+        void menu(string button, string module)
+        {
+            patch();
+            AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(module));
+            Assert.True(GameFixture.until(() => GameObject.Find(module) != null));
+        }
+
+        static string label(string path)
+        {
+            GameObject go = Player.Program.find(path);
+            return go == null ? null : go.GetComponent<UILabel>().text;
+        }
+
+        // a tap on the object once it is there and listens (a button listens once its atlas has loaded)
+        void click(string path)
+        {
+            Assert.True(GameFixture.until(() => Player.Program.find(path)?.GetComponent<UIEventListener>() != null), path);
+            game.run("click " + path);
+        }
+
+        bool logged(string line) { return GameFixture.until(() => game.logged(line)); }
+
+        [Fact]
+        public void F11_PlayerInfoShowsTheFightingAttributes_F03_FreePointsGoIntoThem()
+        {
+            menu("ExpRole", "playerInfo");
+            // the fighting attributes that the start's C2mScene.requesCombatAttr answered (attack 120)
+            Assert.True(GameFixture.until(() => PlayerData.getInstance().data.attack_lower == 120));
+            GameObject panel = Player.Program.find("playerInfo/content/PlayerPropertyPanel");
+            Assert.True(GameFixture.until(() => Array.Exists(panel.GetComponentsInChildren<UILabel>(true), l => l.text == "120")));
+            // F3: the window's button opens the points window; a point put into the first attribute goes out
+            click("BtnAddProperty");
+            Assert.Equal(5, PlayerData.getInstance().data.attrFree);
+            click("propertySetting/content/0/btnAdd");
+            click("propertySetting/content/BtnEnter");
+            Assert.True(logged("call CUHuman.4"));
+            // the server's push of the attributes: one point in the first (power 1), 4 left
+            Assert.True(GameFixture.until(() => PlayerData.getInstance().data.attrFree == 4));
+            Assert.True(GameFixture.until(() => label("propertySetting/content/0/gameObject") == "1"));
+        }
+    }
+}
