@@ -58,6 +58,14 @@ namespace Game.Tests
             game.run("click " + path);
         }
 
+        // a label somewhere on the screen with this text
+        static bool shows(string text)
+        {
+            foreach (GameObject g in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+                if (g.GetComponent<UILabel>()?.text == text) return true;
+            return false;
+        }
+
         bool logged(string line) { return GameFixture.until(() => game.logged(line)); }
 
         [Fact]
@@ -77,6 +85,20 @@ namespace Game.Tests
             // the server's push of the attributes: one point in the first (power 1), 4 left
             Assert.True(GameFixture.until(() => PlayerData.getInstance().data.attrFree == 4));
             Assert.True(GameFixture.until(() => label("propertySetting/content/0/gameObject") == "1"));
+        }
+
+        [Fact]
+        public void F14_MallShowsTheStoreAndBuysAGoods()
+        {
+            menu("", "Mall");
+            // the store of C2UMall.getStore: one goods at 10 diamonds
+            string cell = "Mall/content/dragList/content/myDragScrollList/UIGrid/cell000";
+            Assert.True(GameFixture.until(() => label(cell + "/itemPriceText") == "[1e1e1e]10"));
+            click(cell + "/btn3");
+            click("BuyWindow/content/btn3");
+            Assert.True(logged("call C2UMall.1"));
+            // its answer (code 0): the window says the goods was bought
+            Assert.True(GameFixture.until(() => shows("100104")));
         }
     }
 }
