@@ -69,14 +69,17 @@ namespace Player
 			panel.AddComponent<ServerProxy>();
 		}
 
-		//the game: Game starts the facade and GameWorld, which finds the main camera, the UI corners, "mapClick" and "window"
+		//the game: Game starts the facade and GameWorld, which finds the main camera, the UI corners, "mapClick" and "window";
+		//the windows size themselves on the UIRoot
 		static void game()
 		{
 			GameObject camera = add(null, "Main Camera");
 			camera.tag = "MainCamera";
 			camera.AddComponent<Camera>();
 			camera.AddComponent<LoginAinmation2>();
-			GameObject ui = anchor(add(null, "UI Root (2D)"));
+			GameObject root = add(null, "UI Root (2D)");
+			root.AddComponent<UIRoot>();
+			GameObject ui = anchor(root);
 			foreach (string corner in new[] { "topLeft", "topRight", "topMiddle", "bottomLeft", "bottomRight", "bottomMiddle", "mapClick", "window" })
 				add(ui, corner);
 			add(null, "Game").AddComponent<Game>();

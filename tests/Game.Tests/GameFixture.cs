@@ -83,7 +83,7 @@ namespace Game.Tests
             new ConfigManager();
         }
 
-        static string root()
+        internal static string root()
         {
             string dir = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "Game.sln"))) dir = Path.GetDirectoryName(dir);

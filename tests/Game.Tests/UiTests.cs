@@ -35,7 +35,7 @@ namespace Game.Tests
 		static TcpListener gameServer;
 
 		// What the game has loaded before a window opens: the atlases UICreate looks sprites up in, the label
-		// styles createLabelType reads (labelTemple config), the texts, the login scene that drives the frame timers,
+		// styles createLabelType reads (the labelTemple config the game ships), the texts, the login scene that drives the frame timers,
 		// and the login: connected to the game server (a request on no connection tears the timers down for a re-login),
 		// the player set, the facade started.
 		static void gameLoaded()
@@ -44,7 +44,7 @@ namespace Game.Tests
 			MyUISettings.atlas2 = MyUISettings.atlas3 = MyUISettings.atlas4 = MyUISettings.atlas;
 			MemoryStream ms = new MemoryStream();
 			using (GZipStream gz = new GZipStream(ms, CompressionLevel.Optimal))
-				gz.Write(Encoding.UTF8.GetBytes("[{\"id\":101,\"color\":\"ffffff\"},{\"id\":107,\"color\":\"c8b496\"},{\"id\":127,\"color\":\"ffe600\"}]"));
+				gz.Write(File.ReadAllBytes(Path.Combine(GameFixture.root(), "002_Assets", "lyResources", "configs", "labelTemple.data")));
 			FieldInfo files = typeof(ConfigManager).GetField("objDic", BindingFlags.NonPublic | BindingFlags.Instance);
 			((Dictionary<string, object>)files.GetValue(ConfigManager.getInstance()))["labelTemple"] = ms.ToArray();
 			typeof(UILabelUtil).GetField("templetDic", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
