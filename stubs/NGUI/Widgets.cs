@@ -182,11 +182,11 @@ public class UISpriteData
 	public int borderLeft, borderRight, borderTop, borderBottom;
 }
 
-// An atlas: named sprites on one texture (the project ships no art: a loaded atlas is a blank one, with a blank material).
+// An atlas: named sprites on one texture (the project ships no art: a loaded atlas is a blank one: a blank texture, no sprites).
 public class UIAtlas : MonoBehaviour
 {
 	public List<UISpriteData> spriteList = new List<UISpriteData>();
-	public Material spriteMaterial = new Material(Shader.Find("Unlit/Transparent Colored"));
+	public Material spriteMaterial = new Material(Shader.Find("Unlit/Transparent Colored")) { mainTexture = new Texture2D() };
 	public Texture texture { get { return spriteMaterial != null ? spriteMaterial.mainTexture : null; } }
 
 	public UISpriteData GetSprite(string name)

@@ -1,3 +1,4 @@
+using System.Linq;
 using AssemblyCSharp;
 using msg;
 using UnityEngine;
@@ -46,6 +47,18 @@ namespace Game.Tests
 			AppFacade.getInstance().SendNotification("sIsHaveLoginGift");
 			Assert.True(GameFixture.until(() => LoginGiftDataCenter.showIcon));
 			Assert.True(game.logged("frame 11400119 "));
+		}
+
+		// the dungeon list builds itself once its atlas is in (served empty: a blank one), then asks for its list
+		[Fact]
+		public void AWindowWhoseAtlasIsServedEmptyOpensWithBlankSprites()
+		{
+			if (MainWinUtil.fullScreenWidth == 1f) new MainWinUtil();   // what MainPanel (made by Lua) does first
+			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("fuBenList", 0, 1));
+			Assert.True(GameFixture.until(() => game.logged("frame 10400918 ")));
+			Assert.True(game.logged("get /lyResources/uiatlas/fubenAtlas.web"));
+			UISprite newbg = Player.Program.find("fuBenList").GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "newbg");
+			Assert.Null(newbg.GetAtlasSprite());
 		}
 	}
 }
