@@ -25,16 +25,6 @@ namespace Game.Tests
                 FieldInfo fi = mw.GetField(f, BindingFlags.Static | BindingFlags.NonPublic);
                 if (fi.GetValue(null) == null) fi.SetValue(null, new List<string>());
             }
-            Type lu = typeof(UILabelUtil);
-            FieldInfo td = lu.GetField("templetDic", BindingFlags.Static | BindingFlags.NonPublic);
-            IDictionary dic = td.GetValue(null) as IDictionary;
-            if (dic == null || dic.Count == 0)
-            {
-                Type lt = lu.GetNestedType("LabelTemple", BindingFlags.NonPublic);
-                dic = (IDictionary)Activator.CreateInstance(typeof(Dictionary<,>).MakeGenericType(typeof(int), lt));
-                for (int i = 0; i < 1000; i++) dic[i] = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(lt);
-                td.SetValue(null, dic);
-            }
         }
 
         // the function menu (the main panel's menu button, ExpPanel) and one of its buttons
@@ -74,7 +64,8 @@ namespace Game.Tests
             menu("ExpRole", "playerInfo");
             // the fighting attributes that the start's C2mScene.requesCombatAttr answered (attack 120)
             Assert.True(GameFixture.until(() => PlayerData.getInstance().data.attack_lower == 120));
-            GameObject panel = Player.Program.find("playerInfo/content/PlayerPropertyPanel");
+            GameObject panel = null;
+            Assert.True(GameFixture.until(() => (panel = Player.Program.find("playerInfo/content/PlayerPropertyPanel")) != null));
             Assert.True(GameFixture.until(() => Array.Exists(panel.GetComponentsInChildren<UILabel>(true), l => l.text == "120")));
             // F3: the window's button opens the points window; a point put into the first attribute goes out
             click("BtnAddProperty");
@@ -84,7 +75,7 @@ namespace Game.Tests
             Assert.True(logged("call CUHuman.4"));
             // the server's push of the attributes: one point in the first (power 1), 4 left
             Assert.True(GameFixture.until(() => PlayerData.getInstance().data.attrFree == 4));
-            Assert.True(GameFixture.until(() => label("propertySetting/content/0/gameObject") == "1"));
+            Assert.True(GameFixture.until(() => Array.Exists(Player.Program.find("propertySetting/content/0").GetComponentsInChildren<UILabel>(true), l => l.text == "1")));
         }
 
         [Fact]
@@ -96,9 +87,9 @@ namespace Game.Tests
             Assert.True(GameFixture.until(() => label(cell + "/itemPriceText") == "[1e1e1e]10"));
             click(cell + "/btn3");
             click("BuyWindow/content/btn3");
-            Assert.True(logged("call C2UMall.1"));
-            // its answer (code 0): the window says the goods was bought
+            // the purchase (C2UMall.buyGoods) and its answer (code 0): the window says the goods was bought
             Assert.True(GameFixture.until(() => shows("100104")));
+            Assert.True(game.logged("call C2UMall.1"));
         }
     }
 }
