@@ -69,7 +69,8 @@ namespace Player
 			panel.AddComponent<ServerProxy>();
 		}
 
-		//the game: Game starts the facade and GameWorld, which finds the main camera, the UI corners, "mapClick" and "window"
+		//the game: GameLoader runs Lua (lua.data) once the configs are in, then starts the facade and GameWorld, which finds
+		//the main camera, the UI corners, "mapClick" and "window"; the models go under "Thing"; Game reads the main connection
 		static void game()
 		{
 			GameObject camera = add(null, "Main Camera");
@@ -79,7 +80,10 @@ namespace Player
 			GameObject ui = anchor(add(null, "UI Root (2D)"));
 			foreach (string corner in new[] { "topLeft", "topRight", "topMiddle", "bottomLeft", "bottomRight", "bottomMiddle", "mapClick", "window" })
 				add(ui, corner);
-			add(null, "Game").AddComponent<Game>();
+			add(null, "Thing");
+			GameObject game = add(null, "Game");
+			game.AddComponent<GameLoader>();
+			game.AddComponent<Game>();
 		}
 
 		//a "Camera" with its "Anchor" (under root when there is one); gives the anchor

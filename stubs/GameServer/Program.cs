@@ -5,7 +5,8 @@
 // it does not serve with the message the reply file names for it; every ByteCode frame and rpc call is logged.
 // On the same port it answers the client's http requests as its center and resource servers do: the server list
 // (ServerList) names this server; a file under /lyResources/ comes from the resource folder (a .data file gzipped, as
-// ConfigManager unpacks it; a binary file X from its hex text X.hex); any other file (versions, res_path, art) is empty.
+// ConfigManager unpacks it; lua.data the folder lua/ zipped, as LuaManager unpacks it; a binary file X from its hex text
+// X.hex); any other file (versions, res_path, art) is empty.
 // usage: GameServer [port (default 8001)] [reply file, # comments; lines "requestTypeId answerTypeId errorCode [bodyHex]"
 //        for ByteCode requests, "Identity.oper MessageName [bodyHex]" for rpc calls (body: the message as MessageLib writes it)]
 //        [resource folder (002_Assets/lyResources)]
@@ -220,7 +221,15 @@ class GameServer : ISocket
         string local = resources != null && under.Length > 1 ? Path.Combine(resources, under[1]) : null;
         if (File.Exists(local)) body = File.ReadAllBytes(local);
         else if (File.Exists(local + ".hex")) body = Convert.FromHexString(Regex.Replace(File.ReadAllText(local + ".hex"), "#.*|\\s", ""));
-        if (file.EndsWith(".data"))
+        if (file.EndsWith("/lua.data") && resources != null && Directory.Exists(Path.Combine(resources, "lua")))
+        {
+            MemoryStream zip = new MemoryStream();
+            using (ZipArchive files = new ZipArchive(zip, ZipArchiveMode.Create))
+                foreach (string lua in Directory.GetFiles(Path.Combine(resources, "lua"), "*.lua"))
+                    files.CreateEntryFromFile(lua, Path.GetFileName(lua));
+            body = zip.ToArray();
+        }
+        else if (file.EndsWith(".data"))
         {
             MemoryStream packed = new MemoryStream();
             using (GZipStream gzip = new GZipStream(packed, CompressionMode.Compress)) gzip.Write(body);

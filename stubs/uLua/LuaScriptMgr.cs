@@ -1,6 +1,10 @@
 // Stand-in for uLua (LuaInterface / LuaScriptMgr): the Lua state (a KeraLua state), wrap registration and the Push/Get helpers of the wraps.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using KeraLua;
 using LuaInterface;
@@ -37,21 +41,25 @@ return function(f) return function(...) return check(f(...)) end end, err";
 	// the states Lua code runs in: kept from the GC, whose finalizer would close a state that still calls back
 	static List<LuaState> states = new List<LuaState>();
 
+	// the files DoFile ran (each runs once)
+	HashSet<string> fileList = new HashSet<string>();
+
+	// A state with the standard libraries, the bridge between C# and Lua, and the global import('X') that binds X's wrap (LuaBinder.Bind).
 	public LuaScriptMgr()
 	{
 		lua = new LuaState();
 		states.Add(lua);
 		L = lua.Handle;
-	}
-
-	// Opens the bridge between C# and Lua.
-	public void Start()
-	{
 		lua.LoadString(bridge, "uLua");
 		lua.Call(0, 2);
 		lua.SetField((int)LuaRegistry.Index, "uLua.err");
 		lua.SetField((int)LuaRegistry.Index, "uLua.wrap");
+		pushFunction(lua, s => { LuaBinder.Bind(s, LuaState.FromIntPtr(s).ToString(1, false).Replace('.', '_')); return 0; });
+		lua.SetGlobal("import");
 	}
+
+	// uLua opens its libraries here; this state has them from the constructor.
+	public void Start() { }
 
 	public object[] DoString(string chunk)
 	{
@@ -61,11 +69,13 @@ return function(f) return function(...) return check(f(...)) end end, err";
 		return results(lua, top);
 	}
 
-	// Runs a Lua file from disk.
+	// Runs a Lua file once: the one that came in lua.data (LuaManager.getLuaBytes), else the one on disk; null when it ran before.
 	public object[] DoFile(string fileName)
 	{
+		if (!fileList.Add(fileName)) return null;
 		int top = lua.GetTop();
-		LuaStatus s = lua.LoadFile(fileName);
+		byte[] chunk = LuaManager.instance.getLuaBytes(fileName);
+		LuaStatus s = chunk != null ? lua.LoadBuffer(chunk, "@" + fileName) : lua.LoadFile(fileName);
 		check(lua, top, s == LuaStatus.OK ? lua.PCall(0, -1, 0) : s);
 		return results(lua, top);
 	}
@@ -130,7 +140,7 @@ return function(f) return function(...) return check(f(...)) end end, err";
 		LuaClass c = new LuaClass { name = libName, baseType = baseType };
 		foreach (LuaMethod m in regs) c.methods[m.name] = m.func;
 		foreach (LuaField f in fields) { c.getters[f.name] = f.getter; c.setters[f.name] = f.setter; }
-		classes[t] = c;
+		if (t != null) classes[t] = c;
 		LuaState l = LuaState.FromIntPtr(L);
 		string[] path = libName.Split('.');
 		l.PushGlobalTable();
@@ -162,6 +172,97 @@ return function(f) return function(...) return check(f(...)) end end, err";
 	public static void RegisterLib(IntPtr L, string libName, Type t, LuaMethod[] regs)
 	{
 		RegisterLib(L, libName, t, regs, new LuaField[0], null);
+	}
+
+	// uLua's generated wrap of t, by reflection: its public methods by name (the overload that the arguments fit, self first
+	// for an instance method), "New" (its constructors), its fields and properties (an enum's values are numbers); the
+	// wrap of a type that is not here (t null) is its table only.
+	public static void RegisterType(IntPtr L, Type t, string libName = null)
+	{
+		if (t == null) { RegisterLib(L, libName, null, new LuaMethod[0], new LuaField[0], null); return; }
+		BindingFlags all = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
+		List<LuaMethod> regs = t.GetMethods(all).Where(m => !m.IsSpecialName && !m.IsGenericMethodDefinition).GroupBy(m => m.Name)
+			.Select(g => new LuaMethod(g.Key, s => invoke(s, g.ToArray<MethodBase>()))).ToList();
+		ConstructorInfo[] news = t.GetConstructors();
+		regs.Add(new LuaMethod("New", s => news.Length == 0 && LuaState.FromIntPtr(s).GetTop() == 0 ? push(s, Activator.CreateInstance(t)) : invoke(s, news)));
+		regs.Add(new LuaMethod("GetClassType", s => push(s, t)));
+		List<LuaField> fields = new List<LuaField>();
+		foreach (FieldInfo f in t.GetFields(all).Where(f => !f.IsSpecialName))
+			fields.Add(new LuaField(f.Name, s => push(s, f.GetValue(f.IsStatic ? null : GetVarObject(s, 1))),
+				f.IsInitOnly || f.IsLiteral ? null : s => { f.SetValue(f.IsStatic ? null : GetVarObject(s, 1), toType(s, 3, f.FieldType)); return 0; }));
+		foreach (PropertyInfo p in t.GetProperties(all).Where(p => p.GetIndexParameters().Length == 0))
+		{
+			bool isStatic = (p.GetMethod ?? p.SetMethod).IsStatic;
+			fields.Add(new LuaField(p.Name, p.CanRead ? s => push(s, p.GetValue(isStatic ? null : GetVarObject(s, 1))) : null,
+				p.CanWrite ? s => { p.SetValue(isStatic ? null : GetVarObject(s, 1), toType(s, 3, p.PropertyType)); return 0; } : null));
+		}
+		RegisterLib(L, libName ?? t.FullName.Replace('+', '.'), t, regs.ToArray(), fields.ToArray(), t.BaseType);
+	}
+
+	static int push(IntPtr L, object o)
+	{
+		Push(L, o);
+		return 1;
+	}
+
+	// Calls the first of the overloads that the arguments on the stack fit; an exception in it is the Lua error.
+	static int invoke(IntPtr L, MethodBase[] overloads)
+	{
+		int n = LuaState.FromIntPtr(L).GetTop();
+		foreach (MethodBase m in overloads)
+		{
+			int first = m.IsStatic || m.IsConstructor ? 1 : 2, count = n - first + 1;
+			ParameterInfo[] ps = m.GetParameters();
+			if (count < ps.Count(p => !p.IsOptional) || count > ps.Length) continue;
+			object self = first == 2 ? GetVarObject(L, 1) : null;
+			if (first == 2 && !m.DeclaringType.IsInstanceOfType(self)) continue;
+			if (!ps.Take(count).Select((p, i) => fits(L, first + i, p.ParameterType)).All(b => b)) continue;
+			object[] args = ps.Select((p, i) => i < count ? toType(L, first + i, p.ParameterType) : p.DefaultValue).ToArray();
+			object r = null;
+			try { r = m.IsConstructor ? ((ConstructorInfo)m).Invoke(args) : m.Invoke(self, args); }
+			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+			return m is MethodInfo mi && mi.ReturnType == typeof(void) ? 0 : push(L, r);
+		}
+		throw new LuaException("no overload of " + overloads.FirstOrDefault()?.DeclaringType + "." + overloads.FirstOrDefault()?.Name + " takes these " + n + " arguments");
+	}
+
+	static bool fits(IntPtr L, int idx, Type t)
+	{
+		LuaType lt = LuaState.FromIntPtr(L).Type(idx);
+		if (lt == LuaType.Function && typeof(Delegate).IsAssignableFrom(t)) return true;
+		if (lt == LuaType.Table && (t == typeof(Vector2) || t == typeof(Vector3) || t == typeof(Quaternion))) return true;
+		return isType(L, idx, t);
+	}
+
+	// The argument at idx as t: a Lua function as a delegate of t, an {x,y,z} table as a vector, else as GetNetObject takes it.
+	static object toType(IntPtr L, int idx, Type t)
+	{
+		LuaType lt = LuaState.FromIntPtr(L).Type(idx);
+		if (lt == LuaType.Function && typeof(Delegate).IsAssignableFrom(t)) return toDelegate(GetLuaFunction(L, idx), t);
+		if (lt == LuaType.Table && t == typeof(Vector2)) return GetVector2(L, idx);
+		if (lt == LuaType.Table && t == typeof(Vector3)) return GetVector3(L, idx);
+		if (lt == LuaType.Table && t == typeof(Quaternion)) return GetQuaternion(L, idx);
+		return GetNetObject(L, idx, t);
+	}
+
+	// A delegate of type d that calls f with its arguments and gives back f's first result.
+	static Delegate toDelegate(LuaFunction f, Type d)
+	{
+		MethodInfo sig = d.GetMethod("Invoke");
+		ParameterExpression[] ps = sig.GetParameters().Select(p => Expression.Parameter(p.ParameterType)).ToArray();
+		Expression call = Expression.Call(Expression.Constant(f), typeof(LuaFunction).GetMethod("Call"),
+			Expression.NewArrayInit(typeof(object), ps.Select(p => Expression.Convert(p, typeof(object)))));
+		if (sig.ReturnType != typeof(void))
+			call = Expression.Convert(Expression.Call(typeof(LuaScriptMgr).GetMethod(nameof(firstAs), BindingFlags.NonPublic | BindingFlags.Static), call, Expression.Constant(sig.ReturnType)), sig.ReturnType);
+		return Expression.Lambda(d, call, ps).Compile();
+	}
+
+	static object firstAs(object[] r, Type t)
+	{
+		object o = r.Length > 0 ? r[0] : null;
+		if (o == null) return t.IsValueType ? Activator.CreateInstance(t) : null;
+		if (t.IsEnum) return Enum.ToObject(t, Convert.ToInt64(o));
+		return !t.IsInstanceOfType(o) && o is IConvertible ? Convert.ChangeType(o, t) : o;
 	}
 
 	static LuaClass baseOf(LuaClass c)
@@ -204,11 +305,13 @@ return function(f) return function(...) return check(f(...)) end end, err";
 		return 0;
 	}
 
-	// A C# object as userdata; a registered type (or base type) gets its wrap's lookups.
+	// A C# object as userdata with its type's wrap; a type that no wrap registered gets its members by reflection
+	// (as uLua's LuaInterface reaches any object), under uLua.<its full name>.
 	public static void PushObject(IntPtr L, object o)
 	{
 		LuaState l = LuaState.FromIntPtr(L);
 		if (o == null) { l.PushNil(); return; }
+		if (!classes.ContainsKey(o.GetType())) RegisterType(L, o.GetType(), "uLua." + (o.GetType().FullName ?? o.GetType().Name).Replace('.', '_'));
 		int slot = freeSlots.Count > 0 ? freeSlots.Pop() : objects.Count;
 		if (slot == objects.Count) objects.Add(o); else objects[slot] = o;
 		Marshal.WriteInt32(l.NewUserData(4), slot);

@@ -1,0 +1,1 @@
+-- Vector3.lua: uLua's own library file (LuaManager preloads it); nothing in the game's C# calls it.

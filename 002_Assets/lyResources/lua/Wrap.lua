@@ -1,0 +1,11 @@
+-- Wrap.lua: binds the C# classes that the Lua files use (import hands each to LuaBinder.Bind).
+import 'GameObject'
+import 'Transform'
+import 'Type'
+import 'UICreate'
+import 'Button'
+import 'DataUtils'
+import 'MainPanel'
+import 'LuaUtil'
+import 'LuaManager'
+import 'LuaWindow'

@@ -1,0 +1,57 @@
+-- core.lua: what the C# calls in core: the Lua modules (preload, initModule), the main panel (GameWorld.initMainUI),
+-- a Lua window's content (LuaWindow) and its close.
+
+-- the Lua windows that the C# opens by name; their content is not in the source, so each opens as an empty window
+local luaWindows = { "Lua_DailyFindReSoureceWindow", "Lua_DailyLimitActivityWindow", "Lua_EverydayCzWindow",
+	"Lua_ExtremeBuyVipWindow", "Lua_FightShopActivityWindow", "Lua_GuildCreateActivityWindow", "Lua_RomanceWayWindow",
+	"Lua_TSChargeWindow", "Lua_VipRenewalWindow", "Lua_VipprivilegeWindow", "Lua_WingHuanXingWindow", "Lua_WingMainWindow",
+	"Lua_girlGodWindow", "Lua_marryTodayWindow", "Lua_upgradeTitleWindow" }
+
+function initData()
+end
+
+function initModule()
+	for _, name in ipairs(luaWindows) do
+		LuaUtil.addLuaWindow("core", name, nil)
+	end
+end
+
+-- the module files, run after core
+function preload()
+	for _, name in ipairs({ "operator", "LUICreate", "Lua_ButtonList", "Lua_ActvityButtonList", "Lua_MainPanel",
+		"Lua_fashionManager", "Lua_girlGodManager", "Lua_petRideManager", "Lua_WingManager", "LChangeBodyConfig" }) do
+		LuaManager.instance:addPreLoaded(name)
+	end
+end
+
+local function child(parent, name, x, y)
+	local go = UICreate.createGameObject(parent, x or 0, y or 0, 0)
+	go.name = name
+	return go
+end
+
+-- the main UI: mainUI and the panels that the C# finds by name, the C# MainPanel, the menu button (ExpPanel) and the top-right bar
+function initMainPanel()
+	local mainUI = child(DataUtils.getAnchorUIGo, "mainUI")
+	child(mainUI, "taskTrackingPanel")
+	child(mainUI, "fubenAndTeamPanel")
+	local topRight = MainPanel.topRight.transform.localPosition
+	child(mainUI, "topRightPanel", topRight.x, topRight.y)
+	mainPanel = MainPanel.New()
+	child(DataUtils.getMainPanelGo, "TopRightPanel", topRight.x - 300, topRight.y - 50)
+	local bottomRight = MainPanel.bottomRight.transform.localPosition
+	local menu = UICreate.createButton(DataUtils.getMainPanelGo, "", bottomRight.x - 50, bottomRight.y + 250, 80, 80, 24)
+	menu.gameObject.name = "btnMenu"
+	menu.onClick = function(go) LuaUtil.senEvent("showExpPanel", 10, true) end
+end
+
+function GetDailyData()
+end
+
+-- a Lua window's content: its table names the window and the object that closing it destroys
+function buildWindowContent(go, luaWindow, openData)
+	luaWindow.table = { windowName = go.name, gameObject = child(go, "content") }
+end
+
+function closeWin(t)
+end
