@@ -77,7 +77,9 @@ namespace Player
 			camera.tag = "MainCamera";
 			camera.AddComponent<Camera>();
 			camera.AddComponent<LoginAinmation2>();
-			GameObject ui = anchor(add(null, "UI Root (2D)"));
+			GameObject root = add(null, "UI Root (2D)");
+			root.AddComponent<UIRoot>();
+			GameObject ui = anchor(root);
 			foreach (string corner in new[] { "topLeft", "topRight", "topMiddle", "bottomLeft", "bottomRight", "bottomMiddle", "mapClick", "window" })
 				add(ui, corner);
 			add(null, "Thing");
