@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using AssemblyCSharp;
 using UnityEngine;
@@ -30,6 +31,7 @@ namespace Game.Tests
             ServerConfig.localServer = "127.0.0.1:" + port;
             account = "hero" + port;
             new ConfigManager();   // none loaded yet, as in a new game process
+            typeof(UILabelUtil).GetField("templetDic", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Player.Scenes.start();
             Assert.True(until(() => Player.Program.find("StartPanel/lblVersion")?.GetComponent<UILabel>().text.Length > 0));
             version = Player.Program.find("StartPanel/lblVersion").GetComponent<UILabel>().text;
