@@ -81,7 +81,7 @@ public class FinishLabelWrap { public static void Register(IntPtr L) { LuaScript
 public class GameObjectWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UnityEngine.GameObject)); } }
 public class HashtableWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(System.Collections.Hashtable)); } }
 public class HoldOnTipsButtonWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(HoldOnTipsButton)); } }
-public class HoldOnTipsButton_CloseModeWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(HoldOnTipsButton.CloseMode)); } }
+public class HoldOnTipsButton_CloseModeWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(HoldOnTipsButton.CloseMode), "HoldOnTipsButton.CloseMode"); } }
 public class HoldOnTipsVOWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(HoldOnTipsVO)); } }
 public class HreflLabelWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(HreflLabel)); } }
 public class IDragAbleImageWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(IDragAbleImage)); } }
@@ -134,7 +134,7 @@ public class NGUIToolsWrap { public static void Register(IntPtr L) { LuaScriptMg
 public class NumberImageWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(NumberImage)); } }
 public class NumberUtilWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(NumberUtil)); } }
 public class ObjectWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UnityEngine.Object)); } }
-public class PackConfig_cellClickTypeWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(PackConfig.cellClickType)); } }
+public class PackConfig_cellClickTypeWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(PackConfig.cellClickType), "PackConfig.cellClickType"); } }
 public class PackImageWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(PackImage)); } }
 public class PackInfoVOWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(PackInfoVO)); } }
 public class ParticleAnimatorWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, null, "ParticleAnimator"); } }
@@ -227,35 +227,35 @@ public class UIDraggablePanelWrap { public static void Register(IntPtr L) { LuaS
 public class UIDragPanelContentsWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIDragPanelContents)); } }
 public class UIDragScrollViewWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIDragScrollView)); } }
 public class UIDrawCallWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIDrawCall)); } }
-public class UIDrawCall_ClippingWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIDrawCall.Clipping)); } }
+public class UIDrawCall_ClippingWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIDrawCall.Clipping), "UIDrawCall.Clipping"); } }
 public class UIEffectWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIEffect)); } }
 public class UIEventListenerWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIEventListener)); } }
 public class UIGridWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIGrid)); } }
 public class UIInputWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIInput)); } }
-public class UIInput_InputTypeWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIInput.InputType)); } }
+public class UIInput_InputTypeWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIInput.InputType), "UIInput.InputType"); } }
 public class UILabelWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UILabel)); } }
-public class UILabel_CrispnessWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UILabel.Crispness)); } }
-public class UILabel_EffectWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UILabel.Effect)); } }
-public class UILabel_OverflowWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UILabel.Overflow)); } }
+public class UILabel_CrispnessWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UILabel.Crispness), "UILabel.Crispness"); } }
+public class UILabel_EffectWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UILabel.Effect), "UILabel.Effect"); } }
+public class UILabel_OverflowWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UILabel.Overflow), "UILabel.Overflow"); } }
 public class UIPanelWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIPanel)); } }
-public class UIPanel_RenderQueueWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIPanel.RenderQueue)); } }
+public class UIPanel_RenderQueueWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIPanel.RenderQueue), "UIPanel.RenderQueue"); } }
 public class UIProgressBarWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIProgressBar)); } }
-public class UIProgressBar_FillDirectionWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIProgressBar.FillDirection)); } }
+public class UIProgressBar_FillDirectionWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIProgressBar.FillDirection), "UIProgressBar.FillDirection"); } }
 public class UIRectWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIRect)); } }
 public class UIScrollBarWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIScrollBar)); } }
 public class UIScrollViewWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIScrollView)); } }
-public class UIScrollView_MovementWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIScrollView.Movement)); } }
-public class UIScrollView_ShowConditionWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIScrollView.ShowCondition)); } }
+public class UIScrollView_MovementWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIScrollView.Movement), "UIScrollView.Movement"); } }
+public class UIScrollView_ShowConditionWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIScrollView.ShowCondition), "UIScrollView.ShowCondition"); } }
 public class UISlicedSpriteWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UISlicedSprite)); } }
 public class UISliderWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UISlider)); } }
 public class UISpriteWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UISprite)); } }
 public class UITextureWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UITexture)); } }
 public class UIToggleWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, null, "UIToggle"); } }
 public class UITweenerWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UITweener)); } }
-public class UITweener_StyleWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UITweener.Style)); } }
+public class UITweener_StyleWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UITweener.Style), "UITweener.Style"); } }
 public class UIWidgetContainerWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIWidgetContainer)); } }
 public class UIWidgetWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIWidget)); } }
-public class UIWidget_PivotWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIWidget.Pivot)); } }
+public class UIWidget_PivotWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UIWidget.Pivot), "UIWidget.Pivot"); } }
 public class UpdateConfigWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(AssemblyCSharp.UpdateConfig)); } }
 public class UpdateVOWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(AssemblyCSharp.UpdateVO)); } }
 public class UrlManagerWrap { public static void Register(IntPtr L) { LuaScriptMgr.RegisterType(L, typeof(UrlManager)); } }
