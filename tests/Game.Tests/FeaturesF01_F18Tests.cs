@@ -15,23 +15,19 @@ namespace Game.Tests
     {
         readonly GameFixture game;
 
-        public FeaturesF01_F18Tests(GameFixture game) { this.game = game; }
-
-        static void patch()
+        public FeaturesF01_F18Tests(GameFixture game)
         {
-            Type mw = typeof(MainWinUtil);
-            foreach (string f in new[] { "currentFirstPanelList", "showPanelList" })
-            {
-                FieldInfo fi = mw.GetField(f, BindingFlags.Static | BindingFlags.NonPublic);
-                if (fi.GetValue(null) == null) fi.SetValue(null, new List<string>());
-            }
+            this.game = game;
+            // the game scene's start done: its VIP answer in (a lapsed month card opens a notice that closes the windows)
+            Assert.True(GameFixture.until(() => VipInfoVO.getInstance().type == 1));
+            GameFixture.frames(30);
         }
 
         // the function menu (the main panel's menu button, ExpPanel) and one of its buttons
         void menu(string button, string module)
         {
-            patch();
-            AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(module));
+            click("btnMenu");
+            click(button);
             Assert.True(GameFixture.until(() => GameObject.Find(module) != null));
         }
 
@@ -81,7 +77,7 @@ namespace Game.Tests
         [Fact]
         public void F14_MallShowsTheStoreAndBuysAGoods()
         {
-            menu("", "Mall");
+            click("btnMall");
             // the store of C2UMall.getStore: one goods at 10 diamonds
             string cell = "Mall/content/dragList/content/myDragScrollList/UIGrid/cell000";
             Assert.True(GameFixture.until(() => label(cell + "/itemPriceText") == "[1e1e1e]10"));

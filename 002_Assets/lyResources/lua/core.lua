@@ -43,6 +43,12 @@ function initMainPanel()
 	local menu = UICreate.createButton(DataUtils.getMainPanelGo, "", bottomRight.x - 50, bottomRight.y + 250, 80, 80, 24)
 	menu.gameObject.name = "btnMenu"
 	menu.onClick = function(go) LuaUtil.senEvent("showExpPanel", 10, true) end
+	-- the top-right controls that only the Lua panel had: the mall, the activities, the auction
+	for i, name in ipairs({ "Mall", "activity", "auction" }) do
+		local btn = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 80 * i, topRight.y - 130, 70, 70, 24)
+		btn.gameObject.name = "btn" .. name
+		btn.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(name, 0, 1)) end
+	end
 end
 
 function GetDailyData()
