@@ -44,11 +44,29 @@ namespace Game.Tests
             game.run("click " + path);
         }
 
-        // a label somewhere on the screen with this text
-        static bool shows(string text)
+        // the path of the object named name under the object named root (the first found), as the Player's commands take it
+        static string under(string root, string name)
         {
             foreach (GameObject g in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
-                if (g.GetComponent<UILabel>()?.text == text) return true;
+            {
+                if (g.name != name) continue;
+                string p = g.name;
+                for (Transform t = g.transform.parent; t != null; t = t.parent)
+                {
+                    p = t.gameObject.name + "/" + p;
+                    if (t.gameObject.name == root) return p;
+                }
+            }
+            return null;
+        }
+
+        // a label somewhere on the screen with this text
+        static bool shows(string text) { return shows(t => t == text); }
+
+        static bool shows(Func<string, bool> text)
+        {
+            foreach (GameObject g in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+                if (g.GetComponent<UILabel>() != null && text(g.GetComponent<UILabel>().text ?? "")) return true;
             return false;
         }
 
@@ -86,6 +104,20 @@ namespace Game.Tests
             // the purchase (C2UMall.buyGoods) and its answer (code 0): the window says the goods was bought
             Assert.True(GameFixture.until(() => shows("100104")));
             Assert.True(game.logged("call C2UMall.1"));
+        }
+
+        [Fact]
+        public void F12_F13_ChatLineGoesOutAndThePushedLineShows()
+        {
+            // the main panel's mini chat opens the chat view; a line typed there goes out as C2tChat.chat
+            click("miniChatBG");
+            string input = null;
+            Assert.True(GameFixture.until(() => (input = under("ChatUI", "Input")) != null));
+            game.run("input " + input + " hi all");
+            click(under("ChatUI", "SendBtn"));
+            Assert.True(logged("call C2tChat.0"));
+            // the server's push T2cChat.updateChat: its line shows in the chat
+            Assert.True(GameFixture.until(() => shows(l => l.Contains("hello"))));
         }
     }
 }
