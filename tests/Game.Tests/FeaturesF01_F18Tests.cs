@@ -1,7 +1,5 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 using AssemblyCSharp;
 using UnityEngine;
 using Xunit;
