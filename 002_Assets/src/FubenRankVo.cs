@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using AssemblyCSharp;
 
@@ -25,5 +26,14 @@ namespace AssemblyCSharp
 		public Color nameColor = Color.white;
 		public Color valueColor = Color.white;
 		public Color killColor = Color.white;
+
+		/// <summary>排行的一行一个 (family 0102 的排行回复)</summary>
+		public static List<object> fromRank(List<Proto.ProtoWorldBossRank> ranks)
+		{
+			List<object> list = new List<object>();
+			foreach (Proto.ProtoWorldBossRank r in ranks)
+				list.Add(new FubenRankVo { index = r.rank, name = r.role_name, value = r.score.ToString(), playerID = r.role_id });
+			return list;
+		}
 	}
 }

@@ -1,6 +1,8 @@
 // The Proto messages of family 0102 (1… requests): the requests of the modules whose numbers the source does not carry
 // (upgrade equip 01, faction fighting 02, cornucopia 03, dragon road 04, boss 05, faction war 06, sacrifice 07,
-// talisman upgrade 08, talisman soul 09); members as their proxies send them
+// talisman upgrade 08, talisman soul 09); members as their proxies send them; then the answers (5…) that their
+// proxies read
+using System.Collections.Generic;
 using AssemblyCSharp;
 using ProtoBuf;
 
@@ -133,5 +135,42 @@ namespace Proto
 		[ProtoMember(1)] public int talisman_id;
 		[ProtoMember(2)] public int is_put;
 		public int getTypeId() { return 10102904; }
+	}
+
+	//聚宝盆: 进入, 三个盆 (铜/银/金) 的耐久和花费
+	[ProtoContract]
+	public class Proto50102304
+	{
+		[ProtoMember(1)] public List<int> naijiu = new List<int>();
+		[ProtoMember(2)] public List<int> money = new List<int>();
+	}
+
+	//聚宝盆排行
+	[ProtoContract]
+	public class Proto50102306
+	{
+		[ProtoMember(1)] public List<ProtoWorldBossRank> rank_list = new List<ProtoWorldBossRank>();
+	}
+
+	//龙舟之路的一格
+	[ProtoContract]
+	public class ProtoDragonCell
+	{
+		[ProtoMember(1)] public int type;
+		[ProtoMember(2)] public int value;
+	}
+
+	//龙舟之路: 本轮的格子 (开始 50102401, 掷骰子 50102403 后的新一轮)
+	[ProtoContract]
+	public class Proto50102401
+	{
+		[ProtoMember(1)] public List<ProtoDragonCell> cells = new List<ProtoDragonCell>();
+	}
+
+	//阵营战排行
+	[ProtoContract]
+	public class Proto50102602
+	{
+		[ProtoMember(1)] public List<ProtoWorldBossRank> rank_list = new List<ProtoWorldBossRank>();
 	}
 }

@@ -105,6 +105,16 @@ namespace Proto
 	}
 
 	[ProtoContract]
+	public class Proto51401803 : ICmd
+	{
+		[ProtoMember(1)] public int today_account;
+		[ProtoMember(2)] public List<int> reward_states = new List<int>();
+		[ProtoMember(3)] public long start_tick;
+		[ProtoMember(4)] public long end_tick;
+		public int getTypeId() { return 51401803; }
+	}
+
+	[ProtoContract]
 	public class Proto51401601 : ICmd
 	{
 		[ProtoMember(1)] public List<ProtoShopItem> item_list = new List<ProtoShopItem>();
@@ -134,6 +144,13 @@ namespace Proto
 		[ProtoMember(1)] public int enable;
 		[ProtoMember(2)] public int awrds_num;
 		public int getTypeId() { return 81401406; }
+	}
+
+	[ProtoContract]
+	public class Proto81401407 : ICmd
+	{
+		[ProtoMember(1)] public List<ProtoDailyRecord> list = new List<ProtoDailyRecord>();
+		public int getTypeId() { return 81401407; }
 	}
 
 	[ProtoContract]

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using PureMVC.Patterns;
+using Proto;
 using AssemblyCSharp;
 
 /// <summary>
@@ -12,6 +14,36 @@ public class DragonRoadProxy : Proxy
 	public DragonRoadProxy() : base(NAME)
 	{
 		con = ConnectionManager.getConnection("default");
+		MsgUtil.addEventListener("50102401", rBeginDragonRoad);
+		MsgUtil.addEventListener("50102402", rEnterDragonRoad);
+		MsgUtil.addEventListener("50102403", rDragonBoatDice);
+	}
+
+	private void rBeginDragonRoad(object bc)
+	{
+		if ((bc as ByteCode).getErrorCode() == 0) AppFacade.getInstance().SendNotification("rBeginDragonRoad", road(bc));
+	}
+
+	private void rEnterDragonRoad(object bc)
+	{
+		if ((bc as ByteCode).getErrorCode() == 0) AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("fubenDragonRoad"));
+	}
+
+	//掷了骰子; 走完一轮时带来新一轮的格子
+	private void rDragonBoatDice(object bc)
+	{
+		if ((bc as ByteCode).getErrorCode() != 0) return;
+		AppFacade.getInstance().SendNotification("rDragonBoatDice");
+		List<object> cells = road(bc);
+		if (cells.Count > 0) AppFacade.getInstance().SendNotification("rNewRoundDragonRoad", cells);
+	}
+
+	private List<object> road(object bc)
+	{
+		Proto50102401 data = MsgUtil.unSerialize((bc as ByteCode).getBody(), typeof(Proto50102401)) as Proto50102401;
+		List<object> list = new List<object>();
+		foreach (ProtoDragonCell c in data.cells) list.Add(new DragonVo { type = c.type, value = c.value });
+		return list;
 	}
 
 	public void sBeginDragonRoad()

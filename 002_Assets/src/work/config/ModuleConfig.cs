@@ -458,6 +458,7 @@ public class ModuleConfig
         //角色界面所有界面
         moduleDic.AddF("fieldDesView", typeof(fieldDesView), "NONE");
         moduleDic.AddF("FieldRecordView", typeof(fieldRecordView), "NONE");
+        moduleDic.AddF("FactionHegemontRankWindow", typeof(FactionHegemontRankWindow), "NONE");
 
         moduleDic.AddF("RechargeGiftWindow", typeof(RechargeGiftWindow), "NONE");
 

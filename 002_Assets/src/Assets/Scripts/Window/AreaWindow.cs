@@ -4,6 +4,7 @@ using System.Collections;
 using System;
 using AssemblyCSharp;
 
+[RequireComponent(typeof(MainMap))]
 public class AreaWindow : Window
 {
 	public static bool isWindowShow = false;

@@ -39,11 +39,11 @@ public class FirstChargeProxy : Proxy
     }
     private void rGetHaoliCostReward(RetCode msg)
     {
-
+        if (msg.code == 0) SendNotification(NotifiName.rGet_CostReward);
     }
     private void rGetHaoliFreeReward(RetCode msg)
     {
-
+        if (msg.code == 0) SendNotification(NotifiName.rGetFreeReward);
     }
     private void UpdateWuxianhaoli(rpc.Context cont, Wuxianhaoli msg)
     {
@@ -97,6 +97,7 @@ public class FirstChargeProxy : Proxy
     {
         if (msg.code == 0)
         {
+            SendNotification("RGetContinueRechargeReward");
         }
     }
     private void UpdateContinueRecharge(rpc.Context cont, ContinueRechargeInfo msg)

@@ -137,6 +137,7 @@ public class ServingActivityProxy : Proxy
     {
         if ((evt as ByteCode).getErrorCode() != 0) return;
         Proto51400008 proto = MsgUtil.unSerialize((evt as ByteCode).getBody(), typeof(Proto51400008)) as Proto51400008;
+        AppFacade.getInstance().SendNotification("rGetActivityAward", proto);
     }
 
     private void rGetActivityPanelInfo(object evt)

@@ -15,6 +15,7 @@ namespace AssemblyCSharp
 		{
 			con = ConnectionManager.getConnection("default");
 			MsgUtil.addEventListener("50401103", rVendettaRecordInfo);
+			MsgUtil.addEventListener("80401101", OnShuShanInfoNoti);
 		}
 		
 		private void OnShuShanInfoNoti(object evt)

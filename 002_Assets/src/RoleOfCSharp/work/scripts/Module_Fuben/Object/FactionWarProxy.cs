@@ -14,6 +14,14 @@ namespace AssemblyCSharp
 		public FactionWarProxy() : base(NAME)
 		{
 			con = ConnectionManager.getConnection("default");
+			MsgUtil.addEventListener("50102602", rGetFactionWarRank);
+		}
+
+		private void rGetFactionWarRank(object bc)
+		{
+			if ((bc as ByteCode).getErrorCode() != 0) return;
+			Proto50102602 data = MsgUtil.unSerialize((bc as ByteCode).getBody(), typeof(Proto50102602)) as Proto50102602;
+			AppFacade.getInstance().SendNotification("setFactionWarRankingData", FubenRankVo.fromRank(data.rank_list));
 		}
 
 		public void sJoinFactionWar()

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using PureMVC.Patterns;
 using AssemblyCSharp;
 using Proto;
@@ -14,6 +15,25 @@ public class CornucopiaProxy : Proxy
 	public CornucopiaProxy() : base(NAME)
 	{
 		con = ConnectionManager.getConnection("default");
+		MsgUtil.addEventListener("50102304", rEnterGameCor);
+		MsgUtil.addEventListener("50102306", rCorRank);
+	}
+
+	//进入: 三个盆的耐久和花费, 打开选盆的窗口
+	private void rEnterGameCor(object bc)
+	{
+		if ((bc as ByteCode).getErrorCode() != 0) return;
+		Proto50102304 data = MsgUtil.unSerialize((bc as ByteCode).getBody(), typeof(Proto50102304)) as Proto50102304;
+		data.naijiu.CopyTo(0, CornucopiaUtil.naijiuDic, 0, Math.Min(3, data.naijiu.Count));
+		data.money.CopyTo(0, CornucopiaUtil.moneyDic, 0, Math.Min(3, data.money.Count));
+		AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("fubenCornucopia"));
+	}
+
+	private void rCorRank(object bc)
+	{
+		if ((bc as ByteCode).getErrorCode() != 0) return;
+		Proto50102306 data = MsgUtil.unSerialize((bc as ByteCode).getBody(), typeof(Proto50102306)) as Proto50102306;
+		AppFacade.getInstance().SendNotification("rCorRank", FubenRankVo.fromRank(data.rank_list));
 	}
 
 	//index: 1 铜盆, 2 银盆, 3 金盆 (ChooseCorItem)

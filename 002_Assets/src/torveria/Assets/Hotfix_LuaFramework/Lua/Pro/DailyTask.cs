@@ -36,6 +36,9 @@ public class DailyTaskProxy : Proxy
 	{
 		if (((ByteCode)data).getErrorCode() == 0)
 		{
+			Proto81401407 proto = MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(Proto81401407)) as Proto81401407;
+			DailyTaskUtil.GetInstance().voList = proto.list.ConvertAll<object>(DailyTaskUtil.CreateObjectWithProtoDailyRecord);
+			AppFacade.getInstance().SendNotification("rDailyTaskInfo");
 		}
 	}
 
@@ -70,7 +73,8 @@ public class DailyTaskMediator : Mediator
 	{
 		return new List<string>
 		{
-			"LJumpOtherWindowFromDailyTask"
+			"LJumpOtherWindowFromDailyTask",
+			"rDailyTaskInfo"
 		};
 	}
 
@@ -82,6 +86,10 @@ public class DailyTaskMediator : Mediator
 		if (text != null && text == "LJumpOtherWindowFromDailyTask")
 		{
 			this.getView().JumpToOtherWindow((int)body);
+		}
+		else if (text == "rDailyTaskInfo")
+		{
+			this.getView().SetListData();
 		}
 	}
 }

@@ -10,6 +10,7 @@ public class TaskDailyWindow : Window
 	protected override void OnStart()
 	{
 		this.InitUI();
+		AppFacade.getInstance().RegisterMediator(new DailyTaskMediator(this));
 		AppFacade.getInstance().SendNotification("SGetDailyTaskInfo");
 	}
 
@@ -51,6 +52,7 @@ public class TaskDailyWindow : Window
 	public override void destroy()
 	{
 		LoadManager.getInstance().removeResource(UrlManager.ModelPath("dailyTask", "uiatlas"));
+		AppFacade.getInstance().RemoveMediator(DailyTaskMediator.NAME);
 		base.destroy();
 	}
 

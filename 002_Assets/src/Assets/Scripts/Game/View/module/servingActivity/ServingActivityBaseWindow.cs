@@ -20,6 +20,7 @@ public class ServingActivityBaseWindow : Window
     protected override void OnStart()
     {
         initUI();
+        AppFacade.getInstance().RegisterMediator(new ServingActivityMediator(this));
         AppFacade.getInstance().SendNotification("sGetActivityPanelInfo", type);
         PopupUtil.z = 100;
     }
@@ -68,6 +69,7 @@ public class ServingActivityBaseWindow : Window
 
     public override void destroy()
     {
+        AppFacade.getInstance().RemoveMediator(ServingActivityMediator.NAME);
         if (titleBg != null)
         {
             titleBg.Clean();
