@@ -1,0 +1,149 @@
+using System.Linq;
+using AssemblyCSharp;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Features F37-F54 as a user reaches them in the game of GameFixture: a control of the main panel (the C# panels, the
+    // function menu, the icons of the Lua main panel), the window opens and sends its requests, the answers of
+    // stubs/GameServer/replies/issue25.txt and issue26.txt show in it; one action goes out and its answer changes it.
+    [Collection("game")]
+    public class FeaturesF37_F54Tests
+    {
+        readonly GameFixture game;
+
+        public FeaturesF37_F54Tests(GameFixture game) { this.game = game; }
+
+        // the texts of the labels in the window (or any object) of that name, hidden ones too
+        static string labels(string window)
+        {
+            GameObject go = Player.Program.find(window);
+            return go == null ? "" : string.Join("|", go.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
+        }
+
+        bool shows(string window, string text) => GameFixture.until(() => labels(window).Contains(text));
+
+        // a message of OperateAlert (the floating text of a harmless mistake)
+        static bool alerted(string text) => GameFixture.until(() => Resources.FindObjectsOfTypeAll(typeof(GameObject)).Cast<GameObject>()
+            .Any(g => g.name == "OperateAlert" && g.GetComponentsInChildren<UILabel>(true).Any(l => l.text.Contains(text))));
+
+        bool sent(string line) => GameFixture.until(() => game.logged(line));
+
+        // an icon of the Lua main panel: the modules that only that panel opened (core.lua)
+        void icon(string module) => game.run("click icon_" + module);
+
+        static void click(GameObject go)
+        {
+            UICamera.Click(go);
+            GameFixture.frames(2);
+        }
+
+        [Fact]
+        public void F43WorldLevelOpensFromThePlayerPanelAndShowsTheServersWorldLevel()
+        {
+            Assert.True(GameFixture.until(() => Player.Program.find("playerPanel") != null));
+            GameObject button = Player.Program.find("playerPanel").GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "user_bg_btn2").gameObject;
+            click(button);
+            Assert.True(sent("call CUHuman.25"));
+            Assert.True(shows("worldLevel", "60"));
+            Assert.Contains("50%", labels("worldLevel"));
+        }
+
+        [Fact]
+        public void F44SettingOpensFromTheFunctionMenuWithTheHookSettingTheServerGaveAndSavesItOnClose()
+        {
+            game.run("click btnMenu", "click ExpSetting");
+            // the hook setting came at start (C2UOffline.getSetting): life 60%, magic 40%
+            Assert.True(shows("SettingWindow", "60%"));
+            Assert.Contains("40%", labels("SettingWindow"));
+            game.run("click btnMenu", "click ExpSetting");
+            Assert.True(sent("call C2UOffline.0"));
+        }
+
+        [Fact]
+        public void F46LoginGiftOpensAtLoginWithItsGiftsAndADayIsDrawn()
+        {
+            // asked at start (11400119): a gift is there, so its list (11400117) opens the window
+            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null && Player.Program.find("LoginGiftWindow") != null));
+            Assert.True(shows("LoginGiftWindow", "5"));
+            click(Player.Program.find("LoginGiftWindow").GetComponentsInChildren<Button>(true).First(b => b.transform.parent.GetComponent<LoginGiftListCell>() != null).gameObject);
+            Assert.True(sent("frame 11400118 0801"));
+            Assert.True(GameFixture.until(() => LoginGiftDataCenter.drawDays.Contains(1)));
+        }
+
+        [Fact]
+        public void F47CustomServiceShowsTheUnreadRepliesAndAnEmptyFeedbackIsRefused()
+        {
+            icon("customService");
+            Assert.True(sent("frame 10100901 "));
+            Assert.True(GameFixture.until(() => Player.Program.find("submitBtn") != null));
+            game.run("click submitBtn");
+            Assert.True(alerted("106671"));   // no title
+            Assert.False(game.logged("frame 10100903 "));
+        }
+
+        [Fact]
+        public void F48AreaOpensFromItsIconWithTheArenaInfoAndItsRival()
+        {
+            icon("area");
+            Assert.True(sent("frame 10101001 "));
+            Assert.True(shows("area", "88"));
+            Assert.True(shows("area", "Hero2"));
+        }
+
+        [Fact]
+        public void F49OpeningActivitiesShowTheirListAndTheFirstActivity()
+        {
+            icon("openServerActivity");
+            Assert.True(sent("frame 11400009 0801"));
+            Assert.True(sent("frame 11400007 0801"));
+            Assert.True(shows("openServerActivity", "Act1"));
+        }
+
+        [Fact]
+        public void F50FirstChargeShowsTheRewardToTakeAndTakingItRedrawsTheWindow()
+        {
+            icon("FirstChargeWindow");
+            Assert.True(sent("call C2URecharge.3"));
+            Assert.True(shows("FirstChargeWindow", "266069"));   // stage 1 reached: take it
+            click(Player.Program.find("FirstChargeWindow").GetComponentsInChildren<Button>(true).First(b => b.GetComponentsInChildren<UILabel>(true).Any(l => l.text == "266069")).gameObject);
+            Assert.True(sent("call C2URecharge.4"));
+            Assert.True(shows("FirstChargeWindow", "109426"));   // taken
+        }
+
+        [Fact]
+        public void F51ShuShanShowsTheBossesThePushGave()
+        {
+            icon("shuShan");
+            Assert.True(sent("frame 10401102 "));
+            Assert.True(GameFixture.until(() => Player.Program.find("shuShan")?.GetComponentsInChildren<ShuShanBossItem>(true).Length == 1));
+        }
+
+        [Fact]
+        public void F52DayRechargeShowsTodaysChargeAndItsSteps()
+        {
+            icon("DayRechargeWindow");
+            Assert.True(sent("frame 11401803 "));
+            Assert.True(shows("DayRechargeWindow", "60 / 300"));
+            Assert.Contains("1280", labels("DayRechargeWindow"));
+        }
+
+        [Fact]
+        public void F53DailyTasksShowTheTasksThePushGave()
+        {
+            icon("TaskDailyWindow");
+            Assert.True(sent("call C2UDaily.0"));
+            Assert.True(GameFixture.until(() => DailyTaskUtil.GetInstance().voList.Count == 2));
+            Assert.True(shows("TaskDailyWindow", "[044d83]2[-]"));
+        }
+
+        [Fact]
+        public void F54LevelAwardShowsALineALevel()
+        {
+            icon("LevelAward");
+            Assert.True(sent("frame 11401451 "));
+            Assert.True(GameFixture.until(() => Player.Program.find("LevelAward")?.GetComponentsInChildren<LevelAwardItem>(true).Length == 2));
+        }
+    }
+}
