@@ -15,12 +15,20 @@ namespace Game.Tests
 
         public FeaturesF37_F54Tests(GameFixture game) { this.game = game; }
 
+        // the window of that name (a tab button may have its name too), else the object of that name
+        static GameObject find(string window) => Resources.FindObjectsOfTypeAll(typeof(GameObject)).Cast<GameObject>()
+            .FirstOrDefault(g => g.name == window && g.GetComponent<Popup>() != null) ?? Player.Program.find(window);
+
         // the texts of the labels in the window (or any object) of that name, hidden ones too
         static string labels(string window)
         {
-            GameObject go = Player.Program.find(window);
+            GameObject go = find(window);
             return go == null ? "" : string.Join("|", go.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
         }
+
+        // the object of that name in the window
+        static GameObject inside(string window, string name) =>
+            find(window)?.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => t.name == name)?.gameObject;
 
         bool shows(string window, string text) => GameFixture.until(() => labels(window).Contains(text));
 
@@ -30,8 +38,21 @@ namespace Game.Tests
 
         bool sent(string line) => GameFixture.until(() => game.logged(line));
 
+        // the start done: the login gift window, which the game opens by itself after the login, is up (a window opened
+        // before it would be closed by it)
+        static void settled()
+        {
+            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null));
+            GameFixture.frames(5);
+        }
+
         // an icon of the Lua main panel: the modules that only that panel opened (core.lua)
-        void icon(string module) => game.run("click icon_" + module);
+        void icon(string module)
+        {
+            Assert.True(GameFixture.until(() => Player.Program.find("icon_" + module) != null));
+            settled();
+            game.run("click icon_" + module);
+        }
 
         static void click(GameObject go)
         {
@@ -40,9 +61,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void F37ObtainTreasureShowsTheFieldBossesHealthAndItsKillRecord()
+        {
+            icon("ObtainTreasure");
+            Assert.True(sent("call CUHuman.18"));
+            Assert.True(shows("ObtainTreasure", "80.00%"));   // boss 30001: 800 of 1000
+            // the field boss tab, then its kill record
+            fieldView field = find("ObtainTreasure").GetComponentsInChildren<fieldView>(true)[0];
+            click(inside("ObtainTreasure", "1"));
+            Assert.True(field.gameObject.activeSelf);
+            click(field.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "iconb_jilu").gameObject);
+            Assert.True(sent("call CUHuman.20"));
+            Assert.True(GameFixture.until(() => find("FieldRecordView") != null));
+        }
+
+        [Fact]
         public void F43WorldLevelOpensFromThePlayerPanelAndShowsTheServersWorldLevel()
         {
             Assert.True(GameFixture.until(() => Player.Program.find("playerPanel") != null));
+            settled();
             GameObject button = Player.Program.find("playerPanel").GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "user_bg_btn2").gameObject;
             click(button);
             Assert.True(sent("call CUHuman.25"));
@@ -53,6 +90,8 @@ namespace Game.Tests
         [Fact]
         public void F44SettingOpensFromTheFunctionMenuWithTheHookSettingTheServerGaveAndSavesItOnClose()
         {
+            Assert.True(GameFixture.until(() => Player.Program.find("btnMenu") != null));
+            settled();
             game.run("click btnMenu", "click ExpSetting");
             // the hook setting came at start (C2UOffline.getSetting): life 60%, magic 40%
             Assert.True(shows("SettingWindow", "60%"));
@@ -65,22 +104,24 @@ namespace Game.Tests
         public void F46LoginGiftOpensAtLoginWithItsGiftsAndADayIsDrawn()
         {
             // asked at start (11400119): a gift is there, so its list (11400117) opens the window
-            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null && Player.Program.find("LoginGiftWindow") != null));
+            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null && find("LoginGiftWindow") != null));
             Assert.True(shows("LoginGiftWindow", "5"));
-            click(Player.Program.find("LoginGiftWindow").GetComponentsInChildren<Button>(true).First(b => b.transform.parent.GetComponent<LoginGiftListCell>() != null).gameObject);
+            click(find("LoginGiftWindow").GetComponentsInChildren<Button>(true).First(b => b.transform.parent.GetComponent<LoginGiftListCell>() != null).gameObject);
             Assert.True(sent("frame 11400118 0801"));
             Assert.True(GameFixture.until(() => LoginGiftDataCenter.drawDays.Contains(1)));
         }
 
         [Fact]
-        public void F47CustomServiceShowsTheUnreadRepliesAndAnEmptyFeedbackIsRefused()
+        public void F47CustomServiceShowsTheUnreadRepliesAndSendsAFeedback()
         {
             icon("customService");
             Assert.True(sent("frame 10100901 "));
-            Assert.True(GameFixture.until(() => Player.Program.find("submitBtn") != null));
-            game.run("click submitBtn");
-            Assert.True(alerted("106671"));   // no title
-            Assert.False(game.logged("frame 10100903 "));
+            Assert.True(GameFixture.until(() => labels("customService").Split('|').Contains("7")));   // the unread replies' count
+            Assert.True(GameFixture.until(() => inside("customService", "submitBtn") != null));
+            inside("customService", "titleInput").GetComponentsInChildren<UIInput>(true)[0].value = "bag";
+            inside("customService", "contentInput").GetComponentsInChildren<UIInput>(true)[0].value = "lost item";
+            click(inside("customService", "submitBtn"));
+            Assert.True(sent("frame 10100903 " + System.Convert.ToHexString(MsgUtil.serialize(new Proto.Proto10100903 { is_summit = 1, record_type = 1, title = "bag", content = "lost item" }))));
         }
 
         [Fact]
@@ -107,7 +148,7 @@ namespace Game.Tests
             icon("FirstChargeWindow");
             Assert.True(sent("call C2URecharge.3"));
             Assert.True(shows("FirstChargeWindow", "266069"));   // stage 1 reached: take it
-            click(Player.Program.find("FirstChargeWindow").GetComponentsInChildren<Button>(true).First(b => b.GetComponentsInChildren<UILabel>(true).Any(l => l.text == "266069")).gameObject);
+            click(find("FirstChargeWindow").GetComponentsInChildren<Button>(true).First(b => b.GetComponentsInChildren<UILabel>(true).Any(l => l.text == "266069")).gameObject);
             Assert.True(sent("call C2URecharge.4"));
             Assert.True(shows("FirstChargeWindow", "109426"));   // taken
         }
@@ -117,7 +158,7 @@ namespace Game.Tests
         {
             icon("shuShan");
             Assert.True(sent("frame 10401102 "));
-            Assert.True(GameFixture.until(() => Player.Program.find("shuShan")?.GetComponentsInChildren<ShuShanBossItem>(true).Length == 1));
+            Assert.True(GameFixture.until(() => find("shuShan")?.GetComponentsInChildren<ShuShanBossItem>(true).Length == 1));
         }
 
         [Fact]
@@ -143,7 +184,7 @@ namespace Game.Tests
         {
             icon("LevelAward");
             Assert.True(sent("frame 11401451 "));
-            Assert.True(GameFixture.until(() => Player.Program.find("LevelAward")?.GetComponentsInChildren<LevelAwardItem>(true).Length == 2));
+            Assert.True(GameFixture.until(() => find("LevelAward")?.GetComponentsInChildren<LevelAwardItem>(true).Length == 2));
         }
     }
 }

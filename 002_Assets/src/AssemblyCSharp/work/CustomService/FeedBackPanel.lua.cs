@@ -24,7 +24,7 @@ public class FeedBackPanel : MonoBehaviour, ITabbed
     private UILabel contactLabel;
     private Dictionary<string, object> contactConfig;
 
-    private void Start()
+    private void Awake()
     {
         this.gameObject.name = "FeedBackPanel";
         this.transform.localScale = Vector3.one;
