@@ -15,7 +15,7 @@ function Lua_ButtonList.SetLocation(t, x, y, z)
 end
 
 function Lua_ButtonList.SetSelected(t)
-	t.list:setSelected()
+	if t ~= nil then t.list:setSelected() end
 end
 
 function Lua_ButtonList.GetTab(t, tabName)

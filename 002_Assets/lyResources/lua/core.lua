@@ -43,6 +43,13 @@ function initMainPanel()
 	local menu = UICreate.createButton(DataUtils.getMainPanelGo, "", bottomRight.x - 50, bottomRight.y + 250, 80, 80, 24)
 	menu.gameObject.name = "btnMenu"
 	menu.onClick = function(go) LuaUtil.senEvent("showExpPanel", 10, true) end
+	-- the icons of the windows that only this panel opened, in a row under the top-right bar
+	for i, module in ipairs({ "ObtainTreasure", "fuBenList", "activity", "area", "panicBuying", "openServerActivity",
+		"FirstChargeWindow", "DayRechargeWindow", "accrualRechareWindow", "customService", "shuShan", "TaskDailyWindow", "LevelAward" }) do
+		local icon = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 130, 56, 56, 20)
+		icon.gameObject.name = "icon_" .. module
+		icon.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module)) end
+	end
 end
 
 function GetDailyData()
