@@ -83,15 +83,19 @@ class GameServer : ISocket
                 if (p.Length < 2 || p[0].StartsWith("#")) continue;
                 string[] w = p[1].Split(new[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
                 string body = w.Length > 2 ? w[2].Trim() : "";
-                if (char.IsDigit(w[0][0]))
-                    push(p[0], ByteCodeFrame.encode(int.Parse(w[0]), int.Parse(w[1]), bytes(typeof(ICmd).Assembly.GetType("Proto.Proto" + w[0]), body)));
-                else if (w[0].Contains('.'))
-                    push(p[0], new Call { identity = w[0].Split('.')[0], oper = int.Parse(w[0].Split('.')[1]), msg = message(w[1], body) });
-                else
+                try
                 {
-                    if (!answers.ContainsKey(p[0])) answers[p[0]] = new List<ProtoMessage>();
-                    answers[p[0]].Add(message(w[0], p[1].Substring(w[0].Length).Trim()));
+                    if (char.IsDigit(w[0][0]))
+                        push(p[0], ByteCodeFrame.encode(int.Parse(w[0]), int.Parse(w[1]), bytes(typeof(ICmd).Assembly.GetType("Proto.Proto" + w[0]), body)));
+                    else if (w[0].Contains('.'))
+                        push(p[0], new Call { identity = w[0].Split('.')[0], oper = int.Parse(w[0].Split('.')[1]), msg = message(w[1], body) });
+                    else
+                    {
+                        if (!answers.ContainsKey(p[0])) answers[p[0]] = new List<ProtoMessage>();
+                        answers[p[0]].Add(message(w[0], p[1].Substring(w[0].Length).Trim()));
+                    }
                 }
+                catch (System.Exception e) { throw new InvalidDataException(file + ": " + line, e); }
             }
     }
 
@@ -316,7 +320,7 @@ class GameServer : ISocket
         List<object> sent;
         if (pushes.TryGetValue(trigger, out sent))
             foreach (object what in sent)
-                if (what is Call call) Operator.invokeAsync(new Context { session = session, netInfo = new NetInfo() }, call, null);
+                if (what is Call u2c) Operator.invokeAsync(new Context { session = session, netInfo = new NetInfo() }, u2c, null);
                 else socket.Send((byte[])what);
     }
 
