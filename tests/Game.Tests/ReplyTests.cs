@@ -38,6 +38,7 @@ namespace Game.Tests
 			AppFacade.getInstance().SendNotification("sSellAllEquip", sold);
 			Assert.True(GameFixture.until(() => PlayerData.getInstance().data.moneyData.copper == 100050));
 			Assert.Contains(PackWindow.instance.GetComponentsInChildren<UILabel>(true), l => l.text == "100050");
+			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("pack", 0, 2));
 		}
 
 		// a ByteCode request (LoginGiftProxy.sIsHaveLoginGift) answered from the folder with a Proto message's fields
@@ -59,6 +60,7 @@ namespace Game.Tests
 			Assert.True(game.logged("get /lyResources/uiatlas/fubenAtlas.web"));
 			UISprite newbg = Player.Program.find("fuBenList").GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "newbg");
 			Assert.Null(newbg.GetAtlasSprite());
+			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("fuBenList", 0, 2));
 		}
 	}
 }
