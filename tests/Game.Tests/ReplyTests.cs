@@ -30,7 +30,6 @@ namespace Game.Tests
 		[Fact]
 		public void APushAfterARequestReachesItsMediator()
 		{
-			if (MainWinUtil.fullScreenWidth == 1f) new MainWinUtil();   // what MainPanel (made by Lua) does first
 			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("pack", 0, 1));
 			Assert.True(GameFixture.until(() => AppFacade.getInstance().RetrieveMediator(PackMediator.NAME) != null));
 			SoldItemList sold = new SoldItemList();
@@ -54,7 +53,6 @@ namespace Game.Tests
 		[Fact]
 		public void AWindowWhoseAtlasIsServedEmptyOpensWithBlankSprites()
 		{
-			if (MainWinUtil.fullScreenWidth == 1f) new MainWinUtil();   // what MainPanel (made by Lua) does first
 			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("fuBenList", 0, 1));
 			Assert.True(GameFixture.until(() => game.logged("frame 10400918 ")));
 			Assert.True(game.logged("get /lyResources/uiatlas/fubenAtlas.web"));
