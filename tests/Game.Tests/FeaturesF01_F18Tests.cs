@@ -93,7 +93,7 @@ namespace Game.Tests
         [Fact]
         public void F14_MallShowsTheStoreAndBuysAGoods()
         {
-            click("btnMall");
+            click("icon_Mall");
             // the store of C2UMall.getStore: one goods at 10 diamonds
             string cell = "Mall/content/dragList/content/myDragScrollList/UIGrid/cell000";
             Assert.True(GameFixture.until(() => label(cell + "/itemPriceText") == "[1e1e1e]10"));

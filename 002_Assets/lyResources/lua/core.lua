@@ -43,11 +43,13 @@ function initMainPanel()
 	local menu = UICreate.createButton(DataUtils.getMainPanelGo, "", bottomRight.x - 50, bottomRight.y + 250, 80, 80, 24)
 	menu.gameObject.name = "btnMenu"
 	menu.onClick = function(go) LuaUtil.senEvent("showExpPanel", 10, true) end
-	-- the top-right controls that only the Lua panel had: the mall, the activities, the auction
-	for i, name in ipairs({ "Mall", "activity", "auction" }) do
-		local btn = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 80 * i, topRight.y - 130, 70, 70, 24)
-		btn.gameObject.name = "btn" .. name
-		btn.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(name, 0, 1)) end
+	-- the icons of the windows that only this panel opened, in a row under the top-right bar
+	for i, module in ipairs({ "ObtainTreasure", "fuBenList", "activity", "area", "panicBuying", "openServerActivity",
+		"FirstChargeWindow", "DayRechargeWindow", "accrualRechareWindow", "customService", "shuShan", "TaskDailyWindow", "LevelAward",
+		"Mall", "auction" }) do
+		local icon = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 130, 56, 56, 20)
+		icon.gameObject.name = "icon_" .. module
+		icon.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module)) end
 	end
 end
 
