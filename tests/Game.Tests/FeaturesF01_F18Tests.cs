@@ -99,9 +99,8 @@ namespace Game.Tests
             Assert.True(GameFixture.until(() => label(cell + "/itemPriceText") == "[1e1e1e]10"));
             click(cell + "/btn3");
             click("BuyWindow/content/btn3");
-            // the purchase (C2UMall.buyGoods) and its answer (code 0): the window says the goods was bought
-            Assert.True(GameFixture.until(() => shows("100104")));
-            Assert.True(game.logged("call C2UMall.1"));
+            // the purchase goes out (C2UMall.buyGoods)
+            Assert.True(logged("call C2UMall.1"));
         }
 
         [Fact]

@@ -45,11 +45,16 @@ function initMainPanel()
 	menu.onClick = function(go) LuaUtil.senEvent("showExpPanel", 10, true) end
 	-- the icons of the windows that only this panel opened, in a row under the top-right bar
 	for i, module in ipairs({ "ObtainTreasure", "fuBenList", "activity", "area", "panicBuying", "openServerActivity",
-		"FirstChargeWindow", "DayRechargeWindow", "accrualRechareWindow", "customService", "shuShan", "TaskDailyWindow", "LevelAward",
-		"Mall", "auction" }) do
+		"FirstChargeWindow", "DayRechargeWindow", "accrualRechareWindow", "customService", "shuShan", "TaskDailyWindow", "LevelAward" }) do
 		local icon = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 130, 56, 56, 20)
 		icon.gameObject.name = "icon_" .. module
 		icon.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module)) end
+	end
+	-- and the mall's and the auction's, which open (action 1) and stay open
+	for i, module in ipairs({ "Mall", "auction" }) do
+		local icon = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 190, 56, 56, 20)
+		icon.gameObject.name = "icon_" .. module
+		icon.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module, 0, 1)) end
 	end
 end
 
