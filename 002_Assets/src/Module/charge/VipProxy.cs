@@ -57,10 +57,12 @@ public class VipProxy : Proxy
 
     private void UpdateMonthCardInvest(rpc.Context cont, msg.MonthCardInfo msg)
     {
+        this.rGetMonthCard(msg);
     }
 
     private void UpdateGoldInvest(rpc.Context cont, msg.InvestGoldInfo msg)
     {
+        this.rGetInvestGold(msg);
     }
     
     private void rGetRecharge(RechargeInfo msg)
@@ -267,6 +269,10 @@ public class VipProxy : Proxy
 
     private void rGetBuyVIPInfo(RetCode data)
     {
+        if (data.code == 0)
+            this.sGetVipInfo();
+        else
+            OperateAlert.getInstance().show(ErrorUtil.getValue(data.code));
     }
 
     private void rGetVipInfo(msg.VipInfo msg)

@@ -47,6 +47,7 @@ namespace AssemblyCSharp
 			{
 				WelfareManager.GetInstance().signInInfo = Data;
 				WelfareManager.GetInstance().Getindex();
+				AppFacade.getInstance().SendNotification("rGetWelfareIndex");
 				if (WelfareManager.GetInstance().signInInfo.curDay > WelfareManager.GetInstance().signInInfo.sDay)
 				{
 					RedPointManager.GetInstance().SetState((int)RedPointState.DAYSIGN, true);
@@ -334,6 +335,7 @@ namespace AssemblyCSharp
 		{
 			if (msg.code == 0)
 			{
+				sGetOnlineData();
 			}
 		}
 

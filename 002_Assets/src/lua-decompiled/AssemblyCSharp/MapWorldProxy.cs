@@ -17,6 +17,8 @@ namespace AssemblyCSharp
 
 		private bool exitIng = false;
 
+		private IConnection con = ConnectionManager.getConnection("default");
+
 		public MapWorldProxy() : base(NAME)
 		{
 			RPCCUHuman = rpc.ObjectMgr.getRegisterBy("CUHuman") as idlrpc.RPCCUHuman;
@@ -25,6 +27,7 @@ namespace AssemblyCSharp
 			RPCCUHuman.changeSceneOfNpc_response = changeSceneOfNpc_response;
 			RPCC2mScene.getSceneBranch_response = getSceneBranch_response;
 			RPCC2mScene.switchSceneBranch_response = switchSceneBranch_response;
+			MsgUtil.addEventListener("50400110", onSceneChange);
 		}
 
 		private void switchSceneBranch_response(msg.RetCode msg)
@@ -150,6 +153,7 @@ namespace AssemblyCSharp
 		public void sGetScene()
 		{
 			BaseCmd baseCmd = new BaseCmd(10400108);
+			con.sendMsg(baseCmd);
 		}
 
 		public void sTransferToSpecialPosition(BaseVo vo)
@@ -164,6 +168,7 @@ namespace AssemblyCSharp
 				changeScene.pixel_x = 2588;
 				changeScene.pixel_y = 7420;
 			}
+			con.sendMsg(changeScene);
 		}
 
 		public void sTransferNewbie(BaseVo vo)
@@ -172,17 +177,20 @@ namespace AssemblyCSharp
 			changeScene.scene_id = vo.sceneId;
 			changeScene.pixel_x = vo.posX;
 			changeScene.pixel_y = vo.posY;
+			con.sendMsg(changeScene);
 		}
 
 		public void sEnterMainCity()
 		{
 			Proto11400151 enterFSMainCity = new Proto11400151();
 			enterFSMainCity.scene_id = 10400;
+			con.sendMsg(enterFSMainCity);
 		}
 
 		public void sLeaveMainCity()
 		{
 			BaseCmd baseCmd = new BaseCmd(10400115);
+			con.sendMsg(baseCmd);
 		}
 
 		internal void sMapLine()

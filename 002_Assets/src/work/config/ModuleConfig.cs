@@ -60,7 +60,7 @@ public class ModuleConfig
         moduleDic.AddF("BigVipWindow", typeof(BigVipWindow),"NONE");
         //技能 skill
         //  skill_active 主动技能   skill_passive 被动技能  skill_tips 技能tips
-        moduleDic.AddF("skill", typeof(SkillWindow),"NONE");
+        moduleDic.AddF("skill", typeof(SkillActiveWindow),"NONE");
         moduleDic.AddF("skillActive", typeof(SkillActiveWindow), "NONE");
         moduleDic.AddF("skillPassive", typeof(SkillPassiveWindow), "NONE");
         moduleDic.AddF("skillTips", typeof(SkillTips), "NONE");

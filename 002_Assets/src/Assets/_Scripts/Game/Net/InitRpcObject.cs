@@ -49,6 +49,8 @@ class InitRpcObject
 
         ObjectMgr.registerObject("C2USkill", new RPCC2USkill());
         ObjectMgr.registerObject("U2CSkill", new RPCU2CSkill());
+        ObjectMgr.registerObject("C2UFashion", new RPCC2UFashion());
+        ObjectMgr.registerObject("U2CFashion", new RPCU2CFashion());
 
         ObjectMgr.registerObject("U2CEquip", new RPCU2CEquip());
 

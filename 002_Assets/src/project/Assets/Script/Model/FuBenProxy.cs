@@ -127,6 +127,13 @@ namespace AssemblyCSharp
             RPCC2UCopy.buyPkCopyTimes_response = rPKVipBuy;
             RPCC2UCopy.challengePkCopy_response = rOnEnterPK;
             RPCC2UCopy.getPkAward_response = rOnGetPKReward;
+            MsgUtil.addEventListener("50400918", onFubenList);
+            MsgUtil.addEventListener("50400912", onMoupTime);
+            MsgUtil.addEventListener("50400913", onMoupFastTime);
+            MsgUtil.addEventListener("51401207", onMoupMoney);
+            MsgUtil.addEventListener("50400919", onUseMoney);
+            MsgUtil.addEventListener("50400920", onAddTimes);
+            MsgUtil.addEventListener("80100403", onFubenSwitch);
         }
 
         private void rfinishEvilBoss(rpc.Context cont, Int msg)
@@ -1409,6 +1416,12 @@ namespace AssemblyCSharp
         {
             BaseCmd msg = new BaseCmd(10401511);
             con.sendMsg(msg);
+        }
+
+        void onFubenList(object evt)
+        {
+            if (((ByteCode)evt).getErrorCode() == 0)
+                SendNotification("rFubenList", MsgUtil.unSerialize(((ByteCode)evt).getBody(), typeof(Proto50400918)));
         }
 
         void onMoupTime(object evt)
