@@ -47,7 +47,6 @@ namespace AssemblyCSharp
 			{
 				WelfareManager.GetInstance().signInInfo = Data;
 				WelfareManager.GetInstance().Getindex();
-				AppFacade.getInstance().SendNotification("rGetWelfareIndex");
 				if (WelfareManager.GetInstance().signInInfo.curDay > WelfareManager.GetInstance().signInInfo.sDay)
 				{
 					RedPointManager.GetInstance().SetState((int)RedPointState.DAYSIGN, true);
