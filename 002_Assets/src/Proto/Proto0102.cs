@@ -1,6 +1,8 @@
 // The Proto messages of family 0102 (1… requests): the requests of the modules whose numbers the source does not carry
 // (upgrade equip 01, faction fighting 02, cornucopia 03, dragon road 04, boss 05, faction war 06, sacrifice 07,
-// talisman upgrade 08, talisman soul 09); members as their proxies send them
+// talisman upgrade 08, talisman soul 09, divine 00); members as their proxies send them; the divine answers (5…) as its
+// proxy reads them
+using System.Collections.Generic;
 using AssemblyCSharp;
 using ProtoBuf;
 
@@ -133,5 +135,33 @@ namespace Proto
 		[ProtoMember(1)] public int talisman_id;
 		[ProtoMember(2)] public int is_put;
 		public int getTypeId() { return 10102904; }
+	}
+
+	[ProtoContract]
+	public class Proto10102002 : ICmd
+	{
+		[ProtoMember(1)] public int type;
+		public int getTypeId() { return 10102002; }
+	}
+
+	[ProtoContract]
+	public class Proto50102001 : ICmd
+	{
+		[ProtoMember(1)] public int mode;
+		[ProtoMember(2)] public List<ProtoItem> item_list = new List<ProtoItem>();
+		[ProtoMember(3)] public List<ProtoItem> own_list = new List<ProtoItem>();
+		[ProtoMember(4)] public int left_times;
+		[ProtoMember(5)] public int max_times;
+		[ProtoMember(6)] public ProtoPairObj cost;
+		public int getTypeId() { return 50102001; }
+	}
+
+	[ProtoContract]
+	public class Proto50102002 : ICmd
+	{
+		[ProtoMember(1)] public List<ProtoItem> own_list = new List<ProtoItem>();
+		[ProtoMember(2)] public int left_times;
+		[ProtoMember(3)] public List<ProtoDivineRecord> record_list = new List<ProtoDivineRecord>();
+		public int getTypeId() { return 50102002; }
 	}
 }

@@ -12,6 +12,7 @@ namespace AssemblyCSharp
 		private MapWorldMediaor mediator;
 		private CurrentMapPanel currentMap;
 		private MapWorldPanel worldMap;
+		private bool openWorld;
 
 		protected override void OnStart()
 		{
@@ -19,7 +20,7 @@ namespace AssemblyCSharp
 			gameObject.name = "mapWorld";
 			currentMap = UICreate.create<CurrentMapPanel>(content);
 			worldMap = UICreate.create<MapWorldPanel>(content);
-			worldMap.gameObject.SetActive(false);
+			showWorld(openWorld);
 			Button current = UICreate.createButton(content, "", 880, -40, 104, 52, 24);
 			current.name = "current";
 			current.onClick = onTab;
@@ -33,7 +34,8 @@ namespace AssemblyCSharp
 		public override void SetOpenData(object data)
 		{
 			base.SetOpenData(data);
-			showWorld(data != null && System.Convert.ToInt32(data) == 1);
+			openWorld = data != null && System.Convert.ToInt32(data) == 1;
+			if (worldMap != null) showWorld(openWorld);
 		}
 
 		private void onTab(GameObject go)

@@ -19,7 +19,17 @@ namespace AssemblyCSharp
 
             switch (name)
             {
-            	
+                case "sDivineOpenPanel":
+                case "sDivineAndRefresh":
+                    proxy.sOpenPanel(name == "sDivineAndRefresh");
+                    break;
+                case "sDivineOnce":
+                case "sDivineAll":
+                    proxy.sDivine(name == "sDivineOnce" ? 1 : 2);
+                    break;
+                case "sDivineClosePanel":
+                    proxy.sClosePanel();
+                    break;
             }
         }
     }

@@ -1,8 +1,13 @@
+using System.Collections.Generic;
 using Proto;
 using PureMVC.Patterns;
 
 namespace AssemblyCSharp
 {
+    /// <summary>
+    /// 渡劫: the panel (10102001 → 50102001: the round's items, those got, mode, times, cost), refresh (10102003, answered
+    /// by the panel), once or all (10102002 → 50102002: the items got, times left, the records), close (10102004)
+    /// </summary>
     public class DivineProxy : Proxy
     {
         public new static string NAME = "DivineProxy";
@@ -11,6 +16,73 @@ namespace AssemblyCSharp
 
         public DivineProxy() : base(NAME)
         {
+            con = ConnectionManager.getConnection("default");
+            MsgUtil.addEventListener("50102001", rPanelInfo);
+            MsgUtil.addEventListener("50102002", rDivine);
+        }
+
+        public void sOpenPanel(bool refresh)
+        {
+            con.sendMsg(new BaseCmd(refresh ? 10102003 : 10102001));
+        }
+
+        public void sDivine(int type)
+        {
+            Proto10102002 msg = new Proto10102002();
+            msg.type = type;
+            SendNotification(NotiConst.DISABLE_DIVINE_BUTTONS);
+            con.sendMsg(msg);
+        }
+
+        public void sClosePanel()
+        {
+            con.sendMsg(new BaseCmd(10102004));
+        }
+
+        private static List<ToolVO> toTools(List<ProtoItem> items)
+        {
+            List<ToolVO> list = new List<ToolVO>();
+            foreach (ProtoItem item in items)
+            {
+                ToolVO vo = MoreUtil.getVoById(item.id.ToString());
+                vo.counts = (int)item.amount;
+                list.Add(vo);
+            }
+            return list;
+        }
+
+        private void rPanelInfo(object evt)
+        {
+            if (((ByteCode)evt).getErrorCode() != 0) return;
+            Proto50102001 msg = MsgUtil.unSerialize(((ByteCode)evt).getBody(), typeof(Proto50102001)) as Proto50102001;
+            DivineUtil.currentMode = msg.mode;
+            DivineUtil.itemListDic = toTools(msg.item_list);
+            DivineUtil.ownItemListDic = toTools(msg.own_list);
+            DivineUtil.divineLeftTimes = msg.left_times;
+            DivineUtil.divineMaxTimes = msg.max_times;
+            if (msg.cost != null) DivineUtil.currentMoneyCost = msg.cost;
+            SendNotification(NotiConst.DIVINE_OPEN_MODE);
+        }
+
+        private void rDivine(object evt)
+        {
+            SendNotification(NotiConst.ENABLE_DIVINE_BUTTONS);
+            if (((ByteCode)evt).getErrorCode() != 0)
+            {
+                OperateAlert.getInstance().show(ErrorUtil.getValue(((ByteCode)evt).getErrorCode()));
+                return;
+            }
+            Proto50102002 msg = MsgUtil.unSerialize(((ByteCode)evt).getBody(), typeof(Proto50102002)) as Proto50102002;
+            int before = DivineUtil.ownItemListDic.Count;
+            DivineUtil.ownItemListDic = toTools(msg.own_list);
+            DivineUtil.lastTimeOwnItemList = DivineUtil.ownItemListDic.GetRange(before, DivineUtil.ownItemListDic.Count - before);
+            DivineUtil.divineLeftTimes = msg.left_times;
+            foreach (ProtoDivineRecord record in msg.record_list)
+                DivineUtil.InsertMessage(record);
+            SendNotification(NotiConst.REFRESH_PANEL_LIST);
+            SendNotification(NotiConst.REFRESH_PANEL_COST);
+            SendNotification(NotiConst.REFRESH_MESSAGE_LIST);
+            SendNotification("showOwnItemEffectFirstTime");
         }
     }
 }
