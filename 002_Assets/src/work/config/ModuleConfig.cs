@@ -161,6 +161,7 @@ public class ModuleConfig
 
         moduleDic.AddF("mapWorld", typeof(AssemblyCSharp.MapWorldWindow), "NONE");
 
+        moduleDic.AddF("fashion", typeof(FashionWindow), "NONE");
         moduleDic.AddF("FashionPanel", typeof(FashionPanel), "NONE");
         moduleDic.AddF("FashionLook", typeof(FashionLook), "NONE");
         moduleDic.AddF("FashionResolve", typeof(FashionResolve), "NONE");
