@@ -125,6 +125,7 @@ public class ExpPanel : MonoBehaviour
         MainButton expAchievement = createMainBtn( "ExpAchievement", "main_chengjiu", MainButton.MainButtonDir.DOWN);
         MainButton expTeam = createMainBtn( "ExpTeam", "main_duiwu", MainButton.MainButtonDir.DOWN);
         MainButton expSeting = createMainBtn( "ExpSetting", "main_setting", MainButton.MainButtonDir.DOWN);
+        MainButton expRank = createMainBtn( "ExpRank", "main_rank", MainButton.MainButtonDir.DOWN);
         
         iconList.Add(expRole);
         iconList.Add(expPet);
@@ -143,6 +144,7 @@ public class ExpPanel : MonoBehaviour
         iconList.Add(expAchievement);
         iconList.Add(expTeam);
         iconList.Add(expSeting);
+        iconList.Add(expRank);
 
         dicFunction = new Dictionary<string, string>();
         dicFunction.Add("ExpRole", "Role");

@@ -1,0 +1,126 @@
+using System.Linq;
+using AssemblyCSharp;
+using Xunit;
+
+namespace Game.Tests
+{
+    // F19–F36 as a user reaches them in the Player (GameFixture): the main panel's function menu (ExpPanel) and its other
+    // controls; the window opens, its requests reach the stand-in server, and the answers of the reply folder
+    // (stubs/GameServer/replies) show in its labels; an action's request goes out and its answer changes the window.
+    [Collection("game")]
+    public class FeaturesF19_F36Tests
+    {
+        readonly GameFixture game;
+
+        public FeaturesF19_F36Tests(GameFixture game) { this.game = game; }
+
+        // Clicks the controls in turn (each waited for), then waits until the module's window shows the text.
+        void open(string module, string shows, params string[] clicks)
+        {
+            // once the first answers are in (the VIP answer opens its hint, which hides the menu)
+            Assert.True(GameFixture.until(() => VipInfoVO.getInstance().type == 1));
+            GameFixture.frames(30);
+            foreach (string click in clicks)
+            {
+                Assert.True(GameFixture.until(() => Player.Program.find(click) != null), click);
+                game.run("click " + click);
+            }
+            shown(module, shows);
+        }
+
+        static void shown(string module, string text)
+        {
+            Assert.True(GameFixture.until(() => labels(module).Contains(text)), module + ": " + labels(module));
+        }
+
+        static string labels(string module)
+        {
+            Popup popup = ModuleConfig.getInstance().getModule(module, false);
+            if (popup == null || !popup.isShow) return "";
+            return string.Join("|", popup.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
+        }
+
+        static void close(string module)
+        {
+            AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(module, -1));
+            GameFixture.frames(5);
+        }
+
+        [Fact]
+        public void PetFromTheMenuAsksForThePet()
+        {
+            open("PetInfomationsPanel", "0/0", "mainPanel/btnMenu", "ExpPet");
+            Assert.True(game.logged("call CUHuman.7"));
+            Assert.Equal(10u, MountAndPetDataCenter.MWServerData.maxEssence);
+            close("PetInfomationsPanel");
+        }
+
+        [Fact]
+        public void SkillsFromTheMenuListThePlayersSkills()
+        {
+            open("skillActive", "141107", "mainPanel/btnMenu", "ExpSkill");
+            Assert.Contains(411109001, SkillDataCenter.skillIDList);
+            close("skillActive");
+        }
+
+        [Fact]
+        public void BagFromTheMenuShowsTheMoneyAndItems()
+        {
+            open("pack", "100000", "mainPanel/btnMenu", "ExpBag");
+            Assert.Contains("500|200|100000", labels("pack"));
+            close("pack");
+        }
+
+        [Fact]
+        public void MailFromTheChatBarShowsTheMailAndTakesItsAttachment()
+        {
+            open("mail", "Hello hero", "MailIcon");
+            Assert.Contains("|1000|", labels("mail"));
+            game.run("click ReceiveBtn");
+            Assert.True(GameFixture.until(() => game.logged("call C2uEmail.3")));
+            // the server sends the mail again, its attachment taken
+            Assert.True(GameFixture.until(() => !MailManager.GetInstance().emailList[0].isAttach));
+            close("mail");
+        }
+
+        [Fact]
+        public void FriendsFromTheMenuCountTheFriendTheServerGave()
+        {
+            open("friend", "0/1", "mainPanel/btnMenu", "ExpFriend");
+            Assert.True(FriendsManager.GetInstance().friendList.ContainsKey(2001));
+            close("friend");
+        }
+
+        [Fact]
+        public void FactionFromTheMenuListsTheFactionsTheServerGave()
+        {
+            open("faction", "Dawn", "mainPanel/btnMenu", "ExpGuild");
+            Assert.Contains("Leader1", labels("faction"));
+            Assert.True(game.logged("call C2UFaction.1"));
+            close("faction");
+        }
+
+        [Fact]
+        public void TasksFromTheMenuShowTheMainTask()
+        {
+            open("TaskWindow", "10001", "mainPanel/btnMenu", "ExpRenwu");
+            close("TaskWindow");
+        }
+
+        [Fact]
+        public void TeamFromTheMenuOpensTheCreatePanel()
+        {
+            open("TeamWindow", PlayerData.getInstance().data.nickname, "mainPanel/btnMenu", "ExpTeam");
+            close("TeamWindow");
+        }
+
+        [Fact]
+        public void RankingFromTheMenuShowsThePushedListAndARowShowsThatPlayer()
+        {
+            open("ranking", "Top1", "mainPanel/btnMenu", "ExpRank");
+            shown("ranking", "Top2");
+            Assert.True(game.logged("call C2URank.0"));
+            close("ranking");
+        }
+    }
+}
