@@ -120,6 +120,11 @@ namespace Game.Tests
             open("ranking", "Top1", "mainPanel/btnMenu", "ExpRank");
             shown("ranking", "Top2");
             Assert.True(game.logged("call C2URank.0"));
+            // F32: a row asks for that player (C2mScene.getHumanInfo), whose answer opens the other player's window
+            UICamera.Click(UnityEngine.Object.FindObjectOfType<RankUtil>().gameObject);
+            shown("otherPlayerInfo", "Dawn");
+            Assert.True(game.logged("call C2mScene.12"));
+            close("otherPlayerInfo");
             close("ranking");
         }
     }
