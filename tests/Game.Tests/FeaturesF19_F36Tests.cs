@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using AssemblyCSharp;
 using Xunit;
 
@@ -53,6 +54,21 @@ namespace Game.Tests
             Assert.True(game.logged("call CUHuman.7"));
             Assert.Equal(10u, MountAndPetDataCenter.MWServerData.maxEssence);
             close("PetInfomationsPanel");
+        }
+
+        [Fact]
+        public void GoldInvestmentFromTheTaskPanelShowsItsOptionsAndAsksForMoreGold()
+        {
+            open("GoldInrestWindow", "[1e1e1e]1000", "user_icon_juebanchenghao");
+            Assert.True(game.logged("call C2UInvest.0"));
+            // investing 1000 gold with 500: the charge prompt, and nothing is sent
+            Popup window = ModuleConfig.getInstance().getModule("GoldInrestWindow", false);
+            Button invest = (Button)typeof(GoldInrestWindow).GetField("touZiBtn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            UICamera.Click(invest.gameObject);
+            Assert.True(GameFixture.until(() => ChargePromptWindow.getInstance().isShow));
+            Assert.False(game.logged("call C2UInvest.2"));
+            ChargePromptWindow.getInstance().destroy();
+            close("GoldInrestWindow");
         }
 
         [Fact]
@@ -112,6 +128,32 @@ namespace Game.Tests
         {
             open("TeamWindow", PlayerData.getInstance().data.nickname, "mainPanel/btnMenu", "ExpTeam");
             close("TeamWindow");
+        }
+
+        [Fact]
+        public void HellFromTheTaskPanelShowsTheRealmTheServerGave()
+        {
+            // the realms answer (C2UTask.getJingjieList): jingshi 5, whose name the panel shows
+            open("HellWindow", "진마방패", "icon_hell");
+            Assert.Equal(5, HellManager.GetInstance().dataTelvarelShi.id);
+            close("HellWindow");
+        }
+
+        [Fact]
+        public void WelfareFromItsIconShowsTheSignInDays()
+        {
+            open("welfare", "2670152267016", "icon_welfare");
+            Assert.True(game.logged("call C2UFixedActivity.0"));
+            close("welfare");
+        }
+
+        [Fact]
+        public void CopiesFromTheirIconListTheCopyWithItsEntriesLeft()
+        {
+            // the ByteCode answer 50400918: copy 20100 with 2 entries left
+            open("fuBenList", "1023122", "icon_fuBenList");
+            Assert.True(game.logged("frame 10400918 "));
+            close("fuBenList");
         }
 
         [Fact]

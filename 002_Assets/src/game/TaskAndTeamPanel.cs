@@ -91,6 +91,7 @@ public class TaskAndTeamPanel : BasePanel
         firstred.transform.localScale = new Vector3(0.6f,0.6f,0.6f);
         titleSpr = UICreate.createUISprite(content, "rwl", 23, 0);
         titleLabel = UICreate.createLabelType(titleSpr.gameObject, "", 101, 0, 0, 1, 1, 20);
+        hellProgressPanel = UICreate.create<HellProgressPanel>(content, 23, -60);
 
         if (ServerConfig.rvtype > 0)
         {
