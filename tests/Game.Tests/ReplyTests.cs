@@ -30,7 +30,6 @@ namespace Game.Tests
 		[Fact]
 		public void APushAfterARequestReachesItsMediator()
 		{
-			if (MainWinUtil.fullScreenWidth == 1f) new MainWinUtil();   // what MainPanel (made by Lua) does first
 			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("pack", 0, 1));
 			Assert.True(GameFixture.until(() => AppFacade.getInstance().RetrieveMediator(PackMediator.NAME) != null));
 			SoldItemList sold = new SoldItemList();
@@ -38,6 +37,7 @@ namespace Game.Tests
 			AppFacade.getInstance().SendNotification("sSellAllEquip", sold);
 			Assert.True(GameFixture.until(() => PlayerData.getInstance().data.moneyData.copper == 100050));
 			Assert.Contains(PackWindow.instance.GetComponentsInChildren<UILabel>(true), l => l.text == "100050");
+			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("pack", 0, 2));
 		}
 
 		// a ByteCode request (LoginGiftProxy.sIsHaveLoginGift) answered from the folder with a Proto message's fields
@@ -53,12 +53,12 @@ namespace Game.Tests
 		[Fact]
 		public void AWindowWhoseAtlasIsServedEmptyOpensWithBlankSprites()
 		{
-			if (MainWinUtil.fullScreenWidth == 1f) new MainWinUtil();   // what MainPanel (made by Lua) does first
 			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("fuBenList", 0, 1));
 			Assert.True(GameFixture.until(() => game.logged("frame 10400918 ")));
 			Assert.True(game.logged("get /lyResources/uiatlas/fubenAtlas.web"));
 			UISprite newbg = Player.Program.find("fuBenList").GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "newbg");
 			Assert.Null(newbg.GetAtlasSprite());
+			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("fuBenList", 0, 2));
 		}
 	}
 }
