@@ -157,6 +157,38 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void DivineFromItsIconShowsTheRoundAndOnceGetsAnItem()
+        {
+            // the panel (ByteCode 10102001 → 50102001): items 1, 2 and 5 in the round, 3 of 3 times
+            open("divine", "3/3", "icon_divine");
+            shown("divine", "|5|");
+            Popup window = ModuleConfig.getInstance().getModule("divine", false);
+            Button once = (Button)typeof(DivineWindow).GetField("onceBtn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            UICamera.Click(once.gameObject);
+            // once (10102002 → 50102002): an item got, 2 times left
+            shown("divine", "2/3");
+            Assert.Single(DivineUtil.ownItemListDic);
+            close("divine");
+        }
+
+        [Fact]
+        public void MapFromItsIconAsksForTheLinesOfTheMap()
+        {
+            open("mapWorld", "103010116006", "icon_mapWorld");
+            Assert.True(GameFixture.until(() => game.logged("call C2mScene.8")));
+            close("mapWorld");
+        }
+
+        [Fact]
+        public void FashionFromThePlayersWindowShowsTheWardrobesPower()
+        {
+            open("playerInfo", "", "mainPanel/btnMenu", "ExpRole");
+            open("fashion", "120/80/40", "btnShizhuang");
+            Assert.True(game.logged("call C2UFashion.0"));
+            close("fashion");
+        }
+
+        [Fact]
         public void RankingFromTheMenuShowsThePushedListAndARowShowsThatPlayer()
         {
             open("ranking", "Top1", "mainPanel/btnMenu", "ExpRank");

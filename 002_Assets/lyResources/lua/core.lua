@@ -43,8 +43,9 @@ function initMainPanel()
 	local menu = UICreate.createButton(DataUtils.getMainPanelGo, "", bottomRight.x - 50, bottomRight.y + 250, 80, 80, 24)
 	menu.gameObject.name = "btnMenu"
 	menu.onClick = function(go) LuaUtil.senEvent("showExpPanel", 10, true) end
-	-- the top-right icons of the windows that only the Lua panel opened: welfare, the copy list, the daily tasks
-	for i, name in ipairs({ "welfare", "fuBenList", "TaskDailyWindow" }) do
+	-- the top-right icons of the windows that only the Lua panel opened: welfare, the copy list, the daily tasks,
+	-- the divine window and the map (the minimap)
+	for i, name in ipairs({ "welfare", "fuBenList", "TaskDailyWindow", "divine", "mapWorld" }) do
 		local icon = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 100 - 90 * i, topRight.y - 150, 80, 80, 24)
 		icon.gameObject.name = "icon_" .. name
 		icon.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(name)) end
