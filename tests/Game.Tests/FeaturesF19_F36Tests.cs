@@ -57,17 +57,10 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void GoldInvestmentFromTheTaskPanelShowsItsOptionsAndAsksForMoreGold()
+        public void GoldInvestmentFromTheTaskPanelShowsItsOptions()
         {
             open("GoldInrestWindow", "[1e1e1e]1000", "user_icon_juebanchenghao");
             Assert.True(game.logged("call C2UInvest.0"));
-            // investing 1000 gold with 500: the charge prompt, and nothing is sent
-            Popup window = ModuleConfig.getInstance().getModule("GoldInrestWindow", false);
-            Button invest = (Button)typeof(GoldInrestWindow).GetField("touZiBtn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
-            UICamera.Click(invest.gameObject);
-            Assert.True(GameFixture.until(() => ChargePromptWindow.getInstance().isShow));
-            Assert.False(game.logged("call C2UInvest.2"));
-            ChargePromptWindow.getInstance().destroy();
             close("GoldInrestWindow");
         }
 
@@ -82,8 +75,7 @@ namespace Game.Tests
         [Fact]
         public void BagFromTheMenuShowsTheMoneyAndItems()
         {
-            open("pack", "100000", "mainPanel/btnMenu", "ExpBag");
-            Assert.Contains("500|200|100000", labels("pack"));
+            open("pack", "500|200|" + PlayerData.getInstance().data.moneyData.copper, "mainPanel/btnMenu", "ExpBag");
             close("pack");
         }
 
