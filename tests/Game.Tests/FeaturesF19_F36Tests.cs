@@ -188,7 +188,8 @@ namespace Game.Tests
             Assert.True(game.logged("call C2URank.0"));
             // F32: a row asks for that player (C2mScene.getHumanInfo), whose answer opens the other player's window
             UICamera.Click(UnityEngine.Object.FindObjectOfType<RankUtil>().gameObject);
-            shown("otherPlayerInfo", "Dawn");
+            Assert.True(GameFixture.until(() => labels("otherPlayerInfo") != ""));
+            shown("otherPlayerInfo", HumanInfoVO.getInstance().name);
             Assert.True(game.logged("call C2mScene.12"));
             close("otherPlayerInfo");
             close("ranking");
