@@ -181,6 +181,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void DailyTasksFromTheirIconAskForTheDailyInfo()
+        {
+            int asked;
+            lock (game.log) asked = game.log.Count(l => l == "call C2UDaily.0");
+            open("TaskDailyWindow", "110205", "icon_TaskDailyWindow");
+            // the window's request (C2UDaily.getDaily) and its answer, 30 activity points, in the daily tasks' data
+            Assert.True(GameFixture.until(() => { lock (game.log) return game.log.Count(l => l == "call C2UDaily.0") > asked; }));
+            FieldInfo score = typeof(TaskDailyManager).GetField("m_currentScore", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.True(GameFixture.until(() => (int)score.GetValue(TaskDailyManager.GetInstance()) == 30));
+            close("TaskDailyWindow");
+        }
+
+        [Fact]
         public void RankingFromTheMenuShowsThePushedListAndARowShowsThatPlayer()
         {
             open("ranking", "Top1", "mainPanel/btnMenu", "ExpRank");
