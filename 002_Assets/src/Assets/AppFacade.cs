@@ -721,7 +721,8 @@ namespace AssemblyCSharp {
 				"sTrainingInfo");
 			registerMultiCommand(
 				new FactionSiegeStoreCommand(),
-				"sGetFactionSiegeStoreInfo");
+				"sGetFactionSiegeStoreInfo",
+				"sFactionSiegeBuy");
 			registerMultiCommand(
 				new FactionSiegeActionCommand(),
 				"sEnterFactionSiege",

@@ -63,6 +63,16 @@ namespace Proto
 	}
 
 	[ProtoContract]
+	public class Proto10101607 : ICmd
+	{
+		[ProtoMember(1)] public int shop_type;
+		[ProtoMember(2)] public int item_id;
+		[ProtoMember(3)] public int buy_amount;
+		[ProtoMember(4)] public int pay_type;
+		public int getTypeId() { return 10101607; }
+	}
+
+	[ProtoContract]
 	public class Proto10101604 : ICmd
 	{
 		[ProtoMember(1)] public int page_index;

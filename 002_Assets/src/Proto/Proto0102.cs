@@ -1,6 +1,7 @@
-// The Proto messages of family 0102 (1… requests): the requests of the modules whose numbers the source does not carry
+// The Proto messages of family 0102 (1… requests, and the talisman answers): the requests of the modules whose numbers the source does not carry
 // (upgrade equip 01, faction fighting 02, cornucopia 03, dragon road 04, boss 05, faction war 06, sacrifice 07,
 // talisman upgrade 08, talisman soul 09); members as their proxies send them
+using System.Collections.Generic;
 using AssemblyCSharp;
 using ProtoBuf;
 
@@ -133,5 +134,52 @@ namespace Proto
 		[ProtoMember(1)] public int talisman_id;
 		[ProtoMember(2)] public int is_put;
 		public int getTypeId() { return 10102904; }
+	}
+
+	// the answers of talisman upgrade (5…08xx) and talisman soul (5…09xx, same forms): a talisman as TalismanVo holds it
+	[ProtoContract]
+	public class ProtoTalisman
+	{
+		[ProtoMember(1)] public int id;
+		[ProtoMember(2)] public int activity_state;
+		[ProtoMember(3)] public int rank_lvl;
+		[ProtoMember(4)] public int rank_grade;
+		[ProtoMember(5)] public int rank_star;
+		[ProtoMember(6)] public int rank_value;
+		[ProtoMember(7)] public int quality_lvl;
+		[ProtoMember(8)] public int quality_grade;
+		[ProtoMember(9)] public int quality_star;
+		[ProtoMember(10)] public int quality_value;
+		[ProtoMember(11)] public int skill_id;
+		[ProtoMember(12)] public int skill_lvl;
+
+		public TalismanVo toVo()
+		{
+			return new TalismanVo { id = id, activityState = activity_state, rankLvl = rank_lvl, rankGrade = rank_grade,
+				rankStar = rank_star, rankValue = rank_value, qualityLvl = quality_lvl, qualityGrade = quality_grade,
+				qualityStar = quality_star, qualityValue = quality_value, skillId = skill_id, skillLvl = skill_lvl };
+		}
+	}
+
+	// 50102801 / 50102901: every talisman
+	[ProtoContract]
+	public class Proto50102801
+	{
+		[ProtoMember(1)] public List<ProtoTalisman> talisman_list = new List<ProtoTalisman>();
+	}
+
+	// 50102802 / 50102803 (and 09xx): the talisman activated, upgraded or souled
+	[ProtoContract]
+	public class Proto50102802
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	// 50102804 / 50102904: put on (1) or taken off (0)
+	[ProtoContract]
+	public class Proto50102804
+	{
+		[ProtoMember(1)] public int talisman_id;
+		[ProtoMember(2)] public int is_put;
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using PureMVC.Patterns;
 using AssemblyCSharp;
 using Proto;
@@ -15,6 +16,10 @@ public class TalismanUpgradeProxy : Proxy
 	public TalismanUpgradeProxy() : base(NAME)
 	{
 		con = ConnectionManager.getConnection("default");
+		MsgUtil.addEventListener("50102801", rGetInfo);
+		MsgUtil.addEventListener("50102802", rActivity);
+		MsgUtil.addEventListener("50102803", rUpgrade);
+		MsgUtil.addEventListener("50102804", rChangeTalisman);
 	}
 
 	public void sGetTalismanInfo()
@@ -47,5 +52,46 @@ public class TalismanUpgradeProxy : Proxy
 		vo.talisman_id = Convert.ToInt32(table["id"]);
 		vo.is_put = Convert.ToBoolean(table["isPut"]) ? 1 : 0;
 		con.sendMsg<Proto10102804>(vo);
+	}
+
+	private T answer<T>(object evt) where T : class
+	{
+		ByteCode bc = (ByteCode)evt;
+		return bc.getErrorCode() != 0 ? null : MsgUtil.unSerialize(bc.getBody(), typeof(T)) as T;
+	}
+
+	private void rGetInfo(object evt)
+	{
+		Proto50102801 proto = answer<Proto50102801>(evt);
+		if (proto == null) return;
+		List<object> list = new List<object>();
+		foreach (ProtoTalisman t in proto.talisman_list) list.Add(t.toVo());
+		SendNotification("rGetTalismanUpgradeInfo", list);
+	}
+
+	private void rActivity(object evt)
+	{
+		Proto50102802 proto = answer<Proto50102802>(evt);
+		if (proto != null) SendNotification("rActivityTalismanUpgrade", proto.talisman.toVo());
+	}
+
+	private void rUpgrade(object evt)
+	{
+		Proto50102802 proto = answer<Proto50102802>(evt);
+		if (proto == null) return;
+		TalismanVo vo = proto.talisman.toVo();
+		Hashtable table = new Hashtable();
+		table["id"] = vo.id;
+		table["rankLvl"] = vo.rankLvl;
+		table["rankGrade"] = vo.rankGrade;
+		table["rankStar"] = vo.rankStar;
+		table["rankValue"] = vo.rankValue;
+		SendNotification("rUpgradeTalisman", table);
+	}
+
+	private void rChangeTalisman(object evt)
+	{
+		Proto50102804 proto = answer<Proto50102804>(evt);
+		if (proto != null) SendNotification("rChangeTalisman", proto.is_put == 1);
 	}
 }

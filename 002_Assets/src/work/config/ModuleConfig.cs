@@ -405,6 +405,7 @@ public class ModuleConfig
         moduleDic.AddF("ArenaGetAwardWindow", typeof(ArenaGetAwardWindow), "NONE");
         //附体
         moduleDic.AddF("TalismanSoul", typeof(TalismanSoulWindow), "NONE");
+        moduleDic.AddF("TalismanUpgrade", typeof(TalismanUpgradeWindow), "NONE");
 
         //极限VIP
         moduleDic.AddF("ExtremeVIP", typeof(ExtremeVIPWindow), "NONE");

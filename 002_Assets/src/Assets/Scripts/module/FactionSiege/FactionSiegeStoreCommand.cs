@@ -14,6 +14,9 @@ namespace AssemblyCSharp
 			case "sGetFactionSiegeStoreInfo":
 				proxy.sGetFactionSiegeStoreInfo((int)body);
 				return;
+			case "sFactionSiegeBuy":
+				proxy.sFactionSiegeBuy(body as System.Collections.Hashtable);
+				return;
 			}
 			base.Execute (notification);
 		}

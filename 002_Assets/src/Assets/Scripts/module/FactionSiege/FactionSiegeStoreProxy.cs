@@ -20,6 +20,15 @@ namespace AssemblyCSharp
 			con.sendMsg<Proto.Proto10101606>(proto);
 		}
 
+		public void sFactionSiegeBuy(Hashtable data){
+			Proto.Proto10101607 proto=new Proto.Proto10101607();
+			proto.shop_type = System.Convert.ToInt32(data["shop_type"]);
+			proto.item_id = System.Convert.ToInt32(data["item_id"]);
+			proto.buy_amount = System.Convert.ToInt32(data["buy_amount"]);
+			proto.pay_type = System.Convert.ToInt32(data["pay_type"]);
+			con.sendMsg<Proto.Proto10101607>(proto);
+		}
+
 		private void rBuy(object evt){
 			if (((ByteCode)evt).getErrorCode () == 0) {
 				Proto.Proto50101607 proto=MsgUtil.unSerialize(((ByteCode)evt).getBody(),typeof(Proto.Proto50101607)) as Proto.Proto50101607;
