@@ -19,8 +19,11 @@ public class RideProxy : Proxy
     {
         C2URide = ObjectMgr.getRegisterBy("C2URide") as RPCC2URide;
         C2URide.changeState_response = new RPCC2URide.changeState_responseHandler(rChangeState);
+        C2URide.getRideInfo_response = rGetRideInfo;
 
         U2CRide = ObjectMgr.getRegisterBy("U2CRide") as RPCU2CRide;
+        U2CRide.openRide = rOpenRide;
+        U2CRide.updateRide = rUpdateRide;
     }
 
     private void rOpenRide(Context cont, RideInfo msg)
@@ -224,6 +227,7 @@ public class RideProxy : Proxy
 
     public void sRideInfo()
     {
+        C2URide.getRideInfo_async();
     }
 
     public void sBreedRide()
