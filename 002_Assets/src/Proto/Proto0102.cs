@@ -152,32 +152,54 @@ namespace Proto
 		[ProtoMember(10)] public int quality_value;
 		[ProtoMember(11)] public int skill_id;
 		[ProtoMember(12)] public int skill_lvl;
-
-		public TalismanVo toVo()
-		{
-			return new TalismanVo { id = id, activityState = activity_state, rankLvl = rank_lvl, rankGrade = rank_grade,
-				rankStar = rank_star, rankValue = rank_value, qualityLvl = quality_lvl, qualityGrade = quality_grade,
-				qualityStar = quality_star, qualityValue = quality_value, skillId = skill_id, skillLvl = skill_lvl };
-		}
 	}
 
-	// 50102801 / 50102901: every talisman
+	// every talisman (01), the one activated (02), upgraded or souled (03), put on (1) or taken off (0) (04)
 	[ProtoContract]
 	public class Proto50102801
 	{
 		[ProtoMember(1)] public List<ProtoTalisman> talisman_list = new List<ProtoTalisman>();
 	}
 
-	// 50102802 / 50102803 (and 09xx): the talisman activated, upgraded or souled
 	[ProtoContract]
 	public class Proto50102802
 	{
 		[ProtoMember(1)] public ProtoTalisman talisman;
 	}
 
-	// 50102804 / 50102904: put on (1) or taken off (0)
+	[ProtoContract]
+	public class Proto50102803
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
 	[ProtoContract]
 	public class Proto50102804
+	{
+		[ProtoMember(1)] public int talisman_id;
+		[ProtoMember(2)] public int is_put;
+	}
+
+	[ProtoContract]
+	public class Proto50102901
+	{
+		[ProtoMember(1)] public List<ProtoTalisman> talisman_list = new List<ProtoTalisman>();
+	}
+
+	[ProtoContract]
+	public class Proto50102902
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102903
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102904
 	{
 		[ProtoMember(1)] public int talisman_id;
 		[ProtoMember(2)] public int is_put;

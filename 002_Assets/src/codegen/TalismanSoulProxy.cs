@@ -62,24 +62,24 @@ public class TalismanSoulProxy : Proxy
 
 	private void rGetInfo(object evt)
 	{
-		Proto50102801 proto = answer<Proto50102801>(evt);
+		Proto50102901 proto = answer<Proto50102901>(evt);
 		if (proto == null) return;
 		List<object> list = new List<object>();
-		foreach (ProtoTalisman t in proto.talisman_list) list.Add(t.toVo());
+		foreach (ProtoTalisman t in proto.talisman_list) list.Add(new TalismanVo(t));
 		SendNotification("rGetTalismanSoulInfo", list);
 	}
 
 	private void rActivity(object evt)
 	{
-		Proto50102802 proto = answer<Proto50102802>(evt);
-		if (proto != null) SendNotification("rActivityTalismanSoul", proto.talisman.toVo());
+		Proto50102902 proto = answer<Proto50102902>(evt);
+		if (proto != null) SendNotification("rActivityTalismanSoul", new TalismanVo(proto.talisman));
 	}
 
 	private void rUpgrade(object evt)
 	{
-		Proto50102802 proto = answer<Proto50102802>(evt);
+		Proto50102903 proto = answer<Proto50102903>(evt);
 		if (proto == null) return;
-		TalismanVo vo = proto.talisman.toVo();
+		TalismanVo vo = new TalismanVo(proto.talisman);
 		Hashtable table = new Hashtable();
 		table["id"] = vo.id;
 		table["qualityLvl"] = vo.qualityLvl;
@@ -93,7 +93,7 @@ public class TalismanSoulProxy : Proxy
 
 	private void rChangeTalisman(object evt)
 	{
-		Proto50102804 proto = answer<Proto50102804>(evt);
+		Proto50102904 proto = answer<Proto50102904>(evt);
 		if (proto != null) SendNotification("rChangeTalisman", proto.is_put == 1);
 	}
 }

@@ -65,21 +65,21 @@ public class TalismanUpgradeProxy : Proxy
 		Proto50102801 proto = answer<Proto50102801>(evt);
 		if (proto == null) return;
 		List<object> list = new List<object>();
-		foreach (ProtoTalisman t in proto.talisman_list) list.Add(t.toVo());
+		foreach (ProtoTalisman t in proto.talisman_list) list.Add(new TalismanVo(t));
 		SendNotification("rGetTalismanUpgradeInfo", list);
 	}
 
 	private void rActivity(object evt)
 	{
 		Proto50102802 proto = answer<Proto50102802>(evt);
-		if (proto != null) SendNotification("rActivityTalismanUpgrade", proto.talisman.toVo());
+		if (proto != null) SendNotification("rActivityTalismanUpgrade", new TalismanVo(proto.talisman));
 	}
 
 	private void rUpgrade(object evt)
 	{
-		Proto50102802 proto = answer<Proto50102802>(evt);
+		Proto50102803 proto = answer<Proto50102803>(evt);
 		if (proto == null) return;
-		TalismanVo vo = proto.talisman.toVo();
+		TalismanVo vo = new TalismanVo(proto.talisman);
 		Hashtable table = new Hashtable();
 		table["id"] = vo.id;
 		table["rankLvl"] = vo.rankLvl;
