@@ -82,6 +82,7 @@ public class ModuleConfig
         
         moduleDic.AddF("artifact", typeof(ArtifactWindow),"Artifact");
         moduleDic.AddF("artifactSkillTips", typeof(ArtifactSkillTips),"NONE");
+        moduleDic.AddF("ride", typeof(RideWindow), "Ride");
         moduleDic.AddF("RideDisplayWindow", typeof(RideDisplayWindow), "Ride");
         moduleDic.AddF("RideFashionWindow", typeof(RideFashionWindow), "Ride");
 
