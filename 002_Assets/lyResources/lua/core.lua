@@ -43,6 +43,13 @@ function initMainPanel()
 	local menu = UICreate.createButton(DataUtils.getMainPanelGo, "", bottomRight.x - 50, bottomRight.y + 250, 80, 80, 24)
 	menu.gameObject.name = "btnMenu"
 	menu.onClick = function(go) LuaUtil.senEvent("showExpPanel", 10, true) end
+	-- the play icons that only the Lua panel had (PlayFunPanel's training, talisman, demon tower), each opening its window
+	local playFun = child(DataUtils.getMainPanelGo, "PlayFun", topRight.x - 300, topRight.y - 150)
+	for i, icon in ipairs({ { "btnTraining", "Training" }, { "btnTalisman", "TalismanUpgrade" }, { "btnZhenMo", "MagicTower" } }) do
+		local btn = UICreate.createButton(playFun, "", (i - 1) * 90, 0, 80, 80, 24)
+		btn.gameObject.name = icon[1]
+		btn.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(icon[2])) end
+	end
 end
 
 function GetDailyData()

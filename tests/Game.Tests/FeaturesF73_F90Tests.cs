@@ -1,0 +1,177 @@
+using System.Collections.Generic;
+using AssemblyCSharp;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Features F73–F90 (issues 29, 30), each reached as a user reaches it in the Player (clicks from the main panel),
+    // its requests answered by stubs/GameServer/replies/F73-F90.txt, the answer shown in its window.
+    [Collection("game")]
+    public class FeaturesF73_F90Tests
+    {
+        readonly GameFixture game;
+
+        public FeaturesF73_F90Tests(GameFixture game) { this.game = game; }
+
+        // The open window of that name (a tab button may have its name too).
+        static GameObject window(string name)
+        {
+            foreach (GameObject go in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+                if (go.name == name && go.activeInHierarchy && System.Array.Exists(go.GetComponents<Component>(), c => c is Popup)) return go;
+            return null;
+        }
+
+        // The object of that name in the window, once it is there.
+        static GameObject named(string root, string name)
+        {
+            GameObject found = null;
+            GameFixture.until(() => (found = find(window(root)?.transform, name)) != null);
+            return found;
+        }
+
+        static GameObject find(Transform t, string name)
+        {
+            if (t == null || !t.gameObject.activeInHierarchy) return null;
+            if (t.name == name) return t.gameObject;
+            for (int i = 0; i < t.childCount; i++)
+            {
+                GameObject go = find(t.GetChild(i), name);
+                if (go != null) return go;
+            }
+            return null;
+        }
+
+        // Clicks, as the Player does, the objects named under root in turn (each under the one before where that is a window).
+        void click(string root, params string[] names)
+        {
+            foreach (string name in names)
+            {
+                GameObject go = named(root, name);
+                Assert.True(go != null, "no " + name + " under " + root);
+                GameFixture.frames(60);                  // the window built (its tab row comes from Lua a few frames on)
+                pause();
+                UICamera.Click(go);                      // what the Player's click does with the object it finds
+                GameFixture.frames(2);
+            }
+        }
+
+        // a user's pace: tabs and buttons take no second click within half a second (MainWinUtil.lastClickTime)
+        static void pause()
+        {
+            GameFixture.until(() => Time.realtimeSinceStartup - MainWinUtil.lastClickTime > 0.6f);
+        }
+
+        static List<string> labels(string window)
+        {
+            List<string> texts = new List<string>();
+            GameObject go = FeaturesF73_F90Tests.window(window);
+            if (go != null) foreach (UILabel label in go.GetComponentsInChildren<UILabel>()) texts.Add(label.text);
+            return texts;
+        }
+
+        // the server got this request (its log line)
+        void sent(string line)
+        {
+            Assert.True(GameFixture.until(() => game.logged(line)), "the server got no " + line);
+        }
+
+        static void shows(string window, string text)
+        {
+            GameFixture.until(() => labels(window).Exists(t => t.Contains(text)));
+            Assert.True(labels(window).Exists(t => t.Contains(text)), window + " shows no " + text + ": " + string.Join(" | ", labels(window)));
+        }
+
+        // once the first answers are in (the VIP answer opens its hint, which hides the menu)
+        void ready()
+        {
+            PopupUtil.closeAllWin();
+            Assert.True(GameFixture.until(() => VipInfoVO.getInstance().type == 1 && Player.Program.find("PlayFun/btnTraining") != null));
+            GameFixture.frames(30);
+        }
+
+        // the function menu (ExpPanel) from the main panel's menu button, then one of its buttons
+        void menu(string button)
+        {
+            ready();
+            if (!ExpPanel.isShow) game.run("click mainPanel/btnMenu");   // a second click would fold it
+            pause();
+            GameFixture.frames(60);
+            game.run("click " + button);
+        }
+
+        void play(string icon)
+        {
+            ready();
+            game.run("click PlayFun/" + icon);
+        }
+
+        [Fact]
+        public void F73FlyUpFromTrainingShowsItsStep()
+        {
+            play("btnTraining");
+            click("Training", "lblGotoFeisheng");
+            sent("frame 11402301 ");
+            shows("flyUpWindow", "110453");        // the realm and step line, set from 51402301
+        }
+
+        [Fact]
+        public void F74TrainingShowsItsCostsAndAYungongBringsClouds()
+        {
+            play("btnTraining");
+            shows("Training", "1000");             // copper_cost of 51402205
+            click("Training", "btnCopperYungong");
+            sent("frame 11402201 ");
+            shows("Training", "6");                // the clouds of 51402201
+        }
+
+        [Fact]
+        public void F82TalismanUpgradeShowsItsTalismanAndF83TheSoulTab()
+        {
+            play("btnTalisman");
+            sent("frame 10102801 ");
+            shows("TalismanUpgrade", "40/100");    // rank value of 50102801
+            click("TalismanUpgrade", "TalismanSoul");
+            sent("frame 10102901 ");
+            shows("TalismanSoul", "10/100");       // quality value
+        }
+
+        [Fact]
+        public void F81MagicTowerOpensOnItsFirstLevel()
+        {
+            play("btnZhenMo");
+            shows("MagicTower", "110488");
+        }
+
+        [Fact]
+        public void F85RideF86ArtifactF87GodSoulAreTabsOfTheRoleWindow()
+        {
+            menu("ExpRole");
+            click("playerInfo", "ride");
+            sent("call C2URide.0");
+            shows("ride", "50/200");               // exp of RideInfo
+            click("ride", "artifact");
+            shows("artifact", "800");              // next hp of shenbingInfo (asked at the start)
+            click("artifact", "GodSoulWindow");
+            shows("GodSoulWindow", "120");         // exp of ShenhunInfo (asked at the start)
+        }
+
+        [Fact]
+        public void F89TitleFromTheRoleWindowShowsTheTitle()
+        {
+            menu("ExpRole");
+            click("playerInfo", "BtnTouXian");
+            shows("PlayerTitleWindow", "title3");  // HumanTitle id 3, named by the title config
+        }
+
+        [Fact]
+        public void F88FayinAndF90ItsTreasureTab()
+        {
+            menu("ExpFayin");
+            sent("call C2UFayin.0");
+            click("FayinInlayWindow", "BtnAllLook");
+            sent("call C2UFixedActivity.11");
+            shows("FayinTreasureWindow", "[e61e1e]10");   // ten draws' items of FayinCJInfo
+        }
+    }
+}
