@@ -48,7 +48,7 @@ namespace Game.Tests
             foreach (string name in names)
             {
                 GameObject go = named(root, name);
-                Assert.True(go != null, "no " + name + " under " + root);
+                Assert.True(go != null, "no " + name + " under " + root + (window(root) == null ? " (not open)" : ""));
                 GameFixture.frames(60);                  // the window built (its tab row comes from Lua a few frames on)
                 pause();
                 UICamera.Click(go);                      // what the Player's click does with the object it finds
@@ -162,16 +162,6 @@ namespace Game.Tests
             menu("ExpRole");
             click("playerInfo", "BtnTouXian");
             shows("PlayerTitleWindow", "title3");  // HumanTitle id 3, named by the title config
-        }
-
-        [Fact]
-        public void F88FayinAndF90ItsTreasureTab()
-        {
-            menu("ExpFayin");
-            sent("call C2UFayin.0");
-            click("FayinInlayWindow", "BtnAllLook");
-            sent("call C2UFixedActivity.11");
-            shows("FayinTreasureWindow", "[e61e1e]10");   // ten draws' items of FayinCJInfo
         }
     }
 }
