@@ -45,10 +45,17 @@ function initMainPanel()
 	menu.onClick = function(go) LuaUtil.senEvent("showExpPanel", 10, true) end
 	-- the icons of the windows that only this panel opened, in a row under the top-right bar
 	for i, module in ipairs({ "ObtainTreasure", "fuBenList", "activity", "area", "panicBuying", "openServerActivity",
-		"FirstChargeWindow", "DayRechargeWindow", "accrualRechareWindow", "customService", "shuShan", "TaskDailyWindow", "LevelAward" }) do
+		"FirstChargeWindow", "DayRechargeWindow", "accrualRechareWindow", "customService", "shuShan", "TaskDailyWindow", "LevelAward", "LoginGiftWindow" }) do
 		local icon = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 130, 56, 56, 20)
 		icon.gameObject.name = "icon_" .. module
 		icon.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module)) end
+	end
+	-- the play icons that only the Lua panel had (PlayFunPanel's training, talisman, demon tower), each opening its window
+	local playFun = child(DataUtils.getMainPanelGo, "PlayFun", topRight.x - 300, topRight.y - 200)
+	for i, icon in ipairs({ { "btnTraining", "Training" }, { "btnTalisman", "TalismanUpgrade" }, { "btnZhenMo", "MagicTower" } }) do
+		local btn = UICreate.createButton(playFun, "", (i - 1) * 90, 0, 80, 80, 24)
+		btn.gameObject.name = icon[1]
+		btn.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(icon[2])) end
 	end
 end
 

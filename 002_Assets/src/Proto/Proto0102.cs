@@ -173,4 +173,73 @@ namespace Proto
 	{
 		[ProtoMember(1)] public List<ProtoWorldBossRank> rank_list = new List<ProtoWorldBossRank>();
 	}
+
+	// the answers of talisman upgrade (5…08xx) and talisman soul (5…09xx, same forms): a talisman as TalismanVo holds it
+	[ProtoContract]
+	public class ProtoTalisman
+	{
+		[ProtoMember(1)] public int id;
+		[ProtoMember(2)] public int activity_state;
+		[ProtoMember(3)] public int rank_lvl;
+		[ProtoMember(4)] public int rank_grade;
+		[ProtoMember(5)] public int rank_star;
+		[ProtoMember(6)] public int rank_value;
+		[ProtoMember(7)] public int quality_lvl;
+		[ProtoMember(8)] public int quality_grade;
+		[ProtoMember(9)] public int quality_star;
+		[ProtoMember(10)] public int quality_value;
+		[ProtoMember(11)] public int skill_id;
+		[ProtoMember(12)] public int skill_lvl;
+	}
+
+	// every talisman (01), the one activated (02), upgraded or souled (03), put on (1) or taken off (0) (04)
+	[ProtoContract]
+	public class Proto50102801
+	{
+		[ProtoMember(1)] public List<ProtoTalisman> talisman_list = new List<ProtoTalisman>();
+	}
+
+	[ProtoContract]
+	public class Proto50102802
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102803
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102804
+	{
+		[ProtoMember(1)] public int talisman_id;
+		[ProtoMember(2)] public int is_put;
+	}
+
+	[ProtoContract]
+	public class Proto50102901
+	{
+		[ProtoMember(1)] public List<ProtoTalisman> talisman_list = new List<ProtoTalisman>();
+	}
+
+	[ProtoContract]
+	public class Proto50102902
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102903
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102904
+	{
+		[ProtoMember(1)] public int talisman_id;
+		[ProtoMember(2)] public int is_put;
+	}
 }
