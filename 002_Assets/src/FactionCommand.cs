@@ -13,6 +13,9 @@ namespace AssemblyCSharp
 			FactionProxy factionProxy = base.Facade.RetrieveProxy(FactionProxy.NAME) as FactionProxy;
 			switch (name)
 			{
+			case "s_FECarPosition":
+				base.Facade.SendNotification("s_FECarPositionInfo");
+				break;
 			case "sgetSelfFaction":
 				factionProxy.SgetSelfFaction();
 				break;

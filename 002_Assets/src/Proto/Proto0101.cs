@@ -34,6 +34,13 @@ namespace Proto
 	}
 
 	[ProtoContract]
+	public class Proto50101202 : ICmd
+	{
+		[ProtoMember(1)] public List<ProtoAIFuBenRank> rank_list = new List<ProtoAIFuBenRank>();
+		public int getTypeId() { return 50101202; }
+	}
+
+	[ProtoContract]
 	public class Proto10101204 : ICmd
 	{
 		[ProtoMember(1)] public int script_sort;

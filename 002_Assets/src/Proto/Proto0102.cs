@@ -90,6 +90,26 @@ namespace Proto
 	}
 
 	[ProtoContract]
+	public class Proto50102701 : ICmd
+	{
+		[ProtoMember(1)] public int ball_index;
+		[ProtoMember(2)] public int normal_consume;
+		[ProtoMember(3)] public int senior_consume;
+		[ProtoMember(4)] public int normal_left_times;
+		[ProtoMember(5)] public int senior_left_times;
+		[ProtoMember(6)] public int money_amount;
+		[ProtoMember(7)] public int item_id;
+		public int getTypeId() { return 50102701; }
+	}
+
+	[ProtoContract]
+	public class Proto50102702 : ICmd
+	{
+		[ProtoMember(1)] public int ball_index;
+		public int getTypeId() { return 50102702; }
+	}
+
+	[ProtoContract]
 	public class Proto10102802 : ICmd
 	{
 		[ProtoMember(1)] public int talisman_id;

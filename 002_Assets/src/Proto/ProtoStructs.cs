@@ -75,6 +75,15 @@ namespace Proto
 	}
 
 	[ProtoContract]
+	public class ProtoAIFuBenRank
+	{
+		[ProtoMember(1)] public int rank;
+		[ProtoMember(2)] public string role_name;
+		[ProtoMember(3)] public int difficuty;
+		[ProtoMember(4)] public int pass_time;
+	}
+
+	[ProtoContract]
 	public class ProtoAreaRecord
 	{
 		[ProtoMember(1)] public int pass_time;
@@ -452,6 +461,8 @@ namespace Proto
 	[ProtoContract]
 	public class ProtoRechargeRank
 	{
+		[ProtoMember(1)] public string role_name;
+		[ProtoMember(2)] public int recharge;
 	}
 
 	[ProtoContract]

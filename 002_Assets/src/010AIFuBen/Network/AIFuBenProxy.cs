@@ -13,7 +13,7 @@ public class AIFuBenProxy : Proxy {
 	public AIFuBenProxy () : base(NAME) {
 		con = ConnectionManager.getConnection ("default");
 		MsgUtil.addEventListener ("50101201", rPanelInfo);//地宫副本界面
-		MsgUtil.addEventListener ("50101204 ", rEnterSingle);//进入副本
+		MsgUtil.addEventListener ("50101204", rEnterSingle);//进入副本
 		
 	}
 

@@ -18,7 +18,13 @@ public class SacrificeWindow : Window
         infoPanel = UICreate.create<SacrificeInfoPanel>(content);
         infoPanel.GetCurrentIndexDelegate = getCurrentIndex;
         infoPanel.CreateSubviews();
+        AppFacade.getInstance().RegisterMediator(new SacrificeMediator(this));
         ballPanel.currentIndex = SacrificeUtil.GetIndexWithOpenType();
+    }
+
+    public void UpdateInfo()
+    {
+        infoPanel.UpdateInfoPanel();
     }
 
     protected override void OnLaterStart()
@@ -36,6 +42,7 @@ public class SacrificeWindow : Window
     {
         ballPanel.DestroySubviews();
         infoPanel.DestroySubviews();
+        AppFacade.getInstance().RemoveMediator(SacrificeMediator.NAME);
         base.destroy();
     }
 }

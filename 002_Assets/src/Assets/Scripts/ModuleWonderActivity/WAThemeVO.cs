@@ -18,6 +18,16 @@ public class WAThemeVO {
 	public static WAThemeVO ConvertPActTypeItem(PActTypeItem item) {
 
 		WAThemeVO vo = new WAThemeVO();
+		vo.index = item.act_index;
+		vo.title = item.content;
+		vo.actType = item.first_type;
+		vo.secondType = item.second_type;
+		vo.startTick = item.start_tick;
+		vo.stopTick = item.stop_tick;
+		vo.actContent = item.content;
+		vo.awardList.AddRange(item.reward_info);
+		vo.progress = (int)item.sub_value;
+		vo.total = (int)System.Math.Max(1, item.second_sub);
 		
 		return vo;
 	}

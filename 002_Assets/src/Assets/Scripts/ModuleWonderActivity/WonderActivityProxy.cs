@@ -16,11 +16,20 @@ public class WonderActivityProxy : PureMVC.Patterns.Proxy {
 
 	public void sGetWonderActivityInfo(int index) {
 		Proto11400007 request = new Proto11400007();
+		request.act_index = index;
+		WonderActivityUtil.lastIndex = index;
+		connection.sendMsg(request);
 	}
 
 	private void rGetWonderActivityInfo(object data) {
 		if ((data as ByteCode).getErrorCode() == 0) {
 			Proto51400007 response = MsgUtil.unSerialize((data as ByteCode).getBody(),typeof(Proto51400007)) as Proto51400007;
+			WonderActivityUtil.themeVO = WAThemeVO.ConvertPActTypeItem(response.act_detail);
+			WonderActivityUtil.startTick = response.act_detail.start_tick;
+			WonderActivityUtil.stopTick = response.act_detail.stop_tick;
+			while (WonderActivityUtil.titleList.Count <= WonderActivityUtil.lastIndex) WonderActivityUtil.titleList.Add("");
+			WonderActivityUtil.titleList[WonderActivityUtil.lastIndex] = response.act_detail.content;
+			AppFacade.getInstance().SendNotification("L_RefleshWonderActivityPanel");
 
 		}
 	}
@@ -28,10 +37,14 @@ public class WonderActivityProxy : PureMVC.Patterns.Proxy {
 	public void sGetWonderActivityAward(object data) {
 		Hashtable award = data as Hashtable;
 		Proto11400008 request = new Proto11400008();
+		request.act_index = (int)award["act_index"];
+		request.reward_index = (int)award["reward_index"];
+		connection.sendMsg(request);
 	}
 
 	private void rGetWonderActivityAward(object data) {
 		if ((data as ByteCode).getErrorCode() == 0) {
+			sGetWonderActivityInfo((MsgUtil.unSerialize((data as ByteCode).getBody(),typeof(Proto51400008)) as Proto51400008).act_index);
 
 		}
 	}

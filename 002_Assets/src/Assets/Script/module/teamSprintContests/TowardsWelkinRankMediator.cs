@@ -4,7 +4,7 @@ using PureMVC.Interfaces;
 
 public class TowardsWelkinRankMediator : Mediator
 {
-    public new const string NAME = "TowardsWelkinMediator";
+    public new const string NAME = "TowardsWelkinRankMediator";
 
     public TowardsWelkinRankMediator(object viewCompontent) : base(NAME, viewCompontent) { }
 

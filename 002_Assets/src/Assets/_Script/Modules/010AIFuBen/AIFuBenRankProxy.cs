@@ -13,6 +13,8 @@ public class AIFuBenRankProxy : Proxy
 	public AIFuBenRankProxy() : base(NAME)
 	{
 		con = ConnectionManager.getConnection("default");
+		MsgUtil.addEventListener("50101202", rRankData);
+		MsgUtil.addEventListener("50101203", rReward);
 	}
 
 	//teamFlag: 0 单人, 1 组队
@@ -28,5 +30,30 @@ public class AIFuBenRankProxy : Proxy
 		Proto10101203 vo = new Proto10101203();
 		vo.team_script = teamFlag;
 		con.sendMsg<Proto10101203>(vo);
+	}
+
+	//榜单: 名次, 名字, 模式 - 时间
+	private void rRankData(object bc)
+	{
+		if (((ByteCode)bc).getErrorCode() != 0) return;
+		Proto50101202 vo = MsgUtil.unSerialize(((ByteCode)bc).getBody(), typeof(Proto50101202)) as Proto50101202;
+		AIFuBenData.getInstance().rankData = new System.Collections.Generic.List<object>();
+		foreach (ProtoAIFuBenRank r in vo.rank_list)
+		{
+			FubenRankVo rank = new FubenRankVo();
+			rank.index = r.rank;
+			rank.name = r.role_name;
+			rank.value = AIFuBenUtil.formateTime(r.pass_time) + " - " + AIFuBenUtil.getModelStr(r.difficuty - 1);
+			AIFuBenData.getInstance().rankData.Add(rank);
+		}
+		AppFacade.getInstance().SendNotification(NotiConst.R_AIFUBEN_RANKDATA);
+	}
+
+	//领了奖励
+	private void rReward(object bc)
+	{
+		if (((ByteCode)bc).getErrorCode() != 0) return;
+		AIFuBenData.getInstance().isHasReward = false;
+		AppFacade.getInstance().SendNotification(NotiConst.R_AIFUBEN_REWARD);
 	}
 }

@@ -83,6 +83,7 @@ public class WealthyFromSkyProxy : Proxy
         if (((ByteCode)bc).getErrorCode() == 0)
         {
             Proto.Proto80101102 data = MsgUtil.unSerialize((bc as ByteCode).getBody(), typeof(Proto80101102)) as Proto80101102;
+            AppFacade.getInstance().SendNotification("r_NewWealthyInfo");
         }
     }
 }

@@ -42,7 +42,7 @@ public class WealthyFromSkyWindow : Window
         string text = "";
         int start = page * WealthyData.countPerPage;
         for (int i = start; i < WealthyData.prizerList.Count && i < start + WealthyData.countPerPage; i++)
-            text += (i + 1) + ". " + WealthyData.prizerList[i] + "\n";
+            text += (i + 1) + ". " + WealthyData.prizerList[i].role_name + " " + WealthyData.prizerList[i].recharge + "\n";
         listLabel.text = text;
         pageLabel.text = (page + 1) + "/" + pageCount;
     }
