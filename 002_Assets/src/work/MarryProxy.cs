@@ -138,10 +138,14 @@ public class MarryProxy : PureMVC.Patterns.Proxy
     public void getMarryInforesponse(msg.PersonMarryInfo Data)
     {
         MarryManager.GetInstance().PersonMarryInfo = Data;
+        SendNotification("RGetmarryinfo");
     }
 
     public void SreqMarryMe(double objid)
     {
+        msg.MarryReqInfo info = new msg.MarryReqInfo();
+        info.objId = objid;
+        RPCC2UMarry.reqMarryMe_async(info, 10);
     }
 
     public void reqMarryMeresponse(msg.ReqMarryBackInfo Data)

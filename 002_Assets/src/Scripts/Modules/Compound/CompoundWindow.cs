@@ -54,6 +54,7 @@ public class CompoundWindow : Window
         needList = new List<ToolImage>();
         canHandleList = new List<object>();
         InitUI();
+        AppFacade.getInstance().RegisterMediator(new CompoundWindowMediator(this));
         AppFacade.getInstance().SendNotification("sGetCompoundInfo", Convert.ToInt32(typeList[defaultType]));
     }
 

@@ -18,6 +18,8 @@ public class CompoundProxy : Proxy
         : base(NAME)
     {
         con = ConnectionManager.getConnection("default");
+        MsgUtil.addEventListener("51401601", rGetCompoundInfo);
+        MsgUtil.addEventListener("51401602", rCompoundItem);
 
         RPCCUHuman = rpc.ObjectMgr.getRegisterBy("CUHuman") as idlrpc.RPCCUHuman;
         RPCCUHuman.synthetizeTicket_response = rsynthetizeTicket;
