@@ -1,11 +1,43 @@
 // The Proto messages of family 0102 (1… requests): the requests of the modules whose numbers the source does not carry
-// (upgrade equip 01, faction fighting 02, cornucopia 03, dragon road 04, boss 05, faction war 06, sacrifice 07,
+// (towards welkin 00, upgrade equip 01, faction fighting 02, cornucopia 03, dragon road 04, boss 05, faction war 06, sacrifice 07,
 // talisman upgrade 08, talisman soul 09); members as their proxies send them
+using System.Collections.Generic;
 using AssemblyCSharp;
 using ProtoBuf;
 
 namespace Proto
 {
+	[ProtoContract]
+	public class Proto10102002 : ICmd
+	{
+		[ProtoMember(1)] public int vote_index;
+		public int getTypeId() { return 10102002; }
+	}
+
+	[ProtoContract]
+	public class Proto50102001 : ICmd
+	{
+		[ProtoMember(1)] public long attack_id;
+		[ProtoMember(2)] public string attack_name;
+		[ProtoMember(3)] public long attack_money;
+		[ProtoMember(4)] public string defence_name;
+		[ProtoMember(5)] public long defence_money;
+		[ProtoMember(6)] public int my_money;
+		[ProtoMember(7)] public int can_vote;
+		[ProtoMember(8)] public int can_watch;
+		[ProtoMember(9)] public int left_time;
+		[ProtoMember(10)] public int state;
+		public int getTypeId() { return 50102001; }
+	}
+
+	[ProtoContract]
+	public class Proto50102003 : ICmd
+	{
+		[ProtoMember(1)] public List<ProtoWelkinRank> rank_list = new List<ProtoWelkinRank>();
+		[ProtoMember(2)] public ProtoWelkinRank my_rank;
+		public int getTypeId() { return 50102003; }
+	}
+
 	[ProtoContract]
 	public class Proto10102102 : ICmd
 	{
@@ -65,6 +97,13 @@ namespace Proto
 		[ProtoMember(1)] public int boss_sort;
 		[ProtoMember(2)] public int floor;
 		public int getTypeId() { return 10102504; }
+	}
+
+	[ProtoContract]
+	public class Proto50102502 : ICmd
+	{
+		[ProtoMember(1)] public List<ProtoBossInfo> boss_list = new List<ProtoBossInfo>();
+		public int getTypeId() { return 50102502; }
 	}
 
 	[ProtoContract]

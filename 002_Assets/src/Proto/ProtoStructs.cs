@@ -84,6 +84,27 @@ namespace Proto
 	}
 
 	[ProtoContract]
+	public class ProtoBossInfo
+	{
+		[ProtoMember(1)] public int boss_sort;
+		[ProtoMember(2)] public long boss_id;
+		[ProtoMember(3)] public int floor;
+		[ProtoMember(4)] public int lefttime;
+		[ProtoMember(5)] public string last_role_name;
+		[ProtoMember(6)] public int born_time;
+	}
+
+	[ProtoContract]
+	public class ProtoWelkinRank
+	{
+		[ProtoMember(1)] public int rank;
+		[ProtoMember(2)] public long id;
+		[ProtoMember(3)] public string name;
+		[ProtoMember(4)] public int score;
+		[ProtoMember(5)] public int time;
+	}
+
+	[ProtoContract]
 	public class ProtoAreaRecord
 	{
 		[ProtoMember(1)] public int pass_time;

@@ -19,10 +19,13 @@ public class TowardsWelkinCommand : SimpleCommand
             case "s_EnterTowardsWelkin":
                 break;
             case "s_GetVotePanelInfo":
+                proxy.sGetVotePanelInfo();
                 break;
             case "s_Vote":
+                proxy.sVote((int)body);
                 break;
             case "s_GetWelkinRankInfo":
+                proxy.sGetWelkinRankInfo();
                 break;
             case "s_AskWatch":
                 break;

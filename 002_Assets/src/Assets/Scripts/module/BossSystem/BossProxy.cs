@@ -16,6 +16,7 @@ public class BossProxy : Proxy
 	public BossProxy() : base(NAME)
 	{
 		con = ConnectionManager.getConnection("default");
+		MsgUtil.addEventListener("50102502", rEnterBossPage);
 	}
 
 	public void sBossData()
@@ -26,6 +27,27 @@ public class BossProxy : Proxy
 	public void sEnterBossPage()
 	{
 		con.sendMsg<BaseCmd>(new BaseCmd(10102502));
+	}
+
+	//各层首领: 页签过 0.5 秒再读 InfoVO (BossBasePanel.DelaySetAgain)
+	private void rEnterBossPage(object bc)
+	{
+		if (((ByteCode)bc).getErrorCode() != 0) return;
+		Proto50102502 msg = MsgUtil.unSerialize(((ByteCode)bc).getBody(), typeof(Proto50102502)) as Proto50102502;
+		System.Collections.Generic.List<ProtoBossVO> list = new System.Collections.Generic.List<ProtoBossVO>();
+		foreach (ProtoBossInfo info in msg.boss_list)
+		{
+			ProtoBossVO vo = new ProtoBossVO();
+			vo.BossSort = info.boss_sort;
+			vo.BossId = info.boss_id;
+			vo.floor = info.floor;
+			vo.lefttime = info.lefttime;
+			vo.last_role_name = info.last_role_name;
+			vo.born_time = info.born_time;
+			list.Add(vo);
+		}
+		InfoVO.Instance.Clear();
+		InfoVO.Instance.SetAllInfo(list);
 	}
 
 	public void sRefreshPage()
