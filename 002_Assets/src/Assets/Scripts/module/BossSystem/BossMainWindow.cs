@@ -47,6 +47,13 @@ public class BossMainWindow : Window
         tabbed.selectedIndex = currentSelect;
     }
 
+    /// <summary>首领数据到了 (BossProxy): 当前页重新显示</summary>
+    public void RefreshPage()
+    {
+        BossBasePanel page = tabbed.getPanelByIndex(tabbed.selectedIndex).GetComponent<BossBasePanel>();
+        page.Refresh(page.getIndex());
+    }
+
     public override void destroy()
     {
         instance = null;

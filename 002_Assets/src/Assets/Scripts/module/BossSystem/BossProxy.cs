@@ -29,7 +29,7 @@ public class BossProxy : Proxy
 		con.sendMsg<BaseCmd>(new BaseCmd(10102502));
 	}
 
-	//各层首领: 页签过 0.5 秒再读 InfoVO (BossBasePanel.DelaySetAgain)
+	//各层首领: 存进 InfoVO, 打开着的首领窗口刷新当前页
 	private void rEnterBossPage(object bc)
 	{
 		if (((ByteCode)bc).getErrorCode() != 0) return;
@@ -48,6 +48,7 @@ public class BossProxy : Proxy
 		}
 		InfoVO.Instance.Clear();
 		InfoVO.Instance.SetAllInfo(list);
+		if (BossMainWindow.instance != null) BossMainWindow.instance.RefreshPage();
 	}
 
 	public void sRefreshPage()
