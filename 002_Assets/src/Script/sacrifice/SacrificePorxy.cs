@@ -46,12 +46,11 @@ public class SacrificePorxy : Proxy
 		AppFacade.getInstance().SendNotification(NotiConst.R_SACRIFICE_BALL_INFO);
 	}
 
-	//祭祀完了: 播特效, 再取这个球的信息 (次数变了)
+	//祭祀完了 (球的新信息随后由服务器发来)
 	private void rBallSacrifice(object bc)
 	{
 		if (((ByteCode)bc).getErrorCode() != 0) return;
 		Proto50102702 vo = MsgUtil.unSerialize(((ByteCode)bc).getBody(), typeof(Proto50102702)) as Proto50102702;
 		AppFacade.getInstance().SendNotification(NotiConst.R_SACRIFICE_RESULT_INFO, vo.ball_index);
-		sBallInfo(vo.ball_index);
 	}
 }

@@ -44,7 +44,6 @@ public class WonderActivityProxy : PureMVC.Patterns.Proxy {
 
 	private void rGetWonderActivityAward(object data) {
 		if ((data as ByteCode).getErrorCode() == 0) {
-			sGetWonderActivityInfo((MsgUtil.unSerialize((data as ByteCode).getBody(),typeof(Proto51400008)) as Proto51400008).act_index);
 
 		}
 	}

@@ -3,7 +3,7 @@ using PureMVC.Interfaces;
 using PureMVC.Patterns;
 
 /// <summary>
-/// 合成窗口 (CompoundWindow) 的 mediator: 合成列表到了就显示, 合成之后重新取 (名字是 Mediator 的默认名, 窗口关闭时按它移除)
+/// 合成窗口 (CompoundWindow) 的 mediator: 合成列表到了就显示 (名字是 Mediator 的默认名, 窗口关闭时按它移除)
 /// </summary>
 public class CompoundWindowMediator : Mediator
 {
@@ -11,14 +11,11 @@ public class CompoundWindowMediator : Mediator
 
     public override IList<string> ListNotificationInterests()
     {
-        return new List<string> { "rGetCompoundInfo", "rCompoundItem" };
+        return new List<string> { "rGetCompoundInfo" };
     }
 
     public override void HandleNotification(INotification notification)
     {
-        if (notification.Name == "rCompoundItem")   //合成了: 重新取这一类的列表
-            SendNotification("sGetCompoundInfo", (int)(notification.Body as System.Collections.Hashtable)["type"]);
-        else
-            (ViewComponent as CompoundWindow).rGetCompoundInfo(notification.Body as Proto.Proto51401601);
+        (ViewComponent as CompoundWindow).rGetCompoundInfo(notification.Body as Proto.Proto51401601);
     }
 }

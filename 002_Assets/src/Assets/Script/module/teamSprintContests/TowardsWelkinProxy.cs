@@ -16,7 +16,6 @@ public class TowardsWelkinProxy : Proxy
     {
         con = ConnectionManager.getConnection("default");
         MsgUtil.addEventListener("50102001", rGetVotePanelInfo);
-        MsgUtil.addEventListener("50102002", rVote);
         MsgUtil.addEventListener("50102003", rGetWelkinRankInfo);
     }
 
@@ -47,17 +46,12 @@ public class TowardsWelkinProxy : Proxy
         SendNotification("r_GetVotePanelInfo");
     }
 
-    //投注: 0 攻方, 1 守方; 投完再取面板
+    //投注: 0 攻方, 1 守方; 服务器回新的投注面板 (50102001)
     public void sVote(int index)
     {
         Proto10102002 vo = new Proto10102002();
         vo.vote_index = index;
         con.sendMsg<Proto10102002>(vo);
-    }
-
-    private void rVote(object bc)
-    {
-        if (((ByteCode)bc).getErrorCode() == 0) sGetVotePanelInfo();
     }
 
     public void sGetWelkinRankInfo()
