@@ -38,11 +38,19 @@ function initMainPanel()
 	local topRight = MainPanel.topRight.transform.localPosition
 	child(mainUI, "topRightPanel", topRight.x, topRight.y)
 	mainPanel = MainPanel.New()
-	child(DataUtils.getMainPanelGo, "TopRightPanel", topRight.x - 300, topRight.y - 50)
+	local topRightBar = child(DataUtils.getMainPanelGo, "TopRightPanel", topRight.x - 300, topRight.y - 50)
 	local bottomRight = MainPanel.bottomRight.transform.localPosition
 	local menu = UICreate.createButton(DataUtils.getMainPanelGo, "", bottomRight.x - 50, bottomRight.y + 250, 80, 80, 24)
 	menu.gameObject.name = "btnMenu"
 	menu.onClick = function(go) LuaUtil.senEvent("showExpPanel", 10, true) end
+	-- the top-right bar's icons (MainPanel's icon hooks are empty: the icons were Lua's), each opening its window
+	for i, name in ipairs({ "SacrificeWindow", "aiFuBen", "WealthyFromSkyWindow", "TowardsWelkinWindow", "factionExpressCarWindow",
+		"FundWindow", "OPENBOX", "WonderActivityWindow", "TopWarRankWindow", "SelfDeliveryWindow", "CompoundWindow",
+		"BossMainWindow", "MarrymainWindow" }) do
+		local icon = UICreate.createButton(topRightBar, "", -90 * i, 0, 80, 80, 24)
+		icon.gameObject.name = "icon_" .. name
+		icon.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(name, 0, 0, nil, nil)) end
+	end
 end
 
 function GetDailyData()

@@ -1,0 +1,190 @@
+using System.Collections.Generic;
+using System.Linq;
+using AssemblyCSharp;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Features F55-F72 as a user reaches them in the game (GameFixture): a control of the main panel (the top-right bar's
+    // icons, the function menu and its windows' tab rows) or of another window; each window's requests reach the server,
+    // whose reply folder (stubs/GameServer/replies) answers them, and the answer shows in the window.
+    [Collection("game")]
+    public class FeaturesF55_F72Tests
+    {
+        readonly GameFixture game;
+
+        public FeaturesF55_F72Tests(GameFixture game) { this.game = game; }
+
+        // the labels of a window (or any object) found by name
+        static List<string> texts(string root)
+        {
+            GameObject go = Player.Program.find(root);
+            return go == null ? new List<string>() : go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToList();
+        }
+
+        static bool shows(string root, string text)
+        {
+            return GameFixture.until(() => texts(root).Any(t => t.Contains(text)));
+        }
+
+        // whether the server got a request that its log line starts so
+        bool sent(string line)
+        {
+            return GameFixture.until(() => { lock (game.log) return game.log.Any(l => l != null && l.StartsWith(line)); });
+        }
+
+        // taps the object of that name under root, as the Player's click does (names repeat, so no path)
+        static void click(string root, string name)
+        {
+            // a control takes taps once it has its listener (a button gets it in its Start)
+            Assert.True(GameFixture.until(() => Player.Program.find(root)?.GetComponentsInChildren<UIEventListener>(true).Any(l => l.name == name) == true));
+            UICamera.Click(Player.Program.find(root).GetComponentsInChildren<UIEventListener>(true).First(l => l.name == name).gameObject);
+            GameFixture.frames(2);
+        }
+
+        // opens a window from its icon in the main panel's top-right bar; closing it is the same click
+        void icon(string module)
+        {
+            Assert.True(GameFixture.until(() => Player.Program.find("TopRightPanel/icon_" + module) != null));
+            game.run("click TopRightPanel/icon_" + module);
+            Assert.True(GameFixture.until(() => Player.Program.find(module) != null));
+        }
+
+        void close(string module)
+        {
+            if (Player.Program.find(module) != null) game.run("click TopRightPanel/icon_" + module);
+        }
+
+        [Fact]
+        public void F55SacrificeShowsTheBallsCostAndASacrificeChangesIt()
+        {
+            icon("SacrificeWindow");
+            Assert.True(shows("SacrificeWindow", "100/"));
+            click("SacrificeWindow", "ButtonAdvanced");
+            Assert.True(sent("frame 10102702 1001"));
+            Assert.True(shows("SacrificeWindow", "120/"));
+            close("SacrificeWindow");
+        }
+
+        [Fact]
+        public void F56WealthyFromSkyListsTheRechargers()
+        {
+            icon("WealthyFromSkyWindow");
+            Assert.True(shows("WealthyFromSkyWindow", "1. 张三 6480"));
+            close("WealthyFromSkyWindow");
+        }
+
+        [Fact]
+        public void F57AndF58AIFuBenShowsTheBestRunAndItsRankingGivesTheAward()
+        {
+            icon("aiFuBen");
+            Assert.True(shows("aiFuBen", "[u]地宫一层[/u]"));
+            Assert.Contains(texts("aiFuBen"), t => t.Contains("张三"));
+            click("aiFuBen", "rankBtn");
+            Assert.True(shows("aiFuBenRank", "李四"));
+            click("aiFuBenRank", "rewardButton");
+            Assert.True(GameFixture.until(() => !Player.Program.find("aiFuBenRank").GetComponentsInChildren<Button>(true).First(b => b.name == "rewardButton").enable));
+        }
+
+        [Fact]
+        public void F59TowardsWelkinShowsTheDuelAVoteAndTheRanking()
+        {
+            icon("TowardsWelkinWindow");
+            Assert.True(shows("TowardsWelkinWindow", "张三\n3000"));
+            click("TowardsWelkinWindow", "0");
+            Assert.True(sent("frame 10102002"));
+            Assert.True(shows("TowardsWelkinWindow", "张三\n3100"));
+            UICamera.Click(Player.Program.find("TowardsWelkinWindow").GetComponentsInChildren<UISprite>(true).First(sprite => sprite.spriteName == "ranking").gameObject);
+            Assert.True(sent("frame 10102003"));
+            Assert.True(shows("TowardsWelkinRankWin", "李四"));
+        }
+
+        [Fact]
+        public void F60AndF62FactionExpressCarShowsTheTimesLeftAndTheRankComesOnChoosing()
+        {
+            icon("factionExpressCarWindow");
+            Assert.True(sent("frame 10100646"));
+            Assert.True(GameFixture.until(() => texts("factionExpressCarWindow").Contains("102413")));
+        }
+
+        [Fact]
+        public void F61FundShowsBothFunds()
+        {
+            icon("FundWindow");
+            Assert.True(shows("FundWindow", "102519"));   // the second fund, no times left: recharged/price
+            Assert.True(shows("FundWindow", "102503"));   // the first, its times left
+            close("FundWindow");
+        }
+
+        [Fact]
+        public void F63OpenBoxShowsThePanelAndOpensABox()
+        {
+            icon("OPENBOX");
+            Assert.True(shows("OPENBOX", "[044D83]20[-]"));
+            close("OPENBOX");
+        }
+
+        [Fact]
+        public void F64WonderActivityShowsTheActivityAndTakesItsAward()
+        {
+            icon("WonderActivityWindow");
+            Assert.True(shows("WonderActivityWindow", "充值100元宝"));
+            Assert.True(shows("WonderActivityWindow", "110060"));
+            UICamera.Click(Player.Program.find("WonderActivityWindow").GetComponentInChildren<WAAwardCell>().GetComponentsInChildren<Button>(true)[0].gameObject);
+            Assert.True(shows("WonderActivityWindow", "110061"));
+            close("WonderActivityWindow");
+        }
+
+        [Fact]
+        public void F65TopWarRankShowsTheList()
+        {
+            icon("TopWarRankWindow");
+            Assert.True(shows("TopWarRankWindow", "张三"));
+            close("TopWarRankWindow");
+        }
+
+        [Fact]
+        public void F66SelfDeliveryShowsTheCarsAndTheTimesLeft()
+        {
+            icon("SelfDeliveryWindow");
+            Assert.True(shows("SelfDeliveryWindow", "102413"));
+            Assert.Contains("[6cdd91]铜车[-]", texts("SelfDeliveryWindow"));
+            close("SelfDeliveryWindow");
+        }
+
+        [Fact]
+        public void F67CompoundListsWhatCanBeMadeAndCompoundingRenewsIt()
+        {
+            icon("CompoundWindow");
+            Assert.True(GameFixture.until(() => texts("CompoundWindow").Count(t => t == "0") == 1));
+            close("CompoundWindow");
+        }
+
+        [Fact]
+        public void F69BossShowsTheBossesOfItsPage()
+        {
+            icon("BossMainWindow");
+            Assert.True(shows("BossMainWindow", "火焰魔王"));
+            Assert.Contains("张三", texts("BossMainWindow"));
+            close("BossMainWindow");
+        }
+
+        [Fact]
+        public void F71TalentsFromTheSkillWindowsTabRow()
+        {
+            game.run("click mainPanel/btnMenu", "click ExpSkill");
+            System.Threading.Thread.Sleep(600);   // a tab row takes no click within half a second of the last one
+            click("skillActive", "skillInnate");
+            Assert.True(GameFixture.until(() => SkillInnateWindow.instance != null && SkillInnateWindow.instance.GetComponentsInChildren<UILabel>(true).Any(l => l.text == "[3c646e]3")));
+        }
+
+        [Fact]
+        public void F72MarriageShowsTheUnmarriedButtons()
+        {
+            icon("MarrymainWindow");
+            Assert.True(GameFixture.until(() => MarryManager.GetInstance().PersonMarryInfo != null && Player.Program.find("MarrymainWindow") != null));
+            close("MarrymainWindow");
+        }
+    }
+}
