@@ -34,6 +34,11 @@ namespace Game.Tests
             return GameFixture.until(() => { lock (game.log) return game.log.Any(l => l != null && l.StartsWith(line)); });
         }
 
+        static GameObject tab(string root, string name)
+        {
+            return Player.Program.find(root)?.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => t.name == name)?.gameObject;
+        }
+
         // taps the object of that name under root, as the Player's click does (names repeat, so no path)
         static void click(string root, string name)
         {
@@ -101,11 +106,13 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F60AndF62FactionExpressCarShowsTheTimesLeftAndTheRankComesOnChoosing()
+        public void F60AndF62FactionExpressCarShowsTheTimesLeftAndTheRankComesWithIt()
         {
             icon("factionExpressCarWindow");
             Assert.True(sent("frame 10100646"));
-            Assert.True(GameFixture.until(() => texts("factionExpressCarWindow").Contains("102413")));
+            Assert.True(GameFixture.until(() => texts("factionExpressCarWindow").Contains("102413")));   // its times-left text, set by the answer
+            // the express ranking comes with it (a push after the request), and its window opens
+            Assert.True(shows("factionExpressRankWindow", "青云盟"));
         }
 
         [Fact]
@@ -162,12 +169,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void F68ChangeLifeShowsTheTabsOfThePlayersStep()
+        {
+            icon("ChangeLifeWindow");
+            // the change state came at the start (C2UChangeOcc.0, step 2): the career and skill tabs show
+            Assert.True(GameFixture.until(() => tab("ChangeLifeWindow", "btnChangeSkil")?.activeSelf == true));
+            Assert.False(tab("ChangeLifeWindow", "btnChangeStarPalace").activeSelf);
+            close("ChangeLifeWindow");
+        }
+
+        [Fact]
         public void F69BossShowsTheBossesOfItsPage()
         {
             icon("BossMainWindow");
             Assert.True(shows("BossMainWindow", "火焰魔王"));
             Assert.Contains("张三", texts("BossMainWindow"));
             close("BossMainWindow");
+        }
+
+        [Fact]
+        public void F70WarehouseFromTheBagsTabRowShowsWhatItHolds()
+        {
+            game.run("click mainPanel/btnMenu", "click ExpBag");
+            System.Threading.Thread.Sleep(600);   // a tab row takes no click within half a second of the last one
+            click("pack", "Warehouse");
+            Assert.True(shows("Warehouse", "7"));   // the warehouse's item (bag 3 at the start), its count
         }
 
         [Fact]
@@ -183,7 +209,9 @@ namespace Game.Tests
         public void F72MarriageShowsTheUnmarriedButtons()
         {
             icon("MarrymainWindow");
-            Assert.True(GameFixture.until(() => MarryManager.GetInstance().PersonMarryInfo != null && Player.Program.find("MarrymainWindow") != null));
+            // not married (the answer at the start): the buttons 1, 2 and 8 show, the married ones (3) do not
+            Assert.True(GameFixture.until(() => Player.Program.find("MarrymainWindow").GetComponentsInChildren<Transform>(true).Any(t => t.name == "8" && t.gameObject.activeSelf)));
+            Assert.False(Player.Program.find("MarrymainWindow").GetComponentsInChildren<Transform>(true).First(t => t.name == "3").gameObject.activeSelf);
             close("MarrymainWindow");
         }
     }

@@ -46,7 +46,7 @@ function initMainPanel()
 	-- the top-right bar's icons (MainPanel's icon hooks are empty: the icons were Lua's), each opening its window
 	for i, name in ipairs({ "SacrificeWindow", "aiFuBen", "WealthyFromSkyWindow", "TowardsWelkinWindow", "factionExpressCarWindow",
 		"FundWindow", "OPENBOX", "WonderActivityWindow", "TopWarRankWindow", "SelfDeliveryWindow", "CompoundWindow",
-		"BossMainWindow", "MarrymainWindow" }) do
+		"BossMainWindow", "MarrymainWindow", "ChangeLifeWindow" }) do
 		local icon = UICreate.createButton(topRightBar, "", -90 * i, 0, 80, 80, 24)
 		icon.gameObject.name = "icon_" .. name
 		icon.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(name, 0, 0, nil, nil)) end
