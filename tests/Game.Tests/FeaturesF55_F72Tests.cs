@@ -129,6 +129,8 @@ namespace Game.Tests
         {
             icon("OPENBOX");
             Assert.True(shows("OPENBOX", "[044D83]20[-]"));
+            click("OPENBOX", "freeBtn");
+            Assert.True(sent("frame 11402102"));
             close("OPENBOX");
         }
 
@@ -164,7 +166,11 @@ namespace Game.Tests
         public void F67CompoundListsWhatCanBeMadeAndCompoundingRenewsIt()
         {
             icon("CompoundWindow");
-            Assert.True(GameFixture.until(() => texts("CompoundWindow").Count(t => t == "0") == 1));
+            Assert.True(GameFixture.until(() => texts("CompoundWindow").Count(t => t == "0") == 1));   // one item, none can be made
+            UICamera.Click(Player.Program.find("CompoundWindow").GetComponentInChildren<CompoundItemCell>().gameObject);
+            click("CompoundWindow", "compoundBtn");
+            Assert.True(sent("frame 11401602"));
+            Assert.True(GameFixture.until(() => texts("CompoundWindow").Count(t => t == "0") == 2));   // the new list: two items
             close("CompoundWindow");
         }
 

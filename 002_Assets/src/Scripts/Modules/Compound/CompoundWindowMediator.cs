@@ -3,7 +3,7 @@ using PureMVC.Interfaces;
 using PureMVC.Patterns;
 
 /// <summary>
-/// 合成窗口 (CompoundWindow) 的 mediator: 合成列表到了就显示 (名字是 Mediator 的默认名, 窗口关闭时按它移除)
+/// 合成窗口 (CompoundWindow) 的 mediator: 合成列表到了就显示, 选中的一项显示它的材料 (名字是 Mediator 的默认名, 窗口关闭时按它移除)
 /// </summary>
 public class CompoundWindowMediator : Mediator
 {
@@ -11,11 +11,14 @@ public class CompoundWindowMediator : Mediator
 
     public override IList<string> ListNotificationInterests()
     {
-        return new List<string> { "rGetCompoundInfo" };
+        return new List<string> { "rGetCompoundInfo", "CompoundItemClick" };
     }
 
     public override void HandleNotification(INotification notification)
     {
-        (ViewComponent as CompoundWindow).rGetCompoundInfo(notification.Body as Proto.Proto51401601);
+        if (notification.Name == "CompoundItemClick")   //选中一项: 显示它和它的材料
+            (ViewComponent as CompoundWindow).UpdateItems(notification.Body);
+        else
+            (ViewComponent as CompoundWindow).rGetCompoundInfo(notification.Body as Proto.Proto51401601);
     }
 }
