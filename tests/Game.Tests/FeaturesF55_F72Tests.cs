@@ -6,8 +6,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Features F55-F72 as a user reaches them in the game (GameFixture): a control of the main panel (the top-right bar's
-    // icons, the function menu and its windows' tab rows) or of another window; each window's requests reach the server,
+    // Features F55-F72 as a user reaches them in the game (GameFixture): a control of the main panel (the icons under
+    // its top-right bar, the function menu and its windows' tab rows) or of another window; each window's requests reach the server,
     // whose reply folder (stubs/GameServer/replies) answers them, and the answer shows in the window.
     [Collection("game")]
     public class FeaturesF55_F72Tests
@@ -48,17 +48,17 @@ namespace Game.Tests
             GameFixture.frames(2);
         }
 
-        // opens a window from its icon in the main panel's top-right bar; closing it is the same click
+        // opens a window from its icon in the main panel (under its top-right bar); closing it is the same click
         void icon(string module)
         {
-            Assert.True(GameFixture.until(() => Player.Program.find("TopRightPanel/icon_" + module) != null));
-            game.run("click TopRightPanel/icon_" + module);
+            Assert.True(GameFixture.until(() => Player.Program.find("mainPanel/icon_" + module) != null));
+            game.run("click mainPanel/icon_" + module);
             Assert.True(GameFixture.until(() => Player.Program.find(module) != null));
         }
 
         void close(string module)
         {
-            if (Player.Program.find(module) != null) game.run("click TopRightPanel/icon_" + module);
+            if (Player.Program.find(module) != null) game.run("click mainPanel/icon_" + module);
         }
 
         [Fact]
