@@ -1,5 +1,5 @@
 // The Proto messages of family 0102 (1… requests): the requests of the modules whose numbers the source does not carry
-// (upgrade equip 01, faction fighting 02, cornucopia 03, dragon road 04, boss 05, faction war 06, sacrifice 07,
+// (towards welkin 00, upgrade equip 01, faction fighting 02, cornucopia 03, dragon road 04, boss 05, faction war 06, sacrifice 07,
 // talisman upgrade 08, talisman soul 09); members as their proxies send them; then the answers (5…) that their
 // proxies read
 using System.Collections.Generic;
@@ -8,6 +8,37 @@ using ProtoBuf;
 
 namespace Proto
 {
+	[ProtoContract]
+	public class Proto10102002 : ICmd
+	{
+		[ProtoMember(1)] public int vote_index;
+		public int getTypeId() { return 10102002; }
+	}
+
+	[ProtoContract]
+	public class Proto50102001 : ICmd
+	{
+		[ProtoMember(1)] public long attack_id;
+		[ProtoMember(2)] public string attack_name;
+		[ProtoMember(3)] public long attack_money;
+		[ProtoMember(4)] public string defence_name;
+		[ProtoMember(5)] public long defence_money;
+		[ProtoMember(6)] public int my_money;
+		[ProtoMember(7)] public int can_vote;
+		[ProtoMember(8)] public int can_watch;
+		[ProtoMember(9)] public int left_time;
+		[ProtoMember(10)] public int state;
+		public int getTypeId() { return 50102001; }
+	}
+
+	[ProtoContract]
+	public class Proto50102003 : ICmd
+	{
+		[ProtoMember(1)] public List<ProtoWelkinRank> rank_list = new List<ProtoWelkinRank>();
+		[ProtoMember(2)] public ProtoWelkinRank my_rank;
+		public int getTypeId() { return 50102003; }
+	}
+
 	[ProtoContract]
 	public class Proto10102102 : ICmd
 	{
@@ -70,6 +101,13 @@ namespace Proto
 	}
 
 	[ProtoContract]
+	public class Proto50102502 : ICmd
+	{
+		[ProtoMember(1)] public List<ProtoBossInfo> boss_list = new List<ProtoBossInfo>();
+		public int getTypeId() { return 50102502; }
+	}
+
+	[ProtoContract]
 	public class Proto10102602 : ICmd
 	{
 		[ProtoMember(1)] public int page_index;
@@ -89,6 +127,26 @@ namespace Proto
 		[ProtoMember(1)] public int ball_index;
 		[ProtoMember(2)] public int sacrifice_type;
 		public int getTypeId() { return 10102702; }
+	}
+
+	[ProtoContract]
+	public class Proto50102701 : ICmd
+	{
+		[ProtoMember(1)] public int ball_index;
+		[ProtoMember(2)] public int normal_consume;
+		[ProtoMember(3)] public int senior_consume;
+		[ProtoMember(4)] public int normal_left_times;
+		[ProtoMember(5)] public int senior_left_times;
+		[ProtoMember(6)] public int money_amount;
+		[ProtoMember(7)] public int item_id;
+		public int getTypeId() { return 50102701; }
+	}
+
+	[ProtoContract]
+	public class Proto50102702 : ICmd
+	{
+		[ProtoMember(1)] public int ball_index;
+		public int getTypeId() { return 50102702; }
 	}
 
 	[ProtoContract]
