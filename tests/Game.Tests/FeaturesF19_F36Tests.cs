@@ -151,13 +151,13 @@ namespace Game.Tests
         [Fact]
         public void DivineFromItsIconShowsTheRoundAndOnceGetsAnItem()
         {
-            // the panel (ByteCode 10102001 → 50102001): items 1, 2 and 5 in the round, 3 of 3 times
+            // the panel (ByteCode 10102011 → 50102011): items 1, 2 and 5 in the round, 3 of 3 times
             open("divine", "3/3", "icon_divine");
             shown("divine", "|5|");
             Popup window = ModuleConfig.getInstance().getModule("divine", false);
             Button once = (Button)typeof(DivineWindow).GetField("onceBtn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
             UICamera.Click(once.gameObject);
-            // once (10102002 → 50102002): an item got, 2 times left
+            // once (10102012 → 50102012): an item got, 2 times left
             shown("divine", "2/3");
             Assert.Single(DivineUtil.ownItemListDic);
             close("divine");

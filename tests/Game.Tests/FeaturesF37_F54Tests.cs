@@ -104,8 +104,12 @@ namespace Game.Tests
         public void F46LoginGiftOpensAtLoginWithItsGiftsAndADayIsDrawn()
         {
             // asked at start (11400119): a gift is there, so its list (11400117) opens the window
-            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null && find("LoginGiftWindow") != null));
+            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null));
+            if (find("LoginGiftWindow")?.activeInHierarchy != true) icon("LoginGiftWindow");   // closed since by another window: its icon
+            Assert.True(GameFixture.until(() => find("LoginGiftWindow")?.activeInHierarchy == true));
             Assert.True(shows("LoginGiftWindow", "5"));
+            Assert.True(GameFixture.until(() => find("LoginGiftWindow").GetComponentsInChildren<Button>(true).Any(b => b.transform.parent.GetComponent<LoginGiftListCell>() != null)));
+            GameFixture.frames(10);   // the list drawn again from the gifts' answer
             click(find("LoginGiftWindow").GetComponentsInChildren<Button>(true).First(b => b.transform.parent.GetComponent<LoginGiftListCell>() != null).gameObject);
             Assert.True(sent("frame 11400118 0801"));
             Assert.True(GameFixture.until(() => LoginGiftDataCenter.drawDays.Contains(1)));

@@ -34,6 +34,13 @@ namespace Proto
 	}
 
 	[ProtoContract]
+	public class Proto50101202 : ICmd
+	{
+		[ProtoMember(1)] public List<ProtoAIFuBenRank> rank_list = new List<ProtoAIFuBenRank>();
+		public int getTypeId() { return 50101202; }
+	}
+
+	[ProtoContract]
 	public class Proto10101204 : ICmd
 	{
 		[ProtoMember(1)] public int script_sort;
@@ -60,6 +67,16 @@ namespace Proto
 	{
 		[ProtoMember(1)] public int type;
 		public int getTypeId() { return 10101606; }
+	}
+
+	[ProtoContract]
+	public class Proto10101607 : ICmd
+	{
+		[ProtoMember(1)] public int shop_type;
+		[ProtoMember(2)] public int item_id;
+		[ProtoMember(3)] public int buy_amount;
+		[ProtoMember(4)] public int pay_type;
+		public int getTypeId() { return 10101607; }
 	}
 
 	[ProtoContract]

@@ -5,8 +5,8 @@ using PureMVC.Patterns;
 namespace AssemblyCSharp
 {
     /// <summary>
-    /// 渡劫: the panel (10102001 → 50102001: the round's items, those got, mode, times, cost), refresh (10102003, answered
-    /// by the panel), once or all (10102002 → 50102002: the items got, times left, the records), close (10102004)
+    /// 渡劫: the panel (10102011 → 50102011: the round's items, those got, mode, times, cost), refresh (10102013, answered
+    /// by the panel), once or all (10102012 → 50102012: the items got, times left, the records), close (10102014)
     /// </summary>
     public class DivineProxy : Proxy
     {
@@ -17,18 +17,18 @@ namespace AssemblyCSharp
         public DivineProxy() : base(NAME)
         {
             con = ConnectionManager.getConnection("default");
-            MsgUtil.addEventListener("50102001", rPanelInfo);
-            MsgUtil.addEventListener("50102002", rDivine);
+            MsgUtil.addEventListener("50102011", rPanelInfo);
+            MsgUtil.addEventListener("50102012", rDivine);
         }
 
         public void sOpenPanel(bool refresh)
         {
-            con.sendMsg(new BaseCmd(refresh ? 10102003 : 10102001));
+            con.sendMsg(new BaseCmd(refresh ? 10102013 : 10102011));
         }
 
         public void sDivine(int type)
         {
-            Proto10102002 msg = new Proto10102002();
+            Proto10102012 msg = new Proto10102012();
             msg.type = type;
             SendNotification(NotiConst.DISABLE_DIVINE_BUTTONS);
             con.sendMsg(msg);
@@ -36,7 +36,7 @@ namespace AssemblyCSharp
 
         public void sClosePanel()
         {
-            con.sendMsg(new BaseCmd(10102004));
+            con.sendMsg(new BaseCmd(10102014));
         }
 
         private static List<ToolVO> toTools(List<ProtoItem> items)
@@ -54,7 +54,7 @@ namespace AssemblyCSharp
         private void rPanelInfo(object evt)
         {
             if (((ByteCode)evt).getErrorCode() != 0) return;
-            Proto50102001 msg = MsgUtil.unSerialize(((ByteCode)evt).getBody(), typeof(Proto50102001)) as Proto50102001;
+            Proto50102011 msg = MsgUtil.unSerialize(((ByteCode)evt).getBody(), typeof(Proto50102011)) as Proto50102011;
             DivineUtil.currentMode = msg.mode;
             DivineUtil.itemListDic = toTools(msg.item_list);
             DivineUtil.ownItemListDic = toTools(msg.own_list);
@@ -72,7 +72,7 @@ namespace AssemblyCSharp
                 OperateAlert.getInstance().show(ErrorUtil.getValue(((ByteCode)evt).getErrorCode()));
                 return;
             }
-            Proto50102002 msg = MsgUtil.unSerialize(((ByteCode)evt).getBody(), typeof(Proto50102002)) as Proto50102002;
+            Proto50102012 msg = MsgUtil.unSerialize(((ByteCode)evt).getBody(), typeof(Proto50102012)) as Proto50102012;
             int before = DivineUtil.ownItemListDic.Count;
             DivineUtil.ownItemListDic = toTools(msg.own_list);
             DivineUtil.lastTimeOwnItemList = DivineUtil.ownItemListDic.GetRange(before, DivineUtil.ownItemListDic.Count - before);
