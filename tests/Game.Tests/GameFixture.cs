@@ -81,6 +81,8 @@ namespace Game.Tests
             server.Kill();
             Application.levelBuilder = null;
             Application.LoadLevel("");
+            foreach (GameObject g in Resources.FindObjectsOfTypeAll(typeof(GameObject)))   // kept on load too: a new process has none
+                if (g.transform.parent == null) UnityEngine.Object.DestroyImmediate(g);
             UrlManager.serverRes = false;
             new ConfigManager();
         }

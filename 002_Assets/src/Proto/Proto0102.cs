@@ -1,6 +1,6 @@
 // The Proto messages of family 0102 (1… requests): the requests of the modules whose numbers the source does not carry
-// (upgrade equip 01, faction fighting 02, cornucopia 03, dragon road 04, boss 05, faction war 06, sacrifice 07,
-// talisman upgrade 08, talisman soul 09); members as their proxies send them; then the answers (5…) that their
+// (towards welkin 00, upgrade equip 01, faction fighting 02, cornucopia 03, dragon road 04, boss 05, faction war 06, sacrifice 07,
+// talisman upgrade 08, talisman soul 09; divine 00, operations 1x); members as their proxies send them; then the answers (5…) that their
 // proxies read
 using System.Collections.Generic;
 using AssemblyCSharp;
@@ -8,6 +8,37 @@ using ProtoBuf;
 
 namespace Proto
 {
+	[ProtoContract]
+	public class Proto10102002 : ICmd
+	{
+		[ProtoMember(1)] public int vote_index;
+		public int getTypeId() { return 10102002; }
+	}
+
+	[ProtoContract]
+	public class Proto50102001 : ICmd
+	{
+		[ProtoMember(1)] public long attack_id;
+		[ProtoMember(2)] public string attack_name;
+		[ProtoMember(3)] public long attack_money;
+		[ProtoMember(4)] public string defence_name;
+		[ProtoMember(5)] public long defence_money;
+		[ProtoMember(6)] public int my_money;
+		[ProtoMember(7)] public int can_vote;
+		[ProtoMember(8)] public int can_watch;
+		[ProtoMember(9)] public int left_time;
+		[ProtoMember(10)] public int state;
+		public int getTypeId() { return 50102001; }
+	}
+
+	[ProtoContract]
+	public class Proto50102003 : ICmd
+	{
+		[ProtoMember(1)] public List<ProtoWelkinRank> rank_list = new List<ProtoWelkinRank>();
+		[ProtoMember(2)] public ProtoWelkinRank my_rank;
+		public int getTypeId() { return 50102003; }
+	}
+
 	[ProtoContract]
 	public class Proto10102102 : ICmd
 	{
@@ -70,6 +101,13 @@ namespace Proto
 	}
 
 	[ProtoContract]
+	public class Proto50102502 : ICmd
+	{
+		[ProtoMember(1)] public List<ProtoBossInfo> boss_list = new List<ProtoBossInfo>();
+		public int getTypeId() { return 50102502; }
+	}
+
+	[ProtoContract]
 	public class Proto10102602 : ICmd
 	{
 		[ProtoMember(1)] public int page_index;
@@ -89,6 +127,26 @@ namespace Proto
 		[ProtoMember(1)] public int ball_index;
 		[ProtoMember(2)] public int sacrifice_type;
 		public int getTypeId() { return 10102702; }
+	}
+
+	[ProtoContract]
+	public class Proto50102701 : ICmd
+	{
+		[ProtoMember(1)] public int ball_index;
+		[ProtoMember(2)] public int normal_consume;
+		[ProtoMember(3)] public int senior_consume;
+		[ProtoMember(4)] public int normal_left_times;
+		[ProtoMember(5)] public int senior_left_times;
+		[ProtoMember(6)] public int money_amount;
+		[ProtoMember(7)] public int item_id;
+		public int getTypeId() { return 50102701; }
+	}
+
+	[ProtoContract]
+	public class Proto50102702 : ICmd
+	{
+		[ProtoMember(1)] public int ball_index;
+		public int getTypeId() { return 50102702; }
 	}
 
 	[ProtoContract]
@@ -179,5 +237,102 @@ namespace Proto
 	public class Proto50102602
 	{
 		[ProtoMember(1)] public List<ProtoWorldBossRank> rank_list = new List<ProtoWorldBossRank>();
+	}
+
+	// the answers of talisman upgrade (5…08xx) and talisman soul (5…09xx, same forms): a talisman as TalismanVo holds it
+	[ProtoContract]
+	public class ProtoTalisman
+	{
+		[ProtoMember(1)] public int id;
+		[ProtoMember(2)] public int activity_state;
+		[ProtoMember(3)] public int rank_lvl;
+		[ProtoMember(4)] public int rank_grade;
+		[ProtoMember(5)] public int rank_star;
+		[ProtoMember(6)] public int rank_value;
+		[ProtoMember(7)] public int quality_lvl;
+		[ProtoMember(8)] public int quality_grade;
+		[ProtoMember(9)] public int quality_star;
+		[ProtoMember(10)] public int quality_value;
+		[ProtoMember(11)] public int skill_id;
+		[ProtoMember(12)] public int skill_lvl;
+	}
+
+	// every talisman (01), the one activated (02), upgraded or souled (03), put on (1) or taken off (0) (04)
+	[ProtoContract]
+	public class Proto50102801
+	{
+		[ProtoMember(1)] public List<ProtoTalisman> talisman_list = new List<ProtoTalisman>();
+	}
+
+	[ProtoContract]
+	public class Proto50102802
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102803
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102804
+	{
+		[ProtoMember(1)] public int talisman_id;
+		[ProtoMember(2)] public int is_put;
+	}
+
+	[ProtoContract]
+	public class Proto50102901
+	{
+		[ProtoMember(1)] public List<ProtoTalisman> talisman_list = new List<ProtoTalisman>();
+	}
+
+	[ProtoContract]
+	public class Proto50102902
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102903
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102904
+	{
+		[ProtoMember(1)] public int talisman_id;
+		[ProtoMember(2)] public int is_put;
+	}
+
+	[ProtoContract]
+	public class Proto10102012 : ICmd
+	{
+		[ProtoMember(1)] public int type;
+		public int getTypeId() { return 10102012; }
+	}
+
+	[ProtoContract]
+	public class Proto50102011 : ICmd
+	{
+		[ProtoMember(1)] public int mode;
+		[ProtoMember(2)] public List<ProtoItem> item_list = new List<ProtoItem>();
+		[ProtoMember(3)] public List<ProtoItem> own_list = new List<ProtoItem>();
+		[ProtoMember(4)] public int left_times;
+		[ProtoMember(5)] public int max_times;
+		[ProtoMember(6)] public ProtoPairObj cost;
+		public int getTypeId() { return 50102011; }
+	}
+
+	[ProtoContract]
+	public class Proto50102012 : ICmd
+	{
+		[ProtoMember(1)] public List<ProtoItem> own_list = new List<ProtoItem>();
+		[ProtoMember(2)] public int left_times;
+		[ProtoMember(3)] public List<ProtoDivineRecord> record_list = new List<ProtoDivineRecord>();
+		public int getTypeId() { return 50102012; }
 	}
 }

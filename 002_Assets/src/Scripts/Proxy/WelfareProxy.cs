@@ -334,6 +334,7 @@ namespace AssemblyCSharp
 		{
 			if (msg.code == 0)
 			{
+				sGetOnlineData();
 			}
 		}
 

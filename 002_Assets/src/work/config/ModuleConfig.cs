@@ -60,7 +60,7 @@ public class ModuleConfig
         moduleDic.AddF("BigVipWindow", typeof(BigVipWindow),"NONE");
         //技能 skill
         //  skill_active 主动技能   skill_passive 被动技能  skill_tips 技能tips
-        moduleDic.AddF("skill", typeof(SkillWindow),"NONE");
+        moduleDic.AddF("skill", typeof(SkillActiveWindow),"NONE");
         moduleDic.AddF("skillActive", typeof(SkillActiveWindow), "NONE");
         moduleDic.AddF("skillPassive", typeof(SkillPassiveWindow), "NONE");
         moduleDic.AddF("skillTips", typeof(SkillTips), "NONE");
@@ -82,6 +82,7 @@ public class ModuleConfig
         
         moduleDic.AddF("artifact", typeof(ArtifactWindow),"Artifact");
         moduleDic.AddF("artifactSkillTips", typeof(ArtifactSkillTips),"NONE");
+        moduleDic.AddF("ride", typeof(RideWindow), "Ride");
         moduleDic.AddF("RideDisplayWindow", typeof(RideDisplayWindow), "Ride");
         moduleDic.AddF("RideFashionWindow", typeof(RideFashionWindow), "Ride");
 
@@ -161,6 +162,7 @@ public class ModuleConfig
 
         moduleDic.AddF("mapWorld", typeof(AssemblyCSharp.MapWorldWindow), "NONE");
 
+        moduleDic.AddF("fashion", typeof(FashionWindow), "NONE");
         moduleDic.AddF("FashionPanel", typeof(FashionPanel), "NONE");
         moduleDic.AddF("FashionLook", typeof(FashionLook), "NONE");
         moduleDic.AddF("FashionResolve", typeof(FashionResolve), "NONE");
@@ -405,6 +407,7 @@ public class ModuleConfig
         moduleDic.AddF("ArenaGetAwardWindow", typeof(ArenaGetAwardWindow), "NONE");
         //附体
         moduleDic.AddF("TalismanSoul", typeof(TalismanSoulWindow), "NONE");
+        moduleDic.AddF("TalismanUpgrade", typeof(TalismanUpgradeWindow), "NONE");
 
         //极限VIP
         moduleDic.AddF("ExtremeVIP", typeof(ExtremeVIPWindow), "NONE");

@@ -1,0 +1,211 @@
+using System.Linq;
+using System.Reflection;
+using AssemblyCSharp;
+using Xunit;
+
+namespace Game.Tests
+{
+    // F19–F36 as a user reaches them in the Player (GameFixture): the main panel's function menu (ExpPanel) and its other
+    // controls; the window opens, its requests reach the stand-in server, and the answers of the reply folder
+    // (stubs/GameServer/replies) show in its labels; an action's request goes out and its answer changes the window.
+    [Collection("game")]
+    public class FeaturesF19_F36Tests
+    {
+        readonly GameFixture game;
+
+        public FeaturesF19_F36Tests(GameFixture game) { this.game = game; }
+
+        // Clicks the controls in turn (each waited for), then waits until the module's window shows the text.
+        void open(string module, string shows, params string[] clicks)
+        {
+            // once the first answers are in (the VIP answer opens its hint, which hides the menu)
+            Assert.True(GameFixture.until(() => VipInfoVO.getInstance().type == 1));
+            GameFixture.frames(30);
+            foreach (string click in clicks)
+            {
+                Assert.True(GameFixture.until(() => Player.Program.find(click) != null), click);
+                game.run("click " + click);
+            }
+            shown(module, shows);
+        }
+
+        static void shown(string module, string text)
+        {
+            Assert.True(GameFixture.until(() => labels(module).Contains(text)), module + ": " + labels(module));
+        }
+
+        static string labels(string module)
+        {
+            Popup popup = ModuleConfig.getInstance().getModule(module, false);
+            if (popup == null || !popup.isShow) return "";
+            return string.Join("|", popup.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
+        }
+
+        static void close(string module)
+        {
+            AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(module, -1));
+            GameFixture.frames(5);
+        }
+
+        [Fact]
+        public void PetFromTheMenuAsksForThePet()
+        {
+            open("PetInfomationsPanel", "0/0", "mainPanel/btnMenu", "ExpPet");
+            Assert.True(game.logged("call CUHuman.7"));
+            Assert.Equal(10u, MountAndPetDataCenter.MWServerData.maxEssence);
+            close("PetInfomationsPanel");
+        }
+
+        [Fact]
+        public void GoldInvestmentFromTheTaskPanelShowsItsOptions()
+        {
+            open("GoldInrestWindow", "[1e1e1e]1000", "user_icon_juebanchenghao");
+            Assert.True(game.logged("call C2UInvest.0"));
+            close("GoldInrestWindow");
+        }
+
+        [Fact]
+        public void SkillsFromTheMenuListThePlayersSkills()
+        {
+            open("skillActive", "141107", "mainPanel/btnMenu", "ExpSkill");
+            Assert.Contains(411109001, SkillDataCenter.skillIDList);
+            close("skillActive");
+        }
+
+        [Fact]
+        public void BagFromTheMenuShowsTheMoneyAndItems()
+        {
+            open("pack", "500|200|" + PlayerData.getInstance().data.moneyData.copper, "mainPanel/btnMenu", "ExpBag");
+            close("pack");
+        }
+
+        [Fact]
+        public void MailFromTheChatBarShowsTheMailAndTakesItsAttachment()
+        {
+            open("mail", "Hello hero", "MailIcon");
+            Assert.Contains("|1000|", labels("mail"));
+            game.run("click ReceiveBtn");
+            Assert.True(GameFixture.until(() => game.logged("call C2uEmail.3")));
+            // the server sends the mail again, its attachment taken
+            Assert.True(GameFixture.until(() => !MailManager.GetInstance().emailList[0].isAttach));
+            close("mail");
+        }
+
+        [Fact]
+        public void FriendsFromTheMenuCountTheFriendTheServerGave()
+        {
+            open("friend", "0/1", "mainPanel/btnMenu", "ExpFriend");
+            Assert.True(FriendsManager.GetInstance().friendList.ContainsKey(2001));
+            close("friend");
+        }
+
+        [Fact]
+        public void FactionFromTheMenuListsTheFactionsTheServerGave()
+        {
+            open("faction", "Dawn", "mainPanel/btnMenu", "ExpGuild");
+            Assert.Contains("Leader1", labels("faction"));
+            Assert.True(game.logged("call C2UFaction.1"));
+            close("faction");
+        }
+
+        [Fact]
+        public void TasksFromTheMenuShowTheMainTask()
+        {
+            open("TaskWindow", "10001", "mainPanel/btnMenu", "ExpRenwu");
+            close("TaskWindow");
+        }
+
+        [Fact]
+        public void TeamFromTheMenuOpensTheCreatePanel()
+        {
+            open("TeamWindow", PlayerData.getInstance().data.nickname, "mainPanel/btnMenu", "ExpTeam");
+            close("TeamWindow");
+        }
+
+        [Fact]
+        public void HellFromTheTaskPanelShowsTheRealmTheServerGave()
+        {
+            // the realms answer (C2UTask.getJingjieList): jingshi 5, whose name the panel shows
+            open("HellWindow", "진마방패", "icon_hell");
+            Assert.Equal(5, HellManager.GetInstance().dataTelvarelShi.id);
+            close("HellWindow");
+        }
+
+        [Fact]
+        public void WelfareFromItsIconShowsTheSignInDays()
+        {
+            open("welfare", "2670152267016", "icon_welfare");
+            Assert.True(game.logged("call C2UFixedActivity.0"));
+            close("welfare");
+        }
+
+        [Fact]
+        public void CopiesFromTheirIconListTheCopyWithItsEntriesLeft()
+        {
+            // the ByteCode answer 50400918: copy 20100 with 2 entries left
+            open("fuBenList", "1023122", "icon_fuBenList");
+            Assert.True(game.logged("frame 10400918 "));
+            close("fuBenList");
+        }
+
+        [Fact]
+        public void DivineFromItsIconShowsTheRoundAndOnceGetsAnItem()
+        {
+            // the panel (ByteCode 10102011 → 50102011): items 1, 2 and 5 in the round, 3 of 3 times
+            open("divine", "3/3", "icon_divine");
+            shown("divine", "|5|");
+            Popup window = ModuleConfig.getInstance().getModule("divine", false);
+            Button once = (Button)typeof(DivineWindow).GetField("onceBtn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            UICamera.Click(once.gameObject);
+            // once (10102012 → 50102012): an item got, 2 times left
+            shown("divine", "2/3");
+            Assert.Single(DivineUtil.ownItemListDic);
+            close("divine");
+        }
+
+        [Fact]
+        public void MapFromItsIconAsksForTheLinesOfTheMap()
+        {
+            open("mapWorld", "103010116006", "icon_mapWorld");
+            Assert.True(GameFixture.until(() => game.logged("call C2mScene.8")));
+            close("mapWorld");
+        }
+
+        [Fact]
+        public void FashionFromThePlayersWindowShowsTheWardrobesPower()
+        {
+            open("playerInfo", "", "mainPanel/btnMenu", "ExpRole");
+            open("fashion", "120/80/40", "btnShizhuang");
+            Assert.True(game.logged("call C2UFashion.0"));
+            close("fashion");
+        }
+
+        [Fact]
+        public void DailyTasksFromTheirIconAskForTheDailyInfo()
+        {
+            int asked;
+            lock (game.log) asked = game.log.Count(l => l == "call C2UDaily.0");
+            open("TaskDailyWindow", "110205", "icon_TaskDailyWindow");
+            // the window's request (C2UDaily.getDaily) and its answer, 30 activity points, in the daily tasks' data
+            Assert.True(GameFixture.until(() => { lock (game.log) return game.log.Count(l => l == "call C2UDaily.0") > asked; }));
+            FieldInfo score = typeof(TaskDailyManager).GetField("m_currentScore", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.True(GameFixture.until(() => (int)score.GetValue(TaskDailyManager.GetInstance()) == 30));
+            close("TaskDailyWindow");
+        }
+
+        [Fact]
+        public void RankingFromTheMenuShowsThePushedListAndARowShowsThatPlayer()
+        {
+            open("ranking", "Top1", "mainPanel/btnMenu", "ExpRank");
+            shown("ranking", "Top2");
+            Assert.True(game.logged("call C2URank.0"));
+            // F32: a row asks for that player (C2mScene.getHumanInfo), whose answer opens the other player's window
+            UICamera.Click(UnityEngine.Object.FindObjectOfType<RankUtil>().gameObject);
+            Assert.True(GameFixture.until(() => labels("otherPlayerInfo") != ""));
+            shown("otherPlayerInfo", HumanInfoVO.getInstance().name);
+            Assert.True(game.logged("call C2mScene.12"));
+            close("otherPlayerInfo");
+            close("ranking");
+        }
+    }
+}
