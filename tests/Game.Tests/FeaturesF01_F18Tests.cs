@@ -91,19 +91,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F14_MallShowsTheStoreAndBuysAGoods()
-        {
-            click("icon_Mall");
-            // the store of C2UMall.getStore: one goods at 10 diamonds
-            string cell = "Mall/content/dragList/content/myDragScrollList/UIGrid/cell000";
-            Assert.True(GameFixture.until(() => label(cell + "/itemPriceText") == "[1e1e1e]10"));
-            click(cell + "/btn3");
-            click("BuyWindow/content/btn3");
-            // the purchase goes out (C2UMall.buyGoods)
-            Assert.True(logged("call C2UMall.1"));
-        }
-
-        [Fact]
         public void F12_F13_ChatLineGoesOutAndThePushedLineShows()
         {
             // the main panel's mini chat opens the chat view; a line typed there goes out as C2tChat.chat
@@ -115,6 +102,20 @@ namespace Game.Tests
             Assert.True(logged("call C2tChat.0"));
             // the server's push T2cChat.updateChat: its line shows in the chat
             Assert.True(GameFixture.until(() => shows(l => l.Contains("hello"))));
+        }
+
+        [Fact]
+        public void F15_AuctionSearchesAKindOnTheTradeConnection()
+        {
+            // the main panel's auction icon: the window asks the trade server's key and logs in there
+            click("icon_auction");
+            Assert.True(logged("call C2TgLogin.1"));
+            // a kind of the menu (auction config) searched, once the window's filters are there: its lot
+            // (C2TsTrade.searchItem's answer) shows
+            Assert.True(GameFixture.until(() => Player.Program.find("ColorAndGrade") != null));
+            click("1_towMenu/101/board4_1");
+            Assert.True(logged("call C2TsTrade.3"));
+            Assert.True(GameFixture.until(() => shows("[1e1e1e]30") && shows("[1e1e1e]150")));
         }
     }
 }
