@@ -50,6 +50,7 @@ public class GuildRedPacketProxy : Proxy {
 	public void sOneRedInfo(object obj)
 	{
 		MyString s = new MyString();
+		s.val = obj.ToString();
 		RPCC2URedPacket.reqOpenInfo_async(s,10);
 	}
 

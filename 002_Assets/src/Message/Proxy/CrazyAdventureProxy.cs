@@ -20,6 +20,7 @@ namespace AssemblyCSharp
         {
             RPCC2UAnswer = rpc.ObjectMgr.getRegisterBy("C2UAnswer") as RPCC2UAnswer;
             RPCC2UAnswer.reqCrazyAnswerInfo_response = reqCrazyAnswerInfo;
+            RPCC2UAnswer.reqAnswerBoard_response = msg => reqAnswerBoard(null, msg);
 
             RPCU2CAnswer = rpc.ObjectMgr.getRegisterBy("U2CAnswer") as RPCU2CAnswer;
             RPCU2CAnswer.pushAnswerTimeInfo = pushAnswerTimeInfo;

@@ -29,6 +29,7 @@ namespace AssemblyCSharp
                     proxy.sendAnswer((ChooseInfo)body);
                     break;
                 case "sAnswerBoard":
+                    proxy.getAnswerBoard();
                     break;
             }
 

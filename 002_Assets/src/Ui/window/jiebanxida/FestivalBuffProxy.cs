@@ -24,7 +24,7 @@ public class FestivalBuffProxy : PureMVC.Patterns.Proxy
         C2UFestival = ObjectMgr.getRegisterBy("C2UFestival") as idlrpc.RPCC2UFestival;
         U2CFestival = ObjectMgr.getRegisterBy("U2CFestival") as idlrpc.RPCU2CFestival;
         C2UFestival.reqFestivalInfo_response = new idlrpc.RPCC2UFestival.reqFestivalInfo_responseHandler(rGetFestivalInfo);
-        C2UFestival.festivalExchange_response = new idlrpc.RPCC2UFestival.festivalExchange_responseHandler(sGetFestivalRechange);
+        C2UFestival.festivalExchange_response = new idlrpc.RPCC2UFestival.festivalExchange_responseHandler(rGetFestivalRechange);
                 //接收开启某个活动
         U2CFestival.openFestivalActivity = new idlrpc.RPCU2CFestival.openFestivalActivityHandler(rFestivalOpen);
         U2CFestival.closeFestivalActivity = new idlrpc.RPCU2CFestival.closeFestivalActivityHandler(rFestivalClose);
@@ -45,6 +45,15 @@ public class FestivalBuffProxy : PureMVC.Patterns.Proxy
     {
         msg.ExchangeItem msgT = body as msg.ExchangeItem;
         C2UFestival.festivalExchange_async(msgT, 10);
+    }
+
+    /// <summary>
+    /// 兑换返回 (the counts come with the drop push)
+    /// </summary>
+    public void rGetFestivalRechange(msg.RetCode msg)
+    {
+        if (msg.code != 0)
+            FloatTextControl.addCenterMulti(ErrorUtil.getValue(msg.code));
     }
 
     /// <summary>

@@ -17,6 +17,7 @@ public class MeleeProxy : Proxy
         RPCC2UPersonalBattle.getPersonalBattleInfo_response = rGetBaseInfo;
         RPCC2UPersonalBattle.getPersonalBattleRank_response = rGetRankInfo;
         RPCC2UPersonalBattle.getPersonalBattleReward_response = rGetReward;
+        RPCU2CPersonalBattle.updatePersonalBattleInfo = (cont, msg) => rGetBaseInfo(msg);
     }
 
     //获取基础信息

@@ -27,6 +27,7 @@ public class EquipTreasureProxy : Proxy
         RPCU2CFixedActivity.updateEquipCJList = rUpdateEquipCJList;
         RPCU2CFixedActivity.updateEquipCJAffiche = rUpdateEquipCJAffiche;
         RPCU2CFixedActivity.updateEquipCJPersonRecord = rUpdateEquipPersonRecord;
+        RPCU2CFixedActivity.updateEquipCJBagItem = rUpdateEquipCJBagItem;
 
         RPCC2UFixedActivity = rpc.ObjectMgr.getRegisterBy("C2UFixedActivity") as RPCC2UFixedActivity;
         RPCC2UFixedActivity.getEquipCJSocreStore_response = rGetEquipCJSocreStore;

@@ -23,6 +23,7 @@ namespace AssemblyCSharp
         public override IList<string> ListNotificationInterests()
         {
             IList<string> list = new List<string>();
+            list.Add("rPartyRewardInfo");
             return list;
         }
 
@@ -33,6 +34,9 @@ namespace AssemblyCSharp
             object vo = notification.Body;
             switch (name)
             {
+                case "rPartyRewardInfo":
+                    view.updateInfo();
+                    break;
 
 
             }
