@@ -43,6 +43,13 @@ function initMainPanel()
 	local menu = UICreate.createButton(DataUtils.getMainPanelGo, "", bottomRight.x - 50, bottomRight.y + 250, 80, 80, 24)
 	menu.gameObject.name = "btnMenu"
 	menu.onClick = function(go) LuaUtil.senEvent("showExpPanel", 10, true) end
+	-- the entries of the windows that only the main panel opened (activities, the strengthening guide): each opens its module
+	for i, module in ipairs({ "EquipTreasureWindow", "ArenaWindow", "MeleeWindow", "StrongWindow", "CrazyAdventureWindow",
+		"GoldPointWindow", "FactionMeetingWindow", "FindDifferentInfoWindow", "SkyStairWindow", "SpanMapWindow" }) do
+		local entry = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 120, 56, 56, 20)
+		entry.gameObject.name = "btn" .. module
+		entry.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module, 0, 0, nil, nil)) end
+	end
 end
 
 function GetDailyData()

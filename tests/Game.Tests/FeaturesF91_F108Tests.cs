@@ -1,0 +1,254 @@
+using System.Collections.Generic;
+using AssemblyCSharp;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Features F91-F108 as a user reaches them in the game (GameFixture): a control of the main panel, the function menu
+    // (ExpPanel) or another window opens the feature's window, its requests reach the stand-in server, the answers of
+    // stubs/GameServer/replies/issue31.txt and issue32.txt show in the window, and one of its actions goes out.
+    [Collection("game")]
+    public class FeaturesF91_F108Tests
+    {
+        readonly GameFixture game;
+
+        public FeaturesF91_F108Tests(GameFixture game)
+        {
+            this.game = game;
+            // the main panel built, the first answers in (the VIP answer's hint hides the menu when it comes)
+            Assert.True(GameFixture.until(() => Player.Program.find("mainPanel/btnMenu") != null && VipInfoVO.getInstance().type == 1));
+            GameFixture.frames(30);
+        }
+
+        // the texts of the labels under an object (a window by its module name)
+        static List<string> texts(string path)
+        {
+            List<string> all = new List<string>();
+            GameObject go = Player.Program.find(path);
+            if (go != null) foreach (UILabel label in go.GetComponentsInChildren<UILabel>(true)) all.Add(label.text);
+            return all;
+        }
+
+        static bool shows(string path, string text) => GameFixture.until(() => texts(path).Contains(text));
+
+        // the path of the object named name under a window, as the Player's click takes it
+        static string pathOf(string window, string name)
+        {
+            Transform found = null;
+            GameFixture.until(() => (found = find(Player.Program.find(window), name)) != null);
+            Assert.True(found != null, window + ": " + name);
+            string path = found.name;
+            for (Transform t = found.parent; t != null && t.name != window; t = t.parent) path = t.name + "/" + path;
+            return window + "/" + path;
+        }
+
+        static Transform find(GameObject root, string name)
+        {
+            if (root != null) foreach (Transform t in root.GetComponentsInChildren<Transform>(true)) if (t.name == name) return t;
+            return null;
+        }
+
+        // the object whose label shows text, under a window (a button is its label's parent)
+        static string buttonOf(string window, string text)
+        {
+            UILabel found = null;
+            GameFixture.until(() => (found = new List<UILabel>(Player.Program.find(window)?.GetComponentsInChildren<UILabel>(true) ?? new UILabel[0]).Find(l => l.text == text)) != null);
+            Assert.True(found != null, window + ": " + text);
+            return pathOf(window, found.transform.parent.name);
+        }
+
+        void tap(string path) => game.run("click " + path);
+
+        // the path of an object from its root, as the Player's click takes it
+        static string pathTo(Transform t)
+        {
+            string path = t.name;
+            for (t = t.parent; t != null; t = t.parent) path = t.name + "/" + path;
+            return path;
+        }
+
+        // the main panel's entry of a window that only the Lua main panel opened
+        void entry(string module) => tap("mainPanel/btn" + module);
+
+        void menu(string button) => game.run("click mainPanel/btnMenu", "click " + button);
+
+        // the window's close button, so that the next test starts from the main panel
+        void close(string window)
+        {
+            Transform button = find(Player.Program.find(window), "closeButton");
+            if (button != null) tap(pathOf(window, "closeButton"));
+        }
+
+        void called(string call) => Assert.True(GameFixture.until(() => game.logged("call " + call)), call);
+
+        [Fact]
+        public void EquipTreasureShowsTheDrawRecordAndAFreeDrawBringsTheDrawnEquipment()
+        {
+            entry("EquipTreasureWindow");
+            called("C2UFixedActivity.18");
+            Assert.True(shows("EquipTreasureWindow", "[007819]张三[-][3c646e]231014[屠龙刀][-]"));
+            tap(buttonOf("EquipTreasureWindow", "231011"));
+            called("C2UFixedActivity.21");
+            // the pushes after the draw: the drawn equipment and the new score
+            Assert.True(GameFixture.until(() => texts("TreasureGiveEquipView").Contains("23101740")));
+        }
+
+        [Fact]
+        public void ArenaShowsThePlayersRankAndTheRankListAndOpensTheFirstWinReward()
+        {
+            entry("ArenaWindow");
+            called("C2UArena.1");
+            Assert.True(shows("ArenaWindow", "[828282]1200[-]"));
+            Assert.Contains("[828282]3/1[-]", texts("ArenaWindow"));
+            Assert.Contains("张三", texts("ArenaWindow"));
+            tap(pathOf("ArenaWindow", "btnFirst"));
+            Assert.True(GameFixture.until(() => Player.Program.find("ArenaGetAwardWindow") != null));
+        }
+
+        [Fact]
+        public void MeleeShowsTheScoreAndTakesTheReward()
+        {
+            entry("MeleeWindow");
+            Assert.True(shows("MeleeWindow", "[828282]60[-]"));
+            Assert.Contains("[828282]4[-]", texts("MeleeWindow"));
+            tap(pathOf("MeleeWindow", "btnJoinReward"));
+            called("C2UPersonalBattle.2");
+            Assert.True(GameFixture.until(() => MeleeManager.getInstance().getAwardFlag() == 2));
+        }
+
+        [Fact]
+        public void StrongShowsTheStrengtheningOfEachPart()
+        {
+            entry("StrongWindow");
+            called("C2UStrengThen.0");
+            Assert.True(shows("StrongWindow", "装备([41ff00]1/1[-])"));
+            Assert.Contains("[ffe600]一般", texts("StrongWindow"));
+        }
+
+        [Fact]
+        public void CrazyAdventureShowsTheQuestionAndSendsTheAnswer()
+        {
+            entry("CrazyAdventureWindow");
+            Assert.True(shows("CrazyAdventureWindow", "湛卢"));
+            Assert.Contains("[007819]1200[-]", texts("CrazyAdventureWindow"));
+            tap(pathOf("CrazyAdventureWindow", "2"));
+            called("C2UAnswer.1");
+        }
+
+        [Fact]
+        public void GoldPointShowsAPartAndItsHistory()
+        {
+            entry("GoldPointWindow");
+            tap(buttonOf("GoldPointWindow", "武器"));
+            tap(pathOf("GoldPointWindow", "historyBtn"));
+            called("C2UGoldPoint.1");
+            Assert.True(GameFixture.until(() => Player.Program.find("GoldPoinRecordView") != null));
+        }
+
+        [Fact]
+        public void FactionMeetingShowsTheFeastRewardAndPicksAPeach()
+        {
+            entry("FactionMeetingWindow");
+            called("C2UParty.0");
+            Assert.True(GameFixture.until(() => texts("FactionMeetingWindow").Exists(t => t.EndsWith("56\n7"))));
+            tap(pathOf("FactionMeetingWindow", Player.Program.find("FactionMeetingWindow").GetComponentInChildren<Button>().name));
+            called("C2UParty.1");
+        }
+
+        [Fact]
+        public void OpinionShowsTheFeedbackCountAndRefusesAnEmptyFeedback()
+        {
+            menu("ExpFriend");
+            tap("ButtonList/content/opinionPanel");
+            called("C2UFeedBack.0");
+            Assert.True(shows("opinionPanel", "3/5"));
+            tap(buttonOf("opinionPanel", "263027"));
+            Assert.True(GameFixture.until(() => texts("CenterMulti").Contains("[ffffff]271010[-]")));
+        }
+
+        [Fact]
+        public void FindDifferentShowsTheDayAndStartsTheGame()
+        {
+            entry("FindDifferentInfoWindow");
+            called("C2UFindDiff.0");
+            Assert.True(GameFixture.until(() => FindDifferentManager.GetInstance().findDiffInfo?.rightCount == 2));
+            tap(pathOf("FindDifferentInfoWindow", "btnStart"));
+            Assert.True(GameFixture.until(() => Player.Program.find("FindDifferentWindow") != null));
+        }
+
+        [Fact]
+        public void DownloadRewardIsTakenAndTheWindowShowsItTaken()
+        {
+            tap(pathOf("mainPanel", "DownloadIcon") + "/" + "iconx_adownload");
+            called("C2UDownRes.0");
+            Assert.True(shows("updateResourceBg", "109307"));
+            tap(pathOf("updateResourceBg", "rewardBtn"));
+            called("C2UDownRes.1");
+            Assert.True(shows("updateResourceBg", "109426"));
+        }
+
+        [Fact]
+        public void SkyStairShowsTheSeasonAndStartsAMatch()
+        {
+            entry("SkyStairWindow");
+            called("C2UAllPvp.0");
+            Assert.True(shows("SkyStairWindow", "[3c646e]2288009"));
+            tap(buttonOf("SkyStairWindow", "104133"));
+            called("C2UAllPvp.2");
+        }
+
+        [Fact]
+        public void SpanMapShowsTheWorldServers()
+        {
+            entry("SpanMapWindow");
+            called("C2UWorldServer.0");
+            called("C2UWorldServer.1");
+            Assert.True(shows("SpanMapWindow", "s1"));
+        }
+
+        [Fact]
+        public void SuitOpensFromTheFunctionMenuWithTheWornEquipment()
+        {
+            menu("ExpCompound");
+            Assert.True(GameFixture.until(() => Player.Program.find("SuitWindow") != null));
+            Assert.True(game.logged("call C2UEquip.8"));
+            Assert.True(GameFixture.until(() => Player.Program.find("SuitWindow").GetComponentsInChildren<PackImage>().Length > 0));
+        }
+
+        [Fact]
+        public void GuildRedPacketOpensFromTheChatBarWithThePackets()
+        {
+            Transform icon = null;
+            Assert.True(GameFixture.until(() => (icon = find(Player.Program.find("MiniChatUI"), "BtnRedPacket")) != null && icon.gameObject.activeInHierarchy));
+            tap(pathTo(icon));
+            called("C2URedPacket.0");
+            Assert.True(shows("GuildRedPacketWindow", "00:00 [41ff00]张三[-] "));
+        }
+
+        [Fact]
+        public void RedPointDataLightsTheEquipmentStrengtheningRedPoint()
+        {
+            called("C2URedPoint.0");
+            Assert.True(GameFixture.until(() => RedPointManager.HaveRedPoint(RedPointType.EquipStrengthen)));
+            Assert.Equal(10u, RedPointDataManager.GetInstance().GetEquipdatabyindex(1).maxLevel);
+        }
+
+        [Fact]
+        public void BeastOpensFromTheFunctionMenuWithTheBeasts()
+        {
+            menu("ExpLingShou");
+            called("C2UBeast.0");
+            Assert.True(shows("BeastWindow", "白虎"));
+        }
+
+        [Fact]
+        public void SoulOpensFromTheRoleWindowWithTheSoulsLevel()
+        {
+            menu("ExpRole");
+            tap(pathOf("playerInfo", "BtnSoul"));
+            called("C2UYuanShen.0");
+            Assert.True(shows("SoulWindow", "10/100"));
+        }
+    }
+}
