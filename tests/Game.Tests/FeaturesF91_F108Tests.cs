@@ -58,14 +58,15 @@ namespace Game.Tests
             return pathOf(window, found.transform.parent.name);
         }
 
-        void tap(string path) => game.run("click " + path);
+        void tap(string path) { System.Console.WriteLine("TAP " + path + " " + (Player.Program.find(path) != null)); game.run("click " + path); }
 
-        // the path of an object from its root, as the Player's click takes it
-        static string pathTo(Transform t)
+        // a tap on the object named name under a window, as the Player's click gives it (UICamera.Click)
+        void tapIn(string window, string name)
         {
-            string path = t.name;
-            for (t = t.parent; t != null; t = t.parent) path = t.name + "/" + path;
-            return path;
+            Transform found = null;
+            Assert.True(GameFixture.until(() => (found = find(Player.Program.find(window), name)) != null && found.gameObject.activeInHierarchy), window + ": " + name);
+            UICamera.Click(found.gameObject);
+            GameFixture.frames(2);
         }
 
         // the main panel's entry of a window that only the Lua main panel opened
@@ -112,6 +113,7 @@ namespace Game.Tests
             entry("MeleeWindow");
             Assert.True(shows("MeleeWindow", "[828282]60[-]"));
             Assert.Contains("[828282]4[-]", texts("MeleeWindow"));
+            System.Console.WriteLine("FLAG " + MeleeManager.getInstance().getAwardFlag());
             tap(pathOf("MeleeWindow", "btnJoinReward"));
             called("C2UPersonalBattle.2");
             Assert.True(GameFixture.until(() => MeleeManager.getInstance().getAwardFlag() == 2));
@@ -152,15 +154,15 @@ namespace Game.Tests
             entry("FactionMeetingWindow");
             called("C2UParty.0");
             Assert.True(GameFixture.until(() => texts("FactionMeetingWindow").Exists(t => t.EndsWith("56\n7"))));
-            tap(pathOf("FactionMeetingWindow", Player.Program.find("FactionMeetingWindow").GetComponentInChildren<Button>().name));
+            tap(pathOf("FactionMeetingWindow", "btnPick"));
             called("C2UParty.1");
         }
 
         [Fact]
-        public void OpinionShowsTheFeedbackCountAndRefusesAnEmptyFeedback()
+        public void OpinionOpensFromTheMailIconAfterAReplyAndRefusesAnEmptyFeedback()
         {
-            menu("ExpFriend");
-            tap("ButtonList/content/opinionPanel");
+            // the reply to a feedback came: the chat bar's mail icon opens the feedback window
+            tapIn("mainPanel", "MailIcon");
             called("C2UFeedBack.0");
             Assert.True(shows("opinionPanel", "3/5"));
             tap(buttonOf("opinionPanel", "263027"));
@@ -180,7 +182,7 @@ namespace Game.Tests
         [Fact]
         public void DownloadRewardIsTakenAndTheWindowShowsItTaken()
         {
-            tap(pathOf("mainPanel", "DownloadIcon") + "/" + "iconx_adownload");
+            tapIn("mainPanel", "iconx_adownload");
             called("C2UDownRes.0");
             Assert.True(shows("updateResourceBg", "109307"));
             tap(pathOf("updateResourceBg", "rewardBtn"));
@@ -219,9 +221,8 @@ namespace Game.Tests
         [Fact]
         public void GuildRedPacketOpensFromTheChatBarWithThePackets()
         {
-            Transform icon = null;
-            Assert.True(GameFixture.until(() => (icon = find(Player.Program.find("MiniChatUI"), "BtnRedPacket")) != null && icon.gameObject.activeInHierarchy));
-            tap(pathTo(icon));
+            // the red packet's red point came with the start: the chat bar shows its icon
+            tapIn("mainPanel", "BtnRedPacket");
             called("C2URedPacket.0");
             Assert.True(shows("GuildRedPacketWindow", "00:00 [41ff00]张三[-] "));
         }
@@ -246,7 +247,7 @@ namespace Game.Tests
         public void SoulOpensFromTheRoleWindowWithTheSoulsLevel()
         {
             menu("ExpRole");
-            tap(pathOf("playerInfo", "BtnSoul"));
+            tapIn("playerInfo", "BtnSoul");
             called("C2UYuanShen.0");
             Assert.True(shows("SoulWindow", "10/100"));
         }

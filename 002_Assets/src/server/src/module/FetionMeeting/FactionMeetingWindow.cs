@@ -16,6 +16,7 @@ namespace AssemblyCSharp
 			gameObject.name = "FactionMeetingWindow";
 			infoLabel = UICreate.createLabelType(content, "", 101, 40, -60, 480, 120, 22);
 			Button pick = UICreate.createButton(content, "", 280, -220, 154, 56, 24);
+			pick.name = "btnPick";
 			pick.onClick = onPickPeach;
 			mediator = new FactionMeetingMediator(this);
 			AppFacade.getInstance().RegisterMediator(mediator);
