@@ -19,6 +19,16 @@ namespace Game.Tests
             // the main panel built, the first answers in (the VIP answer's hint hides the menu when it comes)
             Assert.True(GameFixture.until(() => Player.Program.find("mainPanel/btnMenu") != null && VipInfoVO.getInstance().type == 1));
             GameFixture.frames(30);
+            // the windows an earlier test left open closed, by their close button where they have one
+            foreach (Popup popup in Resources.FindObjectsOfTypeAll(typeof(Popup)))
+            {
+                if (popup == null || !popup.gameObject.activeInHierarchy || !popup.isShow) continue;
+                Transform button = find(popup.gameObject, "closeButton");
+                if (button != null && button.gameObject.activeInHierarchy) UICamera.Click(button.gameObject);
+                else try { popup.destroy(); } catch (System.NullReferenceException) { }   // (opinionPanel's close reads the mail list, F23's)
+                GameFixture.frames(2);
+            }
+            GameFixture.frames(10);
         }
 
         // the texts of the labels under an object (a window by its module name)
@@ -58,13 +68,20 @@ namespace Game.Tests
             return pathOf(window, found.transform.parent.name);
         }
 
-        void tap(string path) { System.Console.WriteLine("TAP " + path + " " + (Player.Program.find(path) != null)); game.run("click " + path); }
+        // a tap as the Player gives it, once the object has started (a button hears taps from its first frame on)
+        void tap(string path)
+        {
+            Assert.True(GameFixture.until(() => Player.Program.find(path) != null), path);
+            GameFixture.frames(3);
+            game.run("click " + path);
+        }
 
         // a tap on the object named name under a window, as the Player's click gives it (UICamera.Click)
         void tapIn(string window, string name)
         {
             Transform found = null;
             Assert.True(GameFixture.until(() => (found = find(Player.Program.find(window), name)) != null && found.gameObject.activeInHierarchy), window + ": " + name);
+            GameFixture.frames(3);
             UICamera.Click(found.gameObject);
             GameFixture.frames(2);
         }
@@ -74,14 +91,12 @@ namespace Game.Tests
 
         void menu(string button) => game.run("click mainPanel/btnMenu", "click " + button);
 
-        // the window's close button, so that the next test starts from the main panel
-        void close(string window)
+        void called(string call)
         {
-            Transform button = find(Player.Program.find(window), "closeButton");
-            if (button != null) tap(pathOf(window, "closeButton"));
+            bool ok = GameFixture.until(() => game.logged("call " + call));
+            if (!ok) lock (game.log) System.Console.WriteLine("LOG " + call + ": " + string.Join(" | ", game.log.GetRange(System.Math.Max(0, game.log.Count - 25), System.Math.Min(25, game.log.Count))));
+            Assert.True(ok, call);
         }
-
-        void called(string call) => Assert.True(GameFixture.until(() => game.logged("call " + call)), call);
 
         [Fact]
         public void EquipTreasureShowsTheDrawRecordAndAFreeDrawBringsTheDrawnEquipment()
@@ -113,7 +128,6 @@ namespace Game.Tests
             entry("MeleeWindow");
             Assert.True(shows("MeleeWindow", "[828282]60[-]"));
             Assert.Contains("[828282]4[-]", texts("MeleeWindow"));
-            System.Console.WriteLine("FLAG " + MeleeManager.getInstance().getAwardFlag());
             tap(pathOf("MeleeWindow", "btnJoinReward"));
             called("C2UPersonalBattle.2");
             Assert.True(GameFixture.until(() => MeleeManager.getInstance().getAwardFlag() == 2));
