@@ -71,7 +71,7 @@ namespace Game.Tests
         // a tap as the Player gives it, once the object has started (a button hears taps from its first frame on)
         void tap(string path)
         {
-            Assert.True(GameFixture.until(() => Player.Program.find(path) != null), path);
+            Assert.True(GameFixture.until(() => Player.Program.find(path)?.activeInHierarchy == true), path);
             GameFixture.frames(3);
             game.run("click " + path);
         }
@@ -194,14 +194,15 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DownloadRewardIsTakenAndTheWindowShowsItTaken()
+        public void DownloadIconOpensTheDownloadRewardWhichIsTaken()
         {
             tapIn("mainPanel", "iconx_adownload");
             called("C2UDownRes.0");
             Assert.True(shows("updateResourceBg", "109307"));
             tap(pathOf("updateResourceBg", "rewardBtn"));
             called("C2UDownRes.1");
-            Assert.True(shows("updateResourceBg", "109426"));
+            // taken: the window closes with its message, the pushed state says so
+            Assert.True(GameFixture.until(() => !UpdateReManager.GetInstance().m_noGetReward && Player.Program.find("updateResourceBg")?.activeInHierarchy != true));
         }
 
         [Fact]
