@@ -117,7 +117,7 @@ namespace Game.Tests
             called("C2UArena.1");
             Assert.True(shows("ArenaWindow", "[828282]1200[-]"));
             Assert.Contains("[828282]3/1[-]", texts("ArenaWindow"));
-            Assert.Contains("张三", texts("ArenaWindow"));
+            Assert.True(shows("ArenaWindow", "张三"));
             tap(pathOf("ArenaWindow", "btnFirst"));
             Assert.True(GameFixture.until(() => Player.Program.find("ArenaGetAwardWindow") != null));
         }
@@ -157,7 +157,7 @@ namespace Game.Tests
         {
             entry("GoldPointWindow");
             tap(buttonOf("GoldPointWindow", "武器"));
-            tap(pathOf("GoldPointWindow", "historyBtn"));
+            tapIn("GoldPointWindow", "historyBtn");
             called("C2UGoldPoint.1");
             Assert.True(GameFixture.until(() => Player.Program.find("GoldPoinRecordView") != null));
         }
