@@ -59,13 +59,14 @@ namespace Game.Tests
             return null;
         }
 
-        // the object whose label shows text, under a window (a button is its label's parent)
-        static string buttonOf(string window, string text)
+        // a tap on the button whose label shows text, under a window (the label's parent), as the Player's click gives it
+        void tapLabel(string window, string text)
         {
             UILabel found = null;
-            GameFixture.until(() => (found = new List<UILabel>(Player.Program.find(window)?.GetComponentsInChildren<UILabel>(true) ?? new UILabel[0]).Find(l => l.text == text)) != null);
-            Assert.True(found != null, window + ": " + text);
-            return pathOf(window, found.transform.parent.name);
+            Assert.True(GameFixture.until(() => (found = new List<UILabel>(Player.Program.find(window)?.GetComponentsInChildren<UILabel>() ?? new UILabel[0]).Find(l => l.text == text)) != null), window + ": " + text);
+            GameFixture.frames(3);
+            UICamera.Click(found.transform.parent.gameObject);
+            GameFixture.frames(2);
         }
 
         // a tap as the Player gives it, once the object has started (a button hears taps from its first frame on)
@@ -104,7 +105,7 @@ namespace Game.Tests
             entry("EquipTreasureWindow");
             called("C2UFixedActivity.18");
             Assert.True(shows("EquipTreasureWindow", "[007819]张三[-][3c646e]231014[屠龙刀][-]"));
-            tap(buttonOf("EquipTreasureWindow", "231011"));
+            tapLabel("EquipTreasureWindow", "231011");
             called("C2UFixedActivity.21");
             // the pushes after the draw: the drawn equipment and the new score
             Assert.True(GameFixture.until(() => texts("TreasureGiveEquipView").Contains("23101740")));
@@ -156,7 +157,7 @@ namespace Game.Tests
         public void GoldPointShowsAPartAndItsHistory()
         {
             entry("GoldPointWindow");
-            tap(buttonOf("GoldPointWindow", "武器"));
+            tapLabel("GoldPointWindow", "武器");
             tapIn("GoldPointWindow", "historyBtn");
             called("C2UGoldPoint.1");
             Assert.True(GameFixture.until(() => Player.Program.find("GoldPoinRecordView") != null));
@@ -179,7 +180,7 @@ namespace Game.Tests
             tapIn("mainPanel", "MailIcon");
             called("C2UFeedBack.0");
             Assert.True(shows("opinionPanel", "3/5"));
-            tap(buttonOf("opinionPanel", "263027"));
+            tapLabel("opinionPanel", "263027");
             Assert.True(GameFixture.until(() => texts("CenterMulti").Contains("[ffffff]271010[-]")));
         }
 
@@ -211,7 +212,7 @@ namespace Game.Tests
             entry("SkyStairWindow");
             called("C2UAllPvp.0");
             Assert.True(shows("SkyStairWindow", "[3c646e]2288009"));
-            tap(buttonOf("SkyStairWindow", "104133"));
+            tapLabel("SkyStairWindow", "104133");
             called("C2UAllPvp.2");
         }
 
