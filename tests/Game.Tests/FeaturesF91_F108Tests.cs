@@ -157,6 +157,7 @@ namespace Game.Tests
         public void GoldPointShowsAPartAndItsHistory()
         {
             entry("GoldPointWindow");
+            GameFixture.frames(60);   // the window selects the player's career first, which shows the part list
             tapLabel("GoldPointWindow", "武器");
             tapIn("GoldPointWindow", "historyBtn");
             called("C2UGoldPoint.1");
