@@ -40,7 +40,12 @@ namespace Game.Tests
             return all;
         }
 
-        static bool shows(string path, string text) => GameFixture.until(() => texts(path).Contains(text));
+        static bool shows(string path, string text)
+        {
+            bool ok = GameFixture.until(() => texts(path).Contains(text));
+            if (!ok) System.Console.WriteLine("SHOWS " + path + " " + text + ": " + string.Join(",", texts(path)));
+            return ok;
+        }
 
         // the path of the object named name under a window, as the Player's click takes it
         static string pathOf(string window, string name)
