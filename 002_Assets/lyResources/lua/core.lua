@@ -43,10 +43,24 @@ function initMainPanel()
 	local menu = UICreate.createButton(DataUtils.getMainPanelGo, "", bottomRight.x - 50, bottomRight.y + 250, 80, 80, 24)
 	menu.gameObject.name = "btnMenu"
 	menu.onClick = function(go) LuaUtil.senEvent("showExpPanel", 10, true) end
+	-- the icons of the windows that only this panel opened, in a row under the top-right bar
+	for i, module in ipairs({ "ObtainTreasure", "fuBenList", "activity", "area", "panicBuying", "openServerActivity",
+		"FirstChargeWindow", "DayRechargeWindow", "accrualRechareWindow", "customService", "shuShan", "TaskDailyWindow", "LevelAward", "LoginGiftWindow" }) do
+		local icon = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 130, 56, 56, 20)
+		icon.gameObject.name = "icon_" .. module
+		icon.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module)) end
+	end
+	-- the play icons that only the Lua panel had (PlayFunPanel's training, talisman, demon tower), each opening its window
+	local playFun = child(DataUtils.getMainPanelGo, "PlayFun", topRight.x - 300, topRight.y - 200)
+	for i, icon in ipairs({ { "btnTraining", "Training" }, { "btnTalisman", "TalismanUpgrade" }, { "btnZhenMo", "MagicTower" } }) do
+		local btn = UICreate.createButton(playFun, "", (i - 1) * 90, 0, 80, 80, 24)
+		btn.gameObject.name = icon[1]
+		btn.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(icon[2])) end
+	end
 	-- the entries of the windows that only the main panel opened (activities, the strengthening guide): each opens its module
 	for i, module in ipairs({ "EquipTreasureWindow", "ArenaWindow", "MeleeWindow", "StrongWindow", "CrazyAdventureWindow",
 		"GoldPointWindow", "FactionMeetingWindow", "FindDifferentInfoWindow", "SkyStairWindow", "SpanMapWindow" }) do
-		local entry = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 120, 56, 56, 20)
+		local entry = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 290, 56, 56, 20)
 		entry.gameObject.name = "btn" .. module
 		entry.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module, 0, 0, nil, nil)) end
 	end

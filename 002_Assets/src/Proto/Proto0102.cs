@@ -1,6 +1,8 @@
 // The Proto messages of family 0102 (1… requests): the requests of the modules whose numbers the source does not carry
 // (upgrade equip 01, faction fighting 02, cornucopia 03, dragon road 04, boss 05, faction war 06, sacrifice 07,
-// talisman upgrade 08, talisman soul 09); members as their proxies send them
+// talisman upgrade 08, talisman soul 09); members as their proxies send them; then the answers (5…) that their
+// proxies read
+using System.Collections.Generic;
 using AssemblyCSharp;
 using ProtoBuf;
 
@@ -133,5 +135,111 @@ namespace Proto
 		[ProtoMember(1)] public int talisman_id;
 		[ProtoMember(2)] public int is_put;
 		public int getTypeId() { return 10102904; }
+	}
+
+	//聚宝盆: 进入, 三个盆 (铜/银/金) 的耐久和花费
+	[ProtoContract]
+	public class Proto50102304
+	{
+		[ProtoMember(1)] public List<int> naijiu = new List<int>();
+		[ProtoMember(2)] public List<int> money = new List<int>();
+	}
+
+	//聚宝盆排行
+	[ProtoContract]
+	public class Proto50102306
+	{
+		[ProtoMember(1)] public List<ProtoWorldBossRank> rank_list = new List<ProtoWorldBossRank>();
+	}
+
+	//龙舟之路的一格
+	[ProtoContract]
+	public class ProtoDragonCell
+	{
+		[ProtoMember(1)] public int type;
+		[ProtoMember(2)] public int value;
+	}
+
+	//龙舟之路: 本轮的格子 (开始 50102401, 掷骰子 50102403 后的新一轮)
+	[ProtoContract]
+	public class Proto50102401
+	{
+		[ProtoMember(1)] public List<ProtoDragonCell> cells = new List<ProtoDragonCell>();
+	}
+
+	//阵营战排行
+	[ProtoContract]
+	public class Proto50102602
+	{
+		[ProtoMember(1)] public List<ProtoWorldBossRank> rank_list = new List<ProtoWorldBossRank>();
+	}
+
+	// the answers of talisman upgrade (5…08xx) and talisman soul (5…09xx, same forms): a talisman as TalismanVo holds it
+	[ProtoContract]
+	public class ProtoTalisman
+	{
+		[ProtoMember(1)] public int id;
+		[ProtoMember(2)] public int activity_state;
+		[ProtoMember(3)] public int rank_lvl;
+		[ProtoMember(4)] public int rank_grade;
+		[ProtoMember(5)] public int rank_star;
+		[ProtoMember(6)] public int rank_value;
+		[ProtoMember(7)] public int quality_lvl;
+		[ProtoMember(8)] public int quality_grade;
+		[ProtoMember(9)] public int quality_star;
+		[ProtoMember(10)] public int quality_value;
+		[ProtoMember(11)] public int skill_id;
+		[ProtoMember(12)] public int skill_lvl;
+	}
+
+	// every talisman (01), the one activated (02), upgraded or souled (03), put on (1) or taken off (0) (04)
+	[ProtoContract]
+	public class Proto50102801
+	{
+		[ProtoMember(1)] public List<ProtoTalisman> talisman_list = new List<ProtoTalisman>();
+	}
+
+	[ProtoContract]
+	public class Proto50102802
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102803
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102804
+	{
+		[ProtoMember(1)] public int talisman_id;
+		[ProtoMember(2)] public int is_put;
+	}
+
+	[ProtoContract]
+	public class Proto50102901
+	{
+		[ProtoMember(1)] public List<ProtoTalisman> talisman_list = new List<ProtoTalisman>();
+	}
+
+	[ProtoContract]
+	public class Proto50102902
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102903
+	{
+		[ProtoMember(1)] public ProtoTalisman talisman;
+	}
+
+	[ProtoContract]
+	public class Proto50102904
+	{
+		[ProtoMember(1)] public int talisman_id;
+		[ProtoMember(2)] public int is_put;
 	}
 }

@@ -82,6 +82,7 @@ public class ModuleConfig
         
         moduleDic.AddF("artifact", typeof(ArtifactWindow),"Artifact");
         moduleDic.AddF("artifactSkillTips", typeof(ArtifactSkillTips),"NONE");
+        moduleDic.AddF("ride", typeof(RideWindow), "Ride");
         moduleDic.AddF("RideDisplayWindow", typeof(RideDisplayWindow), "Ride");
         moduleDic.AddF("RideFashionWindow", typeof(RideFashionWindow), "Ride");
 
@@ -405,6 +406,7 @@ public class ModuleConfig
         moduleDic.AddF("ArenaGetAwardWindow", typeof(ArenaGetAwardWindow), "NONE");
         //附体
         moduleDic.AddF("TalismanSoul", typeof(TalismanSoulWindow), "NONE");
+        moduleDic.AddF("TalismanUpgrade", typeof(TalismanUpgradeWindow), "NONE");
 
         //极限VIP
         moduleDic.AddF("ExtremeVIP", typeof(ExtremeVIPWindow), "NONE");
@@ -458,6 +460,7 @@ public class ModuleConfig
         //角色界面所有界面
         moduleDic.AddF("fieldDesView", typeof(fieldDesView), "NONE");
         moduleDic.AddF("FieldRecordView", typeof(fieldRecordView), "NONE");
+        moduleDic.AddF("FactionHegemontRankWindow", typeof(FactionHegemontRankWindow), "NONE");
 
         moduleDic.AddF("RechargeGiftWindow", typeof(RechargeGiftWindow), "NONE");
 
