@@ -142,6 +142,9 @@ namespace Game.Tests
         [Fact]
         public void StrongShowsTheStrengtheningOfEachPart()
         {
+            // StrongManager reads the strong config once, when first asked: a test of another collection (UiTests) may have
+            // asked it before the game's configs were in, so it starts afresh here, as in a new game process
+            StrongManager.instance = null;
             entry("StrongWindow");
             called("C2UStrengThen.0");
             Assert.True(shows("StrongWindow", "装备([41ff00]1/1[-])"));
