@@ -45,7 +45,10 @@ function initMainPanel()
 	menu.onClick = function(go) LuaUtil.senEvent("showExpPanel", 10, true) end
 	-- the icons of the windows that only this panel opened, in a row under the top-right bar
 	for i, module in ipairs({ "ObtainTreasure", "fuBenList", "activity", "area", "panicBuying", "openServerActivity",
-		"FirstChargeWindow", "DayRechargeWindow", "accrualRechareWindow", "customService", "shuShan", "TaskDailyWindow", "LevelAward", "LoginGiftWindow" }) do
+		"FirstChargeWindow", "DayRechargeWindow", "accrualRechareWindow", "customService", "shuShan", "TaskDailyWindow", "LevelAward", "LoginGiftWindow",
+		"SacrificeWindow", "aiFuBen", "WealthyFromSkyWindow", "TowardsWelkinWindow", "factionExpressCarWindow", "FundWindow", "OPENBOX",
+		"WonderActivityWindow", "TopWarRankWindow", "SelfDeliveryWindow", "CompoundWindow", "BossMainWindow", "MarrymainWindow",
+		"ChangeLifeWindow" }) do
 		local icon = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 130, 56, 56, 20)
 		icon.gameObject.name = "icon_" .. module
 		icon.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module)) end
