@@ -266,6 +266,8 @@ namespace Game.Tests
             menu("ExpLingShou");
             called("C2UBeast.0");
             Assert.True(shows("BeastWindow", "白虎"));
+            // the answer's fights: none of the two helping yet
+            Assert.True(shows("BeastWindow", "0/2"));
         }
 
         [Fact]

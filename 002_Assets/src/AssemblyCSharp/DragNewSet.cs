@@ -26,7 +26,8 @@ public class DragNewSet
 				cell.name = "cell" + i.ToString ("000");
 				cell.w = cellWidth;
 				cell.h = cellHeight;
-				cell.setValue (list [i]);
+				cell.data = list [i];
+				cell.build ();
 			}
 			cells.Add (cell);
 		}
