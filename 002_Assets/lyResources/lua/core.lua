@@ -60,9 +60,16 @@ function initMainPanel()
 		btn.gameObject.name = icon[1]
 		btn.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(icon[2])) end
 	end
+	-- the entries of the windows that only the main panel opened (activities, the strengthening guide): each opens its module
+	for i, module in ipairs({ "EquipTreasureWindow", "ArenaWindow", "MeleeWindow", "StrongWindow", "CrazyAdventureWindow",
+		"GoldPointWindow", "FactionMeetingWindow", "FindDifferentInfoWindow", "SkyStairWindow", "SpanMapWindow" }) do
+		local entry = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 290, 56, 56, 20)
+		entry.gameObject.name = "btn" .. module
+		entry.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module, 0, 0, nil, nil)) end
+	end
 	-- and the mall's and the auction's, which open (action 1) and stay open
 	for i, module in ipairs({ "Mall", "auction" }) do
-		local icon = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 290, 56, 56, 20)
+		local icon = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 350, 56, 56, 20)
 		icon.gameObject.name = "icon_" .. module
 		icon.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module, 0, 1)) end
 	end
