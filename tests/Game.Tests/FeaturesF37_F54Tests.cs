@@ -75,6 +75,40 @@ namespace Game.Tests
             Assert.True(GameFixture.until(() => find("FieldRecordView") != null));
         }
 
+        // the dungeon list (its icon), a copy of it chosen (its cell)
+        void choose(string copy)
+        {
+            icon("fuBenList");
+            Assert.True(GameFixture.until(() => find("fuBenList")?.GetComponentsInChildren<FuBenListCell>(true).Any(c => c.id == copy) == true));
+            GameFixture.frames(10);
+            click(find("fuBenList").GetComponentsInChildren<FuBenListCell>(true).First(c => c.id == copy).gameObject);
+        }
+
+        static T field<T>(string name) => (T)typeof(FuBenListWindow).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .GetValue(ModuleConfig.getInstance().getModule("fuBenList", false));
+
+        [Fact]
+        public void F38CornucopiaFromTheDungeonListShowsItsRankAndEnteredItsPots()
+        {
+            choose("20001");
+            click(field<Button>("corRankBtn").gameObject);
+            Assert.True(sent("frame 10102306 "));
+            Assert.True(shows("corFubenRank", "Hero2"));
+            click(field<Button>("btnExchange").gameObject);
+            Assert.True(sent("frame 10102304 "));
+            Assert.True(shows("fubenCornucopia", "20101509"));   // the silver pot costs 20
+        }
+
+        [Fact]
+        public void F39DragonRoadEnteredFromTheDungeonListShowsTheRoundsCells()
+        {
+            choose("1");
+            click(field<Button>("btnExchange").gameObject);
+            Assert.True(sent("frame 10102402 "));
+            Assert.True(sent("frame 10102401 "));
+            Assert.True(GameFixture.until(() => find("fubenDragonRoad")?.GetComponentsInChildren<DragonBoatCellItem>(true).Length == 4));
+        }
+
         [Fact]
         public void F43WorldLevelOpensFromThePlayerPanelAndShowsTheServersWorldLevel()
         {
