@@ -135,6 +135,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void F45MountOpensFromItsDailyTaskWithTheServersMount()
+        {
+            icon("TaskDailyWindow");
+            Assert.True(GameFixture.until(() => find("TaskDailyWindow")?.GetComponentsInChildren<DailyTaskListCell>(true)
+                .Any(c => c.GetComponentsInChildren<UILabel>(true).Any(l => l.name == "NameLabel" && l.text == "9")) == true));
+            DailyTaskListCell task = find("TaskDailyWindow").GetComponentsInChildren<DailyTaskListCell>(true)
+                .First(c => c.GetComponentsInChildren<UILabel>(true).Any(l => l.name == "NameLabel" && l.text == "9"));
+            click(task.GetComponentsInChildren<Transform>(true).First(t => t.name == "goforward").gameObject);
+            Assert.True(sent("frame 11400401 "));
+            Assert.True(shows("mount", "50%"));   // grade 3's success rate
+        }
+
+        [Fact]
         public void F46LoginGiftOpensAtLoginWithItsGiftsAndADayIsDrawn()
         {
             // asked at start (11400119): a gift is there, so its list (11400117) opens the window
@@ -213,7 +226,7 @@ namespace Game.Tests
         {
             icon("TaskDailyWindow");
             Assert.True(sent("call C2UDaily.0"));
-            Assert.True(GameFixture.until(() => DailyTaskUtil.GetInstance().voList.Count == 2));
+            Assert.True(GameFixture.until(() => DailyTaskUtil.GetInstance().voList.Count == 3));
             Assert.True(shows("TaskDailyWindow", "[044d83]2[-]"));
         }
 
