@@ -75,6 +75,40 @@ namespace Game.Tests
             Assert.True(GameFixture.until(() => find("FieldRecordView") != null));
         }
 
+        // the dungeon list (its icon), a copy of it chosen (its cell)
+        void choose(string copy)
+        {
+            icon("fuBenList");
+            Assert.True(GameFixture.until(() => find("fuBenList")?.GetComponentsInChildren<FuBenListCell>(true).Any(c => c.id == copy) == true));
+            GameFixture.frames(10);
+            click(find("fuBenList").GetComponentsInChildren<FuBenListCell>(true).First(c => c.id == copy).gameObject);
+        }
+
+        static T field<T>(string name) => (T)typeof(FuBenListWindow).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .GetValue(ModuleConfig.getInstance().getModule("fuBenList", false));
+
+        [Fact]
+        public void F38CornucopiaFromTheDungeonListShowsItsRankAndEnteredItsPots()
+        {
+            choose("20001");
+            click(field<Button>("corRankBtn").gameObject);
+            Assert.True(sent("frame 10102306 "));
+            Assert.True(shows("corFubenRank", "Hero2"));
+            click(field<Button>("btnExchange").gameObject);
+            Assert.True(sent("frame 10102304 "));
+            Assert.True(shows("fubenCornucopia", "20101509"));   // the silver pot costs 20
+        }
+
+        [Fact]
+        public void F39DragonRoadEnteredFromTheDungeonListShowsTheRoundsCells()
+        {
+            choose("1");
+            click(field<Button>("btnExchange").gameObject);
+            Assert.True(sent("frame 10102402 "));
+            Assert.True(sent("frame 10102401 "));
+            Assert.True(GameFixture.until(() => find("fubenDragonRoad")?.GetComponentsInChildren<DragonBoatCellItem>(true).Length == 4));
+        }
+
         [Fact]
         public void F43WorldLevelOpensFromThePlayerPanelAndShowsTheServersWorldLevel()
         {
@@ -98,6 +132,19 @@ namespace Game.Tests
             Assert.Contains("40%", labels("SettingWindow"));
             game.run("click btnMenu", "click ExpSetting");
             Assert.True(sent("call C2UOffline.0"));
+        }
+
+        [Fact]
+        public void F45MountOpensFromItsDailyTaskWithTheServersMount()
+        {
+            icon("TaskDailyWindow");
+            Assert.True(GameFixture.until(() => find("TaskDailyWindow")?.GetComponentsInChildren<DailyTaskListCell>(true)
+                .Any(c => c.GetComponentsInChildren<UILabel>(true).Any(l => l.name == "NameLabel" && l.text == "9")) == true));
+            DailyTaskListCell task = find("TaskDailyWindow").GetComponentsInChildren<DailyTaskListCell>(true)
+                .First(c => c.GetComponentsInChildren<UILabel>(true).Any(l => l.name == "NameLabel" && l.text == "9"));
+            click(task.GetComponentsInChildren<Transform>(true).First(t => t.name == "goforward").gameObject);
+            Assert.True(sent("frame 11400401 "));
+            Assert.True(shows("mount", "50%"));   // grade 3's success rate
         }
 
         [Fact]
@@ -179,7 +226,7 @@ namespace Game.Tests
         {
             icon("TaskDailyWindow");
             Assert.True(sent("call C2UDaily.0"));
-            Assert.True(GameFixture.until(() => DailyTaskUtil.GetInstance().voList.Count == 2));
+            Assert.True(GameFixture.until(() => DailyTaskUtil.GetInstance().voList.Count == 3));
             Assert.True(shows("TaskDailyWindow", "[044d83]2[-]"));
         }
 
