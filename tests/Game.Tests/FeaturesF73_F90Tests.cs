@@ -163,5 +163,15 @@ namespace Game.Tests
             click("playerInfo", "BtnTouXian");
             shows("PlayerTitleWindow", "title3");  // HumanTitle id 3, named by the title config
         }
+
+        [Fact]
+        public void F88FayinAndF90ItsTreasureTab()
+        {
+            menu("ExpFayin");
+            sent("call C2UFayin.0");
+            click("FayinInlayWindow", "BtnAllLook");
+            sent("call C2UFixedActivity.11");
+            shows("FayinTreasureWindow", "[e61e1e]10");   // ten draws' items of FayinCJInfo
+        }
     }
 }

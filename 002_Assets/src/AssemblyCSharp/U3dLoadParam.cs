@@ -12,9 +12,10 @@ namespace AssemblyCSharp
 		public GameObject getGameObject(string name, int layer)
 		{
 			Stack<GameObject> stack;
-			if (pool.TryGetValue(url + "/" + name, out stack) && stack.Count > 0)
+			while (pool.TryGetValue(url + "/" + name, out stack) && stack.Count > 0)
 			{
 				GameObject pooled = stack.Pop();
+				if (pooled == null) continue;	// destroyed with the window that held it
 				pooled.SetActive(true);
 				return pooled;
 			}
