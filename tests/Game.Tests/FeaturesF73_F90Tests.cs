@@ -167,7 +167,12 @@ namespace Game.Tests
         [Fact]
         public void F88FayinAndF90ItsTreasureTab()
         {
-            menu("ExpFayin");
+            for (int i = 0; i < 2; i++)              // the role window's model, pooled once it closes, then asked again
+            {
+                menu("ExpRole");
+                named("playerInfo", "btn_gaiming");  // made once its model is in
+            }
+            menu("ExpFayin");                       // the fayin window's model: a new one of the same bundle
             sent("call C2UFayin.0");
             click("FayinInlayWindow", "BtnAllLook");
             sent("call C2UFixedActivity.11");
