@@ -163,5 +163,20 @@ namespace Game.Tests
             click("playerInfo", "BtnTouXian");
             shows("PlayerTitleWindow", "title3");  // HumanTitle id 3, named by the title config
         }
+
+        [Fact]
+        public void F88FayinAndF90ItsTreasureTab()
+        {
+            for (int i = 0; i < 2; i++)              // the role window's model, pooled once it closes, then asked again
+            {
+                menu("ExpRole");
+                named("playerInfo", "btn_gaiming");  // made once its model is in
+            }
+            menu("ExpFayin");                       // the fayin window's model: a new one of the same bundle
+            sent("call C2UFayin.0");
+            click("FayinInlayWindow", "BtnAllLook");
+            sent("call C2UFixedActivity.11");
+            shows("FayinTreasureWindow", "[e61e1e]10");   // ten draws' items of FayinCJInfo
+        }
     }
 }
