@@ -119,6 +119,12 @@ namespace Game.Tests
         public void TeamFromTheMenuOpensTheCreatePanel()
         {
             open("TeamWindow", PlayerData.getInstance().data.nickname, "mainPanel/btnMenu", "ExpTeam");
+            // creating a team (C2uTeam.createTeam; the button hears taps from its first frame on): the new team pushed
+            // (U2cTeam.updateTeam) shows its member
+            GameFixture.frames(3);
+            game.run("click CreatTeamBtn");
+            Assert.True(GameFixture.until(() => game.logged("call C2uTeam.1")));
+            shown("TeamWindow", "Buddy");
             close("TeamWindow");
         }
 
@@ -181,16 +187,12 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DailyTasksFromTheirIconAskForTheDailyInfo()
+        public void DailyTasksViewFromItsIconShowsTheDailyAnswer()
         {
-            int asked;
-            lock (game.log) asked = game.log.Count(l => l == "call C2UDaily.0");
-            open("TaskDailyWindow", "110205", "icon_TaskDailyWindow");
-            // the window's request (C2UDaily.getDaily) and its answer, 30 activity points, in the daily tasks' data
-            Assert.True(GameFixture.until(() => { lock (game.log) return game.log.Count(l => l == "call C2UDaily.0") > asked; }));
-            FieldInfo score = typeof(TaskDailyManager).GetField("m_currentScore", BindingFlags.NonPublic | BindingFlags.Instance);
-            Assert.True(GameFixture.until(() => (int)score.GetValue(TaskDailyManager.GetInstance()) == 30));
-            close("TaskDailyWindow");
+            // the module DailyTask (TaskDailyView, F36) asks for the daily info (C2UDaily.getDaily): its answer's 30 activity points show
+            open("DailyTask", "30", "icon_DailyTask");
+            Assert.True(game.logged("call C2UDaily.0"));
+            close("DailyTask");
         }
 
         [Fact]

@@ -173,6 +173,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FestivalFromTheDailyTasksExchangesItsDrops()
+        {
+            // the daily tasks' window (module DailyTask) asks for the festivals (C2UFestival.reqFestivalInfo); its festival
+            // tab lists the one open, whose button opens the exchange: 5 drops held, 3 needed; an exchange leaves 2 (pushed)
+            tap("icon_DailyTask");
+            called("C2UFestival.0");
+            tap(pathOf("DailyTask", "tab4"));
+            Assert.True(shows("DailyTask", "[ffe600]春节"));
+            tapLabel("DailyTask", "102152");
+            Assert.True(shows("FestivalBuffExcharge", "5/3"));
+            tapLabel("FestivalBuffExcharge", "102152");
+            called("C2UFestival.1");
+            Assert.True(shows("FestivalBuffExcharge", "2/3"));
+            // closed again, as the daily tasks' icon of another test opens the window anew
+            foreach (string module in new[] { "FestivalBuffExcharge", "DailyTask" }) AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(module, -1));
+        }
+
+        [Fact]
         public void FactionMeetingShowsTheFeastRewardAndPicksAPeach()
         {
             entry("FactionMeetingWindow");

@@ -48,7 +48,7 @@ function initMainPanel()
 		"FirstChargeWindow", "DayRechargeWindow", "accrualRechareWindow", "customService", "shuShan", "TaskDailyWindow", "LevelAward", "LoginGiftWindow",
 		"SacrificeWindow", "aiFuBen", "WealthyFromSkyWindow", "TowardsWelkinWindow", "factionExpressCarWindow", "FundWindow", "OPENBOX",
 		"WonderActivityWindow", "TopWarRankWindow", "SelfDeliveryWindow", "CompoundWindow", "BossMainWindow", "MarrymainWindow",
-		"ChangeLifeWindow", "welfare", "divine", "mapWorld" }) do
+		"ChangeLifeWindow", "welfare", "divine", "mapWorld", "DailyTask" }) do
 		local icon = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 130, 56, 56, 20)
 		icon.gameObject.name = "icon_" .. module
 		icon.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module)) end

@@ -191,6 +191,7 @@ public class ModuleConfig
         //任务
         moduleDic.AddF("TaskWindow", typeof(TaskWindow), "NONE");
         moduleDic.AddF("TaskDailyWindow", typeof(TaskDailyWindow), "NONE");
+        moduleDic.AddF("DailyTask", typeof(TaskDailyView), "NONE");
         moduleDic.AddF("Lua_TaskBountyWindow", typeof(TaskBountyWindow), "Shangjin");
         moduleDic.AddF("TaskGuildWindow", typeof(TaskGuildWindow), "GuildTask");
         moduleDic.AddF("TaskLoveWindow", typeof(TaskLoveWindow), "CoupleTask");
