@@ -61,6 +61,20 @@ namespace Game.Tests
         {
             open("GoldInrestWindow", "[1e1e1e]1000", "user_icon_juebanchenghao");
             Assert.True(game.logged("call C2UInvest.0"));
+            // investing 1000 gold with 500 (the button hears taps from its first frame on): the charge prompt, nothing sent;
+            // its charge button opens the charge window, which asks for what was bought (C2URecharge.getRecharge)
+            Popup window = ModuleConfig.getInstance().getModule("GoldInrestWindow", false);
+            Button invest = (Button)typeof(GoldInrestWindow).GetField("touZiBtn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            GameFixture.frames(3);
+            UICamera.Click(invest.gameObject);
+            Assert.True(GameFixture.until(() => ChargePromptWindow.getInstance().isShow));
+            Assert.False(game.logged("call C2UInvest.2"));
+            string charge = LanUtil.getValue(LanUtil.getValue(310819));
+            GameFixture.frames(3);
+            UICamera.Click(ChargePromptWindow.getInstance().GetComponentsInChildren<UILabel>().First(l => l.text == charge).transform.parent.gameObject);
+            Assert.True(GameFixture.until(() => labels("ChargeWindow") != ""));
+            Assert.True(GameFixture.until(() => game.logged("call C2URecharge.0")));
+            close("ChargeWindow");
             close("GoldInrestWindow");
         }
 
