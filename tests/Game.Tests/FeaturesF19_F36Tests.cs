@@ -62,7 +62,8 @@ namespace Game.Tests
             open("GoldInrestWindow", "[1e1e1e]1000", "user_icon_juebanchenghao");
             Assert.True(game.logged("call C2UInvest.0"));
             // investing 1000 gold with 500 (the button hears taps from its first frame on): the charge prompt, nothing sent;
-            // its charge button opens the charge window, which asks for what was bought (C2URecharge.getRecharge)
+            // its charge button opens the charge window, which asks for what was bought (C2URecharge.getRecharge), and
+            // its VIP tab (the tab row of type 19, the VIP function open) the VIP cards, VIP4 at 300 first
             Popup window = ModuleConfig.getInstance().getModule("GoldInrestWindow", false);
             Button invest = (Button)typeof(GoldInrestWindow).GetField("touZiBtn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
             GameFixture.frames(3);
@@ -74,7 +75,13 @@ namespace Game.Tests
             UICamera.Click(ChargePromptWindow.getInstance().GetComponentsInChildren<UILabel>().First(l => l.text == charge).transform.parent.gameObject);
             Assert.True(GameFixture.until(() => labels("ChargeWindow") != ""));
             Assert.True(GameFixture.until(() => game.logged("call C2URecharge.0")));
-            close("ChargeWindow");
+            string vipTab = LanUtil.getValue("109401");
+            UILabel tab = null;
+            Assert.True(GameFixture.until(() => (tab = ModuleConfig.getInstance().getModule("ChargeWindow", false).GetComponentsInChildren<UILabel>(true).FirstOrDefault(l => l.text == vipTab)) != null));
+            GameFixture.frames(3);
+            UICamera.Click(tab.transform.parent.gameObject);
+            shown("BuyVipWindow", "[ffe600]300");
+            foreach (string module in new[] { "BuyVipWindow", "ChargeWindow" }) if (labels(module) != "") close(module);
             close("GoldInrestWindow");
         }
 
