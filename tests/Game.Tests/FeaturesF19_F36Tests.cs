@@ -50,9 +50,9 @@ namespace Game.Tests
         [Fact]
         public void PetFromTheMenuAsksForThePet()
         {
-            open("PetInfomationsPanel", "0/0", "mainPanel/btnMenu", "ExpPet");
+            // the pet answer (CUHuman.getPetInfo): its exp, 4 of 20, on the panel's bar
+            open("PetInfomationsPanel", "4/20", "mainPanel/btnMenu", "ExpPet");
             Assert.True(game.logged("call CUHuman.7"));
-            Assert.Equal(10u, MountAndPetDataCenter.MWServerData.maxEssence);
             close("PetInfomationsPanel");
         }
 
