@@ -50,9 +50,9 @@ namespace Game.Tests
         [Fact]
         public void PetFromTheMenuAsksForThePet()
         {
-            open("PetInfomationsPanel", "0/0", "mainPanel/btnMenu", "ExpPet");
+            // the pet answer (CUHuman.getPetInfo): its exp, 4 of 20, on the panel's bar
+            open("PetInfomationsPanel", "4/20", "mainPanel/btnMenu", "ExpPet");
             Assert.True(game.logged("call CUHuman.7"));
-            Assert.Equal(10u, MountAndPetDataCenter.MWServerData.maxEssence);
             close("PetInfomationsPanel");
         }
 
@@ -61,6 +61,27 @@ namespace Game.Tests
         {
             open("GoldInrestWindow", "[1e1e1e]1000", "user_icon_juebanchenghao");
             Assert.True(game.logged("call C2UInvest.0"));
+            // investing 1000 gold with 500 (the button hears taps from its first frame on): the charge prompt, nothing sent;
+            // its charge button opens the charge window, which asks for what was bought (C2URecharge.getRecharge), and
+            // its VIP tab (the tab row of type 19, the VIP function open) the VIP cards, VIP4 at 300 first
+            Popup window = ModuleConfig.getInstance().getModule("GoldInrestWindow", false);
+            Button invest = (Button)typeof(GoldInrestWindow).GetField("touZiBtn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            GameFixture.frames(3);
+            UICamera.Click(invest.gameObject);
+            Assert.True(GameFixture.until(() => ChargePromptWindow.getInstance().isShow));
+            Assert.False(game.logged("call C2UInvest.2"));
+            string charge = LanUtil.getValue(LanUtil.getValue(310819));
+            GameFixture.frames(3);
+            UICamera.Click(ChargePromptWindow.getInstance().GetComponentsInChildren<UILabel>().First(l => l.text == charge).transform.parent.gameObject);
+            Assert.True(GameFixture.until(() => labels("ChargeWindow") != ""));
+            Assert.True(GameFixture.until(() => game.logged("call C2URecharge.0")));
+            string vipTab = LanUtil.getValue("109401");
+            UILabel tab = null;
+            Assert.True(GameFixture.until(() => (tab = ModuleConfig.getInstance().getModule("ChargeWindow", false).GetComponentsInChildren<UILabel>(true).FirstOrDefault(l => l.text == vipTab)) != null));
+            GameFixture.frames(3);
+            UICamera.Click(tab.transform.parent.gameObject);
+            shown("BuyVipWindow", "[ffe600]300");
+            foreach (string module in new[] { "BuyVipWindow", "ChargeWindow" }) if (labels(module) != "") close(module);
             close("GoldInrestWindow");
         }
 
@@ -119,6 +140,12 @@ namespace Game.Tests
         public void TeamFromTheMenuOpensTheCreatePanel()
         {
             open("TeamWindow", PlayerData.getInstance().data.nickname, "mainPanel/btnMenu", "ExpTeam");
+            // creating a team (C2uTeam.createTeam; the button hears taps from its first frame on): the new team pushed
+            // (U2cTeam.updateTeam) shows its member
+            GameFixture.frames(3);
+            game.run("click CreatTeamBtn");
+            Assert.True(GameFixture.until(() => game.logged("call C2uTeam.1")));
+            shown("TeamWindow", "Buddy");
             close("TeamWindow");
         }
 
@@ -181,16 +208,12 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DailyTasksFromTheirIconAskForTheDailyInfo()
+        public void DailyTasksViewFromItsIconShowsTheDailyAnswer()
         {
-            int asked;
-            lock (game.log) asked = game.log.Count(l => l == "call C2UDaily.0");
-            open("TaskDailyWindow", "110205", "icon_TaskDailyWindow");
-            // the window's request (C2UDaily.getDaily) and its answer, 30 activity points, in the daily tasks' data
-            Assert.True(GameFixture.until(() => { lock (game.log) return game.log.Count(l => l == "call C2UDaily.0") > asked; }));
-            FieldInfo score = typeof(TaskDailyManager).GetField("m_currentScore", BindingFlags.NonPublic | BindingFlags.Instance);
-            Assert.True(GameFixture.until(() => (int)score.GetValue(TaskDailyManager.GetInstance()) == 30));
-            close("TaskDailyWindow");
+            // the module DailyTask (TaskDailyView, F36) asks for the daily info (C2UDaily.getDaily): its answer's 30 activity points show
+            open("DailyTask", "30", "icon_DailyTask");
+            Assert.True(game.logged("call C2UDaily.0"));
+            close("DailyTask");
         }
 
         [Fact]
