@@ -117,5 +117,12 @@ namespace Game.Tests
             Assert.True(logged("call C2TsTrade.3"));
             Assert.True(GameFixture.until(() => shows("[1e1e1e]30") && shows("[1e1e1e]150")));
         }
+
+        [Fact]
+        public void F07_IntensifyFromTheMenu()
+        {
+            menu("ExpEquip", "equipintensify");
+            GameFixture.frames(60);
+        }
     }
 }

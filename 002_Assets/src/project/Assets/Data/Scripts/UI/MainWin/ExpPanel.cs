@@ -126,6 +126,7 @@ public class ExpPanel : MonoBehaviour
         MainButton expTeam = createMainBtn( "ExpTeam", "main_duiwu", MainButton.MainButtonDir.DOWN);
         MainButton expSeting = createMainBtn( "ExpSetting", "main_setting", MainButton.MainButtonDir.DOWN);
         MainButton expRank = createMainBtn( "ExpRank", "main_rank", MainButton.MainButtonDir.DOWN);
+        MainButton expEquip = createMainBtn( "ExpEquip", "main_equip", MainButton.MainButtonDir.DOWN);
         
         iconList.Add(expRole);
         iconList.Add(expPet);
@@ -145,6 +146,7 @@ public class ExpPanel : MonoBehaviour
         iconList.Add(expTeam);
         iconList.Add(expSeting);
         iconList.Add(expRank);
+        iconList.Add(expEquip);
 
         dicFunction = new Dictionary<string, string>();
         dicFunction.Add("ExpRole", "Role");
