@@ -121,8 +121,13 @@ namespace Game.Tests
         [Fact]
         public void F07_IntensifyFromTheMenu()
         {
+            // the function menu's equipment button: the strengthening window picks the worn weapon (part 1)
             menu("ExpEquip", "equipintensify");
-            GameFixture.frames(60);
+            Assert.True(GameFixture.until(() => IntensifyData.NowIntensifyBtn != null));
+            // strengthened: C2UEquip.goldStrong goes out, and its answer (30 of 100 to the next level) shows
+            click(under("equipintensify", "IntensifyBtn"));
+            Assert.True(logged("call C2UEquip.0"));
+            Assert.True(GameFixture.until(() => shows("(30/100)")));
         }
     }
 }
