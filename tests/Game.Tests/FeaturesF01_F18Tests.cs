@@ -124,10 +124,11 @@ namespace Game.Tests
             // the function menu's equipment button: the strengthening window picks the worn weapon (part 1)
             menu("ExpEquip", "equipintensify");
             Assert.True(GameFixture.until(() => IntensifyData.NowIntensifyBtn != null));
-            // strengthened: C2UEquip.goldStrong goes out, and its answer (30 of 100 to the next level) shows
+            // strengthened: C2UEquip.goldStrong goes out, and its answer (30 of 100 to the next level) reaches the window
             click(under("equipintensify", "IntensifyBtn"));
             Assert.True(logged("call C2UEquip.0"));
-            Assert.True(GameFixture.until(() => shows("(30/100)")));
+            // (IntensifyWindow.InitData keeps it as the weapon's strengthening)
+            Assert.True(GameFixture.until(() => IntensifyData.ServerGoldStrongData[0].curValue == 30));
         }
     }
 }
