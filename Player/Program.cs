@@ -1,6 +1,7 @@
 // The host's part, as the Unity player does it: the screen size, the first scene, the frame loop (30 frames a second).
 // Commands on stdin, one a line, each run between two frames (for runs and tests):
-//   click PATH   taps the object (path as GameObject.Find takes it; a hidden object is found too, for labels)
+//   click PATH [X Y]   taps the object (path as GameObject.Find takes it; a hidden object is found too, for labels),
+//                      the mouse at screen position X Y when given (a map click)
 //   label PATH   prints the text of its label
 //   input PATH TEXT   types TEXT into its input field
 //   frames N     lets N frames pass before the next command
@@ -45,7 +46,10 @@ namespace Player
 			{
 				case "quit": Environment.Exit(0); break;
 				case "frames": return int.Parse(words[1]);
-				case "click" when go != null: UICamera.Click(go); break;
+				case "click" when go != null:
+					if (words.Length > 2) Input.mousePosition = new Vector3(float.Parse(words[2].Split(' ')[0]), float.Parse(words[2].Split(' ')[1]), 0);
+					UICamera.Click(go);
+					break;
 				case "label" when go != null: Console.WriteLine(words[1] + ": " + go.GetComponent<UILabel>()?.text); break;
 				case "input" when go != null: go.GetComponent<UIInput>().value = words.Length > 2 ? words[2] : ""; break;
 				case "": break;

@@ -143,9 +143,9 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		// Nothing is touched or pressed here.
+		// Nothing is touched or pressed here; the mouse is where the host's last click put it.
 		public static Touch[] touches { get; } = new Touch[0];
-		public static Vector3 mousePosition { get; }
+		public static Vector3 mousePosition { get; set; }
 
 		public static int touchCount => touches.Length;
 		public static Touch GetTouch(int index) => touches[index];
