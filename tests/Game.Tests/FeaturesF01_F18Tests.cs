@@ -117,5 +117,16 @@ namespace Game.Tests
             Assert.True(logged("call C2TsTrade.3"));
             Assert.True(GameFixture.until(() => shows("[1e1e1e]30") && shows("[1e1e1e]150")));
         }
+
+        [Fact]
+        public void F02_AMapClickSendsTheMoveAndThePlayerWalks()
+        {
+            // a tap on the map at a screen position, as the host's mouse gives it: C2mScene.move goes out and the player walks
+            Assert.True(GameFixture.until(() => GlobalVar.player != null));
+            Vector2 start = GlobalVar.player.currentPoint;
+            game.run("click mapClick 100 500");
+            Assert.True(logged("call C2mScene.1"));
+            Assert.True(GameFixture.until(() => GlobalVar.player.currentPoint != start));
+        }
     }
 }
