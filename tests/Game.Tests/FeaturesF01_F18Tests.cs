@@ -128,5 +128,14 @@ namespace Game.Tests
             Assert.True(logged("call C2mScene.1"));
             Assert.True(GameFixture.until(() => GlobalVar.player.currentPoint != start));
         }
+
+        [Fact]
+        public void F01_AMonsterTheServerShowsAppearsInTheSceneAndWalks()
+        {
+            // the enterScreen push after the scene's clientLoadComplete: the monster's object is under "Thing"
+            Assert.True(GameFixture.until(() => Player.Program.find("Thing/9001") != null));
+            // its move push walks it from cell 8 to cell 12
+            Assert.True(GameFixture.until(() => ThingUtil.getThingById(9001).currentPoint.x == MapUtil.getPixelPointX(12)));
+        }
     }
 }
