@@ -130,5 +130,25 @@ namespace Game.Tests
             // (IntensifyWindow.InitData keeps it as the weapon's strengthening)
             Assert.True(GameFixture.until(() => IntensifyData.ServerGoldStrongData[0].curValue == 30));
         }
+
+        [Fact]
+        public void F02_AMapClickSendsTheMoveAndThePlayerWalks()
+        {
+            // a tap on the map at a screen position, as the host's mouse gives it: C2mScene.move goes out and the player walks
+            Assert.True(GameFixture.until(() => GlobalVar.player != null));
+            Vector2 start = GlobalVar.player.currentPoint;
+            game.run("click mapClick 100 500");
+            Assert.True(logged("call C2mScene.1"));
+            Assert.True(GameFixture.until(() => GlobalVar.player.currentPoint != start));
+        }
+
+        [Fact]
+        public void F01_AMonsterTheServerShowsAppearsInTheSceneAndWalks()
+        {
+            // the enterScreen push after the scene's clientLoadComplete: the monster's object is under "Thing"
+            Assert.True(GameFixture.until(() => Player.Program.find("Thing/9001") != null));
+            // its move push walks it from cell 8 to cell 12
+            Assert.True(GameFixture.until(() => ThingUtil.getThingById(9001).currentPoint.x == MapUtil.getPixelPointX(12)));
+        }
     }
 }
