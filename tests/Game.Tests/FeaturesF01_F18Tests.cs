@@ -70,6 +70,26 @@ namespace Game.Tests
 
         bool logged(string line) { return GameFixture.until(() => game.logged(line)); }
 
+        // a ByteCode request of this type id that the server got
+        bool framed(string typeId)
+        {
+            return GameFixture.until(() => { lock (game.log) return game.log.Exists(l => l != null && l.StartsWith("frame " + typeId + " ")); });
+        }
+
+        // the equipment window's tab (the ButtonList row of type EQUIP) that opens this module
+        void equipTab(string module)
+        {
+            menu("ExpEquip", "equipintensify");
+            click("ButtonList/content/" + module);
+        }
+
+        // a tap on a button once it shows
+        void tap(string name)
+        {
+            Assert.True(GameFixture.until(() => GameObject.Find(name) != null), name);
+            click(name);
+        }
+
         [Fact]
         public void F11_PlayerInfoShowsTheFightingAttributes_F03_FreePointsGoIntoThem()
         {
@@ -149,6 +169,60 @@ namespace Game.Tests
             Assert.True(GameFixture.until(() => Player.Program.find("Thing/9001") != null));
             // its move push walks it from cell 8 to cell 12
             Assert.True(GameFixture.until(() => ThingUtil.getThingById(9001).currentPoint.x == MapUtil.getPixelPointX(12)));
+        }
+
+        [Fact]
+        public void F09_InlayFromTheEquipmentTabsAutoInlaysAGem()
+        {
+            // the equipment window's inlay tab: the worn weapon is picked, its holes show
+            equipTab("EquipInlay");
+            Assert.True(GameFixture.until(() => IntensifyData.NowInLayData != null));
+            // the one-key inlay: C2UEquip.autoInlay goes out; the pushed weapon carries the bag's gem in its first hole
+            tap("oneKeyInlayBtn");
+            Assert.True(logged("call C2UEquip.10"));
+            Assert.True(GameFixture.until(() => shows("3200030000001")));
+        }
+
+        [Fact]
+        public void F08_WashTabGivesTheGateMessage()
+        {
+            // washing opens at the third charge (FunctionManager: ZhuangbeiXilian); the new player's tab gives its warning
+            equipTab("equipwash");
+            Assert.True(GameFixture.until(() => shows(l => l.Contains("3转开启"))));
+        }
+
+        [Fact]
+        public void F04_UpgradeFromTheEquipmentTabs()
+        {
+            // the upgrade tab: the worn weapon is picked (the next rank, id + 1, shown beside it)
+            equipTab("equipupgrade");
+            Assert.True(framed("10102101"));
+            tap("oneBtn");
+            Assert.True(framed("10102102"));
+            // the answer's new weapon becomes the one shown
+            Assert.True(GameFixture.until(() => shows(l => l.EndsWith("1011050411002"))));
+        }
+
+        [Fact]
+        public void F05_ToOrangeFromTheEquipmentTabs()
+        {
+            // the orange tab: the bag's purple weapon is picked
+            equipTab("EquipToOrange");
+            tap("oneBtn");
+            Assert.True(framed("11400622"));
+            Assert.True(GameFixture.until(() => shows(l => l.EndsWith("1011040411101"))));
+        }
+
+        [Fact]
+        public void F06_ResolveFromTheBagTabs()
+        {
+            // the bag's resolve tab: the bag's equipment put in with one key, resolved
+            menu("ExpBag", "pack");
+            click("ButtonList/content/EquipResolve");
+            tap("oneKeyBtn");
+            tap("handleBtn");
+            Assert.True(framed("11400623"));
+            Assert.True(GameFixture.until(() => shows(l => l.Contains("204000001"))));
         }
     }
 }

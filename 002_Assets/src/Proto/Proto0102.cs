@@ -198,7 +198,7 @@ namespace Proto
 	[ProtoContract]
 	public class Proto50102102 : ICmd
 	{
-		[ProtoMember(1)] public int aim_item_id;
+		[ProtoMember(1)] public long aim_item_id;
 		public int getTypeId() { return 50102102; }
 	}
 

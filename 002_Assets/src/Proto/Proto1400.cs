@@ -197,7 +197,7 @@ namespace Proto
 	[ProtoContract]
 	public class Proto11400622 : ICmd
 	{
-		[ProtoMember(1)] public int item_id;
+		[ProtoMember(1)] public long item_id;
 		[ProtoMember(2)] public int pkg_type;
 		[ProtoMember(3)] public int pkg_index;
 		[ProtoMember(4)] public int is_force_buy;
@@ -334,7 +334,7 @@ namespace Proto
 	[ProtoContract]
 	public class Proto51400616 : ICmd
 	{
-		[ProtoMember(1)] public int item_des_id;
+		[ProtoMember(1)] public long item_des_id;
 		public int getTypeId() { return 51400616; }
 	}
 
@@ -389,7 +389,7 @@ namespace Proto
 	[ProtoContract]
 	public class Proto51400622 : ICmd
 	{
-		[ProtoMember(1)] public int aim_item_id;
+		[ProtoMember(1)] public long aim_item_id;
 		public int getTypeId() { return 51400622; }
 	}
 

@@ -319,7 +319,7 @@ namespace Proto
 	[ProtoContract]
 	public class ProtoItem
 	{
-		[ProtoMember(1)] public int id;
+		[ProtoMember(1)] public long id;
 		[ProtoMember(2)] public int bind;
 		[ProtoMember(3)] public long amount;
 		[ProtoMember(4)] public int index;
@@ -431,7 +431,7 @@ namespace Proto
 	[ProtoContract]
 	public class ProtoPackageItem
 	{
-		[ProtoMember(1)] public int item_id;
+		[ProtoMember(1)] public long item_id;
 		[ProtoMember(2)] public int item_index;
 		[ProtoMember(3)] public int item_type;
 	}

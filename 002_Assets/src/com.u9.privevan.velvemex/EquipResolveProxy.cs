@@ -29,7 +29,7 @@ public class EquipResolveProxy : Proxy
         for(int i = 0; i < bodyEquip.Count; i++)
         {
             ProtoItem item = new ProtoItem();
-            item.id = int.Parse(bodyEquip[i].id);
+            item.id = long.Parse(bodyEquip[i].id);
             item.index = bodyEquip[i].index;
             items.Add(item);
         }
@@ -39,7 +39,7 @@ public class EquipResolveProxy : Proxy
         for (int i = 0; i < bodyEquip.Count; i++)
         {
             ProtoItem item = new ProtoItem();
-            item.id = int.Parse(bodyEquip[i].id);
+            item.id = long.Parse(bodyEquip[i].id);
             item.index = bodyEquip[i].index;
             items.Add(item);
         }

@@ -36,7 +36,7 @@ public class ToOrangeMediator : Mediator
 			view.setEquipData(body);
 			break;
 		case "r_ToOrange":
-			view.rToOrange((int)body);
+			view.rToOrange((long)body);
 			return;
 		}
 	}

@@ -15,7 +15,7 @@ public class ToOrangeProxy : Proxy
 	{
 		Proto.Proto11400622 data = new Proto.Proto11400622();
 		Hashtable ht = body as Hashtable;
-		data.item_id =  Int32.Parse(ht["id"] as string);
+		data.item_id =  Int64.Parse(ht["id"] as string);
 		data.pkg_type = (int)ht["packType"];
 		data.pkg_index = (int)ht["index"];
 		data.is_force_buy = (int)ht["autoBuy"];

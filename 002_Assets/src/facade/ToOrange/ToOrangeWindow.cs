@@ -209,7 +209,7 @@ public class ToOrangeWindow : Window
 		getMaterial.gameObject.SetActive(true);
 
 		currEquip = body as EquipVO;
-		newEquip = MoreUtil.PackVo((int.Parse(currEquip.id) + 100).ToString()) as EquipVO;
+		newEquip = MoreUtil.PackVo((long.Parse(currEquip.id) + 100).ToString()) as EquipVO;
 		string currproStr = ""; 
 		string nextproStr = ""; 
 		if(currEquip.defence > 0)
@@ -319,7 +319,7 @@ public class ToOrangeWindow : Window
 		AppFacade.getInstance().SendNotification("s_ToOrange", currData);
 	}
 
-	internal void rToOrange(int newId)
+	internal void rToOrange(long newId)
 	{
 		newEquip = MoreUtil.PackVo(newId.ToString()) as EquipVO;
 		OperateAlert.getInstance().show(LanUtil.getValue("100565") + newEquip.name);

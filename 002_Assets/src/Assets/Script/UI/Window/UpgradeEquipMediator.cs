@@ -37,7 +37,7 @@ public class UpgradeEquipMediator : Mediator
                 view.setEquipData(body);
                 break;
             case "rUpgradeEquip":
-                view.rUpgradeEquip((int)body);
+                view.rUpgradeEquip((long)body);
                 break;
             case "updateMoney":
                 view.setMoney();

@@ -234,7 +234,7 @@ public class UpgradeEquipWindow : Window
         currEquip = body as EquipVO;
         if (currEquip == null) return;
         oneBtn.gameObject.SetActive(true);
-        EquipVO nextvo = MoreUtil.PackVo((int.Parse(currEquip.id) + 1).ToString()) as EquipVO;
+        EquipVO nextvo = MoreUtil.PackVo((long.Parse(currEquip.id) + 1).ToString()) as EquipVO;
         string proString = "";
         string nextString="";
         nextProText.text = "";
@@ -289,7 +289,7 @@ public class UpgradeEquipWindow : Window
         currentEquip.Value = currEquip;
     }
 
-    public void rUpgradeEquip(int newId)
+    public void rUpgradeEquip(long newId)
     {
         currentEquip.Value=null;
         nextEquip.Value=null;

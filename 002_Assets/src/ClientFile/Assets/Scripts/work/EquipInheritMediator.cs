@@ -27,7 +27,7 @@ public class EquipInheritMediator : Mediator {
         object param = notification.Body;
 		switch(notificationName){
             case "rEquipInherit":
-                view.rInheritEquip((int)param);
+                view.rInheritEquip((long)param);
                 break;
             case "TransEquipInfo":
                 view.SetImageData(param);

@@ -420,12 +420,12 @@ public class EquipInheritWindow : Window {
         }
         Hashtable ht = new Hashtable();
         Proto.ProtoPackageItem item = new Proto.ProtoPackageItem();
-        item.item_id = int.Parse(baseVo.id);
+        item.item_id = long.Parse(baseVo.id);
         item.item_index = baseVo.index;
         item.item_type = baseVo.packType;
         ht.Add("src_item", item);
         item = new Proto.ProtoPackageItem();
-        item.item_id = int.Parse(inheritVo.id);
+        item.item_id = long.Parse(inheritVo.id);
         item.item_index = inheritVo.index;
         item.item_type = inheritVo.packType;
         ht.Add("des_item", item);
@@ -485,7 +485,7 @@ public class EquipInheritWindow : Window {
         base.destroy();
     }
 
-    internal void rInheritEquip(int p)
+    internal void rInheritEquip(long p)
     {
         if (inheritVo != null && inheritVo.id == p.ToString())
         {

@@ -82,6 +82,7 @@ public class ButtonList : MonoBehaviour {
         dictionary.Add(LanUtil.getValue("105101"), "pack");
         dictionary.Add(LanUtil.getValue("105156"), "InstantShop");
         dictionary.Add(LanUtil.getValue("105201"), "Warehouse");
+        dictionary.Add(LanUtil.getValue("分解"), "EquipResolve");
         dicList.Add(dictionary);
         dictionary = new Dictionary<string, string>();
 		dictionary.Add(LanUtil.getValue(121000), "WingRefinWindow");
@@ -90,6 +91,9 @@ public class ButtonList : MonoBehaviour {
 		dictionary.Add(LanUtil.getValue("装备精粹"), "ExtractEquipWindow");
 		dictionary.Add(LanUtil.getValue("121016"), "equipwash");
         dictionary.Add(LanUtil.getValue("套裝"), "SuitWindow");
+        dictionary.Add(LanUtil.getValue("升阶"), "equipupgrade");
+        dictionary.Add(LanUtil.getValue("橙装"), "EquipToOrange");
+        dictionary.Add(LanUtil.getValue("传承"), "EquipInherit");
         dicList.Add(dictionary);
         dictionary = new Dictionary<string, string>();
         dictionary.Add(LanUtil.getValue(106709), ShopConfig.BUYBACK);
