@@ -70,12 +70,17 @@ namespace UnityEngineInternal
 		public static void Step(float deltaTime)
 		{
 			Time.Advance(deltaTime);
-			foreach (MonoBehaviour b in behaviours.ToArray())
-				if (!b.started && Live(b))
-				{
-					b.started = true;
-					if (Call(b, "Start", null, false, out object r) && r is IEnumerator e) StartRoutine(b, e, null);
-				}
+			// scripts added by a Start start in the same frame too, before any Update (a tab a pane makes in its Start)
+			for (bool more = true; more;)
+			{
+				more = false;
+				foreach (MonoBehaviour b in behaviours.ToArray())
+					if (!b.started && Live(b))
+					{
+						b.started = more = true;
+						if (Call(b, "Start", null, false, out object r) && r is IEnumerator e) StartRoutine(b, e, null);
+					}
+			}
 			// FixedUpdate as often as fixed steps fit in the time gone (a third of a second at most).
 			fixedClock = Math.Max(fixedClock, Time.time - 1 / 3f);
 			for (; fixedClock + Time.fixedDeltaTime <= Time.time; fixedClock += Time.fixedDeltaTime)

@@ -199,8 +199,8 @@ namespace Game.Tests
             Assert.True(framed("10102101"));
             tap("oneBtn");
             Assert.True(framed("10102102"));
-            // the answer's new weapon becomes the one shown
-            Assert.True(GameFixture.until(() => shows(l => l.EndsWith("1011050411002"))));
+            // the answer's weapon (the next rank) becomes the one shown
+            Assert.True(GameFixture.until(() => Player.Program.find("currentEquip").GetComponent<EquipImage>().Value?.id == "1011050411002"));
         }
 
         [Fact]
@@ -210,7 +210,8 @@ namespace Game.Tests
             equipTab("EquipToOrange");
             tap("oneBtn");
             Assert.True(framed("11400622"));
-            Assert.True(GameFixture.until(() => shows(l => l.EndsWith("1011040411101"))));
+            // made orange: the window lets the weapon go and its button hides
+            Assert.True(GameFixture.until(() => GameObject.Find("oneBtn") == null && Player.Program.find("currentEquip").GetComponent<EquipImage>().Value == null));
         }
 
         [Fact]
