@@ -19,6 +19,7 @@ namespace Game.Tests
             // the game scene's start done: its VIP answer in (a lapsed month card opens a notice that closes the windows)
             Assert.True(GameFixture.until(() => VipInfoVO.getInstance().type == 1));
             GameFixture.frames(30);
+            FeaturesF91_F108Tests.closeWindows();
         }
 
         // the function menu (the main panel's menu button, ExpPanel) and one of its buttons
@@ -63,8 +64,8 @@ namespace Game.Tests
 
         static bool shows(Func<string, bool> text)
         {
-            foreach (GameObject g in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
-                if (g.GetComponent<UILabel>() != null && text(g.GetComponent<UILabel>().text ?? "")) return true;
+            foreach (UILabel l in Resources.FindObjectsOfTypeAll(typeof(UILabel)))
+                if (text(l.text ?? "")) return true;
             return false;
         }
 
@@ -80,6 +81,13 @@ namespace Game.Tests
         void equipTab(string module)
         {
             menu("ExpEquip", "equipintensify");
+            tab(module);
+        }
+
+        // a tab of the window's row, half a second after the last (ButtonList hears no quicker taps)
+        void tab(string module)
+        {
+            Assert.True(GameFixture.until(() => Time.realtimeSinceStartup - MainWinUtil.lastClickTime > 0.5f));
             click("ButtonList/content/" + module);
         }
 
@@ -219,11 +227,12 @@ namespace Game.Tests
         {
             // the bag's resolve tab: the bag's equipment put in with one key, resolved
             menu("ExpBag", "pack");
-            click("ButtonList/content/EquipResolve");
+            tab("EquipResolve");
             tap("oneKeyBtn");
             tap("handleBtn");
             Assert.True(framed("11400623"));
-            Assert.True(GameFixture.until(() => shows(l => l.Contains("204000001"))));
+            // its answer: the items it gave show in the result window
+            Assert.True(GameFixture.until(() => Array.Exists(Player.Program.find("ResolveResultWindow")?.GetComponentsInChildren<UILabel>(true) ?? new UILabel[0], l => l.text.Contains("204000001"))));
         }
     }
 }

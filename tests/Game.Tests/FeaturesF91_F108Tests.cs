@@ -19,7 +19,12 @@ namespace Game.Tests
             // the main panel built, the first answers in (the VIP answer's hint hides the menu when it comes)
             Assert.True(GameFixture.until(() => Player.Program.find("mainPanel/btnMenu") != null && VipInfoVO.getInstance().type == 1));
             GameFixture.frames(30);
-            // the windows an earlier test left open closed, by their close button where they have one
+            closeWindows();
+        }
+
+        // the windows an earlier test left open closed, by their close button where they have one
+        internal static void closeWindows()
+        {
             foreach (Popup popup in Resources.FindObjectsOfTypeAll(typeof(Popup)))
             {
                 if (popup == null || !popup.gameObject.activeInHierarchy || !popup.isShow) continue;
