@@ -145,6 +145,11 @@ namespace Game.Tests
             click(task.GetComponentsInChildren<Transform>(true).First(t => t.name == "goforward").gameObject);
             Assert.True(sent("frame 11400401 "));
             Assert.True(shows("mount", "50%"));   // grade 3's success rate
+            // the evolve button, once started (its listener is made in its Start)
+            Assert.True(GameFixture.until(() => inside("mount", "mountEvolutionBtn")?.GetComponent<UIEventListener>() != null));
+            click(inside("mount", "mountEvolutionBtn"));
+            Assert.True(sent("frame 11400402 "));
+            Assert.True(shows("mount", "60%"));   // the answer's grade 4
         }
 
         [Fact]
