@@ -143,6 +143,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void F02_ASkillOnTheMonsterSendsReadySkill_ItsDropIsPickedUp_TheKilledPlayerRelives()
+        {
+            // the main panel's skill button, the monster that the scene selects near the player (the wolf, at its cell 12):
+            // the player walks to it and C2mScene.readySkill goes out; its answer's push kills the wolf
+            Assert.True(GameFixture.until(() => FightConfig.selectedId == 9001 && ThingUtil.getThingById(9001).currentPoint.x == MapUtil.getPixelPointX(12)));
+            click("mainPanel/SkillIconPanel/CommonSkill/411109001");
+            Assert.True(logged("call C2mScene.2"));
+            Assert.True(GameFixture.until(() => ((AnimalPlayer)ThingUtil.getThingById(9001)).isDead));
+            // its drop at the player's feet is picked up (C2mScene.pickup): the item comes into the bag
+            Assert.True(logged("call C2mScene.6"));
+            Assert.True(GameFixture.until(() => PackListUtil.getInstance().getData("b5") != null));
+            // the player, killed then, gets the dead window; its button sends C2mScene.requesRelive, whose answer revives
+            Assert.True(GameFixture.until(() => GlobalVar.player.isDead));
+            click("PlayerDeadWindow/content/renaBtn");
+            Assert.True(logged("call C2mScene.4"));
+            Assert.True(GameFixture.until(() => !GlobalVar.player.isDead && !PlayerDeadPopup.instance.isShow));
+        }
+
+        [Fact]
         public void F01_AMonsterTheServerShowsAppearsInTheSceneAndWalks()
         {
             // the enterScreen push after the scene's clientLoadComplete: the monster's object is under "Thing"
