@@ -61,10 +61,12 @@ namespace Game.Tests
         // a label somewhere on the screen with this text
         static bool shows(string text) { return shows(t => t == text); }
 
+        // (GetComponents: the stand-in's GetComponent adds the component to a blank prefab, as testGameObject, that every
+        // later UICreate object copies)
         static bool shows(Func<string, bool> text)
         {
             foreach (GameObject g in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
-                if (g.GetComponent<UILabel>() != null && text(g.GetComponent<UILabel>().text ?? "")) return true;
+                if (Array.Exists(g.GetComponents<UILabel>(), l => text(l.text ?? ""))) return true;
             return false;
         }
 
@@ -88,6 +90,19 @@ namespace Game.Tests
             // the server's push of the attributes: one point in the first (power 1), 4 left
             Assert.True(GameFixture.until(() => PlayerData.getInstance().data.attrFree == 4));
             Assert.True(GameFixture.until(() => Array.Exists(Player.Program.find("propertySetting/content/0").GetComponentsInChildren<UILabel>(true), l => l.text == "1")));
+        }
+
+        [Fact]
+        public void F14_MallShowsTheStoreAndBuysAGoods()
+        {
+            click("icon_Mall");
+            // the store of C2UMall.getStore: one goods at 10 diamonds
+            string cell = "Mall/content/dragList/content/myDragScrollList/UIGrid/cell000";
+            Assert.True(GameFixture.until(() => label(cell + "/itemPriceText") == "[1e1e1e]10"));
+            click(cell + "/btn3");
+            click("BuyWindow/content/btn3");
+            // the purchase goes out (C2UMall.buyGoods)
+            Assert.True(logged("call C2UMall.1"));
         }
 
         [Fact]
