@@ -106,6 +106,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void F16_AchievementShowsTheOverviewAndClaimsAReward()
+        {
+            // the function menu's achievement button: the overview's achievement (config 101001) with the start's
+            // 10 points (C2UAchievement.reqAchievementOverview), enough to claim it
+            menu("ExpAchievement", "achievement");
+            string cell = "achievement/content/zonglanPanel/dragList/content/myDragScrollList/UIGrid/101001";
+            Assert.True(GameFixture.until(() => label(cell + "/nameText") == "First steps([00ff00]10/10[-])"));
+            // claimed: C2UAchievement.getAchievementReward goes out, the server's overview push names it claimed
+            click(cell + "/mybutton");
+            Assert.True(logged("call C2UAchievement.7"));
+            Assert.True(GameFixture.until(() => Player.Program.find(cell + "/finishImage").activeSelf));
+        }
+
+        [Fact]
         public void F12_F13_ChatLineGoesOutAndThePushedLineShows()
         {
             // the main panel's mini chat opens the chat view; a line typed there goes out as C2tChat.chat
