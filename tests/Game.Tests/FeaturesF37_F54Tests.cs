@@ -17,7 +17,7 @@ namespace Game.Tests
 
         // the window of that name (a tab button may have its name too), else the object of that name
         static GameObject find(string window) => Resources.FindObjectsOfTypeAll(typeof(GameObject)).Cast<GameObject>()
-            .FirstOrDefault(g => g.name == window && g.GetComponent<Popup>() != null) ?? Player.Program.find(window);
+            .FirstOrDefault(g => g.name == window && g.GetComponents<Popup>().Length > 0) ?? Player.Program.find(window);
 
         // the texts of the labels in the window (or any object) of that name, hidden ones too
         static string labels(string window)
