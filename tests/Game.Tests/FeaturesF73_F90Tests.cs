@@ -126,6 +126,47 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void F75KeepsakeShowsTheMarriageAndADivorceClosesIt()
+        {
+            ready();
+            game.run("click mainPanel/icon_marriage");   // asks the marriage info (married), then opens the keepsake
+            sent("frame 10101407 ");
+            shows("marriage", "+2");                    // keepsake level of 50101407
+            click("marriage", "divorceButton");
+            click("myAlert", "okBtn");
+            sent("frame 10101404 ");
+            Assert.True(GameFixture.until(() => window("marriage") == null && !MarryUtil.isMarried));
+        }
+
+        [Fact]
+        public void F79TradeWithAFriendShowsTheirItemsOnceLocked()
+        {
+            menu("ExpFriend");
+            click("friend", "1", "yiwen");              // the friends (type 1) unfolded, Friend1's menu
+            click("menuPopUpList", MenuPopUpList.TRADE);
+            sent("frame 11402401 08D10F");              // asked with Friend1 (2001), who accepts: the window opens
+            named("Trade", "inviteeItems");
+            GameFixture.frames(60);                     // its buttons built
+            pause();
+            UICamera.Click(System.Array.Find(window("Trade").GetComponentsInChildren<Button>(), b => b.getText() == LanUtil.getValue(110103)).gameObject);
+            sent("frame 11402405 ");
+            Assert.True(GameFixture.until(() => named("Trade", "inviteeItems").GetComponentInChildren<PackImage>().Value != null));
+        }
+
+        [Fact]
+        public void F80SwornShowsTheBrotherhoodAndANewOathItsEmotion()
+        {
+            ready();
+            game.run("click mainPanel/icon_Sworn");
+            sent("frame 10101702 ");
+            shows("Sworn", "66");                       // total emotion of 50101702
+            named("Sworn", "contentInput").GetComponent<UIInput>().value = "生死与共";   // a new oath typed (the Player's input)
+            click("Sworn", "btnSetOath");
+            sent("frame 10101703 " + System.Convert.ToHexString(System.Text.Encoding.UTF8.GetBytes("\n\f生死与共")));
+            shows("Sworn", "88");
+        }
+
+        [Fact]
         public void F82TalismanUpgradeShowsItsTalismanAndF83TheSoulTab()
         {
             play("btnTalisman");

@@ -48,10 +48,14 @@ function initMainPanel()
 		"FirstChargeWindow", "DayRechargeWindow", "accrualRechareWindow", "customService", "shuShan", "TaskDailyWindow", "LevelAward", "LoginGiftWindow",
 		"SacrificeWindow", "aiFuBen", "WealthyFromSkyWindow", "TowardsWelkinWindow", "factionExpressCarWindow", "FundWindow", "OPENBOX",
 		"WonderActivityWindow", "TopWarRankWindow", "SelfDeliveryWindow", "CompoundWindow", "BossMainWindow", "MarrymainWindow",
-		"ChangeLifeWindow", "welfare", "divine", "mapWorld", "DailyTask" }) do
+		"ChangeLifeWindow", "welfare", "divine", "mapWorld", "DailyTask", "Sworn", "marriage" }) do
 		local icon = UICreate.createButton(DataUtils.getMainPanelGo, "", topRight.x - 60 * i, topRight.y - 130, 56, 56, 20)
 		icon.gameObject.name = "icon_" .. module
-		icon.onClick = function(go) LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module)) end
+		icon.onClick = function(go)
+			-- the keepsake's panel is the married one once the marriage info says so (MarryUtil.isMarried)
+			if module == "marriage" then LuaUtil.senEvent("sGetmarryinfo") end
+			LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module))
+		end
 	end
 	-- the play icons that only the Lua panel had (PlayFunPanel's training, talisman, demon tower), each opening its window
 	local playFun = child(DataUtils.getMainPanelGo, "PlayFun", topRight.x - 300, topRight.y - 200)

@@ -138,6 +138,7 @@ public class MarryProxy : PureMVC.Patterns.Proxy
     public void getMarryInforesponse(msg.PersonMarryInfo Data)
     {
         MarryManager.GetInstance().PersonMarryInfo = Data;
+        MarryUtil.isMarried = Data.isMarry != 0;
         SendNotification("RGetmarryinfo");
     }
 
@@ -319,6 +320,7 @@ public class MarryProxy : PureMVC.Patterns.Proxy
     public void updateMarryInfo(rpc.Context cont, msg.PersonMarryInfo Data)
     {
         MarryManager.GetInstance().PersonMarryInfo = Data;
+        MarryUtil.isMarried = Data.isMarry != 0;
     }
 
     public void notifyMarryMeMsg(rpc.Context cont, msg.MarryMeMsg Data)

@@ -14,6 +14,7 @@ public class MenuPopUpList : Popup
 	public const string ADDFRIEND = "加为好友";
 	public const string APPLYTEAM = "申请入队";
 	public const string ADDFACTION = "邀请入帮";
+	public const string TRADE = "交易";
 	// 各项点后发的消息
 	private static readonly Dictionary<string, string> notifications = new Dictionary<string, string> {
 		{ LOOKINFO, "sGetHumanInfo" }, { ADDFRIEND, "sAddFriendToList" }, { APPLYTEAM, "sApplyToTeam" }, { ADDFACTION, "sInviteToFaction" }
@@ -23,7 +24,7 @@ public class MenuPopUpList : Popup
 	public static List<string> T_DEFAULT_vip3 = new List<string> { LOOKINFO, ADDFRIEND };
 	public static List<string> T_DEFAULT_HAVETEM = new List<string> { LOOKINFO, ADDFRIEND, APPLYTEAM };
 	public static List<string> T_DEFAULT_HAVETEM_vip3 = new List<string> { LOOKINFO, ADDFRIEND, APPLYTEAM };
-	public static List<string> T_FRIEND = new List<string> { LOOKINFO };
+	public static List<string> T_FRIEND = new List<string> { LOOKINFO, TRADE };
 	public static List<string> T_ENEMY = new List<string> { LOOKINFO, ADDFRIEND };
 	public static List<string> T_ENEMY_vip3 = new List<string> { LOOKINFO, ADDFRIEND };
 	public static List<string> T_BLACK = new List<string> { LOOKINFO };
@@ -91,6 +92,8 @@ public class MenuPopUpList : Popup
 		destroy ();
 		if (go.name == LOOKINFO && roleData != null && (long)roleData.objId == vo.roleID)
 			AppFacade.getInstance ().SendNotification ("rGetHumanInfo", roleData);
+		else if (go.name == TRADE)
+			AppFacade.getInstance ().SendNotification ("sRequestTrade", vo.roleID);	//TradeCommand 要 long 的 id
 		else
 			AppFacade.getInstance ().SendNotification (notifications [go.name], vo.roleID.ToString ());
 	}

@@ -5,7 +5,18 @@ using System.Collections.Generic;
 /// </summary>
 public class TipsIconVo
 {
-	public static Dictionary<int, int> tipsStatue = new Dictionary<int, int> ();
+	public static Dictionary<int, int> tipsStatue = startStatue ();
+
+	// 配置里的每个提示, 服务器给出状态之前都是 0 (无提示)
+	static Dictionary<int, int> startStatue ()
+	{
+		Dictionary<int, int> statue = new Dictionary<int, int> ();
+		Dictionary<string, object> tips = JsonUtil.getMiniObject (TipsConfig.getConfig (), "singleTip") as Dictionary<string, object>;
+		if (tips != null)
+			foreach (string id in tips.Keys)
+				statue [int.Parse (id)] = 0;
+		return statue;
+	}
 
 	public static int GetModuleIdByName (string moduleName)
 	{
