@@ -135,7 +135,8 @@ namespace Game.Tests
             click("marriage", "divorceButton");
             click("myAlert", "okBtn");
             sent("frame 10101404 ");
-            Assert.True(GameFixture.until(() => window("marriage") == null && !MarryUtil.isMarried));
+            // closed, and the marriage info pushed after it says unmarried again (as the start did)
+            Assert.True(GameFixture.until(() => window("marriage") == null && MarryManager.GetInstance().PersonMarryInfo.isMarry == 0));
         }
 
         [Fact]
