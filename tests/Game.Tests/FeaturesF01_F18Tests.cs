@@ -62,10 +62,12 @@ namespace Game.Tests
         // a label somewhere on the screen with this text
         static bool shows(string text) { return shows(t => t == text); }
 
+        // (GetComponents: the stand-in's GetComponent adds the component to a blank prefab, as testGameObject, that every
+        // later UICreate object copies)
         static bool shows(Func<string, bool> text)
         {
-            foreach (UILabel l in Resources.FindObjectsOfTypeAll(typeof(UILabel)))
-                if (text(l.text ?? "")) return true;
+            foreach (GameObject g in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+                if (Array.Exists(g.GetComponents<UILabel>(), l => text(l.text ?? ""))) return true;
             return false;
         }
 
@@ -119,6 +121,33 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void F14_MallShowsTheStoreAndBuysAGoods()
+        {
+            click("icon_Mall");
+            // the store of C2UMall.getStore: one goods at 10 diamonds
+            string cell = "Mall/content/dragList/content/myDragScrollList/UIGrid/cell000";
+            Assert.True(GameFixture.until(() => label(cell + "/itemPriceText") == "[1e1e1e]10"));
+            click(cell + "/btn3");
+            click("BuyWindow/content/btn3");
+            // the purchase goes out (C2UMall.buyGoods)
+            Assert.True(logged("call C2UMall.1"));
+        }
+
+        [Fact]
+        public void F16_AchievementShowsTheOverviewAndClaimsAReward()
+        {
+            // the function menu's achievement button: the overview's achievement (config 101001) with the start's
+            // 10 points (C2UAchievement.reqAchievementOverview), enough to claim it
+            menu("ExpAchievement", "achievement");
+            string cell = "achievement/content/zonglanPanel/dragList/content/myDragScrollList/UIGrid/101001";
+            Assert.True(GameFixture.until(() => label(cell + "/nameText") == "First steps([00ff00]10/10[-])"));
+            // claimed: C2UAchievement.getAchievementReward goes out, the server's overview push names it claimed
+            click(cell + "/mybutton");
+            Assert.True(logged("call C2UAchievement.7"));
+            Assert.True(GameFixture.until(() => Player.Program.find(cell + "/finishImage").activeSelf));
+        }
+
+        [Fact]
         public void F12_F13_ChatLineGoesOutAndThePushedLineShows()
         {
             // the main panel's mini chat opens the chat view; a line typed there goes out as C2tChat.chat
@@ -168,6 +197,25 @@ namespace Game.Tests
             game.run("click mapClick 100 500");
             Assert.True(logged("call C2mScene.1"));
             Assert.True(GameFixture.until(() => GlobalVar.player.currentPoint != start));
+        }
+
+        [Fact]
+        public void F02_ASkillOnTheMonsterSendsReadySkill_ItsDropIsPickedUp_TheKilledPlayerRelives()
+        {
+            // the main panel's skill button, the monster that the scene selects near the player (the wolf, at its cell 12):
+            // the player walks to it and C2mScene.readySkill goes out; its answer's push kills the wolf
+            Assert.True(GameFixture.until(() => FightConfig.selectedId == 9001 && ThingUtil.getThingById(9001).currentPoint.x == MapUtil.getPixelPointX(12)));
+            click("mainPanel/SkillIconPanel/CommonSkill/411109001");
+            Assert.True(logged("call C2mScene.2"));
+            Assert.True(GameFixture.until(() => ((AnimalPlayer)ThingUtil.getThingById(9001)).isDead));
+            // its drop at the player's feet is picked up (C2mScene.pickup): the item comes into the bag
+            Assert.True(logged("call C2mScene.6"));
+            Assert.True(GameFixture.until(() => PackListUtil.getInstance().getData("b5") != null));
+            // the player, killed then, gets the dead window; its button sends C2mScene.requesRelive, whose answer revives
+            Assert.True(GameFixture.until(() => GlobalVar.player.isDead));
+            click("PlayerDeadWindow/content/renaBtn");
+            Assert.True(logged("call C2mScene.4"));
+            Assert.True(GameFixture.until(() => !GlobalVar.player.isDead && !PlayerDeadPopup.instance.isShow));
         }
 
         [Fact]

@@ -17,7 +17,7 @@ namespace Game.Tests
 
         // the window of that name (a tab button may have its name too), else the object of that name
         static GameObject find(string window) => Resources.FindObjectsOfTypeAll(typeof(GameObject)).Cast<GameObject>()
-            .FirstOrDefault(g => g.name == window && g.GetComponent<Popup>() != null) ?? Player.Program.find(window);
+            .FirstOrDefault(g => g.name == window && g.GetComponents<Popup>().Length > 0) ?? Player.Program.find(window);
 
         // the texts of the labels in the window (or any object) of that name, hidden ones too
         static string labels(string window)
@@ -145,6 +145,11 @@ namespace Game.Tests
             click(task.GetComponentsInChildren<Transform>(true).First(t => t.name == "goforward").gameObject);
             Assert.True(sent("frame 11400401 "));
             Assert.True(shows("mount", "50%"));   // grade 3's success rate
+            // the evolve button, once started (its listener is made in its Start)
+            Assert.True(GameFixture.until(() => inside("mount", "mountEvolutionBtn")?.GetComponent<UIEventListener>() != null));
+            click(inside("mount", "mountEvolutionBtn"));
+            Assert.True(sent("frame 11400402 "));
+            Assert.True(shows("mount", "60%"));   // the answer's grade 4
         }
 
         [Fact]
