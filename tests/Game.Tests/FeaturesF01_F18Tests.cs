@@ -266,7 +266,8 @@ namespace Game.Tests
             equipTab("EquipToOrange");
             tap("oneBtn");
             Assert.True(framed("11400622"));
-            // made orange: the window lets the weapon go and its button hides
+            // made orange: the answer's weapon is named, the window lets the purple one go and its button hides
+            Assert.True(GameFixture.until(() => shows(l => l.Contains("1011040411101"))));
             Assert.True(GameFixture.until(() => GameObject.Find("oneBtn") == null && Player.Program.find("currentEquip").GetComponent<EquipImage>().Value == null));
         }
 
