@@ -272,6 +272,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void F10_InheritTabAsksForTwoEquipments()
+        {
+            // the inheritance tab (its choice lists only strengthened, washed or lucky equipment, which no bag answer
+            // marks: the client's strengthening and washing are the worn slot's): the button with no choice warns
+            equipTab("EquipInherit");
+            tap("inheritBtn");
+            Assert.True(GameFixture.until(() => shows(l => l.Contains("107675"))));
+        }
+
+        [Fact]
         public void F06_ResolveFromTheBagTabs()
         {
             // the bag's resolve tab: the bag's equipment put in with one key, resolved
