@@ -70,6 +70,48 @@ namespace Game.Tests
 
         bool logged(string line) { return GameFixture.until(() => game.logged(line)); }
 
+        // the activity window from the main panel's icon: the cell of one activity of its list chosen (its detail shows),
+        // then the detail's button of that text (101122: join, 101123: rank)
+        void activity(int id, string button)
+        {
+            PopupUtil.closeAllWin();
+            click("icon_activity");
+            Assert.True(GameFixture.until(() => tap(g => g.GetComponent<ActivityListCell>()?.index == id)));
+            Assert.True(GameFixture.until(() => tap(g => g.name == "mybutton" && g.GetComponentInChildren<UILabel>()?.text == button)));
+        }
+
+        // a tap on the shown object that matches, once it is there
+        static bool tap(Predicate<GameObject> match)
+        {
+            foreach (GameObject g in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+                if (g.activeInHierarchy && match(g))
+                {
+                    UICamera.Click(g);
+                    GameFixture.frames(2);
+                    return true;
+                }
+            return false;
+        }
+
+        [Fact]
+        public void F17_TheActivityListShowsTheConfigsActivitiesAndAnEndedOneSaysSo()
+        {
+            // the faction war's cell (its one time of today, 0:00-0:00, is over: ended) and its detail
+            activity(100000002, "101122");
+            Assert.True(shows("110234"));
+            Assert.True(shows("faction war: enter from here"));
+            // its join: the list's check says the activity is not open
+            Assert.True(GameFixture.until(() => shows(t => t.Contains("110229"))));
+        }
+
+        [Fact]
+        public void F18_FactionFightingIsEnteredFromTheActivityList()
+        {
+            // its join: the enter request goes out (its window opens in its own scene, 30101)
+            activity(100000004, "101122");
+            Assert.True(logged("frame 10102202"));
+        }
+
         [Fact]
         public void F11_PlayerInfoShowsTheFightingAttributes_F03_FreePointsGoIntoThem()
         {

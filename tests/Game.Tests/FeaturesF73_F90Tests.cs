@@ -106,6 +106,34 @@ namespace Game.Tests
             game.run("click PlayFun/" + icon);
         }
 
+        // the activity window (the main panel's icon), the faction siege's cell of its list, its join button (101122)
+        void siege()
+        {
+            ready();
+            game.run("click icon_activity");
+            GameObject cell = null;
+            Assert.True(GameFixture.until(() => (cell = System.Array.Find(window("activity")?.GetComponentsInChildren<ActivityListCell>() ?? new ActivityListCell[0],
+                c => c.index == 100000034)?.gameObject) != null));
+            click("activity", cell.name, "mybutton");
+        }
+
+        [Fact]
+        public void F76FactionSiegeFromTheActivityListShowsTheCitysHolder()
+        {
+            siege();
+            sent("frame 10101603 ");
+            shows("factionsiegeaction", "青云盟");
+        }
+
+        [Fact]
+        public void F77TheSiegesStoreFromItsWindowShowsItsItem()
+        {
+            siege();
+            click("factionsiegeaction", "innercity");
+            sent("frame 10101606 ");
+            shows("factionsiegestore", "5");
+        }
+
         [Fact]
         public void F73FlyUpFromTrainingShowsItsStep()
         {
