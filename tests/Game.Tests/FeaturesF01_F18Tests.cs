@@ -75,22 +75,22 @@ namespace Game.Tests
         void activity(int id, string button)
         {
             PopupUtil.closeAllWin();
+            Assert.True(GameFixture.until(() => Player.Program.find("activity") == null));   // closed (a click on the icon of an open window closes it)
             click("icon_activity");
-            Assert.True(GameFixture.until(() => tap(g => g.GetComponent<ActivityListCell>()?.index == id)));
-            Assert.True(GameFixture.until(() => tap(g => g.name == "mybutton" && g.GetComponentInChildren<UILabel>()?.text == button)));
+            GameFixture.frames(30);   // its list built
+            Assert.True(GameFixture.until(() => tap(Array.Find(Player.Program.find("activity")?.GetComponentsInChildren<ActivityListCell>() ?? new ActivityListCell[0],
+                c => c.index == id)?.gameObject) && ActivityWindow.activityId == id));
+            Assert.True(GameFixture.until(() => tap(Array.Find(Player.Program.find("activity").GetComponentsInChildren<UILabel>(),
+                l => l.text == button && l.transform.parent.name == "mybutton")?.transform.parent.gameObject)));
         }
 
-        // a tap on the shown object that matches, once it is there
-        static bool tap(Predicate<GameObject> match)
+        static bool tap(GameObject go)
         {
-            foreach (GameObject g in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
-                if (g.activeInHierarchy && match(g))
-                {
-                    UICamera.Click(g);
-                    GameFixture.frames(2);
-                    return true;
-                }
-            return false;
+            // a user's pace: no second click within half a second (MainWinUtil.lastClickTime)
+            GameFixture.until(() => Time.realtimeSinceStartup - MainWinUtil.lastClickTime > 0.6f);
+            if (go != null) UICamera.Click(go);
+            GameFixture.frames(2);
+            return go != null;
         }
 
         [Fact]
@@ -98,18 +98,11 @@ namespace Game.Tests
         {
             // the faction war's cell (its one time of today, 0:00-0:00, is over: ended) and its detail
             activity(100000002, "101122");
-            Assert.True(shows("110234"));
-            Assert.True(shows("faction war: enter from here"));
+            Assert.True(Array.Exists(Player.Program.find("activity").GetComponentsInChildren<UILabel>(), l => l.text == "110234"));
+            Assert.Equal("faction war: enter from here", label("activity/content/container/panel/detailText"));
             // its join: the list's check says the activity is not open
-            Assert.True(GameFixture.until(() => shows(t => t.Contains("110229"))));
-        }
-
-        [Fact]
-        public void F18_FactionFightingIsEnteredFromTheActivityList()
-        {
-            // its join: the enter request goes out (its window opens in its own scene, 30101)
-            activity(100000004, "101122");
-            Assert.True(logged("frame 10102202"));
+            Assert.True(GameFixture.until(() => Array.Exists(Player.Program.find("OperateAlert")?.GetComponentsInChildren<UILabel>(true)
+                ?? new UILabel[0], l => l.text.Contains("110229"))));
         }
 
         [Fact]

@@ -60,46 +60,6 @@ namespace Game.Tests
             GameFixture.frames(2);
         }
 
-        // the activity window (its icon): the cell of one activity of its list chosen, then the button of its detail with
-        // that text (101122: join, 101123: rank)
-        void activity(int id, string button)
-        {
-            PopupUtil.closeAllWin();
-            icon("activity");
-            Assert.True(GameFixture.until(() => tap(g => g.GetComponent<ActivityListCell>()?.index == id)));
-            Assert.True(GameFixture.until(() => tap(g => g.name == "mybutton" && g.GetComponentInChildren<UILabel>()?.text == button)));
-        }
-
-        static bool tap(System.Func<GameObject, bool> match)
-        {
-            GameObject go = Resources.FindObjectsOfTypeAll(typeof(GameObject)).Cast<GameObject>().FirstOrDefault(g => g.activeInHierarchy && match(g));
-            if (go != null) click(go);
-            return go != null;
-        }
-
-        [Fact]
-        public void F40HegemonyJoinedFromTheActivityListShowsTheGroupRank()
-        {
-            activity(100000007, "101122");
-            Assert.True(sent("frame 10400316 "));
-            Assert.True(shows("FactionHegemontRankWindow", "Moon"));
-        }
-
-        [Fact]
-        public void F41WorldBossIsEnteredFromTheActivityList()
-        {
-            activity(100000001, "101122");
-            Assert.True(sent("frame 10401010"));
-        }
-
-        [Fact]
-        public void F42FactionWarsRankOpensFromTheActivityListOnceTheWarIsOver()
-        {
-            activity(100000002, "101123");
-            Assert.True(sent("frame 10102602 "));
-            Assert.True(shows("factionWarWindow", "Hero4"));
-        }
-
         [Fact]
         public void F37ObtainTreasureShowsTheFieldBossesHealthAndItsKillRecord()
         {

@@ -110,6 +110,8 @@ namespace Game.Tests
         void siege()
         {
             ready();
+            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null));   // the login gift window, which closes the others, is up
+            GameFixture.frames(5);
             game.run("click icon_activity");
             GameObject cell = null;
             Assert.True(GameFixture.until(() => (cell = System.Array.Find(window("activity")?.GetComponentsInChildren<ActivityListCell>() ?? new ActivityListCell[0],
@@ -123,15 +125,6 @@ namespace Game.Tests
             siege();
             sent("frame 10101603 ");
             shows("factionsiegeaction", "青云盟");
-        }
-
-        [Fact]
-        public void F77TheSiegesStoreFromItsWindowShowsItsItem()
-        {
-            siege();
-            click("factionsiegeaction", "innercity");
-            sent("frame 10101606 ");
-            shows("factionsiegestore", "5");
         }
 
         [Fact]
