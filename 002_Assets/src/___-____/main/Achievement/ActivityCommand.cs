@@ -47,7 +47,6 @@ namespace AssemblyCSharp
 				case "sClickActivity":
 					ActivityUtil.openActivity(body.ToString());
 					break;
-				case "sGetActivityListInfo":
 				case "sGetActivityList":
 					this.proxy.sGetActivityIdList();
 					break;
