@@ -100,6 +100,41 @@ namespace Game.Tests
             click(name);
         }
 
+        // the activity window from the main panel's icon: the cell of one activity of its list chosen (its detail shows),
+        // then the detail's button of that text (101122: join, 101123: rank)
+        void activity(int id, string button)
+        {
+            PopupUtil.closeAllWin();
+            Assert.True(GameFixture.until(() => Player.Program.find("activity") == null));   // closed (a click on the icon of an open window closes it)
+            click("icon_activity");
+            GameFixture.frames(30);   // its list built
+            Assert.True(GameFixture.until(() => tap(Array.Find(Player.Program.find("activity")?.GetComponentsInChildren<ActivityListCell>() ?? new ActivityListCell[0],
+                c => c.index == id)?.gameObject) && ActivityWindow.activityId == id));
+            Assert.True(GameFixture.until(() => tap(Array.Find(Player.Program.find("activity").GetComponentsInChildren<UILabel>(),
+                l => l.text == button && l.transform.parent.name == "mybutton")?.transform.parent.gameObject)));
+        }
+
+        static bool tap(GameObject go)
+        {
+            // a user's pace: no second click within half a second (MainWinUtil.lastClickTime)
+            GameFixture.until(() => Time.realtimeSinceStartup - MainWinUtil.lastClickTime > 0.6f);
+            if (go != null) UICamera.Click(go);
+            GameFixture.frames(2);
+            return go != null;
+        }
+
+        [Fact]
+        public void F17_TheActivityListShowsTheConfigsActivitiesAndAnEndedOneSaysSo()
+        {
+            // the faction war's cell (its one time of today, 0:00-0:00, is over: ended) and its detail
+            activity(100000002, "101122");
+            Assert.True(Array.Exists(Player.Program.find("activity").GetComponentsInChildren<UILabel>(), l => l.text == "110234"));
+            Assert.True(Array.Exists(Player.Program.find("activity").GetComponentsInChildren<UILabel>(), l => l.text == "faction war: enter from here"));
+            // its join: the list's check says the activity is not open
+            Assert.True(GameFixture.until(() => Array.Exists(Player.Program.find("OperateAlert")?.GetComponentsInChildren<UILabel>(true)
+                ?? new UILabel[0], l => l.text.Contains("110229"))));
+        }
+
         [Fact]
         public void F11_PlayerInfoShowsTheFightingAttributes_F03_FreePointsGoIntoThem()
         {

@@ -106,6 +106,27 @@ namespace Game.Tests
             game.run("click PlayFun/" + icon);
         }
 
+        // the activity window (the main panel's icon), the faction siege's cell of its list, its join button (101122)
+        void siege()
+        {
+            ready();
+            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null));   // the login gift window, which closes the others, is up
+            GameFixture.frames(5);
+            game.run("click icon_activity");
+            GameObject cell = null;
+            Assert.True(GameFixture.until(() => (cell = System.Array.Find(window("activity")?.GetComponentsInChildren<ActivityListCell>() ?? new ActivityListCell[0],
+                c => c.index == 100000034)?.gameObject) != null));
+            click("activity", cell.name, "mybutton");
+        }
+
+        [Fact]
+        public void F76FactionSiegeFromTheActivityListShowsTheCitysHolder()
+        {
+            siege();
+            sent("frame 10101603 ");
+            shows("factionsiegeaction", "青云盟");
+        }
+
         [Fact]
         public void F73FlyUpFromTrainingShowsItsStep()
         {

@@ -47,6 +47,7 @@ namespace AssemblyCSharp
 				case "sClickActivity":
 					ActivityUtil.openActivity(body.ToString());
 					break;
+				case "sGetActivityListInfo":
 				case "sGetActivityList":
 					this.proxy.sGetActivityIdList();
 					break;

@@ -114,6 +114,9 @@ public class ActivityWindow : Window
      
         switch (ActivityManager.GetInstance().Activitytype)
         {
+            case 0://活动列表
+                initList();
+                break;
             case 1:
                 break;
             case 2:
@@ -207,6 +210,40 @@ public class ActivityWindow : Window
         }
 
     }
+
+	//左边活动列表, 右边活动说明 (setActDetail)
+	private void initList()
+	{
+		objData = ActivityConfig.getConfig();
+		awardImageArr = new List<MonoBehaviour>();
+		dragList = new DragList(content, new Vector4(212, -220, 424, 440), DragList.Horizontal, "dragList");
+		dragList.setCell<ActivityListCell>(110, 424);
+		dragList.setLocation(20, -10);
+		scontainer = UICreate.createScrollContainer(content);
+		scontainer.setLocation(500, -50);
+		scontainer.setSize(342, 422);
+		scontainer.dragable = true;
+		scontainer.onComplete = addDetail;
+	}
+
+	private void addDetail(GameObject go)
+	{
+		infoImage = UICreate.createImage(scontainer.content.gameObject, null);
+		infoImage.onLoadComplete = actImageComplete;
+		infoText = UICreate.createLabel(scontainer.content.gameObject, "", 0, 0, 342, 30, 20);
+		infoText.name = "infoText";
+		infoText.pivot = UIWidget.Pivot.TopLeft;
+		detailText = UICreate.createLabel(scontainer.content.gameObject, "", 0, 0, 342, 30, 20);
+		detailText.name = "detailText";
+		detailText.pivot = UIWidget.Pivot.TopLeft;
+		AppFacade.getInstance().SendNotification("sGetActivityListInfo");
+	}
+
+	//打开时选中默认活动 (第一格给的 activityId)
+	private void selectDefaultItem()
+	{
+		setActDetail(activityId);
+	}
 
 	private int getindex()
 	{

@@ -2727,8 +2727,34 @@ namespace AssemblyCSharp
             FunctionManager.GetInstance().SetOpenState("RankHelper", false);
             AppFacade.getInstance().SendNotification("toprightUpdateIcon");
         }
+        //活动列表: 配置表里的活动; 状态按今天的时段 (activityType 1), 其它常开; 条件看等级
         public void sGetActivityIdList()
         {
+            List<object> list = new List<object>();
+            int now = DateTime.Now.Hour * 60 + DateTime.Now.Minute;
+            foreach (KeyValuePair<string, object> act in ActivityConfig.getConfig())
+            {
+                if (JsonUtil.getInt(act.Value, "activity_id") == 0) continue;
+                ActivityListVO vo = new ActivityListVO();
+                vo.index = JsonUtil.getInt(act.Value, "activity_id");
+                vo.state = (int)ActivityConfig.activityState.OPENING;
+                List<object> startTime = JsonUtil.getInt(act.Value, "activityType") == 1 ? JsonUtil.getMiniObject(act.Value, "start_time") as List<object> : new List<object>();
+                for (int i = 0; i < startTime.Count; i++)
+                {
+                    vo.state = (int)ActivityConfig.activityState.END;
+                    if (now < JsonUtil.getInt(act.Value, "end_time." + i + ".0") * 60 + JsonUtil.getInt(act.Value, "end_time." + i + ".1"))
+                    {
+                        vo.state = (int)(now < JsonUtil.getInt(startTime, i + ".0") * 60 + JsonUtil.getInt(startTime, i + ".1") ? ActivityConfig.activityState.NORMAL : ActivityConfig.activityState.OPENING);
+                        break;
+                    }
+                }
+                vo.isConditionEnough = ActivityUtil.switchConditionEnough(JsonUtil.getString(act.Value, "condition.0.type"), JsonUtil.getInt(act.Value, "condition.0.minimum"), JsonUtil.getInt(act.Value, "condition.0.maximum"));
+                ActivityUtil.actList[vo.index] = vo;
+                list.Add(vo);
+            }
+            System.Collections.Hashtable data = new System.Collections.Hashtable();
+            data["list"] = list;
+            SendNotification("rGetActivityListInfo", data);
         }
 
         public void freeJianbao()
