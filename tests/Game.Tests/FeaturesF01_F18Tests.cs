@@ -237,11 +237,15 @@ namespace Game.Tests
         [Fact]
         public void F02_ASkillOnTheMonsterSendsReadySkill_ItsDropIsPickedUp_TheKilledPlayerRelives()
         {
-            // the main panel's skill button, the monster that the scene selects near the player (the wolf, at its cell 12):
-            // the player walks to it and C2mScene.readySkill goes out; its answer's push kills the wolf
+            // the main panel's skill button (the whirlwind, whose hit UserPlayer.attack plays at once: the base attack's waits for
+            // its clip's event, which blank art never gives), the monster that the scene selects near the player (the wolf, at
+            // its cell 12): the player walks to it, C2mScene.readySkill and C2mScene.playSkill go out; playSkill's answer frees
+            // the next attack; readySkill's answer's push kills the wolf
             Assert.True(GameFixture.until(() => FightConfig.selectedId == 9001 && ThingUtil.getThingById(9001).currentPoint.x == MapUtil.getPixelPointX(12)));
-            click("mainPanel/SkillIconPanel/CommonSkill/411109001");
+            click("mainPanel/SkillIconPanel/CommonSkill/1411110001");
             Assert.True(logged("call C2mScene.2"));
+            Assert.True(logged("call C2mScene.3"));
+            Assert.True(GameFixture.until(() => FightControl.can_send_attack));
             Assert.True(GameFixture.until(() => ((AnimalPlayer)ThingUtil.getThingById(9001)).isDead));
             // its drop at the player's feet is picked up (C2mScene.pickup): the item comes into the bag
             Assert.True(logged("call C2mScene.6"));
