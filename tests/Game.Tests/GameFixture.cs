@@ -32,6 +32,7 @@ namespace Game.Tests
             account = "hero" + port;
             new ConfigManager();   // none loaded yet, as in a new game process
             typeof(UILabelUtil).GetField("templetDic", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(SkillConfig).GetField("playerSkill", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);   // a unit test's login may have read its own
             Player.Scenes.start();
             Assert.True(until(() => Player.Program.find("StartPanel/lblVersion")?.GetComponent<UILabel>().text.Length > 0));
             version = Player.Program.find("StartPanel/lblVersion").GetComponent<UILabel>().text;
