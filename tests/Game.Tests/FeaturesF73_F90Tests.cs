@@ -76,6 +76,13 @@ namespace Game.Tests
             Assert.True(GameFixture.until(() => game.logged(line)), "the server got no " + line);
         }
 
+        // a ByteCode request of this type id that the server got, whatever its body
+        void framed(string typeId)
+        {
+            Assert.True(GameFixture.until(() => { lock (game.log) return game.log.Exists(l => l != null && l.StartsWith("frame " + typeId + " ")); }),
+                "the server got no frame " + typeId);
+        }
+
         static void shows(string window, string text)
         {
             GameFixture.until(() => labels(window).Exists(t => t.Contains(text)));
@@ -125,6 +132,17 @@ namespace Game.Tests
             siege();
             sent("frame 10101603 ");
             shows("factionsiegeaction", "青云盟");
+        }
+
+        [Fact]
+        public void F77FactionSiegeStoreFromTheSiegeWindowsInnerCityShowsTheGold()
+        {
+            siege();
+            sent("frame 10101603 ");
+            click("factionsiegeaction", "innercity");
+            framed("10101606");                    // the store's goods of its first shop type (its body: the type)
+            shows("factionsiegestore", "500");     // goldText: the player's gold
+            Assert.True(named("factionsiegestore", "goldText").GetComponent<UILabel>().text == "500");
         }
 
         [Fact]
