@@ -143,6 +143,8 @@ namespace Game.Tests
             framed("10101606");                    // the store's goods of its first shop type (its body: the type)
             shows("factionsiegestore", "500");     // goldText: the player's gold
             Assert.True(named("factionsiegestore", "goldText").GetComponent<UILabel>().text == "500");
+            UILabel price = named("factionsiegestore", "itemCurrPrice").GetComponent<UILabel>();
+            Assert.True(GameFixture.until(() => price.text.EndsWith(" 5")), "the goods' price: " + price.text);   // its cur_money
         }
 
         [Fact]
