@@ -153,6 +153,15 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void F42FactionWarsRankingFromTheActivityListShowsItsFirstPage()
+        {
+            // the faction war (ended today) has a ranking button (101123) beside its join
+            activity(100000002, "101123");
+            Assert.True(framed("10102602"));
+            Assert.True(GameFixture.until(() => find("factionWarWindow")?.GetComponentsInChildren<UILabel>().Any(l => l.text == "Hero4") == true));
+        }
+
+        [Fact]
         public void F43WorldLevelOpensFromThePlayerPanelAndShowsTheServersWorldLevel()
         {
             Assert.True(GameFixture.until(() => Player.Program.find("playerPanel") != null));
