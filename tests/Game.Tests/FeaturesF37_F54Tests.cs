@@ -143,6 +143,7 @@ namespace Game.Tests
             activity(100000007, "104817");
             Assert.True(GameFixture.until(() => find("FactionHegemontRankWindow") != null));
             Assert.True(framed("10400316"));
+            Assert.True(GameFixture.until(() => find("FactionHegemontRankWindow")?.GetComponentsInChildren<UILabel>().Any(l => l.text == "Sun") == true));   // a league of the answer's war
         }
 
         [Fact]
@@ -150,6 +151,7 @@ namespace Game.Tests
         {
             activity(100000001, "101122");
             Assert.True(framed("10401010"));
+            Assert.True(GameFixture.until(() => find("activity") == null));   // its answer (ready_time 30: not begun) closes the activity window
         }
 
         [Fact]
