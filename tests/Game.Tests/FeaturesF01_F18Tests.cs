@@ -73,12 +73,6 @@ namespace Game.Tests
 
         bool logged(string line) { return GameFixture.until(() => game.logged(line)); }
 
-        // a ByteCode request of this type id that the server got
-        bool framed(string typeId)
-        {
-            return GameFixture.until(() => { lock (game.log) return game.log.Exists(l => l != null && l.StartsWith("frame " + typeId + " ")); });
-        }
-
         // the equipment window's tab (the ButtonList row of type EQUIP) that opens this module
         void equipTab(string module)
         {
@@ -100,34 +94,11 @@ namespace Game.Tests
             click(name);
         }
 
-        // the activity window from the main panel's icon: the cell of one activity of its list chosen (its detail shows),
-        // then the detail's button of that text (101122: join, 101123: rank)
-        void activity(int id, string button)
-        {
-            PopupUtil.closeAllWin();
-            Assert.True(GameFixture.until(() => Player.Program.find("activity") == null));   // closed (a click on the icon of an open window closes it)
-            click("icon_activity");
-            GameFixture.frames(30);   // its list built
-            Assert.True(GameFixture.until(() => tap(Array.Find(Player.Program.find("activity")?.GetComponentsInChildren<ActivityListCell>() ?? new ActivityListCell[0],
-                c => c.index == id)?.gameObject) && ActivityWindow.activityId == id));
-            Assert.True(GameFixture.until(() => tap(Array.Find(Player.Program.find("activity").GetComponentsInChildren<UILabel>(),
-                l => l.text == button && l.transform.parent.name == "mybutton")?.transform.parent.gameObject)));
-        }
-
-        static bool tap(GameObject go)
-        {
-            // a user's pace: no second click within half a second (MainWinUtil.lastClickTime)
-            GameFixture.until(() => Time.realtimeSinceStartup - MainWinUtil.lastClickTime > 0.6f);
-            if (go != null) UICamera.Click(go);
-            GameFixture.frames(2);
-            return go != null;
-        }
-
         [Fact]
         public void F17_TheActivityListShowsTheConfigsActivitiesAndAnEndedOneSaysSo()
         {
             // the faction war's cell (its one time of today, 0:00-0:00, is over: ended) and its detail
-            activity(100000002, "101122");
+            game.activity(100000002, "101122");
             Assert.True(Array.Exists(Player.Program.find("activity").GetComponentsInChildren<UILabel>(), l => l.text == "110234"));
             Assert.True(Array.Exists(Player.Program.find("activity").GetComponentsInChildren<UILabel>(), l => l.text == "faction war: enter from here"));
             // its join: the list's check says the activity is not open
@@ -291,9 +262,9 @@ namespace Game.Tests
         {
             // the upgrade tab: the worn weapon is picked (the next rank, id + 1, shown beside it)
             equipTab("equipupgrade");
-            Assert.True(framed("10102101"));
+            Assert.True(game.framed("10102101"));
             tap("oneBtn");
-            Assert.True(framed("10102102"));
+            Assert.True(game.framed("10102102"));
             // the answer's weapon (the next rank) becomes the one shown
             Assert.True(GameFixture.until(() => Player.Program.find("currentEquip").GetComponent<EquipImage>().Value?.id == "1011050411002"));
         }
@@ -304,7 +275,7 @@ namespace Game.Tests
             // the orange tab: the bag's purple weapon is picked
             equipTab("EquipToOrange");
             tap("oneBtn");
-            Assert.True(framed("11400622"));
+            Assert.True(game.framed("11400622"));
             // made orange: the answer's weapon is named, the window lets the purple one go and its button hides
             Assert.True(GameFixture.until(() => shows(l => l.Contains("1011040411101"))));
             Assert.True(GameFixture.until(() => GameObject.Find("oneBtn") == null && Player.Program.find("currentEquip").GetComponent<EquipImage>().Value == null));
@@ -328,7 +299,7 @@ namespace Game.Tests
             tab("EquipResolve");
             tap("oneKeyBtn");
             tap("handleBtn");
-            Assert.True(framed("11400623"));
+            Assert.True(game.framed("11400623"));
             // its answer: the items it gave show in the result window
             Assert.True(GameFixture.until(() => Array.Exists(Player.Program.find("ResolveResultWindow")?.GetComponentsInChildren<UILabel>(true) ?? new UILabel[0], l => l.text.Contains("204000001"))));
         }

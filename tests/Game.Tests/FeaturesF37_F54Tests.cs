@@ -60,34 +60,6 @@ namespace Game.Tests
             GameFixture.frames(2);
         }
 
-        // the activity window (its icon), the cell of that activity of its list chosen (its detail shows), then the
-        // detail's button of that text (101122: join; the hegemony's says 104817)
-        void activity(int id, string button)
-        {
-            PopupUtil.closeAllWin();
-            Assert.True(GameFixture.until(() => Player.Program.find("activity") == null));   // a click on the icon of an open window closes it
-            icon("activity");
-            GameFixture.frames(30);   // its list built
-            GameObject cell = null, join = null;
-            Assert.True(GameFixture.until(() => (cell = find("activity")?.GetComponentsInChildren<ActivityListCell>().FirstOrDefault(c => c.index == id)?.gameObject) != null));
-            tap(cell);
-            Assert.True(GameFixture.until(() => ActivityWindow.activityId == id));
-            // (found, then tapped once: a join may close the window)
-            Assert.True(GameFixture.until(() => (join = find("activity")?.GetComponentsInChildren<UILabel>()
-                .FirstOrDefault(l => l.text == button && l.transform.parent.name == "mybutton")?.transform.parent.gameObject) != null), "no button " + button);
-            tap(join);
-        }
-
-        // a ByteCode request of this type id that the server got (its body after it)
-        bool framed(string typeId) => GameFixture.until(() => { lock (game.log) return game.log.Exists(l => l != null && l.StartsWith("frame " + typeId + " ")); });
-
-        // a user's pace: no second click within half a second (MainWinUtil.lastClickTime)
-        static void tap(GameObject go)
-        {
-            GameFixture.until(() => Time.realtimeSinceStartup - MainWinUtil.lastClickTime > 0.6f);
-            click(go);
-        }
-
         [Fact]
         public void F37ObtainTreasureShowsTheFieldBossesHealthAndItsKillRecord()
         {
@@ -140,17 +112,17 @@ namespace Game.Tests
         [Fact]
         public void F40HegemonyJoinedFromTheActivityListOpensItsRankWindow()
         {
-            activity(100000007, "104817");
+            game.activity(100000007, "104817");
             Assert.True(GameFixture.until(() => find("FactionHegemontRankWindow") != null));
-            Assert.True(framed("10400316"));
+            Assert.True(game.framed("10400316"));
             Assert.True(GameFixture.until(() => find("FactionHegemontRankWindow")?.GetComponentsInChildren<UILabel>().Any(l => l.text == "Sun") == true));   // a league of the answer's war
         }
 
         [Fact]
         public void F41WorldBossJoinedFromTheActivityListAsksToEnter()
         {
-            activity(100000001, "101122");
-            Assert.True(framed("10401010"));
+            game.activity(100000001, "101122");
+            Assert.True(game.framed("10401010"));
             Assert.True(GameFixture.until(() => find("activity") == null));   // its answer (ready_time 30: not begun) closes the activity window
         }
 
@@ -158,8 +130,8 @@ namespace Game.Tests
         public void F42FactionWarsRankingFromTheActivityListShowsItsFirstPage()
         {
             // the faction war (ended today) has a ranking button (101123) beside its join
-            activity(100000002, "101123");
-            Assert.True(framed("10102602"));
+            game.activity(100000002, "101123");
+            Assert.True(game.framed("10102602"));
             Assert.True(GameFixture.until(() => find("factionWarWindow")?.GetComponentsInChildren<UILabel>().Any(l => l.text == "Hero4") == true));
         }
 

@@ -76,13 +76,6 @@ namespace Game.Tests
             Assert.True(GameFixture.until(() => game.logged(line)), "the server got no " + line);
         }
 
-        // a ByteCode request of this type id that the server got, whatever its body
-        void framed(string typeId)
-        {
-            Assert.True(GameFixture.until(() => { lock (game.log) return game.log.Exists(l => l != null && l.StartsWith("frame " + typeId + " ")); }),
-                "the server got no frame " + typeId);
-        }
-
         static void shows(string window, string text)
         {
             GameFixture.until(() => labels(window).Exists(t => t.Contains(text)));
@@ -117,13 +110,7 @@ namespace Game.Tests
         void siege()
         {
             ready();
-            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null));   // the login gift window, which closes the others, is up
-            GameFixture.frames(5);
-            game.run("click icon_activity");
-            GameObject cell = null;
-            Assert.True(GameFixture.until(() => (cell = System.Array.Find(window("activity")?.GetComponentsInChildren<ActivityListCell>() ?? new ActivityListCell[0],
-                c => c.index == 100000034)?.gameObject) != null));
-            click("activity", cell.name, "mybutton");
+            game.activity(100000034, "101122");
         }
 
         [Fact]
@@ -140,7 +127,7 @@ namespace Game.Tests
             siege();
             sent("frame 10101603 ");
             click("factionsiegeaction", "innercity");
-            framed("10101606");                    // the store's goods of its first shop type (its body: the type)
+            Assert.True(game.framed("10101606"));                  // the store's goods of its first shop type (its body: the type)
             shows("factionsiegestore", "500");     // goldText: the player's gold
             Assert.True(named("factionsiegestore", "goldText").GetComponent<UILabel>().text == "500");
             UILabel price = named("factionsiegestore", "itemCurrPrice").GetComponent<UILabel>();

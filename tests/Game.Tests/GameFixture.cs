@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -53,6 +54,37 @@ namespace Game.Tests
         public bool logged(string line)
         {
             lock (log) return log.Contains(line);
+        }
+
+        /// <summary>Whether the server got a request of this type id, whatever its body (one with a body logs as "frame ID BODY").</summary>
+        public bool framed(string typeId) => until(() => { lock (log) return log.Exists(l => l != null && l.StartsWith("frame " + typeId + " ")); });
+
+        /// <summary>The activity window from the Lua main panel's icon, that activity's cell of its list (its detail shows),
+        /// then the detail's button of that text (101122: join), each tapped once.</summary>
+        public void activity(int id, string button)
+        {
+            PopupUtil.closeAllWin();
+            Assert.True(until(() => Player.Program.find("activity") == null));   // a click on the icon of an open window closes it
+            // the login gift window, which the game opens by itself after the login and which closes the others, is up
+            Assert.True(until(() => LoginGiftDataCenter.giftList != null && Player.Program.find("icon_activity")?.GetComponent<UIEventListener>() != null));
+            frames(5);
+            run("click icon_activity");
+            frames(30);   // its list built
+            GameObject cell = null, join = null;
+            Assert.True(until(() => (cell = Player.Program.find("activity")?.GetComponentsInChildren<ActivityListCell>().FirstOrDefault(c => c.index == id)?.gameObject) != null));
+            tap(cell);
+            Assert.True(until(() => ActivityWindow.activityId == id));
+            Assert.True(until(() => (join = Player.Program.find("activity")?.GetComponentsInChildren<UILabel>()
+                .FirstOrDefault(l => l.text == button && l.transform.parent.name == "mybutton")?.transform.parent.gameObject) != null), "no button " + button);
+            tap(join);
+        }
+
+        // a user's pace: no second click within half a second (MainWinUtil.lastClickTime)
+        static void tap(GameObject go)
+        {
+            until(() => Time.realtimeSinceStartup - MainWinUtil.lastClickTime > 0.6f);
+            UICamera.Click(go);
+            frames(2);
         }
 
         /// <summary>Runs the Player's commands (click PATH, input PATH TEXT …), each followed by the frames it asks for.</summary>
