@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using AssemblyCSharp;
 using Xunit;
 
@@ -23,6 +25,40 @@ namespace Game.Tests
             // the game scene: once its map is in, GameWorld.initPlayer sends the first requests (sVipInfo among them)
             Assert.True(GameFixture.until(() => VipInfoVO.getInstance().type == 1));
             Assert.True(game.logged("call C2URecharge.2"));
+        }
+
+        // what the Player prints for one command
+        static string printed(string command)
+        {
+            StringWriter output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try { GameFixture.frames(Player.Program.run(command) + 1); }
+            finally { Console.SetOut(console); }
+            return output.ToString();
+        }
+
+        [Fact]
+        public void PlayerReadsAWindowsRowsPressesTheSecondOfANameAndNotADisabledButton()
+        {
+            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null && Player.Program.find("icon_LevelAward") != null));
+            GameFixture.frames(5);
+            game.run("click icon_LevelAward");
+            // the rows of issue26.txt's answer: level 10 (1 item), level 20 (2 items), which a level-1 player can't draw
+            string rows = "LevelAward/content/dragList/content/myDragScrollList/UIGrid/";
+            Assert.True(GameFixture.until(() => printed("labels LevelAward").Contains(rows + "cell001/ToolImage_0/conutText: 2")));
+            GameFixture.frames(10);   // a user's look: the buttons drawn as the rows' levels allow
+            Assert.Contains(rows + "cell000/ToolImage_0/conutText: 1", printed("labels LevelAward"));
+            Assert.Equal("? click " + rows + "cell001/GetBtn", printed("click " + rows + "cell001/GetBtn").Trim());
+            GameFixture.frames(10);
+            Assert.False(game.logged("frame 11401452 0814"));
+            // the login gift window's second button of the name mybutton (its first opens the pay window): the charge window
+            PopupUtil.closeAllWin();
+            GameFixture.frames(20);
+            game.run("click icon_LoginGiftWindow");
+            Assert.True(GameFixture.until(() => printed("labels LoginGiftWindow").Contains("LoginGiftWindow/mybutton#1/label: 105724")));
+            game.run("click LoginGiftWindow/mybutton#1");
+            Assert.True(GameFixture.until(() => printed("labels ChargeWindow").Contains("ChargeWindow/content/ButtonList#1/content/ChargeWindow/label: 109101")));
         }
     }
 }
