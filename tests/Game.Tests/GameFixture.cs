@@ -87,6 +87,17 @@ namespace Game.Tests
             frames(2);
         }
 
+        // what the Player prints for one command (labels PATH: the texts a user reads on that window), after its frames
+        public static string printed(string command)
+        {
+            StringWriter output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try { GameFixture.frames(Player.Program.run(command) + 1); }
+            finally { Console.SetOut(console); }
+            return output.ToString();
+        }
+
         /// <summary>Runs the Player's commands (click PATH, input PATH TEXT …), each followed by the frames it asks for.</summary>
         public void run(params string[] commands)
         {

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using AssemblyCSharp;
 using Xunit;
 
@@ -27,17 +25,6 @@ namespace Game.Tests
             Assert.True(game.logged("call C2URecharge.2"));
         }
 
-        // what the Player prints for one command
-        static string printed(string command)
-        {
-            StringWriter output = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(output);
-            try { GameFixture.frames(Player.Program.run(command) + 1); }
-            finally { Console.SetOut(console); }
-            return output.ToString();
-        }
-
         [Fact]
         public void PlayerReadsAWindowsRowsPressesTheSecondOfANameAndNotADisabledButton()
         {
@@ -46,19 +33,19 @@ namespace Game.Tests
             game.run("click icon_LevelAward");
             // the rows of issue26.txt's answer: level 10 (1 item), level 20 (2 items), which a level-1 player can't draw
             string rows = "LevelAward/content/dragList/content/myDragScrollList/UIGrid/";
-            Assert.True(GameFixture.until(() => printed("labels LevelAward").Contains(rows + "cell001/ToolImage_0/conutText: 2")));
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels LevelAward").Contains(rows + "cell001/ToolImage_0/conutText: 2")));
             GameFixture.frames(10);   // a user's look: the buttons drawn as the rows' levels allow
-            Assert.Contains(rows + "cell000/ToolImage_0/conutText: 1", printed("labels LevelAward"));
-            Assert.Equal("? click " + rows + "cell001/GetBtn", printed("click " + rows + "cell001/GetBtn").Trim());
+            Assert.Contains(rows + "cell000/ToolImage_0/conutText: 1", GameFixture.printed("labels LevelAward"));
+            Assert.Equal("? click " + rows + "cell001/GetBtn", GameFixture.printed("click " + rows + "cell001/GetBtn").Trim());
             GameFixture.frames(10);
             Assert.False(game.logged("frame 11401452 0814"));
             // the login gift window's second button of the name mybutton (its first opens the pay window): the charge window
             PopupUtil.closeAllWin();
             GameFixture.frames(20);
             game.run("click icon_LoginGiftWindow");
-            Assert.True(GameFixture.until(() => printed("labels LoginGiftWindow").Contains("LoginGiftWindow/mybutton#1/label: 105724")));
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels LoginGiftWindow").Contains("LoginGiftWindow/mybutton#1/label: 105724")));
             game.run("click LoginGiftWindow/mybutton#1");
-            Assert.True(GameFixture.until(() => printed("labels ChargeWindow").Contains("ChargeWindow/content/ButtonList#1/content/ChargeWindow/label: 109101")));
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels ChargeWindow").Contains("ChargeWindow/content/ButtonList#1/content/ChargeWindow/label: 109101")));
         }
     }
 }
