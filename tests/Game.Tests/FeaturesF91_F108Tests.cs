@@ -45,6 +45,14 @@ namespace Game.Tests
             return all;
         }
 
+        // whether the Player's labels of a window (its active labels, as a user reads them) show this line
+        static bool reads(string window, string line)
+        {
+            bool ok = GameFixture.until(() => GameFixture.printed("labels " + window).Contains(line + "\n"));
+            if (!ok) System.Console.WriteLine("READS " + line + ": " + GameFixture.printed("labels " + window));
+            return ok;
+        }
+
         static bool shows(string path, string text)
         {
             bool ok = GameFixture.until(() => texts(path).Contains(text));
@@ -122,13 +130,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ArenaShowsThePlayersRankAndTheRankListAndOpensTheFirstWinReward()
+        public void ArenaShowsThePlayersRankAndTheRankListChallengesAndOpensTheFirstWinReward()
         {
             entry("ArenaWindow");
             called("C2UArena.1");
             Assert.True(shows("ArenaWindow", "[828282]1200[-]"));
             Assert.Contains("[828282]3/1[-]", texts("ArenaWindow"));
             Assert.True(shows("ArenaWindow", "张三"));
+            // the challenge enters the arena's copy (C2mCopy.enterCopy; no copy asks for better attributes first) and
+            // the window stays with the player's rank after its answer
+            tap("ArenaWindow/btnMatch");
+            called("C2mCopy.0");
+            Assert.True(reads("ArenaWindow", "ArenaWindow/objLeft/gameObject#2: [828282]1200[-]"));
             tap(pathOf("ArenaWindow", "btnFirst"));
             Assert.True(GameFixture.until(() => Player.Program.find("ArenaGetAwardWindow") != null));
         }
@@ -258,21 +271,40 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SuitOpensFromTheFunctionMenuWithTheWornEquipment()
+        public void SuitListsTheWornEquipmentAndForgesTheArmour()
         {
             menu("ExpCompound");
-            Assert.True(GameFixture.until(() => Player.Program.find("SuitWindow") != null));
-            Assert.True(game.logged("call C2UEquip.8"));
-            Assert.True(GameFixture.until(() => Player.Program.find("SuitWindow").GetComponentsInChildren<PackImage>().Length > 0));
+            called("C2UEquip.8");
+            // a row for each worn necklace and armour (310294: can forge); the armour's suit (Inlay config) and its material, 20 of 5
+            string rows = "SuitWindow/content/dragList/content/myDragScrollList/UIGrid/";
+            Assert.True(reads("SuitWindow", rows + "3/nameLabel#1: 310294"));
+            tap(rows + "6");
+            Assert.True(reads("SuitWindow", "SuitWindow/content/RightPanel/gameObject#0: 262033龙魂甲"));
+            Assert.Contains("SuitWindow/content/RightPanel/gameObject#7/needLabel: 20[-]/5", GameFixture.printed("labels SuitWindow"));
+            tap("SuitWindow/content/forgingBtn");
+            called("C2UEquip.6");
+            // the answer's armour: of suit 1 (310292), the first piece of 5
+            Assert.True(reads("SuitWindow", rows + "6/nameLabel#0: 3102921061050411001\n3102951/5)"));
         }
 
         [Fact]
-        public void GuildRedPacketOpensFromTheChatBarWithThePackets()
+        public void GuildRedPacketFromTheChatBarIsGivenToTheFactionThenOpened()
         {
             // the red packet's red point came with the start: the chat bar shows its icon
             tapIn("mainPanel", "BtnRedPacket");
             called("C2URedPacket.0");
             Assert.True(shows("GuildRedPacketWindow", "00:00 [41ff00]张三[-] "));
+            // the player's own packet (state 0), given among the faction's members (the start's faction info): 100 diamonds
+            tap("GuildRedPacketWindow/content/RightPanel/DragPanel/grid/cell000");
+            Assert.True(reads("GuildRedPacketWindow", "GuildRedPacketWindow/gameObject/gameObject/canGive/gameObject#3: 100"));
+            tap("GuildRedPacketWindow/gameObject/gameObject/canGive/UIAtlasImage#2");
+            called("C2URedPacket.1");
+            // given, it can be opened (its name green); opened, the player's share shows
+            Assert.True(reads("GuildRedPacketWindow", "GuildRedPacketWindow/content/RightPanel/DragPanel/grid/cell000/gameObject#0: [41ff00]张三"));
+            tap("GuildRedPacketWindow/content/RightPanel/DragPanel/grid/cell000");
+            tap("GuildRedPacketWindow/gameObject/gameObject/gameObject/UIAtlasImage#1");
+            called("C2URedPacket.2");
+            Assert.True(reads("GuildRedPacketWindow", "GuildRedPacketWindow/gameObject/gameObject/allGet/gameObject#3: 12"));
         }
 
         [Fact]
