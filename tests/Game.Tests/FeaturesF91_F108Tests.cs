@@ -115,10 +115,29 @@ namespace Game.Tests
             entry("EquipTreasureWindow");
             called("C2UFixedActivity.18");
             Assert.True(shows("EquipTreasureWindow", "[007819]张三[-][3c646e]231014[屠龙刀][-]"));
+            // a free draw now (freeTm 0): the window's tab shows its red point (redPoint config: TabEquipTreasure)
+            Assert.True(lit(pathOf("EquipTreasureWindow", "TabEquipTreasure")));
             tapLabel("EquipTreasureWindow", "231011");
             called("C2UFixedActivity.21");
             // the pushes after the draw: the drawn equipment and the new score
             Assert.True(GameFixture.until(() => texts("TreasureGiveEquipView").Contains("23101740")));
+        }
+
+        [Fact]
+        public void EquipTreasureTenDrawsWithTooFewPropsOfferTheQuickBuyWhichWantsDiamonds()
+        {
+            // no draw prop in the bag: ten draws open the quick buy with the prop's store row (store 4: 100 diamonds)
+            entry("EquipTreasureWindow");
+            tapLabel("EquipTreasureWindow", "231012");
+            Assert.True(shows("QuickBuyWindow", "1000"));
+            Assert.Equal("3340040010002", Player.Program.find("QuickBuyWindow").GetComponentInChildren<PackImage>().Value.id);
+            // ten cost more than the 500 diamonds held: the buy offers the charge, and nothing is bought
+            int bought;
+            lock (game.log) bought = game.log.FindAll(l => l == "call C2UMall.1").Count;
+            tapIn("QuickBuyWindow", "BtnBuy");
+            Assert.True(GameFixture.until(() => Player.Program.find("ChargePromptWindow")?.activeInHierarchy == true));
+            GameFixture.frames(10);
+            lock (game.log) Assert.Equal(bought, game.log.FindAll(l => l == "call C2UMall.1").Count);
         }
 
         [Fact]
@@ -217,13 +236,22 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void FindDifferentShowsTheDayAndStartsTheGame()
+        public void FindDifferentBuildsAQuestionAfterTheCountdownAndAFindBringsTheAward()
         {
             entry("FindDifferentInfoWindow");
             called("C2UFindDiff.0");
-            Assert.True(GameFixture.until(() => FindDifferentManager.GetInstance().findDiffInfo?.rightCount == 2));
             tap(pathOf("FindDifferentInfoWindow", "btnStart"));
-            Assert.True(GameFixture.until(() => Player.Program.find("FindDifferentWindow") != null));
+            Assert.True(shows("FindDifferentWindow", "300"));   // the award so far
+            // after the countdown (timeWait 10 s) a topic of the config: its picture and the one difference (a cut) to find
+            Transform cut = null;
+            Assert.True(GameFixture.until(() => (cut = System.Array.Find(Player.Program.find("FindDifferentWindow").GetComponentsInChildren<Transform>(), t => t.name.StartsWith("zc") && t.name.EndsWith("_1"))) != null));
+            int sent;
+            lock (game.log) sent = game.log.FindAll(l => l == "call C2UFindDiff.1").Count;
+            tapIn("FindDifferentWindow", cut.name);
+            Assert.True(GameFixture.until(() => { lock (game.log) return game.log.FindAll(l => l == "call C2UFindDiff.1").Count > sent; }));
+            // found: the award of the answer, and the round done (277019: the wait for the next question)
+            Assert.True(shows("FindDifferentWindow", "277019"));
+            Assert.Contains("400", texts("FindDifferentWindow"));
         }
 
         [Fact]
@@ -278,9 +306,21 @@ namespace Game.Tests
         [Fact]
         public void RedPointDataLightsTheEquipmentStrengtheningRedPoint()
         {
+            // the weapon at strengthening level 1 of 10 for 100 copper: the function menu's equipment button shows its red point
+            // (redPoint config: ExpEquip, the equipment's strengthening, inlay and washing)
             called("C2URedPoint.0");
-            Assert.True(GameFixture.until(() => RedPointManager.HaveRedPoint(RedPointType.EquipStrengthen)));
-            Assert.Equal(10u, RedPointDataManager.GetInstance().GetEquipdatabyindex(1).maxLevel);
+            game.run("click mainPanel/btnMenu");
+            Assert.True(lit("ExpEquip/ExpEquip"));
+            game.run("click ExpEquip");
+        }
+
+        // whether the red point at path shows, once it has started (its sprite made) and read its bindings
+        static bool lit(string path)
+        {
+            GameObject red = null;
+            Assert.True(GameFixture.until(() => (red = Player.Program.find(path)) != null && red.transform.childCount > 0), path);
+            GameFixture.frames(2);
+            return red.activeInHierarchy;
         }
 
         [Fact]
