@@ -250,11 +250,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F08_WashTabGivesTheGateMessage()
+        public void F08_WashTabWashesTheWeaponsLine()
         {
-            // washing opens at the third charge (FunctionManager: ZhuangbeiXilian); the new player's tab gives its warning
+            // washing opens at the third promotion (FunctionManager: ZhuangbeiXilian; the start's C2UChangeOcc.0 gives 3):
+            // the worn weapon's line of the start's bag 1, attack 5 of 1-10
             equipTab("equipwash");
-            Assert.True(GameFixture.until(() => shows(l => l.Contains("3转开启"))));
+            string line = "equipwash/content/LeftPanel/gameObject#0: [3c646e]+";
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels equipwash/content/LeftPanel").Contains(line + "5[-]  [007819](1-10)")));
+            // a free wash (C2UEquip.equipXilian): the pushed line, attack 8, and the score's rise, 20
+            tap("WashBtn");
+            Assert.True(logged("call C2UEquip.5"));
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels equipwash/content/LeftPanel").Contains(line + "8[-]  [007819](1-10)")));
+            Assert.Contains("equipwash/content/RightPanel/gameObject#0:  [007819]20", GameFixture.printed("labels equipwash/content/RightPanel"));
         }
 
         [Fact]

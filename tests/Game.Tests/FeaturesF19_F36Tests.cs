@@ -48,12 +48,27 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void PetFromTheMenuAsksForThePet()
+        public void PetFromTheMenuResolvesEssencesAndPromotesFromItsGrowUpTab()
         {
             // the pet answer (CUHuman.getPetInfo): its exp, 4 of 20, on the panel's bar
             open("PetInfomationsPanel", "4/20", "mainPanel/btnMenu", "ExpPet");
             Assert.True(game.logged("call CUHuman.7"));
-            close("PetInfomationsPanel");
+            // the window's tab row (type 34): the grow-up tab (ButtonList hears no quicker taps than half a second)
+            Assert.True(GameFixture.until(() => UnityEngine.Time.realtimeSinceStartup - MainWinUtil.lastClickTime > 0.5f));
+            game.run("click PetInfomationsPanel/content/ButtonList#1/content/PetGrowUpPanel");
+            shown("PetGrowUpPanel", "264039[ff1400]0[-][3c646e]/10");
+            // its resolve opens PetJH (the bag's 2 essences, worth 10), whose button resolves them (CUHuman.resolveEssence):
+            // the pushed pet's essence is full
+            game.run("click PetGrowUpPanel/decomposeBtn");
+            shown("PetJH", "|10|");
+            game.run("click PetJH/content/decomposeBtn");
+            shown("PetGrowUpPanel", "264039[41ff00]10[-][3c646e]/10");
+            Assert.True(game.logged("call CUHuman.9"));
+            // the promotion (CUHuman.petPromote): the pushed pet, grade 2, its second form named by the grade window and shown
+            game.run("click PetGrowUpPanel/GrowUpBtn");
+            shown("PetGrowGrade", "70000002");
+            shown("PetGrowUpPanel", "264039[ff1400]0[-][3c646e]/20");
+            foreach (string module in new[] { "PetGrowGrade", "PetGrowUpPanel", "PetInfomationsPanel" }) if (labels(module) != "") close(module);
         }
 
         [Fact]

@@ -283,6 +283,18 @@ public class ButtonList : MonoBehaviour {
         dictionary.Add(LanUtil.getValue("288077"), "SpaninvadeWindow");
         dictionary.Add(LanUtil.getValue("288076"), "SpanObtanLSTreasureWindow");
         dicList.Add(dictionary);
+        // 31-33, 35, 36: rows no window names (LuaButtonList.ListType: FAQI = 34, GAMECOPYFACTION = 37)
+        for (int i = 31; i < 34; i++)
+            dicList.Add(new Dictionary<string, string>());
+        dictionary = new Dictionary<string, string>();
+        dictionary.Add(LanUtil.getValue(264005), "PetInfomationsPanel");
+        dictionary.Add(LanUtil.getValue(264006), "PetGrowUpPanel");
+        dicList.Add(dictionary);
+        dicList.Add(new Dictionary<string, string>());
+        dicList.Add(new Dictionary<string, string>());
+        dictionary = new Dictionary<string, string>();
+        dictionary.Add(LanUtil.getValue("联盟"), "GameCopyFactionWindow");
+        dicList.Add(dictionary);
         InitFunction();
         InitRedPoint();
 		createChildren();

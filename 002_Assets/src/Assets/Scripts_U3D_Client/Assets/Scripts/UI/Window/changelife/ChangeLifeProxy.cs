@@ -47,6 +47,7 @@ public class ChangeLifeProxy : Proxy
 
             checkred(Data);
             ChangeoccManager.GetInstance().ChangeOccInfo = Data;
+            PlayerData.getInstance().data.currentCharge = Data.num; // the promotions done (FunctionManager: washing at 3)
             if (Data.next>=4)
             {            
             GetTotaldata(Data);
@@ -71,6 +72,7 @@ public class ChangeLifeProxy : Proxy
         {
         
             ChangeoccManager.GetInstance().ChangeOccInfo = Data;
+            PlayerData.getInstance().data.currentCharge = Data.num;
             PlayerData.getInstance().data.occCareer = Data.occ;
             FloatTextControl.addCenterMulti(LanUtil.getValue(261001));
             AppFacade.getInstance().SendNotification("updatePlayerCareer");
@@ -132,6 +134,7 @@ public class ChangeLifeProxy : Proxy
         }
 
         ChangeoccManager.GetInstance().ChangeOccInfo = Data;
+        PlayerData.getInstance().data.currentCharge = Data.num;
         
         PlayerData.getInstance().data.occCareer = Data.occ;
         if (Data.next>=4)
