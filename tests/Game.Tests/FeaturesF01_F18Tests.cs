@@ -121,9 +121,12 @@ namespace Game.Tests
             click("propertySetting/content/0/btnAdd");
             click("propertySetting/content/BtnEnter");
             Assert.True(logged("call CUHuman.4"));
-            // the server's push of the attributes: one point in the first (power 1), 4 left
+            // the server's push of the attributes: one point in the first (power 1, its bar back to 0), and it stays
             Assert.True(GameFixture.until(() => PlayerData.getInstance().data.attrFree == 4));
-            Assert.True(GameFixture.until(() => Array.Exists(Player.Program.find("propertySetting/content/0").GetComponentsInChildren<UILabel>(true), l => l.text == "1")));
+            GameFixture.frames(60);
+            string bar = GameFixture.printed("labels propertySetting/content/0");
+            Assert.Contains("propertySetting/content/0/gameObject#0: 1", bar);
+            Assert.Contains("propertySetting/content/0/gameObject#1: 0", bar);
         }
 
         [Fact]
@@ -276,9 +279,14 @@ namespace Game.Tests
             equipTab("EquipToOrange");
             tap("oneBtn");
             Assert.True(game.framed("11400622"));
-            // made orange: the answer's weapon is named, the window lets the purple one go and its button hides
-            Assert.True(GameFixture.until(() => shows(l => l.Contains("1011040411101"))));
-            Assert.True(GameFixture.until(() => GameObject.Find("oneBtn") == null && Player.Program.find("currentEquip").GetComponent<EquipImage>().Value == null));
+            // made orange: the answer's weapon is named; the bag's push puts it in the purple one's place, so once the
+            // effect is over the window has nothing left to make orange (its bag list empty, its button hidden), and stays so
+            Assert.True(GameFixture.until(() => shows(l => l.Contains("1005651011050411001"))));
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels EquipToOrange").Contains("EquipOnPack/noDataLabel")));
+            GameFixture.frames(60);
+            string window = GameFixture.printed("labels EquipToOrange");
+            Assert.Contains("EquipOnPack/noDataLabel", window);
+            Assert.DoesNotContain("oneBtn", window);
         }
 
         [Fact]
