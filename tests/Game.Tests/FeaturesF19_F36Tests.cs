@@ -123,8 +123,9 @@ namespace Game.Tests
         [Fact]
         public void FactionFromTheMenuListsTheFactionsTheServerGave()
         {
-            open("faction", "Dawn", "mainPanel/btnMenu", "ExpGuild");
-            Assert.Contains("Leader1", labels("faction"));
+            // (the player is in Dawn: the window opens on its hall; the list is its third tab)
+            open("faction", "Dawn", "mainPanel/btnMenu", "ExpGuild", "faction/content/TabContainer/2");
+            shown("faction", "Leader1");
             Assert.True(game.logged("call C2UFaction.1"));
             close("faction");
         }

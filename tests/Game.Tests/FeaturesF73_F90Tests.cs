@@ -135,6 +135,33 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void F78FactionWarehouseFromTheHallShowsItsItemsAndRecordAndAnArrangementDestroysOne()
+        {
+            // the faction window opens on its hall tab (the player a deputy of Dawn), its warehouse button
+            menu("ExpGuild");
+            click("faction", "Warehouse");
+            sent("call C2UFaction.22");
+            shows("FactionBagPanel", "3000");                                    // the warehouse's points (getSelfFaction)
+            shows("FactionBagPanel", "Leader1108170");                           // the record: Leader1 put the weapon in
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels FactionBagPanel")
+                .Contains("dragList#0/content/myDragScrollList/UIGrid/cell000/gameObject/conutText: 1")));   // its first cell, the panel's own token
+            string weapon = "FactionBagPanel/content/dragList#0/content/myDragScrollList/UIGrid/cell001";
+            Assert.True(GameFixture.until(() => Player.Program.find(weapon)?.GetComponents<FactionBagCell>()[0].Mitem?.id == "1012050411001"));
+            // the arrangement: the weapon chosen, destroyed (C2UFaction.deleteEquip); the warehouse and record asked again
+            click("FactionBagPanel", "ArrangementBtn");
+            pause();
+            game.run("click " + weapon);
+            click("FactionBagPanel", "destroybtn");
+            click("myAlert", "okBtn");
+            sent("call C2UFaction.25");
+            shows("FactionBagPanel", "Hero108172");                              // its destruction recorded
+            GameFixture.frames(60);
+            Assert.Contains(labels("FactionBagPanel"), t => t.Contains("Hero108172"));
+            Assert.Null(Player.Program.find(weapon).GetComponents<FactionBagCell>()[0].Mitem);   // its cell empty
+            PopupUtil.closeAllWin();
+        }
+
+        [Fact]
         public void F73FlyUpFromTrainingShowsItsStep()
         {
             play("btnTraining");
