@@ -97,10 +97,10 @@ namespace Game.Tests
         [Fact]
         public void F17_TheActivityListShowsTheConfigsActivitiesAndAnEndedOneSaysSo()
         {
-            // the faction war's cell (its one time of today, 0:00-0:00, is over: ended) and its detail
-            game.activity(100000002, "101122");
+            // the fortress war's cell (its one time of today, 0:00-0:00, is over: ended) and its detail
+            game.activity(100000006, "101122");
             Assert.True(Array.Exists(Player.Program.find("activity").GetComponentsInChildren<UILabel>(), l => l.text == "110234"));
-            Assert.True(Array.Exists(Player.Program.find("activity").GetComponentsInChildren<UILabel>(), l => l.text == "faction war: enter from here"));
+            Assert.True(Array.Exists(Player.Program.find("activity").GetComponentsInChildren<UILabel>(), l => l.text == "fortress war: enter from here"));
             // its join: the list's check says the activity is not open
             Assert.True(GameFixture.until(() => Array.Exists(Player.Program.find("OperateAlert")?.GetComponentsInChildren<UILabel>(true)
                 ?? new UILabel[0], l => l.text.Contains("110229"))));

@@ -127,12 +127,13 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F42FactionWarsRankingFromTheActivityListShowsItsFirstPage()
+        public void F42FactionWarJoinedFromTheActivityListClosesIt()
         {
-            // the faction war (ended today) has a ranking button (101123) beside its join
-            game.activity(100000002, "101123");
-            Assert.True(game.framed("10102602"));
-            Assert.True(GameFixture.until(() => find("factionWarWindow")?.GetComponentsInChildren<UILabel>().Any(l => l.text == "Hero4") == true));
+            // the faction war (open all day: its ranking button, for an ended war, is disabled) joined: its answer closes the
+            // activity window, as the world boss's does (the server takes the player to the war)
+            game.activity(100000002, "101122");
+            Assert.True(game.framed("10102601"));
+            Assert.True(GameFixture.until(() => find("activity") == null));
         }
 
         [Fact]
@@ -204,6 +205,7 @@ namespace Game.Tests
             inside("customService", "contentInput").GetComponentsInChildren<UIInput>(true)[0].value = "lost item";
             click(inside("customService", "submitBtn"));
             Assert.True(sent("frame 10100903 " + System.Convert.ToHexString(MsgUtil.serialize(new Proto.Proto10100903 { is_summit = 1, record_type = 1, title = "bag", content = "lost item" }))));
+            Assert.True(alerted("106673"));   // its answer (submitted): the window says so
         }
 
         [Fact]
@@ -250,6 +252,12 @@ namespace Game.Tests
             Assert.True(sent("frame 11401803 "));
             Assert.True(shows("DayRechargeWindow", "60 / 300"));
             Assert.Contains("1280", labels("DayRechargeWindow"));
+            // the accrual charge (pushed after the day's info): its first step drawn, the next push shows it drawn (101905)
+            icon("accrualRechareWindow");
+            Assert.True(GameFixture.until(() => find("accrualRechareWindow")?.GetComponentsInChildren<AccrualRechargeCell>().Length == 2));
+            click(find("accrualRechareWindow").GetComponentsInChildren<AccrualRechargeCell>()[0].GetComponentInChildren<Button>().gameObject);
+            Assert.True(sent("frame 11401805 "));
+            Assert.True(shows("accrualRechareWindow", "101905"));
         }
 
         [Fact]

@@ -185,11 +185,15 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F69BossShowsTheBossesOfItsPage()
+        public void F69BossShowsTheBossesOfItsPageAndTheButtonWalksToOne()
         {
             icon("BossMainWindow");
             Assert.True(shows("BossMainWindow", "火焰魔王"));
             Assert.Contains("张三", texts("BossMainWindow"));
+            // its button (an activity boss): the player walks to where the answer puts the boss (scene 1001, cell 20 15)
+            Vector2 boss = new Vector2(20, 15);
+            click("BossMainWindow", "m_button");
+            Assert.True(GameFixture.until(() => Vector2.Distance(GlobalVar.player.currentPoint, boss) < 1));
             close("BossMainWindow");
         }
 

@@ -92,6 +92,8 @@ namespace Proto
 		[ProtoMember(4)] public int lefttime;
 		[ProtoMember(5)] public string last_role_name;
 		[ProtoMember(6)] public int born_time;
+		[ProtoMember(7)] public int scene_id;
+		[ProtoMember(8)] public ProtoCoord vec2pos;
 	}
 
 	[ProtoContract]

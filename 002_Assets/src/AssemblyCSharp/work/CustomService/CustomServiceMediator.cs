@@ -21,7 +21,7 @@ public class CustomServiceMediator : Mediator
 
     public override IList<string> ListNotificationInterests()
     {
-        return new List<string>() { "rOpenFeedBack", "NewReply", "rOpenReply", "rReadReply", "rDelReply" };
+        return new List<string>() { "rOpenFeedBack", "NewReply", "rOpenReply", "rReadReply", "rDelReply", "rSubmitFb" };
     }
 
     public override void HandleNotification(INotification notification)
@@ -30,7 +30,7 @@ public class CustomServiceMediator : Mediator
         switch (notification.Name)
         {
             case "rOpenFeedBack":
-                getView().SetUnReadCount((int)(body as Hashtable)["count"]);
+                getView().rOpenFeedBack(body);
                 break;
             case "NewReply":
                 getView().SetUnReadCount((int)(body as Hashtable)["count"]);
@@ -40,6 +40,9 @@ public class CustomServiceMediator : Mediator
             case "rOpenReply":
                 if (ReplyPanel.instance != null)
                     ReplyPanel.instance.setData(body);
+                break;
+            case "rSubmitFb":
+                getView().rSubmit(body);
                 break;
             case "rReadReply":
             case "rDelReply":

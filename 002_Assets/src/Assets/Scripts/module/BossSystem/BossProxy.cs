@@ -44,6 +44,8 @@ public class BossProxy : Proxy
 			vo.lefttime = info.lefttime;
 			vo.last_role_name = info.last_role_name;
 			vo.born_time = info.born_time;
+			vo.scene_id = info.scene_id;
+			vo.vec2pos = info.vec2pos;
 			list.Add(vo);
 		}
 		InfoVO.Instance.Clear();

@@ -40,7 +40,7 @@ public class DayRechargeProxy : PureMVC.Patterns.Proxy
     {
         if ((bc as ByteCode).getErrorCode() != 0) return;
         AccrualRechargeUtil.data = MsgUtil.unSerialize((bc as ByteCode).getBody(), typeof(Proto81401804)) as Proto81401804;
-        AppFacade.getInstance().SendNotification("updateRechargeState");
+        AppFacade.getInstance().SendNotification("updateRechargeState", AccrualRechargeUtil.data.reward_states.Contains(1) ? 1 : 0);   // 1: 有一档可领
     }
 
     // 领取每日充值奖励。

@@ -15,6 +15,22 @@ namespace AssemblyCSharp
 		{
 			con = ConnectionManager.getConnection("default");
 			MsgUtil.addEventListener("50102602", rGetFactionWarRank);
+			MsgUtil.addEventListener("50102601", rJoinFactionWar);
+			MsgUtil.addEventListener("50102603", rExitFactionWar);
+		}
+
+		//加入了: 关掉活动窗口 (服务器把人送进战场, 如世界BOSS)
+		private void rJoinFactionWar(object bc)
+		{
+			if ((bc as ByteCode).getErrorCode() != 0) return;
+			AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("activity", -1, 2));
+		}
+
+		//退出了: 收起战场的排行面板
+		private void rExitFactionWar(object bc)
+		{
+			if ((bc as ByteCode).getErrorCode() != 0) return;
+			AppFacade.getInstance().SendNotification("fubenFactionWarEnter", new FubenTypeVo());
 		}
 
 		private void rGetFactionWarRank(object bc)
