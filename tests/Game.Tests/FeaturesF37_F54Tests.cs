@@ -61,18 +61,27 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F37ObtainTreasureShowsTheFieldBossesHealthAndItsKillRecord()
+        public void F37ObtainTreasureShowsTheFieldBossesHealthItsKillRecordAndGoNowWalksToTheBoss()
         {
             icon("ObtainTreasure");
             Assert.True(sent("call CUHuman.18"));
-            Assert.True(shows("ObtainTreasure", "80.00%"));   // boss 30001: 800 of 1000
-            // the field boss tab, then its kill record
-            fieldView field = find("ObtainTreasure").GetComponentsInChildren<fieldView>(true)[0];
-            click(inside("ObtainTreasure", "1"));
-            Assert.True(field.gameObject.activeSelf);
-            click(field.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "iconb_jilu").gameObject);
+            // the field boss tab: boss 30001 alive (state 1), 800 of 1000; its bar stays after the list's next refresh (every 5 s)
+            Assert.True(GameFixture.until(() => !GameFixture.printed("click ObtainTreasure/1").Contains("? click")));
+            GameFixture.frames(200);
+            Assert.Contains("/jinducao/gameObject#1: 80.00%", GameFixture.printed("labels ObtainTreasure"));
+            // its kill record (CUHuman.getDropList): a row a drop, which names the drop's item
+            click(find("ObtainTreasure").GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "iconb_jilu").gameObject);
             Assert.True(sent("call CUHuman.20"));
-            Assert.True(GameFixture.until(() => find("FieldRecordView") != null));
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels FieldRecordView").Contains("/coc/gameObject: 115050")));
+            click(inside("FieldRecordView", "closeButton"));
+            // "Go now": the window closes and the player walks to the boss (its bossPos, 600 400); a tap on the map where he
+            // stands (the screen's middle) then stops him short of it (there he would hook, on the wolf of the shared game)
+            Vector2 boss = new Vector2(600, 400);
+            float far = Vector2.Distance(GlobalVar.player.currentPoint, boss);
+            game.run("click ObtainTreasure/gameObject#1/btnGO");
+            Assert.Contains("? labels ObtainTreasure", GameFixture.printed("labels ObtainTreasure"));
+            Assert.True(GameFixture.until(() => Vector2.Distance(GlobalVar.player.currentPoint, boss) < far - 20));
+            game.run("click mapClick 480 320");
         }
 
         // the dungeon list (its icon), a copy of it chosen (its cell)
@@ -88,25 +97,39 @@ namespace Game.Tests
             .GetValue(ModuleConfig.getInstance().getModule("fuBenList", false));
 
         [Fact]
-        public void F38CornucopiaFromTheDungeonListShowsItsRankAndEnteredItsPots()
+        public void F38CornucopiaFromTheDungeonListShowsItsRankAndItsPotsAndAChosenPotGivesWayToTheGame()
         {
             choose("20001");
             click(field<Button>("corRankBtn").gameObject);
             Assert.True(sent("frame 10102306 "));
-            Assert.True(shows("corFubenRank", "Hero2"));
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels corFubenRank").Contains(": Hero2")));
             click(field<Button>("btnExchange").gameObject);
             Assert.True(sent("frame 10102304 "));
-            Assert.True(shows("fubenCornucopia", "20101509"));   // the silver pot costs 20
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels fubenCornucopia").Contains("item2/mycheckbox/Label: 20101509")));   // the silver pot costs 20
+            // the silver pot chosen and entered (10102301, pot 2): its answer gives the window to the game, the pots leave it
+            game.run("click fubenCornucopia/content/gameObject/item2", "click fubenCornucopia/content/gameObject/enter");
+            Assert.True(sent("frame 10102301 0802"));
+            string shown = null;
+            Assert.True(GameFixture.until(() => !(shown = GameFixture.printed("labels fubenCornucopia")).Contains("fubenCornucopia/")));
+            Assert.DoesNotContain("? labels", shown);   // the window stays
         }
 
         [Fact]
-        public void F39DragonRoadEnteredFromTheDungeonListShowsTheRoundsCells()
+        public void F39DragonRoadShowsTheRoundsCellsItsAwardAndTheCooldownCleared()
         {
             choose("1");
             click(field<Button>("btnExchange").gameObject);
             Assert.True(sent("frame 10102402 "));
             Assert.True(sent("frame 10102401 "));
             Assert.True(GameFixture.until(() => find("fubenDragonRoad")?.GetComponentsInChildren<DragonBoatCellItem>(true).Length == 4));
+            // the award (10102404): its item shows, 5 of it
+            game.run("click fubenDragonRoad/content/mybutton#1");
+            Assert.True(sent("frame 10102404 "));
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels fubenDragonRoad").Contains("/conutText: 5")));
+            // the cooldown cleared (10102405): none left, 0 beside its button
+            game.run("click fubenDragonRoad/content/mybutton#2");
+            Assert.True(sent("frame 10102405 "));
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels fubenDragonRoad").Contains("mybutton#2/gameObject: 0")));
         }
 
         [Fact]

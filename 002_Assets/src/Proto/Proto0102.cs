@@ -232,6 +232,19 @@ namespace Proto
 		[ProtoMember(1)] public List<ProtoDragonCell> cells = new List<ProtoDragonCell>();
 	}
 
+	//龙舟之路: 领奖 (奖励的物品), 清冷却 (剩下的冷却秒数)
+	[ProtoContract]
+	public class Proto50102404
+	{
+		[ProtoMember(1)] public List<ProtoItem> item_list = new List<ProtoItem>();
+	}
+
+	[ProtoContract]
+	public class Proto50102405
+	{
+		[ProtoMember(1)] public int cool_time;
+	}
+
 	//阵营战排行
 	[ProtoContract]
 	public class Proto50102602

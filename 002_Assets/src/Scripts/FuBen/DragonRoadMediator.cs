@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
+using Proto;
 
 /// <summary>
 /// 龙舟之路窗口的 mediator
@@ -20,7 +21,7 @@ public class DragonRoadMediator : Mediator
 
 	public override IList<string> ListNotificationInterests()
 	{
-		return new List<string> { "rBeginDragonRoad", "rNewRoundDragonRoad", "rDragonBoatDice" };
+		return new List<string> { "rBeginDragonRoad", "rNewRoundDragonRoad", "rDragonBoatDice", "rGetWardDragonroad", "rClearCoolTimeRoad" };
 	}
 
 	public override void HandleNotification(INotification notification)
@@ -33,6 +34,12 @@ public class DragonRoadMediator : Mediator
 				break;
 			case "rDragonBoatDice":
 				getView().playDice();
+				break;
+			case "rGetWardDragonroad":
+				getView().showAward(notification.Body as List<ProtoItem>);
+				break;
+			case "rClearCoolTimeRoad":
+				getView().setCoolTime((int)notification.Body);
 				break;
 		}
 	}

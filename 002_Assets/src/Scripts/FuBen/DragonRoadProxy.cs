@@ -17,6 +17,8 @@ public class DragonRoadProxy : Proxy
 		MsgUtil.addEventListener("50102401", rBeginDragonRoad);
 		MsgUtil.addEventListener("50102402", rEnterDragonRoad);
 		MsgUtil.addEventListener("50102403", rDragonBoatDice);
+		MsgUtil.addEventListener("50102404", rGetWardDragonroad);
+		MsgUtil.addEventListener("50102405", rClearCoolTimeRoad);
 	}
 
 	private void rBeginDragonRoad(object bc)
@@ -36,6 +38,22 @@ public class DragonRoadProxy : Proxy
 		AppFacade.getInstance().SendNotification("rDragonBoatDice");
 		List<object> cells = road(bc);
 		if (cells.Count > 0) AppFacade.getInstance().SendNotification("rNewRoundDragonRoad", cells);
+	}
+
+	//领了奖: 奖励的物品
+	private void rGetWardDragonroad(object bc)
+	{
+		if ((bc as ByteCode).getErrorCode() != 0) return;
+		Proto50102404 data = MsgUtil.unSerialize((bc as ByteCode).getBody(), typeof(Proto50102404)) as Proto50102404;
+		AppFacade.getInstance().SendNotification("rGetWardDragonroad", data.item_list);
+	}
+
+	//清了冷却: 剩下的冷却 (秒)
+	private void rClearCoolTimeRoad(object bc)
+	{
+		if ((bc as ByteCode).getErrorCode() != 0) return;
+		Proto50102405 data = MsgUtil.unSerialize((bc as ByteCode).getBody(), typeof(Proto50102405)) as Proto50102405;
+		AppFacade.getInstance().SendNotification("rClearCoolTimeRoad", data.cool_time);
 	}
 
 	private List<object> road(object bc)

@@ -21,7 +21,7 @@ public class CornucopiaMediator : Mediator
 
 	public override IList<string> ListNotificationInterests()
 	{
-		return new List<string> { "corSelectPeng" };
+		return new List<string> { "corSelectPeng", "showCorGamePanel" };
 	}
 
 	public override void HandleNotification(INotification notification)
@@ -30,6 +30,9 @@ public class CornucopiaMediator : Mediator
 		{
 			case "corSelectPeng":
 				getView().choose(Convert.ToInt32(notification.Body));
+				break;
+			case "showCorGamePanel":
+				getView().showGame();
 				break;
 		}
 	}

@@ -15,8 +15,15 @@ public class CornucopiaProxy : Proxy
 	public CornucopiaProxy() : base(NAME)
 	{
 		con = ConnectionManager.getConnection("default");
+		MsgUtil.addEventListener("50102301", rChooseCor);
 		MsgUtil.addEventListener("50102304", rEnterGameCor);
 		MsgUtil.addEventListener("50102306", rCorRank);
+	}
+
+	//选了盆: 窗口换到游戏的面板
+	private void rChooseCor(object bc)
+	{
+		if ((bc as ByteCode).getErrorCode() == 0) AppFacade.getInstance().SendNotification("showCorGamePanel");
 	}
 
 	//进入: 三个盆的耐久和花费, 打开选盆的窗口

@@ -27,6 +27,12 @@ public class CornucopiaWindow : Window
 		choosePanel.choose(index);
 	}
 
+	/// <summary>选盆的答复: 选盆的面板让给游戏 (游戏的面板不在源码里)</summary>
+	public void showGame()
+	{
+		choosePanel.gameObject.SetActive(false);
+	}
+
 	public override void destroy()
 	{
 		instance = null;
