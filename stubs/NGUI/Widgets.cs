@@ -116,6 +116,7 @@ public class UIWidget : UIRect
 	}
 
 	public virtual void SetDimensions(int w, int h) { width = w; height = h; }
+	public void SetDimensions(float w, float h) { SetDimensions(Mathf.RoundToInt(w), Mathf.RoundToInt(h)); }
 	public void SetDimensions(float w, float h, float z) { SetDimensions(Mathf.RoundToInt(w), Mathf.RoundToInt(h)); }
 	public virtual void MakePixelPerfect() { }
 }

@@ -6,6 +6,15 @@ namespace AssemblyCSharp
 {
 	public class ThingPlayer
 	{
+		// 同 MonoBehaviour 的 (子类的模型、坐骑)
+		protected static UnityEngine.Object Instantiate(UnityEngine.Object original)
+		{
+			return UnityEngine.Object.Instantiate(original);
+		}
+		protected static void Destroy(UnityEngine.Object obj)
+		{
+			UnityEngine.Object.Destroy(obj);
+		}
 		public GameObject avatar
 		{
 			get

@@ -25,5 +25,9 @@ public enum TaskKind	//任务分类
 	RIDE,					// 坐骑装备培养
 	WING,					// 翅膀装备培养
 	GIRLGOD,				// 战姬装备培养
+	PHOTO,					// 拍照
+	MAKE_EQUIP,				// 打造装备
+	USE_BOOK_XPOINT,		// 使用技能书
+	FIGHT_POINT,			// 战斗力
 	OPEN_WINDOW	= 101,		// 打开界面
 }

@@ -101,7 +101,7 @@ namespace AssemblyCSharp
 				int length = mountUnloadList.Count;
 				for (int i = 0; i < length; i++)
 				{
-					LoadManager.getInstance().removeResource(mountUnloadList[i]);
+					LoadManager.getInstance().RemoveResource(mountUnloadList[i]);
 				}
 				mountUnloadList.Clear();
 			}
@@ -356,7 +356,7 @@ namespace AssemblyCSharp
         public override void dispose()
         {
 			if(data != null && data.srcCid != "" && data.category != ""){
-				LoadManager.getInstance().removeResource(UrlManager.ModelPath (data.srcCid, data.category));
+				LoadManager.getInstance().RemoveResource(UrlManager.ModelPath (data.srcCid, data.category));
 			}
 			
             base.dispose();

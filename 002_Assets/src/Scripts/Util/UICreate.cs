@@ -71,6 +71,12 @@ public class UICreate
 		
 		return label;
 	}	
+
+	// 同上, 碰撞区和黑底在原点
+	public static UILabel createLoadMsgLab(GameObject go , string msg ,Vector3 ColliderPos3 ,  Vector2 ColliderSize , int depth)
+	{
+		return createLoadMsgLab(go, msg, ColliderPos3, ColliderSize, depth, Vector2.zero, Vector2.zero);
+	}
 	
 	
 	// 带颜色的label 渐变颜色

@@ -5,6 +5,8 @@ using UnityEngine;
 public class Window : Popup
 {
     protected const string styleType = "WindowActvity";
+    //窗口的页: 商城的页同 MallWindow.SetOpenData 的页号 (本商城没有VIP/积分/成就兑换页, 它们是变强页 3)
+    public enum windowsType { Mall_普通 = 2, Mall_VIP = 3, Mall_积分兑换 = 3, Mall_成就兑换 = 3 }
     protected UISlicedSprite abu; //背景图
     protected UISprite abv; //标题
 

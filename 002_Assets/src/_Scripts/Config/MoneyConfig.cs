@@ -79,6 +79,11 @@ public class MoneyConfig
     }
 
     //普通消费显示
+    public static string makeMoneyString(double cost)
+    {
+        return makeMoneyString(cost, GOLD);
+    }
+
     public static string makeMoneyString(double cost, int type,bool needColor = true)
     {
         string val  = "";

@@ -326,7 +326,7 @@ public class ToOrangeWindow : Window
 
 		RemoveEffect();
 		upgradeSuccessEffect = UICreate.createEffect(content, UrlManager.ModelPath("GUI_melverixJie", "effects/equipEffect"), 345, -140, 0);
-		upgradeSuccessEffect.SetScale(0.9f, 0.9f, 0.9f);
+		upgradeSuccessEffect.SetScale(0.9f);
 		FrameTimerManager.getInstance().add(65, 1, PlayEffectEnd);
 	}
 

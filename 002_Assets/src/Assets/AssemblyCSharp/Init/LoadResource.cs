@@ -75,6 +75,11 @@ public class LoadResource : MonoBehaviour {
         }
     }
 
+    public static void unLoadPreLoadAB()
+    {
+        unLoadPreLoadAB(false);
+    }
+
     public static void unLoadPreLoadAB(bool isAll)
     {
         foreach (AssetBundle b in bundles)

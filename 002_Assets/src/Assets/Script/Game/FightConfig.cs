@@ -16,6 +16,10 @@ namespace AssemblyCSharp
 		{
 			useMulit = isUse;
 		}
+		public static void mulitSkill()
+		{
+			mulitSkill(true);
+		}
 		/**
 		 * 返回半径范围内的玩家编号
 		 */

@@ -82,7 +82,7 @@ public class PetStoneCell: DragListCell
 			progressBar.setValue ( count);
 			progressBar.setText (count+"/"+max);
 		    var num=PackListUtil.getInstance().getDragInfoVO(datastring, true).counts;
-			icon.SetNeedCount (num, 1);
+			icon.SetNeedCount (num);
 
 		    var unlokelevel = JsonUtil.getInt(PackConfig.getItemByID(datastring.ToString()), "unlocklevel");
 			if (MountAndPetDataCenter.MWServerData.grade >= unlokelevel) {

@@ -712,7 +712,7 @@ public class NpcTalkPopup : MonoBehaviour
         //如果已经是空的了就不用加载
         if (NpcTalkPopup.instance == null || thingData == null || thingData.modelSrc == null)
         {
-            LoadManager.Instance.RemoveResource(param.url, loadNpcComplete, false);
+            LoadManager.Instance.RemoveResource(param.url, loadNpcComplete);
             return;
         }
         npcLoadParam = param;
@@ -961,7 +961,7 @@ public class NpcTalkPopup : MonoBehaviour
 
         if (npcLoadParam != null)
         {
-            LoadManager.Instance.RemoveResource(npcLoadParam.url, loadNpcComplete, false);
+            LoadManager.Instance.RemoveResource(npcLoadParam.url, loadNpcComplete);
             npcLoadParam = null;
         }
     }

@@ -54,6 +54,10 @@ public class FuBenManager
 	}
 
 	// 设置扫荡界面的数据，就是打开扫荡界面之前需要设置的数据
+	public void makeSweepData(string strWindow, string strName, object data, List<object> lsVips)
+	{
+		makeSweepData(strWindow, strName, data, lsVips, 0);
+	}
 	public void makeSweepData(string strWindow, string strName, object data, List<object> lsVips, int mapID)
 	{
 		_sweepCopyWindow= strWindow;

@@ -20,7 +20,7 @@ public class TeamlisttargetCell : DragListCell {
 		onClick=onAllClick;
 		base.createChildren ();
 		boadSprite = UICreate.createUISprite(gameObject, "btn8", 0, 0);
-		boadSprite.GetComponent<UISprite>().SetDimensions (240, 72);
+		boadSprite.GetComponent<UISprite>().SetDimensions (240f, 72f);
 		boadSprite.name = "itemBg";
 
 		nameLabel = UICreate.createLabelType (boadSprite.gameObject, "", 101022, -8, 0, 1, 1, 20);

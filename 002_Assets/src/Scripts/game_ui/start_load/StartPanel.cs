@@ -186,7 +186,7 @@ public class StartPanel : MonoBehaviour
 
     IEnumerator loadAtlas()
     {
-        WWW www = new WWW(UrlManager.ModuleAtlasPath("loginAntlas", "").Replace("?",""));
+        WWW www = new WWW(UrlManager.ModuleAtlasPath("loginAntlas").Replace("?",""));
         yield return www;
         var atlasMain = www.assetBundle.Load("loginAntlas", typeof(GameObject)) as GameObject;
         atlas = atlasMain.GetComponent<UIAtlas>();

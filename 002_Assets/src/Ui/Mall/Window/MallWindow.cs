@@ -283,6 +283,15 @@ public class MallWindow : ActvityBaseWindow
         StartCoroutine(OpenBuyDetail(id));
     }
 
+    /// <summary>
+    /// 打开到某一页 (Window.windowsType), 同点它的页签
+    /// </summary>
+    public void OpenWindow(long type)
+    {
+        SetOpenData(type.ToString());
+        setMallType(selectIndex);
+    }
+
     IEnumerator OpenBuyDetail(double id)
     {
         while (mallList == null)

@@ -27,6 +27,12 @@ public class JsonUtil
         return value;
     }
 
+    // 同上, 没有时给 def
+    public static object getMiniObject(object data, string key, object def)
+    {
+        return getMiniObject(data, key) ?? def;
+    }
+
     // 取Int
     public static int getInt(System.Object data, string key)
     {
@@ -38,6 +44,12 @@ public class JsonUtil
             return int.Parse(temp);
         }
         return 0;
+    }
+
+    // 取Int, 没有时给 def
+    public static int getInt(System.Object data, string key, int def)
+    {
+        return getMiniObject(data, key) != null ? getInt(data, key) : def;
     }
 
     // 取Bool
@@ -94,6 +106,12 @@ public class JsonUtil
         if (t != null)
             return t.ToString();
         return "";
+    }
+
+    // 取字符串, 没有时给 def
+    public static string getString(object data, string key, string def)
+    {
+        return getMiniObject(data, key) != null ? getString(data, key) : def;
     }
 
     public static string getStringNull(System.Object data, string key)

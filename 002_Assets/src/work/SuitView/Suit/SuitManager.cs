@@ -38,6 +38,11 @@ public class SuitManager
 		namecolor=colorlist[color];	
 		return namecolor;
 	}
+	//物品id: 它的品质色
+	public string GetNameColor(string id)
+	{
+		return GetNameColor(ToolUtil.getItemColor(id));
+	}
 	public int GetDefenseCount(int type,int grade)
 	{
 		int count=0;

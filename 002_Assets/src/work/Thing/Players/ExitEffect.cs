@@ -20,7 +20,7 @@ namespace AssemblyCSharp
 			if(!isLoading) return;
 			
 			isLoading = false;
-			GameObject avatar = (UnityEngine.Object.Instantiate (param.assetbundle.Load (data.srcCid)) as GameObject);
+			GameObject avatar = (Instantiate (param.assetbundle.Load (data.srcCid)) as GameObject);
 			_avatar = avatar;
 
             _avatar.SetActive(showEffect);

@@ -24,7 +24,7 @@ namespace AssemblyCSharp
 
         private void loadHusBandComplete(LoadParam param)
         {
-            husband = (UnityEngine.Object.Instantiate(param.assetbundle.Load(MarryUtil.getHubandSrc(), typeof(GameObject)))) as GameObject;
+            husband = (Instantiate(param.assetbundle.Load(MarryUtil.getHubandSrc(), typeof(GameObject)))) as GameObject;
             Transform trans = _avatar.transform.Find("root/root_rennwu/Dummy001/mount_point002");
             if (trans == null)
                 return;
@@ -41,7 +41,7 @@ namespace AssemblyCSharp
 
         private void loadWifeComplete(LoadParam param)
         {
-            wife = (UnityEngine.Object.Instantiate(param.assetbundle.Load("xianlv3", typeof(GameObject)))) as GameObject;
+            wife = (Instantiate(param.assetbundle.Load("xianlv3", typeof(GameObject)))) as GameObject;
             Transform trans = _avatar.transform.Find("root/root_rennwu/Dummy001/mount_point001");
             if (trans == null)
                 return;

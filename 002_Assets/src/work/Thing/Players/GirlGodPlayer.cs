@@ -271,14 +271,14 @@ namespace AssemblyCSharp
         public virtual void loadMountsComplete(LoadParam param)
         {
             if (this.mount != null)
-                UnityEngine.Object.Destroy(this.mount);
+                Destroy(this.mount);
 
             if (!this.isMount || this.gdData.mountsData == null || this.root == null) return;
 
             Hashtable customParam = (param.customParam as Hashtable);
             String src = (String)customParam["src"];
 
-            mount = UnityEngine.Object.Instantiate(param.assetbundle.Load(src, typeof(GameObject))) as GameObject;
+            mount = Instantiate(param.assetbundle.Load(src, typeof(GameObject))) as GameObject;
 
             mount.transform.parent = this.root.transform;
             mount.transform.localPosition = Vector3.zero;
@@ -351,7 +351,7 @@ namespace AssemblyCSharp
             this._avatar.transform.localEulerAngles = Vector3.zero;
             this._avatar.transform.localPosition = Vector3.zero;
 
-            UnityEngine.Object.Destroy(this.mount);
+            Destroy(this.mount);
             this.mount = null;
 
             animationControl.SetMount(null);

@@ -28,7 +28,7 @@ public class SettingWindow : Window
 
 	void Awake()
 	{
-		LoadManager.getInstance().LoadModuleResource(UrlManager.ModuleAtlasPath("setting").Replace("?", ""), LoadAtlas, null, null, null, 2);
+		LoadManager.getInstance().LoadModuleResource(UrlManager.ModuleAtlasPath("setting").Replace("?", ""), LoadAtlas, null, null, null, enResType.UIAtlas);
 	}
 
 	private void LoadAtlas(LoadParam param)

@@ -113,7 +113,7 @@ public class ArenaPKWindow : FullWindow
                     return;
                 }
 
-                if (!MoneyConfig.isEnoughMoney(needGold, MoneyConfig.GOLD))
+                if (!MoneyConfig.isEnoughMoney(needGold))
                 {
                     MyAlert.getInstance().showWindow(String.Format(LanUtil.getValue(110105), MoneyConfig.needGold(needGold)),
                         updateview, "", null, 0, false, 24,

@@ -241,7 +241,7 @@ public class ZeroGiftWindow : HintWindow
     private void initBody(string itemId)
     {
         UsData usData = new UsData();
-        usData.fashionList = FashionManager.GetInstance().GetFashionList(itemId, 1);
+        usData.fashionList = FashionManager.GetInstance().GetFashionList(itemId);
         usData.occCareer = PlayerData.getInstance().data.occCareer;
         usData.srcCid = PlayerData.getInstance().data.srcCid;
         usData.category = PlayerData.getInstance().data.category;

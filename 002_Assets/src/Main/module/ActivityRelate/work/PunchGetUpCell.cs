@@ -29,18 +29,22 @@ public class PunchGetUpCell : DragListCell {
         if (ActivityManager.GetInstance().CurPumchid == "100000005" && go.name == "16")
         {
             AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("Mall", 0, 0, null, "2"));
+            MallWindow.instance.OpenWindow((long)Window.windowsType.Mall_普通);
         }
         else if (ActivityManager.GetInstance().CurPumchid == "100000006" && go.name == "3")
         {
             AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("Mall", 0, 0, null, "3"));
+            MallWindow.instance.OpenWindow((long)Window.windowsType.Mall_VIP);   
         }
         else if (ActivityManager.GetInstance().CurPumchid == "100000008" && go.name == "3")
         {
             AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("Mall", 0, 0, null, "3"));
+            MallWindow.instance.OpenWindow((long)Window.windowsType.Mall_积分兑换);  
         }
         else if (ActivityManager.GetInstance().CurPumchid == "100000014" && go.name == "3")
         {
             AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("Mall", 0, 0, null, "3"));
+            MallWindow.instance.OpenWindow((long)Window.windowsType.Mall_成就兑换);  
         }
         else
         {

@@ -143,7 +143,7 @@ namespace AssemblyCSharp
 			RemoveResource(url, false);
 		}
 
-		public void RemoveResource(string url, bool unloadAllLoadedObjects)
+		public void RemoveResource(string url, bool unloadAllLoadedObjects = false)
 		{
 			LoadRequest request;
 			if (!requests.TryGetValue(url, out request) || request.data == null) return;
@@ -151,7 +151,7 @@ namespace AssemblyCSharp
 		}
 
 		/// <summary>Takes back a caller's wait for url; once loaded it is a removeResource.</summary>
-		public void RemoveResource(string url, LoadRequest.DownCompleteDelegate complete, bool unloadAllLoadedObjects)
+		public void RemoveResource(string url, LoadRequest.DownCompleteDelegate complete, bool unloadAllLoadedObjects = false)
 		{
 			LoadRequest request;
 			if (!requests.TryGetValue(url, out request)) return;

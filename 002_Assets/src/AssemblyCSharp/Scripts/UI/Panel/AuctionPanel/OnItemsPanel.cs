@@ -74,7 +74,7 @@ public class OnItemsPanel : BasePanel {
 
         if (AuctionConfig.isLink == false)
         {
-            UILabel label = UICreate.createLoadMsgLab(gameObject, LanUtil.getValue(161118), new Vector3(0, 0, 0), new Vector2(760 / 2, 438), AuctionWindow.depth + 2, Vector2.zero, Vector2.zero);
+            UILabel label = UICreate.createLoadMsgLab(gameObject, LanUtil.getValue(161118), new Vector3(0, 0, 0), new Vector2(760 / 2, 438), AuctionWindow.depth + 2);
         }
 
     

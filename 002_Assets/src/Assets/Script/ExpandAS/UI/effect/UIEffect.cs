@@ -61,6 +61,10 @@ public class UIEffect : MonoBehaviour
     {
         this.transform.localScale = new Vector3(x, y, z);
     }
+    public void SetScale(float scale)
+    {
+        SetScale(scale, scale, scale);
+    }
 
     /// <summary>
     /// 销毁UI对象的时候，释放资源

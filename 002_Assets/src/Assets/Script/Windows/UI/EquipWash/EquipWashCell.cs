@@ -110,7 +110,7 @@ public class EquipWashCell : DragListCell
             Equipdata = dict[int.Parse(data.ToString())];
 
             icon.Value = Equipdata;
-            nameLabel.text = SuitManager.GetInstance().GetNameColor(ToolUtil.getItemColor(Equipdata.id)) + Equipdata.name;
+            nameLabel.text = SuitManager.GetInstance().GetNameColor(Equipdata.id) + Equipdata.name;
             name = Equipdata.index.ToString();
 
             stateLabel = UICreate.createLabelType(gameObject, "", 101017, -38, -16, 1, 1, 20);

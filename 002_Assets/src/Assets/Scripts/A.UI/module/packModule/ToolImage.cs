@@ -640,6 +640,11 @@ public class ToolImage : UIAtlasImage, IToolImage {
         showItemCount = false;
     }
 
+    //有 totalCount 个, 要一个
+    public void SetNeedCount(long totalCount) {
+        SetNeedCount(totalCount, 1);
+    }
+
     //最多加载一样的物品数
     public void SetNeedCount(long totalCount, long needCount) {
         if (totalCount <= 0 || totalCount < needCount) {

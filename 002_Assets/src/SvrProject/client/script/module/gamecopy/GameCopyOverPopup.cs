@@ -231,7 +231,7 @@ public class GameCopyOverPopup : Popup {
 				AppFacade.getInstance ().SendNotification ("sFubenExit");
 			}
 		}
-		FuBenManager.getInstance ().makeSweepData ("", "", null, null, 0);
+		FuBenManager.getInstance ().makeSweepData ("", "", null, null);
         destroy();
     }
 

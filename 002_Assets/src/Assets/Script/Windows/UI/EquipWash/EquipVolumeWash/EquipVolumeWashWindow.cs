@@ -468,7 +468,7 @@ public class EquipVolumeWashWindow : Window
             materialText.text += ToolUtil.makeMaterialString(materialId, countNum, materialText);
         }
 
-        moneylabel.setText(MoneyConfig.makeMoneyString(itemCost, MoneyConfig.GOLD));
+        moneylabel.setText(MoneyConfig.makeMoneyString(itemCost));
     }
 
     private void checkMaterial()

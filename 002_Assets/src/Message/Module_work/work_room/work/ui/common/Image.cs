@@ -189,6 +189,12 @@ public class Image:NewBieButton
 		
 	}
 	
+	/* 不可用 (点不到), 不变灰 */
+	public void setEnable ()
+	{
+		setEnable (  false , false );
+	}
+	
 	/* 设置是否可用 以及是否需要灰色（ 覆盖前面的 ）  */
 	public void setEnable ( bool isEnable)
 	{

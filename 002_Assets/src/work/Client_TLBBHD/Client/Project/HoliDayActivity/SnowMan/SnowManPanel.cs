@@ -44,20 +44,20 @@ public class SnowManPanel : HoliDayBasePanel
         atlas = param.uiatlas;
 
         Image bg = UICreate.createImage(this.gameObject, UrlManager.GetImagesPath("bg/qmdxr_bj.png"), 608, -218, 748, 458);
-        bg.setEnable(false, false);
+        bg.setEnable();
         bg.isChangeColor = false;
         bg.setDepth(0);
 
         Image xr1 = UICreate.createImage(bg.gameObject, UrlManager.GetImagesPath("bg/qmdxr_xr1.png"), -78, -30, 170, 241);
-        xr1.setEnable(false, false);
+        xr1.setEnable();
         xr1.isChangeColor = false;
         xr1.setDepth(1);
         xr1 = UICreate.createImage(bg.gameObject, UrlManager.GetImagesPath("bg/qmdxr_xr3.png"), 16, -50, 170, 186);
-        xr1.setEnable(false, false);
+        xr1.setEnable();
         xr1.isChangeColor = false;
         xr1.setDepth(2);
         xr1 = UICreate.createImage(bg.gameObject, UrlManager.GetImagesPath("bg/qmdxr_xr2.png"), 70, -15, 170, 223);
-        xr1.setEnable(false, false);
+        xr1.setEnable();
         xr1.isChangeColor = false;
         xr1.setDepth(1);
 

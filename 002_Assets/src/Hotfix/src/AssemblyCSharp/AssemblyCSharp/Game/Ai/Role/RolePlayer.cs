@@ -321,7 +321,7 @@ namespace AssemblyCSharp
 						}                                                   
 						if (_actionType == RolePlayer.FIGHT) {
 								if (GlobalVar.hooking && FightConfig.useMulit && monster != null) {
-										FightConfig.mulitSkill(true);
+										FightConfig.mulitSkill();
 								}
 
 								fight.sendAttack(_movingTarget);

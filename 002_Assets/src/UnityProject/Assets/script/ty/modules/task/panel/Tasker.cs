@@ -70,7 +70,9 @@ public class Tasker
                 this.DoGuide(task.guideid);
             }
             TaskKind kind = task.kind;
-            if (kind >= TaskKind.STRONG_EQUIP && kind <= TaskKind.GIRLGOD)
+            if (kind >= TaskKind.PHOTO && kind <= TaskKind.MAKE_EQUIP)
+                kind = TaskKind.OPEN_WINDOW;
+            if (kind >= TaskKind.USE_BOOK_XPOINT && kind <= TaskKind.FIGHT_POINT)
                 kind = TaskKind.OPEN_WINDOW;
             switch (kind)
             {
@@ -129,21 +131,21 @@ public class Tasker
     }
     private void ChestOpenWindow(System.Object extra)
     {
-        int windowType = JsonUtil.getInt(extra, "0");
+        int windowType = JsonUtil.getInt(extra, "0", 0);
         string moduleName;
         if (windowType == 1)
         {
-            moduleName = JsonUtil.getString(extra, "1");
+            moduleName = JsonUtil.getString(extra, "1", null);
             if (string.IsNullOrEmpty(moduleName))
                 return;
             AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(moduleName, 0, 0, null, null));
         }
         else if (windowType == 2)
         {
-            moduleName = JsonUtil.getString(extra, "1");
+            moduleName = JsonUtil.getString(extra, "1", null);
             if (string.IsNullOrEmpty(moduleName))
                 return;
-            System.Object param = JsonUtil.getMiniObject(extra, "2");
+            System.Object param = JsonUtil.getMiniObject(extra, "2", null);
             AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(moduleName, 0, 0, null, param));
         }
     }

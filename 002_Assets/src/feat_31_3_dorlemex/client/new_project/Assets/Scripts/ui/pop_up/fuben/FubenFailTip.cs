@@ -19,7 +19,7 @@ public class FubenFailTip : MonoBehaviour
 		blackBg.transform.localPosition=new Vector3(0,0,1);
 		blackBg.alpha=0.5f;
 		blackBg.depth=-1;
-		blackBg.SetDimensions ((int)(GlobalVar.fullScreenWidth*1.3f), (int)(GlobalVar.fullScreenHeight*1.3f));
+		blackBg.SetDimensions (GlobalVar.fullScreenWidth*1.3f, GlobalVar.fullScreenHeight*1.3f);
 
 		UISprite cellBg= UICreate.createUISprite (gameObject, "cellbg1", 0, 0);
 		cellBg.SetDimensions (570, 255);
