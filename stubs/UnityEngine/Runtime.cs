@@ -118,12 +118,12 @@ namespace UnityEngine
 		public static uint usedHeapSize => (uint)GC.GetTotalMemory(false);
 	}
 
-	// There is no Java VM here: Android's classes cannot be reached.
+	// There is no Java VM here: a Java object is made and called, and does nothing.
 	public class AndroidJavaObject : IDisposable
 	{
-		public AndroidJavaObject(string className) => throw new PlatformNotSupportedException("No Java VM: " + className);
+		public AndroidJavaObject(string className) { }
 		public void Call(string methodName, params object[] args) { }
-		public T GetStatic<T>(string fieldName) => default;
+		public T GetStatic<T>(string fieldName) => (T)(object)new AndroidJavaObject(fieldName);
 		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject

@@ -11,6 +11,16 @@ namespace AssemblyCSharp
 		protected BoxCollider bgCollider;
 		protected UIDragPanelContents dragPanelCon;
 		protected UISprite cellBg;
+		// 格子的底图, 用到时建 (VendettaRecordItem 藏起它)
+		protected UISprite abw
+		{
+			get
+			{
+				if (cellBg == null)
+					cellBg = UICreate.createUISprite (gameObject, "cellbg1");
+				return cellBg;
+			}
+		}
 
 		protected override void createChildren ()
 		{

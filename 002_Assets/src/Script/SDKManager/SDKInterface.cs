@@ -316,7 +316,6 @@ public class SDKInterface : MonoBehaviour
     /// <param name="param"></param>
     private static void CallSDKInterface(string methodName, object param = null)
     {
-        if (Application.platform != RuntimePlatform.Android) return;   //SDK 只在 Android 包里 (其它平台: 不调用, 未登录)
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))

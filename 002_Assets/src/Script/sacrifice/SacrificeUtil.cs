@@ -20,7 +20,7 @@ public class SacrificeUtil
     /// <summary>奖励的货币数量, 0 时奖励是道具 toolVO</summary>
     public static int money_amount;
     public static ToolVO toolVO;
-    /// <summary>打开窗口时指定的球 (序号或 SacrificeBallType 名)</summary>
+    /// <summary>打开窗口时指定的球 (序号)</summary>
     public static string ballTypeWhenOpen;
 
     public static string GetSpriteNameWithType(SacrificeBallType type)
@@ -48,13 +48,8 @@ public class SacrificeUtil
     /// <summary>打开时选中的球, 用过就清掉</summary>
     public static int GetIndexWithOpenType()
     {
-        int index = 0;
-        if (!string.IsNullOrEmpty(ballTypeWhenOpen) && !int.TryParse(ballTypeWhenOpen, out index))
-        {
-            try { index = (int)System.Enum.Parse(typeof(SacrificeBallType), ballTypeWhenOpen, true); }
-            catch (System.ArgumentException) { index = 0; }
-        }
+        int index = string.IsNullOrEmpty(ballTypeWhenOpen) ? 0 : int.Parse(ballTypeWhenOpen);
         ballTypeWhenOpen = null;
-        return index >= 0 && index < spriteNames.Length ? index : 0;
+        return index;
     }
 }

@@ -144,12 +144,8 @@ public class FashionManager {
 		m_resolve.Clear ();
 		foreach (FactionShow show in data.show.showList)
 			SetCloth (show.id);
-		while (m_inBody.Count < 3)
-			SetCloth (0);
 		foreach (FashionSark sark in data.sarkList)
 			fight.Add (sark.fight);
-		while (fight.Count < 3)
-			fight.Add (0);
 		UpdataClothRedPoint ();//刷新时装item红点
 		UpdataWeaponRedPoint();//刷新武器item红点
 		UpdataHandRedPoint();//刷新副武器item红点
@@ -349,6 +345,10 @@ public class FashionManager {
 
 		return f;
 
+	}
+	public Dictionary<int,FashionVO> GetFashionList(string itemid)
+	{
+		return GetFashionList(itemid, 1);
 	}
 
 	public Dictionary<int,FashionVO> GetFashionList(string itemid,int type)

@@ -27,7 +27,7 @@ public class WAThemeVO {
 		vo.actContent = item.content;
 		vo.awardList.AddRange(item.reward_info);
 		vo.progress = (int)item.sub_value;
-		vo.total = (int)System.Math.Max(1, item.second_sub);
+		vo.total = (int)item.second_sub;
 		
 		return vo;
 	}

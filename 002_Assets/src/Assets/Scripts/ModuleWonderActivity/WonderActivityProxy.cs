@@ -27,8 +27,7 @@ public class WonderActivityProxy : PureMVC.Patterns.Proxy {
 			WonderActivityUtil.themeVO = WAThemeVO.ConvertPActTypeItem(response.act_detail);
 			WonderActivityUtil.startTick = response.act_detail.start_tick;
 			WonderActivityUtil.stopTick = response.act_detail.stop_tick;
-			while (WonderActivityUtil.titleList.Count <= WonderActivityUtil.lastIndex) WonderActivityUtil.titleList.Add("");
-			WonderActivityUtil.titleList[WonderActivityUtil.lastIndex] = response.act_detail.content;
+			WonderActivityUtil.titleList = new System.Collections.Generic.List<object> { response.act_detail.content };
 			AppFacade.getInstance().SendNotification("L_RefleshWonderActivityPanel");
 
 		}

@@ -9,7 +9,7 @@ class VendettaRecordItem : DragListCell
 	private VendettaRecordListCell[] cellList = new VendettaRecordListCell[6];
 	protected override void setData (object obj)
 	{
-		cellBg?.gameObject.SetActive(false);
+		abw.gameObject.SetActive(false);
 		List<ProtoKiller> list = obj as List<ProtoKiller>;
 		int x = - 160;
 		int y = 0;

@@ -65,9 +65,7 @@ namespace AssemblyCSharp
 
 		public Dictionary<string, object> HangPos()
 		{
-			Dictionary<string, object> scene = MapUtil.getSceneConfig(int.Parse(GetRecommendMapID()));
-			Dictionary<string, object> monster = scene == null ? null : JsonUtil.getMiniObject(scene, "monster") as Dictionary<string, object>;
-			return monster ?? new Dictionary<string, object>();
+			return JsonUtil.getMiniObject(MapUtil.getSceneConfig(int.Parse(GetRecommendMapID())), "monster") as Dictionary<string, object>;
 		}
 
 		/// <summary>Map name and monster of the recommended hang-up.</summary>

@@ -65,7 +65,7 @@ public class TowardsWelkinProxy : Proxy
         Proto50102003 msg = MsgUtil.unSerialize(((ByteCode)bc).getBody(), typeof(Proto50102003)) as Proto50102003;
         TowardsWelkinVO.rankingData = new List<object>();
         foreach (ProtoWelkinRank r in msg.rank_list) TowardsWelkinVO.rankingData.Add(toRankingData(r));
-        TowardsWelkinVO.myRank = toRankingData(msg.my_rank ?? new ProtoWelkinRank());
+        TowardsWelkinVO.myRank = toRankingData(msg.my_rank);
         SendNotification("r_GetWelkinRankInfo");
     }
 

@@ -12,11 +12,7 @@ public class MiniChat : MonoBehaviour
 		get
 		{
 			if (_instance == null)
-			{
-				GameObject go = GameObject.Find("MiniChat");
-				if (go == null) return null;
-				_instance = go.GetComponent<MiniChat>() ?? go.AddComponent<MiniChat>();
-			}
+				_instance = GameObject.Find("MiniChat").AddComponent<MiniChat>();
 			return _instance;
 		}
 	}

@@ -60,7 +60,7 @@ namespace AssemblyCSharp
             DivineUtil.ownItemListDic = toTools(msg.own_list);
             DivineUtil.divineLeftTimes = msg.left_times;
             DivineUtil.divineMaxTimes = msg.max_times;
-            if (msg.cost != null) DivineUtil.currentMoneyCost = msg.cost;
+            DivineUtil.currentMoneyCost = msg.cost;
             SendNotification(NotiConst.DIVINE_OPEN_MODE);
         }
 
