@@ -38,11 +38,10 @@ namespace Game.Tests
 
         bool sent(string line) => GameFixture.until(() => game.logged(line));
 
-        // the start done: the login gift window, which the game opens by itself after the login, is up (a window opened
-        // before it would be closed by it)
+        // the start done: the main panel's icons are there
         static void settled()
         {
-            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null));
+            Assert.True(GameFixture.until(() => Player.Program.find("icon_activity")?.GetComponent<UIEventListener>() != null));
             GameFixture.frames(5);
         }
 
@@ -179,18 +178,21 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F46LoginGiftOpensAtLoginWithItsGiftsAndADayIsDrawn()
+        public void F46LoginGiftOpensFromItsIconWithItsGiftsAndADayIsDrawn()
         {
-            // asked at start (11400119): a gift is there, so its list (11400117) opens the window
-            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null));
-            if (find("LoginGiftWindow")?.activeInHierarchy != true) icon("LoginGiftWindow");   // closed since by another window: its icon
-            Assert.True(GameFixture.until(() => find("LoginGiftWindow")?.activeInHierarchy == true));
-            Assert.True(shows("LoginGiftWindow", "5"));
-            Assert.True(GameFixture.until(() => find("LoginGiftWindow").GetComponentsInChildren<Button>(true).Any(b => b.transform.parent.GetComponent<LoginGiftListCell>() != null)));
-            GameFixture.frames(10);   // the list drawn again from the gifts' answer
-            click(find("LoginGiftWindow").GetComponentsInChildren<Button>(true).First(b => b.transform.parent.GetComponent<LoginGiftListCell>() != null).gameObject);
+            // its icon: whether a gift is there (11400119), one to draw, so the gifts are asked (11400117) and the window
+            // opens with them (an icon of an open window closes it: the others closed first)
+            PopupUtil.closeAllWin();
+            Assert.True(GameFixture.until(() => find("LoginGiftWindow")?.activeInHierarchy != true));
+            icon("LoginGiftWindow");
+            string day1 = "LoginGiftWindow/content/dragList/content/myDragScrollList/UIGrid/cell000/";
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels LoginGiftWindow").Contains(day1 + "4/conutText: 5")));
+            Assert.True(game.framed("11400117"));
+            // day 1 drawn (11400118): its button reads 15 (drawn) and can't be pressed again
+            game.run("click " + day1 + "mybutton");
             Assert.True(sent("frame 11400118 0801"));
-            Assert.True(GameFixture.until(() => LoginGiftDataCenter.drawDays.Contains(1)));
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels LoginGiftWindow").Contains(day1 + "mybutton/label: 15")));
+            Assert.Equal("? click " + day1 + "mybutton", GameFixture.printed("click " + day1 + "mybutton").Trim());
         }
 
         [Fact]

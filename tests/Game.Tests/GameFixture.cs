@@ -65,8 +65,8 @@ namespace Game.Tests
         {
             PopupUtil.closeAllWin();
             Assert.True(until(() => Player.Program.find("activity") == null));   // a click on the icon of an open window closes it
-            // the login gift window, which the game opens by itself after the login and which closes the others, is up
-            Assert.True(until(() => LoginGiftDataCenter.giftList != null && Player.Program.find("icon_activity")?.GetComponent<UIEventListener>() != null));
+            // the main panel's icons are there
+            Assert.True(until(() => Player.Program.find("icon_activity")?.GetComponent<UIEventListener>() != null));
             frames(5);
             run("click icon_activity");
             frames(30);   // its list built

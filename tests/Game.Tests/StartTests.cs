@@ -28,7 +28,7 @@ namespace Game.Tests
         [Fact]
         public void PlayerReadsAWindowsRowsPressesTheSecondOfANameAndNotADisabledButton()
         {
-            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null && Player.Program.find("icon_LevelAward") != null));
+            Assert.True(GameFixture.until(() => Player.Program.find("icon_LevelAward")?.GetComponent<UIEventListener>() != null));
             GameFixture.frames(5);
             game.run("click icon_LevelAward");
             // the rows of issue26.txt's answer: level 10 (1 item), level 20 (2 items), which a level-1 player can't draw

@@ -44,6 +44,7 @@ function initMainPanel()
 	menu.gameObject.name = "btnMenu"
 	menu.onClick = function(go) LuaUtil.senEvent("showExpPanel", 10, true) end
 	-- the icons of the windows that only this panel opened, in a row under the top-right bar
+	local loginGiftAsked = false
 	for i, module in ipairs({ "ObtainTreasure", "fuBenList", "activity", "area", "panicBuying", "openServerActivity",
 		"FirstChargeWindow", "DayRechargeWindow", "accrualRechareWindow", "customService", "shuShan", "TaskDailyWindow", "LevelAward", "LoginGiftWindow",
 		"SacrificeWindow", "aiFuBen", "WealthyFromSkyWindow", "TowardsWelkinWindow", "factionExpressCarWindow", "FundWindow", "OPENBOX",
@@ -54,6 +55,13 @@ function initMainPanel()
 		icon.onClick = function(go)
 			-- the keepsake's panel is the married one once the marriage info says so (MarryUtil.isMarried)
 			if module == "marriage" then LuaUtil.senEvent("sGetmarryinfo") end
+			-- the login gift is asked first (sIsHaveLoginGift): the first answer with a gift to draw asks the gifts, whose
+			-- answer opens the window (LoginGiftProxy); once they are in, the icon opens it
+			if module == "LoginGiftWindow" and not loginGiftAsked then
+				loginGiftAsked = true
+				LuaUtil.senEvent("sIsHaveLoginGift")
+				return
+			end
 			LuaUtil.senEvent("menuOpen", LuaUtil.getModuleParam(module))
 		end
 	end

@@ -124,7 +124,7 @@ namespace AssemblyCSharp
                 MyUISettings.atlasAutoUpdateAB = null;
             }
 
-            LoadResource.unLoadPreLoadAB(false);
+            LoadResource.unLoadPreLoadAB();
         }
 
         private void unloadResource()
@@ -863,7 +863,6 @@ namespace AssemblyCSharp
 
                 AppFacade.getInstance().SendNotification("sSkillList"); //技能列表
                 AppFacade.getInstance().SendNotification("sGetFirstChargeInfo");
-                AppFacade.getInstance().SendNotification("sIsHaveLoginGift"); //登录礼包
                 AppFacade.getInstance().SendNotification("sGetContinueRecharge");
                 AppFacade.getInstance().SendNotification("sHookingInfo"); //发送挂机信息
                 AppFacade.getInstance().SendNotification("sGetFayinAward"); //法印
