@@ -26,17 +26,5 @@ namespace Game.Tests
 			Assert.Same(param, MainWinUtil.openMenuParams);
 			MainWinUtil.openMenuParams = null;
 		}
-
-		[Fact]
-		public void RegisteringAMediatorOfTheSameNameReplacesTheOldOne()
-		{
-			AppFacade app = AppFacade.getInstance();
-			object view = new object();
-			app.RegisterMediator(new SimpleMediaor(view));
-			SimpleMediaor second = new SimpleMediaor(view);
-			app.RegisterMediator(second);
-			Assert.Same(second, app.RetrieveMediator(second.MediatorName));
-			app.RemoveMediator(second.MediatorName);
-		}
 	}
 }

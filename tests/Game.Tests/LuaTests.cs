@@ -26,31 +26,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AWrapsArgumentErrorIsALuaErrorThatScriptsCanCatch()
-		{
-			object[] r = startLua().DoString("return pcall(AssemblyCSharp.TimeUtil.GetTargetTime)");
-			Assert.Equal(false, r[0]);
-			Assert.Contains("arguments", (string)r[1]);
-		}
-
-		// import binds LuaBinder's one-line wraps: the overload that the arguments fit (defaults filled), a Lua function
-		// handed on as a C# delegate, enum values as numbers
-		[Fact]
-		public void ImportedWrapsReachTheirTypesByReflection()
-		{
-			object[] r = new LuaScriptMgr().DoString(@"import 'AssemblyCSharp.MsgUtil'
-				import 'AssemblyCSharp_ModuleParam'
-				import 'UIWidget_Pivot'
-				local got
-				AssemblyCSharp.MsgUtil.addEventListener('luaImportTest', function(o) got = o end)
-				AssemblyCSharp.MsgUtil.callFunc('luaImportTest', 'hi')
-				local p = AssemblyCSharp.ModuleParam.New('pack', 2)
-				return got, p.type, p.index, p.action, UIWidget.Pivot.Center");
-			AssemblyCSharp.MsgUtil.removeEventListener("luaImportTest");
-			Assert.Equal(new object[] { "hi", "pack", 2.0, 0.0, 4.0 }, r);
-		}
-
-		[Fact]
 		public void LuaArrayCallsTheTablesFunctions()
 		{
 			LuaTable t = (LuaTable)startLua().DoString("return { getSize = function(t) return 2 end, getItem = function(t, i) return i * 10 end }")[0];

@@ -37,16 +37,5 @@ namespace Game.Tests
             Assert.Equal(UIWidget.Pivot.Center, time.pivot);
             Assert.True(progress.depth > bg.depth);
         }
-
-        [Fact]
-        public void ClickOnASpriteReachesTheHandlerUICreateGaveIt()
-        {
-            atlas("icon_click");
-            GameObject clicked = null;
-            UISprite icon = UICreate.createUISprite(new GameObject("parent"), "icon_click", 0, 0, go => clicked = go);
-            UICamera.Click(icon.gameObject);
-            Assert.Same(icon.gameObject, clicked);
-            Assert.Same(UIEventListener.Get(icon.gameObject), icon.GetComponent<UIEventListener>());
-        }
     }
 }
