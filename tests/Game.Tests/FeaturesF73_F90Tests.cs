@@ -122,7 +122,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F77FactionSiegeStoreFromTheSiegeWindowsInnerCityShowsTheGold()
+        public void F77FactionSiegeStoreFromTheSiegeWindowsInnerCityShowsTheGoldAndBuysAGood()
         {
             siege();
             sent("frame 10101603 ");
@@ -132,6 +132,12 @@ namespace Game.Tests
             Assert.True(named("factionsiegestore", "goldText").GetComponent<UILabel>().text == "500");
             UILabel price = named("factionsiegestore", "itemCurrPrice").GetComponent<UILabel>();
             Assert.True(GameFixture.until(() => price.text.EndsWith(" 5")), "the goods' price: " + price.text);   // its cur_money
+            click("factionsiegestore", "itemImage");             // the good's cell: its buy window (type 49)
+            click("ShopBuyWindow", "mybutton");
+            click("myAlert", "okBtn");
+            Assert.True(game.framed("10101607"));                  // sFactionSiegeBuy: its body the shop type, item, amount, pay type
+            UILabel left = named("factionsiegestore", "xianGou").GetComponent<UILabel>();
+            Assert.True(GameFixture.until(() => left.text == "1102799"), "left to buy: " + left.text);   // 10 less the answer's buyed_amount 1
         }
 
         [Fact]

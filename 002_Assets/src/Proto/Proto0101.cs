@@ -229,7 +229,7 @@ namespace Proto
 	public class Proto50101607 : ICmd
 	{
 		[ProtoMember(1)] public int type;
-		[ProtoMember(2)] public int updated_item;
+		[ProtoMember(2)] public ProtoShopItem updated_item;
 		public int getTypeId() { return 50101607; }
 	}
 

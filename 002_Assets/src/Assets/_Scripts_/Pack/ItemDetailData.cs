@@ -36,6 +36,11 @@ namespace AssemblyCSharp
 					}
 				}
 				
+				if (type == PackConfig.cellClickType.FACTION_SIEGE_BUY) {	// the siege store's goods: its buy window (the Lua tips of type 49 are not in the source)
+					ShopBuyWindow.getInstance ().setIsShopBuy (false);
+					ShopBuyWindow.getInstance ().showWindow (vo);
+					return;
+				}
 				luaItemDetail w = new luaItemDetail (vo, (int)type);
 				AppFacade.getInstance ().SendNotification ("ShowLuaTips", w);
 			}
