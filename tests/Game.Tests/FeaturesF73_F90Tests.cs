@@ -213,10 +213,13 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F81MagicTowerOpensOnItsFirstLevel()
+        public void F81MagicTowerOpensOnItsFirstLevelAndItsStartTheTeamWindow()
         {
             play("btnZhenMo");
             shows("MagicTower", "110488");
+            click("MagicTower", "mybutton");                 // start (110487): the team window of the tower (fuben 28100)
+            Assert.True(game.framed("10100401"));            // the team of its first grade, 2810001
+            shows("fuBenTeam", "Tower28100");                // its name, set after the grade's award cells
         }
 
         [Fact]
