@@ -231,6 +231,7 @@ namespace Game.Tests
             shows("ride", "50/200");               // exp of RideInfo
             click("ride", "artifact");
             shows("artifact", "800");              // next hp of shenbingInfo (asked at the start)
+            shows("artifact", "310182");           // grade 2: the auto add button, shown once its items (artifact config) are in
             click("artifact", "GodSoulWindow");
             shows("GodSoulWindow", "120");         // exp of ShenhunInfo (asked at the start)
         }
