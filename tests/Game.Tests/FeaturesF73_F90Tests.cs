@@ -254,6 +254,11 @@ namespace Game.Tests
             }
             menu("ExpFayin");                       // the fayin window's model: a new one of the same bundle
             sent("call C2UFayin.0");
+            click("FayinInlayWindow", "FayinExchangeWindow");     // its tabs show the answer: pieces in the exchange,
+            Assert.True(GameFixture.until(() => labels("FayinExchangeWindow").Contains("12")), "pieces: " + string.Join(" | ", labels("FayinExchangeWindow")));
+            click("FayinExchangeWindow", "FayinDecomposeWindow");   // exp in the decompose (the inlay shows it against an inlaid fayin's cost)
+            Assert.True(GameFixture.until(() => labels("FayinDecomposeWindow").Contains("300")), "exp: " + string.Join(" | ", labels("FayinDecomposeWindow")));
+            click("FayinDecomposeWindow", "FayinInlayWindow");
             click("FayinInlayWindow", "BtnAllLook");
             sent("call C2UFixedActivity.11");
             shows("FayinTreasureWindow", "[e61e1e]10");   // ten draws' items of FayinCJInfo
