@@ -122,7 +122,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F77FactionSiegeStoreFromTheSiegeWindowsInnerCityShowsTheGold()
+        public void F77FactionSiegeStoreFromTheSiegeWindowsInnerCityShowsTheGoldAndBuysAGood()
         {
             siege();
             sent("frame 10101603 ");
@@ -132,6 +132,12 @@ namespace Game.Tests
             Assert.True(named("factionsiegestore", "goldText").GetComponent<UILabel>().text == "500");
             UILabel price = named("factionsiegestore", "itemCurrPrice").GetComponent<UILabel>();
             Assert.True(GameFixture.until(() => price.text.EndsWith(" 5")), "the goods' price: " + price.text);   // its cur_money
+            click("factionsiegestore", "itemImage");             // the good's cell: its buy window (type 49)
+            click("ShopBuyWindow", "mybutton");
+            click("myAlert", "okBtn");
+            Assert.True(game.framed("10101607"));                  // sFactionSiegeBuy: its body the shop type, item, amount, pay type
+            UILabel left = named("factionsiegestore", "xianGou").GetComponent<UILabel>();
+            Assert.True(GameFixture.until(() => left.text == "1102799"), "left to buy: " + left.text);   // 10 less the answer's buyed_amount 1
         }
 
         [Fact]
@@ -234,10 +240,13 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F81MagicTowerOpensOnItsFirstLevel()
+        public void F81MagicTowerOpensOnItsFirstLevelAndItsStartTheTeamWindow()
         {
             play("btnZhenMo");
             shows("MagicTower", "110488");
+            click("MagicTower", "mybutton");                 // start (110487): the team window of the tower (fuben 28100)
+            Assert.True(game.framed("10100401"));            // the team of its first grade, 2810001
+            shows("fuBenTeam", "Tower28100");                // its name, set after the grade's award cells
         }
 
         [Fact]
@@ -249,6 +258,7 @@ namespace Game.Tests
             shows("ride", "50/200");               // exp of RideInfo
             click("ride", "artifact");
             shows("artifact", "800");              // next hp of shenbingInfo (asked at the start)
+            shows("artifact", "310182");           // grade 2: the auto add button, shown once its items (artifact config) are in
             click("artifact", "GodSoulWindow");
             shows("GodSoulWindow", "120");         // exp of ShenhunInfo (asked at the start)
         }
@@ -271,6 +281,11 @@ namespace Game.Tests
             }
             menu("ExpFayin");                       // the fayin window's model: a new one of the same bundle
             sent("call C2UFayin.0");
+            click("FayinInlayWindow", "FayinExchangeWindow");     // its tabs show the answer: pieces in the exchange,
+            Assert.True(GameFixture.until(() => labels("FayinExchangeWindow").Contains("12")), "pieces: " + string.Join(" | ", labels("FayinExchangeWindow")));
+            click("FayinExchangeWindow", "FayinDecomposeWindow");   // exp in the decompose (the inlay shows it against an inlaid fayin's cost)
+            Assert.True(GameFixture.until(() => labels("FayinDecomposeWindow").Contains("300")), "exp: " + string.Join(" | ", labels("FayinDecomposeWindow")));
+            click("FayinDecomposeWindow", "FayinInlayWindow");
             click("FayinInlayWindow", "BtnAllLook");
             sent("call C2UFixedActivity.11");
             shows("FayinTreasureWindow", "[e61e1e]10");   // ten draws' items of FayinCJInfo
