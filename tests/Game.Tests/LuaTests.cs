@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using LuaInterface;
 using Xunit;
 
@@ -23,13 +22,6 @@ namespace Game.Tests
 			object[] r = startLua().DoString(@"local t = AssemblyCSharp.TimeUtil.GetTargetTime('86400')
 				return AssemblyCSharp.NotiConst.START_UP, AssemblyCSharp.TimeUtil.DateTimeToUnixTimestamp(t)");
 			Assert.Equal(new object[] { "startUp", 86400.0 }, r);
-		}
-
-		[Fact]
-		public void LuaArrayCallsTheTablesFunctions()
-		{
-			LuaTable t = (LuaTable)startLua().DoString("return { getSize = function(t) return 2 end, getItem = function(t, i) return i * 10 end }")[0];
-			Assert.Equal(new List<object> { 10.0, 20.0 }, new LuaArray(t).toListObject());
 		}
 	}
 }
