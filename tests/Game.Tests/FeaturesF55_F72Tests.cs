@@ -34,11 +34,6 @@ namespace Game.Tests
             return GameFixture.until(() => { lock (game.log) return game.log.Any(l => l != null && l.StartsWith(line)); });
         }
 
-        static GameObject tab(string root, string name)
-        {
-            return Player.Program.find(root)?.GetComponentsInChildren<Transform>(true).FirstOrDefault(t => t.name == name)?.gameObject;
-        }
-
         // taps the object of that name under root, as the Player's click does (names repeat, so no path)
         static void click(string root, string name)
         {
@@ -175,12 +170,28 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F68ChangeLifeShowsTheTabsOfThePlayersStep()
+        public void F68ChangeLifeShowsTheCareersAndTheTaskOfThePlayersStep()
         {
+            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null));   // the login gift window, which closes the others, is up
+            GameFixture.frames(5);
             icon("ChangeLifeWindow");
-            // the change state came at the start (C2UChangeOcc.0, step 2): the career and skill tabs show
-            Assert.True(GameFixture.until(() => tab("ChangeLifeWindow", "btnChangeSkil")?.activeSelf == true));
-            Assert.False(tab("ChangeLifeWindow", "btnChangeStarPalace").activeSelf);
+            // the change state came at the start (C2UChangeOcc.0, step 2, schedule 0): the career and skill tabs show; the first
+            // career (changeocc config) is done, the second chosen, with its first task (10001) and the button to go and do it
+            const string cells = "ChangeLifeWindow/content/ChangeOneoccPanel/dragList/content/myDragScrollList/UIGrid/";
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels ChangeLifeWindow").Contains(": 261040261028: 10001")));
+            string shown = GameFixture.printed("labels ChangeLifeWindow");
+            Assert.Contains("btnChangeSkil/textlabel: 261117", shown);
+            Assert.DoesNotContain("btnChangeStarPalace", shown);
+            Assert.Contains(cells + "cell000/nameLabel: 一转", shown);
+            Assert.Contains(cells + "cell000/finishlabel/finishLabel", shown);
+            Assert.Contains(cells + "cell001/nameLabel: 二转", shown);
+            Assert.DoesNotContain(cells + "cell001/finishlabel", shown);
+            Assert.Contains("ChangeOneoccPanel/godotask/label: 261042", shown);
+            // the done career chosen: "became" (261037) shows instead of the task
+            game.run("click " + cells + "cell000");
+            shown = GameFixture.printed("labels ChangeLifeWindow");
+            Assert.Contains(": 261037", shown);
+            Assert.DoesNotContain("10001", shown);
             close("ChangeLifeWindow");
         }
 
@@ -203,12 +214,25 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F71TalentsFromTheSkillWindowsTabRow()
+        public void F71TalentsFromTheSkillWindowsTabRowAndTheirReset()
         {
+            Assert.True(GameFixture.until(() => LoginGiftDataCenter.giftList != null));   // the login gift window, which closes the others, is up
+            GameFixture.frames(5);
             game.run("click mainPanel/btnMenu", "click ExpSkill");
             System.Threading.Thread.Sleep(600);   // a tab row takes no click within half a second of the last one
             click("skillActive", "skillInnate");
-            Assert.True(GameFixture.until(() => SkillInnateWindow.instance != null && SkillInnateWindow.instance.GetComponentsInChildren<UILabel>(true).Any(l => l.text == "[3c646e]3")));
+            // the talents of the start (C2UInborn.0): 3 points free, one in the attack part (talent 11011 at level 1 of 5)
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels skillInnate").Contains("skillInnate/content/gameObject#5/gameObject: [3c646e]3")));
+            Assert.Contains("Atk/board6/gameObject: 284005（1）", GameFixture.printed("labels skillInnate"));
+            // the reset icon: the bag has the reset item, so it asks (284026); its OK sends the reset, whose answer frees the point
+            game.run("click skillInnate/content/iconb_jinengtf");
+            Assert.Contains("myAlert/content/board2/desLabel: [3c646e]284026", GameFixture.printed("labels myAlert"));
+            game.run("click myAlert/content/okBtn");
+            Assert.True(sent("call C2UInborn.2"));
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels skillInnate").Contains("skillInnate/content/gameObject#5/gameObject: 4")));
+            string shown = GameFixture.printed("labels skillInnate");
+            Assert.Contains("Atk/board6/gameObject: 284005（0）", shown);
+            Assert.Contains("11011/UIAtlasImage#0/UIAtlasImage/gameObject: 0/5", shown);
         }
 
         [Fact]
