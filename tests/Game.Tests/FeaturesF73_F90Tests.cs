@@ -141,7 +141,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F78FactionWarehouseFromTheHallShowsItsItemsAndRecordAndAnArrangementDestroysOne()
+        public void F78FactionWarehouseFromTheHallShowsItsItemsAndRecordAndTakesOneOut()
         {
             // the faction window opens on its hall tab (the player a deputy of Dawn), its warehouse button
             menu("ExpGuild");
@@ -153,16 +153,18 @@ namespace Game.Tests
                 .Contains("dragList#0/content/myDragScrollList/UIGrid/cell000/gameObject/conutText: 1")));   // its first cell, the panel's own token
             string weapon = "FactionBagPanel/content/dragList#0/content/myDragScrollList/UIGrid/cell001";
             Assert.True(GameFixture.until(() => Player.Program.find(weapon)?.GetComponents<FactionBagCell>()[0].Mitem?.id == "1012050411001"));
-            // the arrangement: the weapon chosen, destroyed (C2UFaction.deleteEquip); the warehouse and record asked again
-            click("FactionBagPanel", "ArrangementBtn");
+            // the weapon's tips (the C# tips: its cost in points), their take out (C2UFaction.tradeEquip)
             pause();
             game.run("click " + weapon);
-            click("FactionBagPanel", "destroybtn");
-            click("myAlert", "okBtn");
-            sent("call C2UFaction.25");
-            shows("FactionBagPanel", "Hero108172");                              // its destruction recorded
+            shows("itemDetail", "1000");
+            click("itemDetail", "ExchangeBtn");
+            sent("call C2UFaction.24");
+            // the answer's points pushed, the warehouse and record asked again: the weapon gone, its take out recorded
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels FactionBagPanel").Contains("Hero108171")));
             GameFixture.frames(60);
-            Assert.Contains(labels("FactionBagPanel"), t => t.Contains("Hero108172"));
+            string shown = GameFixture.printed("labels FactionBagPanel");
+            Assert.Contains("FactionBagPanel/content/gameObject/gameObject: 2000", shown);
+            Assert.Contains("Hero108171", shown);
             Assert.Null(Player.Program.find(weapon).GetComponents<FactionBagCell>()[0].Mitem);   // its cell empty
             PopupUtil.closeAllWin();
         }

@@ -41,6 +41,10 @@ namespace AssemblyCSharp
 					ShopBuyWindow.getInstance ().showWindow (vo);
 					return;
 				}
+				if (type == PackConfig.cellClickType.FACTION_WAREHOUSE || type == PackConfig.cellClickType.PACK_IN_FACTION_WAREHOUSE) {	// the faction warehouse and its put in: the C# tips (take out, put in), the Lua tips not being in the source
+					ItemDetailWindow.getInstance ().setData (type, vo);
+					return;
+				}
 				luaItemDetail w = new luaItemDetail (vo, (int)type);
 				AppFacade.getInstance ().SendNotification ("ShowLuaTips", w);
 			}
