@@ -46,12 +46,7 @@ namespace Game.Tests
         }
 
         // whether the Player's labels of a window (its active labels, as a user reads them) show this line
-        static bool reads(string window, string line)
-        {
-            bool ok = GameFixture.until(() => GameFixture.printed("labels " + window).Contains(line + "\n"));
-            if (!ok) System.Console.WriteLine("READS " + line + ": " + GameFixture.printed("labels " + window));
-            return ok;
-        }
+        static bool reads(string window, string line) => GameFixture.until(() => GameFixture.printed("labels " + window).Contains(line + "\n"));
 
         static bool shows(string path, string text)
         {
