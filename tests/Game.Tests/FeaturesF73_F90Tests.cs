@@ -258,6 +258,9 @@ namespace Game.Tests
             click("playerInfo", "ride");
             sent("call C2URide.0");
             shows("ride", "50/200");               // exp of RideInfo
+            click("ride", "BtnBreed");              // a feed: its pushed Ride gives exp 80
+            sent("call C2URide.1");
+            shows("ride", "80/200");
             click("ride", "artifact");
             shows("artifact", "800");              // next hp of shenbingInfo (asked at the start)
             shows("artifact", "310182");           // grade 2: the auto add button, shown once its items (artifact config) are in

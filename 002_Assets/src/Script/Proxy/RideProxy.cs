@@ -20,6 +20,11 @@ public class RideProxy : Proxy
         C2URide = ObjectMgr.getRegisterBy("C2URide") as RPCC2URide;
         C2URide.changeState_response = new RPCC2URide.changeState_responseHandler(rChangeState);
         C2URide.getRideInfo_response = rGetRideInfo;
+        C2URide.breedRide_response = rBreedRide;
+        C2URide.autoBreedRide_response = rAutoBreedRide;
+        C2URide.useRideStone_response = rUseRideStone;
+        C2URide.changeShow_response = rChangeShow;
+        C2URide.activateRideHuanHua_response = rActiveFashion;
 
         U2CRide = ObjectMgr.getRegisterBy("U2CRide") as RPCU2CRide;
         U2CRide.openRide = rOpenRide;
@@ -232,18 +237,22 @@ public class RideProxy : Proxy
 
     public void sBreedRide()
     {
+        C2URide.breedRide_async(new Double(){val = double.Parse(RideManager.GetInstance().levelUpItem)}, 10);
     }
 
     public void sAutoBreedRide()
     {
+        C2URide.autoBreedRide_async(new Double(){val = double.Parse(RideManager.GetInstance().levelUpItem)}, 10);
     }
 
     public void sUseRideStone(RideStone stone)
     {
+        C2URide.useRideStone_async(new Double(){val = stone.itemId}, 10);
     }
 
     public void sChangeShow(RideShow msg)
     {
+        C2URide.changeShow_async(new Int(){val = (int)msg.showGrade}, 10);
     }
 
     public void sChangeState(RideState state)
@@ -267,5 +276,6 @@ public class RideProxy : Proxy
     {
         Int msg = new Int();
         msg.val = rid;
+        C2URide.activateRideHuanHua_async(msg, 10);
     }
 }
