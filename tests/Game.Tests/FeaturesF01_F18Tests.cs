@@ -265,6 +265,11 @@ namespace Game.Tests
             Assert.True(logged("call C2UEquip.5"));
             Assert.True(GameFixture.until(() => GameFixture.printed("labels equipwash/content/LeftPanel").Contains(line + "8[-]  [007819](1-10)")));
             Assert.Contains("equipwash/content/RightPanel/gameObject#0:  [007819]20", GameFixture.printed("labels equipwash/content/RightPanel"));
+            // the other worn parts have their lines: the armour's cell counts its one line, the necklace's shows hp 30 of 10-50
+            string cells = "equipwash/content/dragList/content/myDragScrollList/UIGrid/";
+            Assert.Contains(cells + "6/gameObject#1: [3c646e]1310320", GameFixture.printed("labels " + cells + "6"));
+            click(cells + "3");
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels equipwash/content/LeftPanel").Contains(line + "30[-]  [007819](10-50)")));
         }
 
         [Fact]

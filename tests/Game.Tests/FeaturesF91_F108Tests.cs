@@ -158,6 +158,13 @@ namespace Game.Tests
             Assert.True(reads("ArenaWindow", "ArenaWindow/objLeft/gameObject#2: [828282]1200[-]"));
             tap(pathOf("ArenaWindow", "btnFirst"));
             Assert.True(GameFixture.until(() => Player.Program.find("ArenaGetAwardWindow") != null));
+            // opened again with all its challenges used (the panel's second answer), it shows the rank, score and list
+            closeWindows();
+            entry("ArenaWindow");
+            Assert.True(reads("ArenaWindow", "ArenaWindow/objLeft/gameObject#0: [828282]5[-]"));
+            string window = GameFixture.printed("labels ArenaWindow");
+            Assert.Contains("ArenaWindow/objLeft/gameObject#2: [828282]1200[-]", window);
+            Assert.Contains("ArenaWindow/objLeft/rankView/gameObject/x/gameObject#1: 张三", window);
         }
 
         [Fact]

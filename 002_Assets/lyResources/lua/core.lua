@@ -38,7 +38,8 @@ function initMainPanel()
 	local topRight = MainPanel.topRight.transform.localPosition
 	child(mainUI, "topRightPanel", topRight.x, topRight.y)
 	mainPanel = MainPanel.New()
-	child(DataUtils.getMainPanelGo, "TopRightPanel", topRight.x - 300, topRight.y - 50)
+	-- the top-right bar; its gameObject holds the limited activity's icon (LimitActiviteHintUI)
+	child(child(DataUtils.getMainPanelGo, "TopRightPanel", topRight.x - 300, topRight.y - 50), "gameObject")
 	local bottomRight = MainPanel.bottomRight.transform.localPosition
 	local menu = UICreate.createButton(DataUtils.getMainPanelGo, "", bottomRight.x - 50, bottomRight.y + 250, 80, 80, 24)
 	menu.gameObject.name = "btnMenu"
