@@ -36,17 +36,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TeamCooldownTimerCountsFramesAndStopsWhenRemoved()
+        public void TeamCooldownTimerCountsSecondsAndStopsWhenRemoved()
         {
             startLoginScene();
             login();
             TeamManager team = TeamManager.GetInstance();
-            team.TodoCd();                                  // add(1, 20, doCd): once a frame, 20 times
-            frames(5);
-            Assert.Equal(15, team.cdcount);
+            team.TodoCd();                                  // add(1, 20, doCd): once a second, 20 times
+            frames(150);                                    // 5 s
+            Assert.InRange(team.cdcount, 14, 16);
+            int left = team.cdcount;
             FrameTimerManager.getTimer("default").remove(team.doCd);
-            frames(5);
-            Assert.Equal(15, team.cdcount);
+            frames(60);
+            Assert.Equal(left, team.cdcount);
         }
 
         [Fact]

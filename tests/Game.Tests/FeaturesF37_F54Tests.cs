@@ -268,6 +268,9 @@ namespace Game.Tests
             icon("shuShan");
             Assert.True(sent("frame 10401102 "));
             Assert.True(GameFixture.until(() => find("shuShan")?.GetComponentsInChildren<ShuShanBossItem>(true).Length == 1));
+            // its countdown (born in 125 s) counts seconds: 3 s of frames later it shows about 3 s less (2分5秒 less 3)
+            GameFixture.frames(90);
+            Assert.Matches("2分[1-3]秒", labels("shuShan"));
         }
 
         [Fact]

@@ -98,7 +98,7 @@ public class FrameTimerManagerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		string arg0 = LuaScriptMgr.GetLuaString(L, 1);
-		FrameTimer o = FrameTimerManager.getTimer(arg0);
+		TimerFrame o = FrameTimerManager.getTimer(arg0);
 		LuaScriptMgr.PushObject(L, o);
 		return 1;
 	}
