@@ -300,6 +300,9 @@ namespace Game.Tests
             icon("LevelAward");
             Assert.True(sent("frame 11401451 "));
             Assert.True(GameFixture.until(() => find("LevelAward")?.GetComponentsInChildren<LevelAwardItem>(true).Length == 2));
+            GameFixture.frames(10);   // the rows drawn: level 20, a level-1 player's, has its button disabled, and pressing it sends nothing
+            Assert.Equal("? click LevelAward/content/dragList/content/myDragScrollList/UIGrid/cell001/GetBtn", GameFixture.printed("click LevelAward/content/dragList/content/myDragScrollList/UIGrid/cell001/GetBtn").Trim());
+            Assert.False(sent("frame 11401452 0814"));
         }
     }
 }

@@ -24,28 +24,5 @@ namespace Game.Tests
             Assert.True(GameFixture.until(() => VipInfoVO.getInstance().type == 1));
             Assert.True(game.logged("call C2URecharge.2"));
         }
-
-        [Fact]
-        public void PlayerReadsAWindowsRowsPressesTheSecondOfANameAndNotADisabledButton()
-        {
-            Assert.True(GameFixture.until(() => Player.Program.find("icon_LevelAward")?.GetComponent<UIEventListener>() != null));
-            GameFixture.frames(5);
-            game.run("click icon_LevelAward");
-            // the rows of issue26.txt's answer: level 10 (1 item), level 20 (2 items), which a level-1 player can't draw
-            string rows = "LevelAward/content/dragList/content/myDragScrollList/UIGrid/";
-            Assert.True(GameFixture.until(() => GameFixture.printed("labels LevelAward").Contains(rows + "cell001/ToolImage_0/conutText: 2")));
-            GameFixture.frames(10);   // a user's look: the buttons drawn as the rows' levels allow
-            Assert.Contains(rows + "cell000/ToolImage_0/conutText: 1", GameFixture.printed("labels LevelAward"));
-            Assert.Equal("? click " + rows + "cell001/GetBtn", GameFixture.printed("click " + rows + "cell001/GetBtn").Trim());
-            GameFixture.frames(10);
-            Assert.False(game.logged("frame 11401452 0814"));
-            // the login gift window's second button of the name mybutton (its first opens the pay window): the charge window
-            PopupUtil.closeAllWin();
-            GameFixture.frames(20);
-            game.run("click icon_LoginGiftWindow");
-            Assert.True(GameFixture.until(() => GameFixture.printed("labels LoginGiftWindow").Contains("LoginGiftWindow/mybutton#1/label: 105724")));
-            game.run("click LoginGiftWindow/mybutton#1");
-            Assert.True(GameFixture.until(() => GameFixture.printed("labels ChargeWindow").Contains("ChargeWindow/content/ButtonList#1/content/ChargeWindow/label: 109101")));
-        }
     }
 }

@@ -11,19 +11,11 @@ namespace AssemblyCSharp
 		protected BoxCollider bgCollider;
 		protected UIDragPanelContents dragPanelCon;
 		protected UISprite cellBg;
-		// 格子的底图, 用到时建 (VendettaRecordItem 藏起它)
-		protected UISprite abw
-		{
-			get
-			{
-				if (cellBg == null)
-					cellBg = UICreate.createUISprite (gameObject, "cellbg1");
-				return cellBg;
-			}
-		}
+		protected UISprite abw; //底图
 
 		protected override void createChildren ()
 		{
+			abw = UICreate.createUISprite (gameObject, "cellbg1");
 			bgCollider = gameObject.AddComponent<BoxCollider> ();
 			bgCollider.center = bgColliderCenter;
 			bgCollider.size = new Vector3 (w, h, 0);

@@ -24,7 +24,12 @@ public class MoneyConfig
     public const string ID_SOUL_EXP_3 = "4200040010001"; // 皇家经验卡
     
     //判断钱是否够
-    public static bool isEnoughMoney(double cost, int type = GOLD)
+    public static bool isEnoughMoney(double cost)
+    {
+        return isEnoughMoney(cost, GOLD);
+    }
+
+    public static bool isEnoughMoney(double cost, int type)
     {
         bool result = false; ;
         if (type == COPPER)

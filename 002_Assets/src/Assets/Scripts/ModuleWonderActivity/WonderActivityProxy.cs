@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 using AssemblyCSharp;
 using Proto;
 
@@ -27,7 +28,7 @@ public class WonderActivityProxy : PureMVC.Patterns.Proxy {
 			WonderActivityUtil.themeVO = WAThemeVO.ConvertPActTypeItem(response.act_detail);
 			WonderActivityUtil.startTick = response.act_detail.start_tick;
 			WonderActivityUtil.stopTick = response.act_detail.stop_tick;
-			WonderActivityUtil.titleList = new System.Collections.Generic.List<object> { response.act_detail.content };
+			WonderActivityUtil.titleList = new List<object> { response.act_detail.content };
 			AppFacade.getInstance().SendNotification("L_RefleshWonderActivityPanel");
 
 		}

@@ -36,12 +36,12 @@ namespace AssemblyCSharp
 					}
 				}
 				
-				if (type == PackConfig.cellClickType.FACTION_SIEGE_BUY) {	// the siege store's goods: its buy window (the Lua tips of type 49 are not in the source)
+				if (type == PackConfig.cellClickType.FACTION_SIEGE_BUY) {	//攻城商店的物品: 打开购买窗口
 					ShopBuyWindow.getInstance ().setIsShopBuy (false);
 					ShopBuyWindow.getInstance ().showWindow (vo);
 					return;
 				}
-				if (type == PackConfig.cellClickType.FACTION_WAREHOUSE || type == PackConfig.cellClickType.PACK_IN_FACTION_WAREHOUSE) {	// the faction warehouse and its put in: the C# tips (take out, put in), the Lua tips not being in the source
+				if (type == PackConfig.cellClickType.FACTION_WAREHOUSE || type == PackConfig.cellClickType.PACK_IN_FACTION_WAREHOUSE) {	//帮派仓库的取出和放入: C# 的 tips
 					ItemDetailWindow.getInstance ().setData (type, vo);
 					return;
 				}

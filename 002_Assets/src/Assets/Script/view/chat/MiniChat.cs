@@ -21,8 +21,6 @@ public class MiniChat : MonoBehaviour
 	public void checkNewPrivateMsg()
 	{
 		if (chatMsgData.newMessageGuys.Count == 0) return;
-		MiniChatView view = GetComponent<MiniChatView>();
-		if (view != null)
-			view.showFchatIcon();
+		GetComponent<MiniChatView>().showFchatIcon();
 	}
 }

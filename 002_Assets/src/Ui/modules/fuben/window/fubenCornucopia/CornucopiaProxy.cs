@@ -31,8 +31,8 @@ public class CornucopiaProxy : Proxy
 	{
 		if ((bc as ByteCode).getErrorCode() != 0) return;
 		Proto50102304 data = MsgUtil.unSerialize((bc as ByteCode).getBody(), typeof(Proto50102304)) as Proto50102304;
-		data.naijiu.CopyTo(0, CornucopiaUtil.naijiuDic, 0, Math.Min(3, data.naijiu.Count));
-		data.money.CopyTo(0, CornucopiaUtil.moneyDic, 0, Math.Min(3, data.money.Count));
+		data.naijiu.CopyTo(CornucopiaUtil.naijiuDic);
+		data.money.CopyTo(CornucopiaUtil.moneyDic);
 		AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("fubenCornucopia"));
 	}
 

@@ -283,7 +283,7 @@ public class ButtonList : MonoBehaviour {
         dictionary.Add(LanUtil.getValue("288077"), "SpaninvadeWindow");
         dictionary.Add(LanUtil.getValue("288076"), "SpanObtanLSTreasureWindow");
         dicList.Add(dictionary);
-        // 31-33, 35, 36: rows no window names (LuaButtonList.ListType: FAQI = 34, GAMECOPYFACTION = 37)
+        //31-33, 35, 36: 空; 34: 宠物; 37: 公会副本
         for (int i = 31; i < 34; i++)
             dicList.Add(new Dictionary<string, string>());
         dictionary = new Dictionary<string, string>();
@@ -293,7 +293,7 @@ public class ButtonList : MonoBehaviour {
         dicList.Add(new Dictionary<string, string>());
         dicList.Add(new Dictionary<string, string>());
         dictionary = new Dictionary<string, string>();
-        dictionary.Add(LanUtil.getValue("联盟"), "GameCopyFactionWindow");
+        dictionary.Add(LanUtil.getValue(108164), "GameCopyFactionWindow");
         dicList.Add(dictionary);
         InitFunction();
         InitRedPoint();

@@ -47,7 +47,7 @@ public class ChangeLifeProxy : Proxy
 
             checkred(Data);
             ChangeoccManager.GetInstance().ChangeOccInfo = Data;
-            PlayerData.getInstance().data.currentCharge = Data.num; // the promotions done (FunctionManager: washing at 3)
+            PlayerData.getInstance().data.currentCharge = Data.num; //已转职次数 (洗练 3 次开放)
             if (Data.next>=4)
             {            
             GetTotaldata(Data);
