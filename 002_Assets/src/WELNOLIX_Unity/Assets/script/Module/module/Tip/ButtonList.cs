@@ -293,7 +293,7 @@ public class ButtonList : MonoBehaviour {
         dicList.Add(new Dictionary<string, string>());
         dicList.Add(new Dictionary<string, string>());
         dictionary = new Dictionary<string, string>();
-        dictionary.Add(LanUtil.getValue(108164), "GameCopyFactionWindow");
+        dictionary.Add("", "GameCopyFactionWindow");
         dicList.Add(dictionary);
         InitFunction();
         InitRedPoint();
