@@ -263,6 +263,12 @@ namespace Game.Tests
             shows("artifact", "310182");           // grade 2: the auto add button, shown once its items (artifact config) are in
             click("artifact", "GodSoulWindow");
             shows("GodSoulWindow", "120");         // exp of ShenhunInfo (asked at the start)
+            // back on the artifact, its crit tab's add with none of its items in the bag: the charge window opens with its box,
+            // which lists the box row's items (recharge config)
+            click("GodSoulWindow", "artifact");
+            click("artifact", "BtnCrit", "mybutton");
+            string box = "BoxDetailsWindow/content/board2/dragList/content/myDragScrollList/UIGrid/gameObject#";
+            Assert.True(GameFixture.until(() => GameFixture.printed("labels BoxDetailsWindow").Contains(box + "0/conutText: 1\n" + box + "1/conutText: 2\n")));
         }
 
         [Fact]

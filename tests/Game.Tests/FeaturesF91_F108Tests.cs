@@ -285,12 +285,36 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SpanMapShowsTheWorldServers()
+        public void SpanMapShowsTheWorldServersItsGoStealAndSubmitWalkThePlayer()
         {
             entry("SpanMapWindow");
             called("C2UWorldServer.0");
             called("C2UWorldServer.1");
             Assert.True(shows("SpanMapWindow", "s1"));
+            // a button that walks the player to a place: he walks towards it; a tap on the map where he stands stops him short of it
+            // (there he would hook, on the wolf of the shared game)
+            void walks(string button, Vector2 to)
+            {
+                float far = Vector2.Distance(GlobalVar.player.currentPoint, to);
+                tap(button);
+                Assert.True(GameFixture.until(() => Vector2.Distance(GlobalVar.player.currentPoint, to) < far - 20));
+                game.run("click mapClick 480 320");
+            }
+            // the server's tip, its go: the span scene asked (CUHuman.enterScene), the walk to the collecting place (DcollectPos)
+            tap("SpanMapWindow/DragPanel/1/sjf_icon1");
+            walks("ItemDetail/Background/btnSubmit", new Vector2(600, 300));
+            called("CUHuman.21");
+            // the invade tab: its steal walks there too, its submit (a robbed item at hand) to the NPC (NPCPos), who asks for it
+            entry("SpanMapWindow");
+            tap("SpanMapWindow/content/ButtonList#1/content/SpaninvadeWindow");
+            walks("SpaninvadeWindow/btnSteal", new Vector2(600, 300));
+            entry("SpanMapWindow");
+            System.Threading.Thread.Sleep(600);   // a tab row takes no click within half a second of the last one
+            tap("SpanMapWindow/content/ButtonList#1/content/SpaninvadeWindow");
+            tap("SpaninvadeWindow/btnSubmit");
+            Assert.True(reads("myAlert", "myAlert/content/board2/desLabel: [3c646e]288045288046[007819]300000001*1[-]310746"));
+            tap("myAlert/content/okBtn");
+            called("C2UWorldServer.2");
         }
 
         [Fact]
