@@ -337,7 +337,9 @@ namespace Game.Tests
             Assert.Contains("SuitWindow/content/RightPanel/gameObject#7/needLabel: 20[-]/5", GameFixture.printed("labels SuitWindow"));
             tap("SuitWindow/content/forgingBtn");
             called("C2UEquip.6");
-            // the answer's armour: of suit 1 (310292), the first piece of 5
+            // the answer's armour, its row selected again (the answer comes before the push that forges it): of suit 1 (310292), the first piece of 5
+            GameFixture.frames(30);
+            tap(rows + "6");
             Assert.True(reads("SuitWindow", rows + "6/nameLabel#0: 3102921061050411001\n3102951/5)"));
         }
 
