@@ -188,6 +188,14 @@ namespace Game.Tests
             // the ByteCode answer 50400918: copy 20100 with 2 entries left
             open("fuBenList", "1023122", "icon_fuBenList");
             Assert.True(game.logged("frame 10400918 "));
+            // its challenge opens the team window on the grade the list chose (3: no lvl2-4 closes one): the copy's name and that grade's award item
+            string list = "fuBenList/dragList/content/myDragScrollList/";
+            Assert.True(GameFixture.until(() => Player.Program.find(list + "UIGrid/cell000").GetComponentsInChildren<UISprite>().Any(s => s.spriteName == "frame_xuanzhong")));   // the first copy selected
+            close("fuBenTeam");   // (left open by the tower's test, it would close at this open)
+            game.run("click " + list + "UIGrid/cell000", "click " + list + "gameObject/mybutton#1");
+            shown("fuBenTeam", "Copy20100");
+            Assert.Equal("2100040001", (Player.Program.find("fuBenTeam/content/gameObject#4").GetComponentInChildren<ToolImage>().Value as ToolVO).name);
+            close("fuBenTeam");
             close("fuBenList");
         }
 
