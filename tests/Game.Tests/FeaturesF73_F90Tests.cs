@@ -261,6 +261,14 @@ namespace Game.Tests
             click("ride", "BtnBreed");              // a feed: its pushed Ride gives exp 80
             sent("call C2URide.1");
             shows("ride", "80/200");
+            click("ride", "BtnChange");             // off: the pushed RideState's show 0 (112030: ride on)
+            sent("call C2URide.5");
+            shows("ride", "112030");
+            click("ride", "BtnRideFashion");        // the fashion 1001 of RideInfo at level 1; its level-up's push gives level 2
+            shows("RideFashionWindow", "ride1001\n[ffe600]1레벨");
+            click("RideFashionWindow", "BtnLevelUp");
+            sent("call C2UNewRide.8");
+            shows("RideFashionWindow", "ride1001\n[ffe600]2레벨");
             click("ride", "artifact");
             shows("artifact", "800");              // next hp of shenbingInfo (asked at the start)
             shows("artifact", "310182");           // grade 2: the auto add button, shown once its items (artifact config) are in

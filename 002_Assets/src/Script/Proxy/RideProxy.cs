@@ -14,6 +14,8 @@ public class RideProxy : Proxy
 
     private RPCC2URide C2URide;
     private RPCU2CRide U2CRide;
+    private RPCC2UNewRide C2UNewRide;
+    private RPCU2CNewRide U2CNewRide;
 
     public RideProxy() : base(NAME)
     {
@@ -27,8 +29,18 @@ public class RideProxy : Proxy
         C2URide.activateRideHuanHua_response = rActiveFashion;
 
         U2CRide = ObjectMgr.getRegisterBy("U2CRide") as RPCU2CRide;
-        U2CRide.openRide = rOpenRide;
-        U2CRide.updateRide = rUpdateRide;
+        C2UNewRide = ObjectMgr.getRegisterBy("C2UNewRide") as RPCC2UNewRide;
+        C2UNewRide.upgradeFashion_response = rUpgradeFashion;
+        C2UNewRide.autoUpgradeFashion_response = rAutoUpgradeFashion;
+
+        U2CNewRide = ObjectMgr.getRegisterBy("U2CNewRide") as RPCU2CNewRide;
+        U2CNewRide.openRide = rOpenRide;
+        U2CNewRide.updateRide = rUpdateRide;
+        U2CNewRide.updateRideStone = rUpdateRideStone;
+        U2CNewRide.updateRideShow = rUpdateRideShow;
+        U2CNewRide.updateRideState = rUpdateRideState;
+        U2CNewRide.updateActiveFashion = rUpdateActiveFashion;
+        U2CNewRide.updateFashion = rUpdateFashion;
     }
 
     private void rOpenRide(Context cont, RideInfo msg)
@@ -264,12 +276,14 @@ public class RideProxy : Proxy
     {
         Int msg = new Int();
         msg.val = rid;
+        C2UNewRide.upgradeFashion_async(msg, 10);
     }
 
     internal void sFashionLevelUpAuto(int rid)
     {
         Int msg = new Int();
         msg.val = rid;
+        C2UNewRide.autoUpgradeFashion_async(msg, 10);
     }
 
     internal void sFashionActive(int rid)

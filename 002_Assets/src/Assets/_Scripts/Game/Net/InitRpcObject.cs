@@ -57,6 +57,8 @@ class InitRpcObject
         
         ObjectMgr.registerObject("C2URide", new RPCC2URide());
         ObjectMgr.registerObject("U2CRide", new RPCU2CRide());
+        ObjectMgr.registerObject("C2UNewRide", new RPCC2UNewRide());
+        ObjectMgr.registerObject("U2CNewRide", new RPCU2CNewRide());
 
         ObjectMgr.registerObject("U2CShenhun", new RPCU2CShenhun());
         ObjectMgr.registerObject("C2UShenhun", new RPCC2UShenhun());
