@@ -29,6 +29,7 @@ public class RideProxy : Proxy
         C2URide.activateRideHuanHua_response = rActiveFashion;
 
         U2CRide = ObjectMgr.getRegisterBy("U2CRide") as RPCU2CRide;
+
         C2UNewRide = ObjectMgr.getRegisterBy("C2UNewRide") as RPCC2UNewRide;
         C2UNewRide.upgradeFashion_response = rUpgradeFashion;
         C2UNewRide.autoUpgradeFashion_response = rAutoUpgradeFashion;
