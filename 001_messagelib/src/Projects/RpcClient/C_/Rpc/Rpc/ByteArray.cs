@@ -138,6 +138,7 @@ namespace rpc
 		public void clear()
 		{
 			_size = 0;
+			_position = 0;
 		}
 		protected void reserved(int bytes)
 		{
