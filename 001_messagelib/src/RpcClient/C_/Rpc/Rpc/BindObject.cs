@@ -10,7 +10,7 @@ namespace rpc
 		{
 			_oper = oper;
 			_rpcObject = rpcObject;
-			_time = new DateTime ().Second + timeout;
+			_time = Environment.TickCount / 1000 + timeout;
 		}
 		public int time {
 			get { return _time; }
