@@ -10,7 +10,7 @@ public class RideHuanHua : ProtoMessage, IDisposable, IObjectInPool
 
 	public RideHuanHua()
 	{
-		m_field_size = 2;
+		m_field_size = 3;
 		init_fields();
 		reset();
 	}
