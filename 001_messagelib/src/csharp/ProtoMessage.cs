@@ -48,7 +48,14 @@ namespace msg
                 UInt64 field_type = field.base_field_type();
                 switch (field_type) {
                 case ProtoField.TYPE_BOOL:
-                    write_int32_value(stream, flag_index, field);
+                    if (field.is_array() && field.object_value is List<bool>) {
+                        List<bool> bool_vec = (List<bool>)field.object_value;
+                        for (int v_index = 0; v_index < bool_vec.Count; ++v_index) {
+                            stream.write_proto_int32(flag_index, bool_vec[v_index] ? 1 : 0);
+                        }
+                    } else {
+                        write_int32_value(stream, flag_index, field);
+                    }
                     break;
                 case ProtoField.TYPE_INT32:
                     write_int32_value(stream, flag_index, field);
