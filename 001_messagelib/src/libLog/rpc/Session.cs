@@ -27,7 +27,7 @@ namespace rpc
 
 		public void handleTimeout()
 		{
-			int s = new DateTime().Second;
+			int s = Environment.TickCount / 1000;
 			foreach (KeyValuePair<int, BindObject> kv in new List<KeyValuePair<int, BindObject>>(_map))
 			{
 				if (kv.Value.time <= s)
