@@ -58,7 +58,7 @@ public class AreaResultRank : MonoBehaviour
 				this.rankSprite.transform.localPosition = Vector3.zero;
 			} else {
 				this.beStrong.gameObject.SetActive (true);
-				this.rankSprite.gameObject.SetActive (false);
+				this.rankSprite.gameObject.SetActive (true);
 				this.rankImage.gameObject.SetActive (true);
 				this.rankSprite.Url = UrlManager.ModuleAtlasPath("area", "paiming_lose");
 				this.rankSprite.transform.localPosition = new Vector3 (7, 0, 0);
