@@ -569,8 +569,8 @@ public class BeastWindow : Window
     /// </summary>
     public void UpdataRight()
     {
+        addATTR = m_beastPlayChoose.beastInfo.combatAttr.attack - m_beastPlayChoose.m_attrBase[0];
         addATTR = addATTR - (addATTR % 1);
-        addATTR -= m_beastPlayChoose.m_attrBase[0];
         if (addATTR > 0)
         {
             attrStr = m_beastPlayChoose.m_attrBase[0] + "+[41ff00]" + addATTR + "[-]";
