@@ -9,6 +9,7 @@ namespace AssemblyCSharp
 		public DragList (GameObject parent, Vector4 _clipRange, int _scrollingDirection, string name = "dragList")
 		{
 			scrollingDirection = _scrollingDirection;
+			listDirection = _scrollingDirection;
 			clipRange = _clipRange;
 
 			if (content == null) {
@@ -156,6 +157,7 @@ namespace AssemblyCSharp
 		private UIScrollBar bar;
 		private GameObject scollBar;
 		public static int scrollingDirection;
+		private int listDirection;
 		public Vector4 clipRange;
 		private GameObject dragList;
 		private GameObject content;
@@ -277,7 +279,7 @@ namespace AssemblyCSharp
 			float _barX;
 			float _barY;
 
-			if (scrollingDirection == Horizontal) {
+			if (listDirection == Horizontal) {
 				_barX = tileList.cellWidth * tileList.maxPerLine + myDragScrollList.transform.localPosition.x - 55;
 				_barY = myDragScrollList.transform.localPosition.y + 55;
 
@@ -308,9 +310,9 @@ namespace AssemblyCSharp
 				FrameTimerManager.getInstance ().add (1, 0, check);
 			
 			
-			tileList.setListData (list);
+			tileList.setListData (list ?? new List<System.Object> ());
 
-			if (list.Count == 0)
+			if (list == null || list.Count == 0)
 				return;
 			tileList.onComplete = onComplete;
 			tileList.isNeedRePostion = isNeedRePostion;
