@@ -94,6 +94,8 @@ public class OnItemsPanel : BasePanel {
         for (int i = 0; i < packList.Count; i++)
             Destroy(packList[i]);
         packList.Clear();
+        if (auctionPack != null)
+            Destroy(auctionPack.gameObject);
         auctionItemList = new List<PackImage>();
 
         int index = 0;
