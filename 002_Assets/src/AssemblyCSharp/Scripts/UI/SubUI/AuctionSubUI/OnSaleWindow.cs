@@ -219,6 +219,11 @@ public class OnSaleWindow : SubWindow
 
     public override void destroy()
     {
+        if (mediator != null)
+        {
+            AssemblyCSharp.AppFacade.getInstance().RemoveMediator(mediator.MediatorName);
+            mediator = null;
+        }
 
         base.destroy();
         
