@@ -786,7 +786,7 @@ public class demonHomeView : ObtainTreasureBasePanel
 		for(int i =0; i < bossListCell.Count; i++)
 		{
 
-			  Dictionary<string, object> config = curLevelList[i] as Dictionary<string, object>;
+			  Dictionary<string, object> config = curLevelList[int.Parse(bossListCell[i].name)] as Dictionary<string, object>;
 			  string bossID = JsonUtil.getString(config,"bossID");
             if (go == bossListCell[i])
             {
