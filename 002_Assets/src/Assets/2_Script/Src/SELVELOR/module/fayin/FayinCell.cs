@@ -88,6 +88,7 @@ class FayinCell : MonoBehaviour
         if (fayinItem.fayinID > 0)
         {
             stateFayinContainer.gameObject.SetActive(true);
+            labDesc.text = "";
             labName.text = string.Format(LanUtil.getValue(151018), fayinVO.colorStr, fayinVO.level, fayinVO.name);
             if (fayinVO.curPropertys.Count >= 1)  labProperty1.text = fayinVO.curPropertys[0].name+fayinVO.curPropertys[0].formatValue;
             if (fayinVO.curPropertys.Count >= 2)  labProperty2.text = fayinVO.curPropertys[1].name+fayinVO.curPropertys[1].formatValue;
