@@ -133,6 +133,9 @@ namespace AssemblyCSharp
 
 				void UpdateFlagList (Flag msg)
 				{
+						if (flagsList == null) {
+								return;
+						}
 						for (int i = 0; i < flagsList.flagList.Count; i++) {
 								if (flagsList.flagList [i].key == msg.key) {
 										flagsList.flagList [i].resetT = msg.resetT;
@@ -688,6 +691,7 @@ namespace AssemblyCSharp
 				public void sSwapBagItem (string uuid, swapToPackType type)
 				{
 						swapType = type;//记录操作类型
+						isAll = false;
 						SwapBagItem msg = new SwapBagItem ();
 						msg.swapType = (int)type;
 						msg.uuid = uuid;
