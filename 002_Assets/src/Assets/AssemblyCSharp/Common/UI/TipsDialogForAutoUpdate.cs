@@ -145,7 +145,8 @@ public class TipsDialogForAutoUpdate : MonoBehaviour
                 break;
         }
 		TipsDialogForAutoUpdate.style = 0;
-        destory();
+        if (instance == this) destory();
+        else Destroy(gameObject);
     }
 	
 	public static void Show(string tip, VoidCallback btnCallBack1, VoidCallback btnCallBack2 = null, string btnLbl1 = "", string btnLbl2 = "",int btnNum = 0,int t = 0)
