@@ -80,6 +80,8 @@ public class FtpHelper
             try 
             { 
 				responseStream = response.GetResponseStream();
+                stream.SetLength(0);
+                loadedSize = 0;
                 stream.Seek(stream.Length, SeekOrigin.Begin);
 
 				byte[] Buffer = new byte[1024];

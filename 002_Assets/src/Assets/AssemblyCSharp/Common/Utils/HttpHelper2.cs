@@ -80,6 +80,11 @@ public class HttpHelper2
             try 
             { 
 				responseStream = response.GetResponseStream();
+                if (response.StatusCode == HttpStatusCode.OK)
+                {
+                    stream.SetLength(0);
+                    loadedSize = 0;
+                }
                 stream.Seek(stream.Length, SeekOrigin.Begin);
 
 				byte[] Buffer = new byte[1024];
