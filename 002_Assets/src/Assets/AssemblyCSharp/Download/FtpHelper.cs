@@ -69,7 +69,7 @@ public class FtpHelper
         }
 
         
-        if (response.StatusCode != FtpStatusCode.CommandOK)
+        if (response.StatusCode != FtpStatusCode.CommandOK && response.StatusCode != FtpStatusCode.OpeningData && response.StatusCode != FtpStatusCode.DataAlreadyOpen)
         {
             response.Close();
             error(new Exception("HttpStatusCode Error " + (int)response.StatusCode));
