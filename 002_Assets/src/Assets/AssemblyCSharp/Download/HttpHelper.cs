@@ -17,7 +17,7 @@ internal class WebReqState {
         Buffer = new byte[BufferSize];
         if (File.Exists(path+"_#"))
         {
-            fs = new FileStream(path, FileMode.Open);
+            fs = new FileStream(path, FileMode.Create);
         }
         else
         {
@@ -91,21 +91,32 @@ public class HttpHelper{
         }
         else
         {
-            Stream responseStream = response.GetResponseStream();
-            reqState.fs.Seek(reqState.fs.Length, SeekOrigin.Begin);
-
+            Stream responseStream = null;
             long tSize = response.ContentLength;
             long count = 0;
-            int size = responseStream.Read(reqState.Buffer, 0, WebReqState.BufferSize);
-
-            log("start");
-            while (size > 0)
+            try
             {
-                count += size;
-                reqState.fs.Write(reqState.Buffer, 0, size);
-                reqState.fs.Flush();
+                responseStream = response.GetResponseStream();
+                reqState.fs.Seek(reqState.fs.Length, SeekOrigin.Begin);
 
-                size = responseStream.Read(reqState.Buffer, 0, WebReqState.BufferSize);
+                int size = responseStream.Read(reqState.Buffer, 0, WebReqState.BufferSize);
+
+                log("start");
+                while (size > 0)
+                {
+                    count += size;
+                    reqState.fs.Write(reqState.Buffer, 0, size);
+                    reqState.fs.Flush();
+
+                    size = responseStream.Read(reqState.Buffer, 0, WebReqState.BufferSize);
+                }
+            }
+            catch (Exception e)
+            {
+                if (responseStream != null) responseStream.Close();
+                response.Close();
+                error(e);
+                return;
             }
 
             response.Close();
