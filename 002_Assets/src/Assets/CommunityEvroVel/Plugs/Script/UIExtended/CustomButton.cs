@@ -204,7 +204,11 @@ namespace AssemblyCSharp
                 tex.MakePixelPerfect();
                 changeSize();
 
-                if (initState == NORMAL)
+                if (!isEnable)
+                {
+                    showDisableState();
+                }
+                else if (initState == NORMAL)
                 {
                     showNormalState();
                 }
