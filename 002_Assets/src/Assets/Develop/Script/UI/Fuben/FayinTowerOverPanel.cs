@@ -51,7 +51,7 @@ public class FayinTowerOverPanel : MonoBehaviour
         if (extParam != null && extParam.Count == 2 && extParam[0] != 0 && extParam[1] != 0)
         {
             UILabel ltLabel2 = UICreate.createLabelType(Parent.gameObject,
-            LanUtil.getValue(181136)+ "　　"+ 1 + "　　" + 2, 101, 0, 0, 1, 1, 22);
+            LanUtil.getValue(181136)+ "　　"+ extParam[0] + "　　" + extParam[1], 101, 0, 0, 1, 1, 22);
             ltLabel2.pivot = UIWidget.Pivot.TopLeft;
 
             ltLabel2.transform.localPosition = new Vector3(-37, 14, -250);
