@@ -242,7 +242,7 @@ namespace AssemblyCSharp
 						x = JsonUtil.getInt (npc,"posX.0");
 						y = JsonUtil.getInt (npc,"posY.0");
 					}
-					else
+					else if (x==0 && y==0)
 					{
 						x = JsonUtil.getInt (npc,"posX");
 						y = JsonUtil.getInt (npc,"posY");
