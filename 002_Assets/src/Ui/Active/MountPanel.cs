@@ -1097,7 +1097,7 @@ public class MountPanel : MonoBehaviour, ITabbed
     /// <param name="param"></param>
     private void loadBodyComplete(LoadParam param)
     {
-        if (gameObject == null)
+        if (this == null)
         {
             LoadManager.getInstance().removeResource(param.url);
             return;
@@ -1377,7 +1377,7 @@ public class MountPanel : MonoBehaviour, ITabbed
     /// <param name="param"></param>
     private void loadFlyEffectComplete(LoadParam param)
     {
-        if (gameObject == null)
+        if (this == null)
             return;
         if (flyEffectGo != null)
         {
@@ -1401,7 +1401,7 @@ public class MountPanel : MonoBehaviour, ITabbed
     /// <param name="param"></param>
     private void loadlightenEffectComplete(LoadParam param)
     {
-        if (gameObject == null)
+        if (this == null)
             return;
         if (lightenEffectGo != null)
         {
@@ -1447,7 +1447,7 @@ public class MountPanel : MonoBehaviour, ITabbed
     /// <param name="param"></param>
     private void loadUpDateEffectComplete(LoadParam param)
     {
-        if (gameObject == null)
+        if (this == null)
             return;
         if (updateEffcetGo != null)
         {

@@ -135,7 +135,7 @@ public class MagicLeftPanel : MonoBehaviour
 
     private void LoadEffectComplete(LoadParam param)
     {
-        if (this.gameObject == null)
+        if (this == null)
         {
             return;
         }

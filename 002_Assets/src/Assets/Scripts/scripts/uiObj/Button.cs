@@ -203,7 +203,7 @@ public class Button : NewBieButton
 	
 	public void OnLoadEffectCompleted(LoadParam param)
 	{
-		if (gameObject == null || streamerEffect != null)
+		if (this == null || streamerEffect != null)
 			return;
 		
 		streamerEffect = Object.Instantiate(param.assetbundle.Load("GUI_tianDiBaoKu")) as GameObject;

@@ -16,7 +16,7 @@ public class UIEffect : MonoBehaviour
     public void loadBodyComplete(LoadParam param)
     {
         // 回调时候,UI对象有可能已经被销毁了
-        if (gameObject == null)
+        if (this == null)
         {
             // 为了卸载资源，设置标记
             OnDestroy();

@@ -91,7 +91,7 @@ public class PetSkillItem : MonoBehaviour{
         if (MountWindow.instance != null) //新手引导发宠物技能加效果，时序不一致，过了新手引导再加载
             return; // 先写死，这种情况不加载模型
 
-        if (gameObject == null)
+        if (this == null)
         { //有可能这个模型已经被destroy掉了，比如tip刚打开，又被关掉，而由于服务器发过来的技能消息是异步加载的，所以可能技能消息是后加载进来的。
             return;
         }
