@@ -77,6 +77,7 @@ public class DramaExeAddEffect : IExeAction
 	
 	public void dispose()
 	{
+		FrameTimerManager.getInstance().remove(new FrameTimeItem.OnTick0(this.check));
 		FrameTimerManager.getInstance().remove(new FrameTimeItem.OnTick0(this.onUpdatePosition));
 		FrameTimerManager.getInstance().remove(new FrameTimeItem.OnTick0(this.onDestroy));
 		FrameTimerManager.getInstance().remove(new FrameTimeItem.OnTick0(this.onEnd));
