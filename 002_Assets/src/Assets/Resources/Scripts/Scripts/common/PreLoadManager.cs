@@ -78,6 +78,11 @@ public class PreLoadManager : MonoBehaviour
         WWW www = new WWW(url);
         yield return www;
 
+        if (!string.IsNullOrEmpty(www.error) || www.assetBundle == null)
+        {
+            DoPreLoad();
+            yield break;
+        }
         UnityEngine.Object[] AssetBundle = www.assetBundle.LoadAll(typeof(GameObject));
         for (int i = 0; i < AssetBundle.Length; i++)
         {
