@@ -149,7 +149,7 @@ namespace AssemblyCSharp
             if (data.kind == (int)AnKind.MONSTER)
                 return "monster_icon";
             if (data.kind == (int)AnKind.USER)
-                getUserIcon(data as UsData);
+                return getUserIcon(data as UsData);
             return null;
         }
 
