@@ -547,7 +547,7 @@ public class FuBenOverPopup : Popup
         if (FuBenUtil.isZhanYaoFuBen(0))
         {
             int lvl = 1;
-            if (FuBenUtil.chapter < 16)
+            if (FuBenUtil.chapter < 8)
                 lvl = JsonUtil.getInt(ConfigManager.getInstance().getMiniJson("zhanyao_fuben"),
                     FuBenUtil.piece + "." + (getNext() - 1) + ".lvl");
             else
