@@ -347,7 +347,7 @@ public class FayinManager{
             vo.des += fayinVO.name;
             vo.des += "[41ff00]" + fayinVO.formatValue;
             vo.des += "  [ffffff](" + LanUtil.getValue("151031");
-            vo.des += "[-][41ff00]" + fayinConfVO.propertys[fayinConfVO.propertys.Count - 1][i].formatValue + "[ffffff])\n";
+            vo.des += "[-][41ff00]" + fayinConfVO.propertys[fayinConfVO.propertys.Count][i].formatValue + "[ffffff])\n";
         }
         vo.des += fayinConfVO.getWay;
         vo.iconId = fayinConfVO.id.ToString();
