@@ -105,7 +105,7 @@ public class opinionProxy : Proxy
     {
         for (int i=0;i< MM._FeedBackReplyList.Count;i++)
         {
-            if (MM._FeedBackReplyList[i].id == MM.SelectFeed)
+            if (MM._FeedBackReplyList[i].id == msg.val)
             {
                 MM._FeedBackReplyList.Remove(MM._FeedBackReplyList[i]);
             }
