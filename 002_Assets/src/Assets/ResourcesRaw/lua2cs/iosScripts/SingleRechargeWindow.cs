@@ -85,7 +85,7 @@ public class SingleRechargeWindow : HoliDayBasePanel
     {
         instance = null;
         LoadManager.getInstance().removeResource(UrlManager.ModelPath("vip", "uiatlas"));
-        AppFacade.getInstance().RetrieveMediator(mediator.MediatorName);
+        AppFacade.getInstance().RemoveMediator(mediator.MediatorName);
     }
 
     private int GradeSort(object a, object b)

@@ -165,7 +165,7 @@ public class GroupRechargeWindow : HoliDayBasePanel
     public void destroy()
     {
         instance = null;
-        AppFacade.getInstance().RetrieveMediator(mediator.MediatorName);
+        AppFacade.getInstance().RemoveMediator(mediator.MediatorName);
         LoadManager.getInstance().removeResource(UrlManager.ModelPath("vip", "uiatlas"));
     }
 

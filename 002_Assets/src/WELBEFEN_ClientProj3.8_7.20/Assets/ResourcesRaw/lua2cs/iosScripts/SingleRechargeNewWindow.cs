@@ -133,7 +133,7 @@ public class SingleRechargeNewWindow : HoliDayBasePanel
     {
         instance = null;
         LoadManager.getInstance().removeResource(UrlManager.ModelPath("vip", "uiatlas"));
-        AppFacade.getInstance().RetrieveMediator(mediator.MediatorName);
+        AppFacade.getInstance().RemoveMediator(mediator.MediatorName);
     }
 
     private int GradeSort(object a, object b)
