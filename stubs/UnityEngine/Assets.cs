@@ -110,6 +110,7 @@ namespace UnityEngine
 		public int depth { get; set; }
 		public bool generateMips { get; set; }
 		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; this.depth = depth; }
+		public void Release() { }
 	}
 
 	public class Shader : Object

@@ -62,6 +62,8 @@ public class OtherPlayerInfoEquip : BasePanel {
 	
 	private bool isTenK = false;
 
+	private RenderTexture modelRenderTex;
+
 	private OtherPlayerInfoEquip(){}
 
 	private void loadNumberAtlas(){
@@ -114,6 +116,7 @@ public class OtherPlayerInfoEquip : BasePanel {
 		renderTex.height=475;
 		camera.targetTexture = renderTex;
 		modelTexture.mainTexture = renderTex;
+		modelRenderTex = renderTex;
 		modelTexture.shader = UnityEngine.Shader.Find("Unlit/Premultiplied Colored");
 
 		UILabel nameLab = null;
@@ -353,5 +356,14 @@ public class OtherPlayerInfoEquip : BasePanel {
 
         base.dispose();
 
+    }
+
+    void OnDestroy() {
+        if (modelRenderTex != null)
+        {
+            modelRenderTex.Release();
+            UnityEngine.Object.Destroy(modelRenderTex);
+            modelRenderTex = null;
+        }
     }
 }
