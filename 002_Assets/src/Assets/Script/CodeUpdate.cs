@@ -433,7 +433,8 @@ public class CodeUpdate : MonoBehaviour {
 		}
 		else
 		{
-			saveVersion();
+			if(dllServerVersion > 0)
+				saveVersion();
 			//直接进游戏
 			gotoNextScene();
 		}
@@ -443,8 +444,10 @@ public class CodeUpdate : MonoBehaviour {
 	{
 		loadFileTime = Time.realtimeSinceStartup;
 		currentFileName = fileName;
-		dllwww = new WWW(UrlManager.GetServerFilePath("/" + fileName)+UrlManager.getNewTime());
-		yield return dllwww;
+		WWW currentDllWww = new WWW(UrlManager.GetServerFilePath("/" + fileName)+UrlManager.getNewTime());
+		dllwww = currentDllWww;
+		yield return currentDllWww;
+		if(dllwww != currentDllWww) yield break;
 		if(dllwww.isDone && dllwww.error == null && dllwww.bytes.Length>0)
 		{
 			dll_local_url = UrlManager.ResourcesRootPath("") + "/";
@@ -511,6 +514,7 @@ public class CodeUpdate : MonoBehaviour {
 			if(loadServerFileIndex >= 4){
 				loadDllBegin = false;
 				saveVersion();
+				dllLocalVersion = dllServerVersion;
 				gotoNextScene();
 				return;
 			}
@@ -520,6 +524,7 @@ public class CodeUpdate : MonoBehaviour {
 				loadDllMaxCount --;
 				if(loadDllMaxCount<=0)
 				{
+					loadDllBegin = false;
 					gotoNextScene();
 				}
 				else
@@ -540,6 +545,7 @@ public class CodeUpdate : MonoBehaviour {
 				loadInlayVersionMaxCount --;
 				if(loadInlayVersionMaxCount<=0)
 				{
+					loadInlayVersionWww = null;
 					gotoNextScene();
 				}
 				else
@@ -559,6 +565,7 @@ public class CodeUpdate : MonoBehaviour {
 				LocalServer--;
 				if(LocalServer<=0)
 				{
+					loadServerVersionWww = null;
 					loadLocalDllVersion();		
 				}
 				else
@@ -578,6 +585,7 @@ public class CodeUpdate : MonoBehaviour {
 				loadLacalMaxCount -- ;
 				if(loadLacalMaxCount<=0)
 				{
+					dllLocalVersionWww = null;
 					gotoNextScene();
 				}
 				else
