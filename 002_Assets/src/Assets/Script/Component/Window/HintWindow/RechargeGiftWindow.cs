@@ -204,10 +204,13 @@ public class RechargeGiftWindow : HintWindow
         WorldLevel Worldbody = body as WorldLevel;
         for (int i = configData.giftDays.Count - 1; i >= 0; i--)
         {
-            if (Worldbody.worldLevel >= JsonUtil.getInt(configData.giftDays[i].worldLvData, "Level"))
+            var _bonus = configData.giftDays[i].worldLvData as List<object>;
+            for (int k = _bonus.Count - 1; k >= 0; k--)
             {
-                var _tempItems = JsonUtil.getMiniObject(configData.giftDays[i].worldLvData, "freeItem") as List<object>;
-                configData.giftDays[i].costMoney = JsonUtil.getInt(configData.giftDays[i].worldLvData, "costMoney");
+            if (Worldbody.worldLevel >= JsonUtil.getInt(_bonus[k], "Level"))
+            {
+                var _tempItems = JsonUtil.getMiniObject(_bonus[k], "freeItem") as List<object>;
+                configData.giftDays[i].costMoney = JsonUtil.getInt(_bonus[k], "costMoney");
                 configData.giftDays[i].freeItems = new List<ToolVO>();
                 for (int j = 0; j < _tempItems.Count; j++)
                 {
@@ -217,6 +220,7 @@ public class RechargeGiftWindow : HintWindow
                     configData.giftDays[i].freeItems.Add(itemVo);
                 }
                 break;
+            }
             }
         }
         WorldlvData = true;
