@@ -314,6 +314,10 @@ public class WingCompoundWindow : BaseCompoundWindow
                     }
 
                 }
+                for (; a < AddBtnicon.Count; ++a)
+                {
+                    AddBtnicon[a].gameObject.SetActive(false);
+                }
 
                 Initsueshow();
             }
