@@ -68,7 +68,10 @@ public class MeleeRankItem : MonoBehaviour
         this.data = data;
         if (isInit)
         {
-            setData();
+            if (lblRank != null)
+            {
+                setData();
+            }
         }
         else
         {

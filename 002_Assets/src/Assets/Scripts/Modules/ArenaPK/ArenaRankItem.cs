@@ -59,7 +59,10 @@ public class ArenaRankItem : MonoBehaviour
         this.data = data;
         if (isInit)
         {
-            setData();
+            if (lblRank != null)
+            {
+                setData();
+            }
         }
         else
         {
