@@ -98,6 +98,7 @@ namespace AssemblyCSharp
 			ThingPlayer tp = ThingUtil.getThingById(thingId);
 			if(tp == null || tp.avatar == null || words[index] != 0)
 			{
+				words[index] = index;
 				onFinished();
 				return;
 			}
