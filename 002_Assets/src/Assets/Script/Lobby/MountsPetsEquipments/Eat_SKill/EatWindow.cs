@@ -121,7 +121,8 @@ namespace AssemblyCSharp {
           //播放技能吞噬的效果
           int index = item.data.quality - 1;
           skillEffectName = effectNameList[index];
-          LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(skillEffectName,"effects/petMount"), loadSkillEffectComplete, item.item.gameObject, null, null, 2);
+          string effectName = skillEffectName;
+          LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(effectName,"effects/petMount"), (LoadParam p) => { skillEffectName = effectName; loadSkillEffectComplete(p); }, item.item.gameObject, null, null, 2);
         }
       }
 
@@ -147,7 +148,8 @@ namespace AssemblyCSharp {
        ProtoBeastSkill pb = EatUtil.selectSkillList[i];
        int index = pb.quality - 1;
        skillEffectName = effectNameList[index];
-       LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(skillEffectName,"effects/petMount"), loadSkillEffectComplete, null, null, null, 2);
+       string effectName = skillEffectName;
+       LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(effectName,"effects/petMount"), (LoadParam p) => { skillEffectName = effectName; loadSkillEffectComplete(p); }, null, null, null, 2);
      }
     }
 
@@ -165,7 +167,9 @@ namespace AssemblyCSharp {
       obj.AddComponent<VipItemFly>();
       obj.name = "effectParam";
 
-      obj.transform.localPosition = effectParam.gameObject.transform.localPosition + effectParam.gameObject.transform.parent.localPosition + new Vector3(45, -200, -100);
+      if (effectParam != null) {
+        obj.transform.localPosition = effectParam.gameObject.transform.localPosition + effectParam.gameObject.transform.parent.localPosition + new Vector3(45, -200, -100);
+      }
 
       iTween.MoveTo(obj, iTween.Hash("position", skillEatInfo.skillItem.gameObject.transform.localPosition, "time", 3, "islocal", true, "oncomplete", "SwithOutEnd"));
     }
