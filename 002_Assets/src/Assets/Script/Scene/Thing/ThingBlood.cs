@@ -46,7 +46,11 @@ public class ThingBlood : MonoBehaviour
 		playerEnergy.type = UISprite.Type.Filled;
 		playerEnergy.fillDirection=UISprite.FillDirection.Horizontal;
 
-		setValue (curValue, maxValue);
+		if (maxValue != 0) {
+			double storedValue = curValue;
+			curValue = double.NaN;
+			setValue (storedValue, maxValue);
+		}
 	}
 	
 	public void setValue(double value,double maxValue){
