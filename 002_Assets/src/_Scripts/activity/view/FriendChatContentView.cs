@@ -226,7 +226,7 @@ public partial class FriendChatContentView : MonoBehaviour
 			case "5":	//恭喜@玩家在#获得loveetcids
 				ToolVO toolvo = MoreUtil.getVoById (JsonUtil.getString (jsondata, "itemid"));
 				restr = string.Format ("[url={0},{1}][u]{2}[/u][/url]", lanktype, JsonUtil.getString (jsondata, "lankmes"), toolvo.name);
-				restr = string.Format (text, indexcolorlist[toolvo.color-1],restr);
+				restr = string.Format (text, indexcolorlist[toolvo.color > 0 ? toolvo.color - 1 : 0],restr);
 				break;
 			default:
 				break;

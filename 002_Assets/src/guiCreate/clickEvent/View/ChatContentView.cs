@@ -336,7 +336,7 @@ else{
 			case "5":
 				ToolVO vo = MoreUtil.getVoById(JsonUtil.getString(jsondata,"itemid"));
 				con = string.Format("[url={0},{1}][u]{2}[/u][/url]",lanktype,JsonUtil.getString(jsondata,"lankmes"),vo.name);
-				con = string.Format(text,indexcolorlist[(vo.color-1)],con);
+				con = string.Format(text,indexcolorlist[vo.color > 0 ? vo.color - 1 : 0],con);
 				break;
 			}
 			

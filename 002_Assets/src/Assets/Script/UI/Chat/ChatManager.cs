@@ -459,7 +459,7 @@ public class ChatManager
 				case "5":
 					ToolVO pvo = MoreUtil.getVoById(JsonUtil.getString(jsondata, "itemid"));
 					chatnmr = string.Format("[url={0},{1}][u]{2}[/u][/url]", type, JsonUtil.getString(jsondata, "lankmes"), pvo.name);
-					chatnmr = string.Format(s, indexcolorlist[pvo.color -1], chatnmr);
+					chatnmr = string.Format(s, indexcolorlist[pvo.color > 0 ? pvo.color - 1 : 0], chatnmr);
 					break;
 				case "10":
 					string str = LanUtil.getValue(265001);
