@@ -329,8 +329,10 @@ public class ActivityWindow : Window
 		}
 		else
 		{
-			DragonPowerPanel.Initdata();
-			RosefinchPowerPanel.Initdata();
+			if(DragonPowerPanel != null)
+				DragonPowerPanel.Initdata();
+			if(RosefinchPowerPanel != null)
+				RosefinchPowerPanel.Initdata();
 		}
 	}
 
