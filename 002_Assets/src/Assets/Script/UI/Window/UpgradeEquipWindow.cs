@@ -402,7 +402,7 @@ public class UpgradeEquipWindow : Window
                         //是否是非绑定物品  
                         if (ToolUtil.IsHasUnBindMaterial(idStr))
                             resultBind = 0;
-                        else
+                        else if (resultBind != 0)
                             resultBind = currEquip.bind;
                     }
                 }
