@@ -125,6 +125,7 @@ public class WeaponEffectPanel : MonoBehaviour
         ThingUtil.filterList = null;
         GameObject.Destroy(mask);
         GameObject.Destroy(container);
+        changeCloth();
         PackUtil.getInstance().useThing(this.data);
     }
     void changeCloth()
