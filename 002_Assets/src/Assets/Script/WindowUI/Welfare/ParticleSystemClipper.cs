@@ -22,6 +22,8 @@ public class ParticleSystemClipper : MonoBehaviour
 			isNew = false;
 		}
 		Vector4 clip = panel.baseClipRegion;
+		clip.x += panel.clipOffset.x;
+		clip.y += panel.clipOffset.y;
 		for (int i = 0; i < renderers.Length; i++)
 		{
 			if (renderers[i] == null) continue;
