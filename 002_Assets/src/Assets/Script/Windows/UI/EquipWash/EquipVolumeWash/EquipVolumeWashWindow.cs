@@ -456,7 +456,6 @@ public class EquipVolumeWashWindow : Window
             countNum += lockList.Count * pageNum;
             if (volumeLockObj.counts >= countNum)
             {
-                isEnough = true;
                 itemRest = 0;
             }
             else
