@@ -78,7 +78,11 @@ public class VerticalTabbedPane : MonoBehaviour
         {
             list.Add(typeof(T)); return;
         }
-        else appendTab(typeof(T));
+        else
+        {
+            list.Add(typeof(T));
+            appendTab(typeof(T));
+        }
     }
     /// <summary>
     /// 创造一个type类型的组件,为面签添加标签数据
