@@ -190,7 +190,7 @@ public class SettingWindow : Window
 
 			AppFacade.getInstance().SendNotification("sEditHookingInfo", setting);
 		}
-		for (int i = 0; i < tabPannelType.Length; ++i)
+		for (int i = 0; tabPanel != null && i < tabPannelType.Length; ++i)
 		{
 			if (i == 0)
 			{
