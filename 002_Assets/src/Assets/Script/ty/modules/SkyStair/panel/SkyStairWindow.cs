@@ -122,8 +122,11 @@ public class SkyStairWindow : Window
 	
 	public override void destroy()
 	{
-		(lsPanels [0] as SkyStairAgainstPanel).cancelMatching ();
-		(lsPanels [0] as SkyStairAgainstPanel).cancelFrame ();
+		if (lsPanels.Count > 0)
+		{
+			(lsPanels [0] as SkyStairAgainstPanel).cancelMatching ();
+			(lsPanels [0] as SkyStairAgainstPanel).cancelFrame ();
+		}
 		SkyStairMgr.atlas = null;
 		instance = null;
 		LoadManager.getInstance().removeResource(UrlManager.ModuleAtlasPath("SkyStair", "").Replace("?", ""));
