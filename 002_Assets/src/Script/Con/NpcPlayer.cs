@@ -237,7 +237,7 @@ namespace AssemblyCSharp
 		public string transtime(double sec)
 		{
 			System.DateTime startTime = System.TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-			long lTime = long.Parse(sec + "0000000");
+			long lTime = (long)(sec * System.TimeSpan.TicksPerSecond);
 			System.TimeSpan toNow = new System.TimeSpan(lTime); 
 			System.DateTime targetDt = startTime.Add(toNow);  
 			

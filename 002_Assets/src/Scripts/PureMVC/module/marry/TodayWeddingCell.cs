@@ -109,7 +109,7 @@ public class TodayWeddingCell:DragListCell
 	public string transtime(double sec)
 	{
 		DateTime dt = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-		long lTime = long.Parse(sec+"0000000");
+		long lTime = (long)(sec * TimeSpan.TicksPerSecond);
 		TimeSpan toNow = new TimeSpan(lTime);
 		DateTime dt1  = dt.Add(toNow);
 		var time=dt1.ToString("HH:mm");
@@ -119,7 +119,7 @@ public class TodayWeddingCell:DragListCell
 	public string transtime1(double sec)
 	{
 		DateTime dt = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-		long lTime = long.Parse(sec+"0000000");
+		long lTime = (long)(sec * TimeSpan.TicksPerSecond);
 		TimeSpan toNow = new TimeSpan(lTime);
 		DateTime dt1  = dt.Add(toNow);
 		var time=dt1.ToString("MM-dd");

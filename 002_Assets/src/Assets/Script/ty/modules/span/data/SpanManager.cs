@@ -123,7 +123,7 @@ public class SpanManager
 	public string transtime1(double sec, string type = "MM-dd")
 	{
 		DateTime start = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-		long t = long.Parse(sec+"0000000"); //set to 100 nano seconds
+		long t = (long)(sec * TimeSpan.TicksPerSecond); //set to 100 nano seconds
 		TimeSpan toNow = new System.TimeSpan(t); 
 		DateTime newdate = start.Add(toNow);
 		string dateStr =newdate.ToString(type);
