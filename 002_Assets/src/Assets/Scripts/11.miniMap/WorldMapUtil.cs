@@ -216,7 +216,8 @@ namespace AssemblyCSharp
         //根据点击获取目的点
         public static void transferPlayer()
         {
-            AppFacade.getInstance().SendNotification("sTransferToSpecialPosition", randomPoint(endVo));
+            if (endVo != null)
+                AppFacade.getInstance().SendNotification("sTransferToSpecialPosition", randomPoint(endVo));
             AppFacade.getInstance().SendNotification("closeMiniMap");
         }
 
