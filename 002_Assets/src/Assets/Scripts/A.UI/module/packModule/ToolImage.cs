@@ -415,6 +415,9 @@ public class ToolImage : UIAtlasImage, IToolImage {
                 } else {
                     if (EffBag != null) {
                         GameObject.Destroy(effgo);
+                        GameObject.Destroy(EffBag.gameObject);
+                        EffBag = null;
+                        effgo = null;
                         callback = null;
                     }
                 }
