@@ -459,6 +459,7 @@ public class NewBieWindow : MonoBehaviour
 
         if (newBieList.Count > 0)
         {
+            CancelInvoke("AutoClick");
             if (recColider != null)
             {
                 recColider.enabled = false;
@@ -764,9 +765,8 @@ public class NewBieWindow : MonoBehaviour
         if(go.collider != null)
         {
             UIEventListener listenner = go.GetComponent<UIEventListener>();
-            if (listenner != null)
             {
-                if (listenner.onPress != null || listenner.onClick != null)
+                if (listenner != null && (listenner.onPress != null || listenner.onClick != null))
                 {
                     if (listenner.onPress != null)
                     {
