@@ -343,7 +343,8 @@ public class RoleChoose : MonoBehaviour
 	{
 		RoleUtil.isChargeRole = false;
 		base.gameObject.SetActive(false);
-		CreateRole.avatar.SetActive(false);
+		if ((bool)CreateRole.avatar)
+			CreateRole.avatar.SetActive(false);
 		ServerList component = m_proxyS.serverlistPanel.GetComponent<ServerList>();
 		if ((bool)component)
 		{
