@@ -125,15 +125,21 @@ public class CompoundWithSubCell :DragListCell{
             List<object> canCompoundList = JsonUtil.getMiniObject(CompoundConfig.getConfig(), subptypes[i].ToString() + ".need") as List<object>;
             if (canCompoundList != null)
             {
+                bool issuccess = canCompoundList.Count > 0;
                 for (int j = 0; j < canCompoundList.Count; j++)
                 {
                     List<object> cls = canCompoundList[j] as List<object>;
-                    if (PackListUtil.getInstance().getDragInfoVO(cls[0].ToString(), true).counts >= int.Parse(cls[1].ToString()))
+                    if (PackListUtil.getInstance().getDragInfoVO(cls[0].ToString(), true).counts < int.Parse(cls[1].ToString()))
                     {
-                        tipsIcon.gameObject.SetActive(true);
-                        return;
+                        issuccess = false;
+                        break;
                     }
                     
+                }
+                if (issuccess)
+                {
+                    tipsIcon.gameObject.SetActive(true);
+                    return;
                 }
             }
         }

@@ -82,15 +82,20 @@ public class CompoundCenter
 			{
 				List<object> list_need = JsonUtil.getMiniObject(CompoundConfig.getConfig(), childrenlist[j].ToString()+ ".need") as List<object>;
 				if(list_need !=null){
+					bool issuccess = list_need.Count > 0;
 					for (int k = 0; k < list_need.Count; k++)
 					{
 						List<object> item = list_need[k] as List<object>;
 						PackInfoVO info =  PackListUtil.getInstance().getDragInfoVO(item[0].ToString(),true);
-						if (info.counts >= int.Parse(item[1].ToString()))
+						if (info.counts < int.Parse(item[1].ToString()))
 						{
-							RedPointManager.GetInstance().SetState((int)RedPointId.材料合成,true);
-							return;
+							issuccess = false;
+							break;
 						}
+					}
+					if(issuccess){
+						RedPointManager.GetInstance().SetState((int)RedPointId.材料合成,true);
+						return;
 					}
 				}
 			}

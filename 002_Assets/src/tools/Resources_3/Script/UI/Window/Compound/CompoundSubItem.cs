@@ -75,16 +75,18 @@ public class CompoundSubItem : MonoBehaviour
         List<object> arr = JsonUtil.getMiniObject(CompoundConfig.getConfig(), Mobj.ToString() + ".need") as List<object>;
         if (arr != null)
         {
+            bool issuccess = arr.Count > 0;
             for (int i = 0; i < arr.Count; i++)
             {
                 List<object> arr1 = arr[i] as List<object>;
                 PackInfoVO vo = PackListUtil.getInstance().getDragInfoVO(arr1[0].ToString(), true);
-                if (vo.counts >= int.Parse(arr1[1].ToString()))
+                if (vo.counts < int.Parse(arr1[1].ToString()))
                 {
-                    tipsIcon.gameObject.SetActive(true);
+                    issuccess = false;
                     break;
                 }
             }
+            tipsIcon.gameObject.SetActive(issuccess);
         }
     }
 
