@@ -282,6 +282,7 @@ public class TaskDailyListCell : MonoBehaviour
         else
         {
             lockStr.gameObject.SetActive(false);
+            goBtn.gameObject.SetActive(true);
             isAchieveLevel = true;
             if (dailyTask.useTimes >= dailyTask.totalTimes)
             {
