@@ -25,6 +25,7 @@ public class FightNumberEffect : MonoBehaviour
 
     //不同的类型对应不同的资源,不同的动效等
     int type;
+    string _sprintName;
 
     private void Start()
     {
@@ -43,7 +44,7 @@ public class FightNumberEffect : MonoBehaviour
         {
             if (_needGraduate)
                 doGraduateColor(colorArgs);
-            alert(num,type);
+            alert(num,type,_sprintName);
             _needAlert = false;
             _needGraduate = false;
         }
@@ -62,6 +63,7 @@ public class FightNumberEffect : MonoBehaviour
         {
             this.num = num;
             this.type = type;
+            _sprintName = sprintName;
             _needAlert = true;
         }
         else
