@@ -19,6 +19,7 @@ public class FactionBattleInfoPanel : BaseCopyInfoPanel
 
     private Dictionary<long,GameObject> dictFalgEffs=new Dictionary<long, GameObject>();  
     private Dictionary<long,string> dictFalgEffSrcs=new Dictionary<long, string>();  
+    private Dictionary<long,string> dictFalgEffLoading=new Dictionary<long, string>();
     protected override void registerMediator()
     {
         AppFacade.getInstance().RegisterMediator(new FactionBattleInfoMediator(this));
@@ -127,6 +128,10 @@ public class FactionBattleInfoPanel : BaseCopyInfoPanel
     //创建特效
     private void createFlagEffect(string src,long id)
     {
+        if (dictFalgEffLoading.ContainsKey(id) && dictFalgEffLoading[id]==src)
+        {
+            return;
+        }
         if (dictFalgEffs.ContainsKey(id)) 
         {
             if(dictFalgEffs[id]!=null)
@@ -142,12 +147,19 @@ public class FactionBattleInfoPanel : BaseCopyInfoPanel
         ThingPlayer thing = ThingUtil.getThingById (id);
         if (thing != null) 
         {
+            dictFalgEffLoading[id]=src;
             LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(src,"effects/modelEffect"), loadBodyComplete,id+"|"+src, null, null, 2);
         }
     }
 
     public void loadBodyComplete (LoadParam param) {
         string[] strParam = param.customParam.ToString ().Split ('|');
+        long loadId = long.Parse(strParam[0]);
+        if (!dictFalgEffLoading.ContainsKey(loadId) || dictFalgEffLoading[loadId]!=strParam[1])
+        {
+            return;
+        }
+        dictFalgEffLoading.Remove(loadId);
         ThingPlayer thing = ThingUtil.getThingById (long.Parse(strParam[0]));
         if (thing != null && thing.avatar !=null) {
             GameObject go = UnityEngine.Object.Instantiate (param.assetbundle.Load (strParam[1], typeof(GameObject))) as GameObject;
