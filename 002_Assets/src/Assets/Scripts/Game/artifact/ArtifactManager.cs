@@ -82,7 +82,7 @@ public class ArtifactManager
 
         vo.modelEffectName = JsonUtil.getString(config, "crit.modelEffectName");
         vo.neweffname = JsonUtil.getString(config, "crit.neweffname");
-        vo.hook = JsonUtil.getString(config, "attack.hook");
+        vo.hook = JsonUtil.getString(config, "crit.hook");
         vo.resName = JsonUtil.getString(config, "crit.resName");
 
         vo.skillsVO = GetSkillsVO("crit");
