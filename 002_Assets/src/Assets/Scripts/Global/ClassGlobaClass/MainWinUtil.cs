@@ -700,7 +700,8 @@ using UnityEngine;
     				break;
     			case "MagicTower":
     				isBool = true;
-    				MagicLeftPanel.spriteSelect = (int.Parse(parameter) % 100) / 10 -1;
+    				if(!string.IsNullOrEmpty(parameter))
+    					MagicLeftPanel.spriteSelect = (int.Parse(parameter) % 100) / 10 -1;
     				break;
     			case "activity":
     			if(!string.IsNullOrEmpty(parameter))
