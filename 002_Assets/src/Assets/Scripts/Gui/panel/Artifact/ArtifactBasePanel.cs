@@ -160,7 +160,7 @@ public class ArtifactBasePanel : BasePanel
         }
         else
         {
-            parent.gameObject.SetActive(false);
+            parent.gameObject.SetActive(true);
             if (tweenPosition == null)
             {
                 tweenPosition = parent.AddComponent<TweenPosition>();
