@@ -99,7 +99,7 @@ public class GuildRedPacketTip : MonoBehaviour {
 		ShowAndHide (m_canOpen,false);
 		m_minCount = 5;
 		xianMeng = FactionManager.GetInstance().MFactionInfo.introduce.memCount;
-		m_maxCount = m_redPointInfo.m_panelData.m_money ;
+		m_maxCount = Math.Min(m_redPointInfo.m_panelData.m_money, xianMeng);
 		m_countInt = 10;
 		if (m_canGive == null) {
 			m_canGive = UICreate.createGameObject (bgGameObject.gameObject);
