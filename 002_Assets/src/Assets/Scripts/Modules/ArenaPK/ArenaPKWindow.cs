@@ -211,7 +211,7 @@ public class ArenaPKWindow : FullWindow
         List<msg.PkChallenge> data = GameCopyManager.getInstance().getPkChallenge();
         for (int i = 0; i < data.Count; i++)
         {
-            if (!isCreate)
+            if (!isCreate || i >= roleListUI.Count)
             {
                 modelContainer.GetContentGo().transform.localPosition = new Vector3(0, 2000, 0);
                 ArenaPKRoleItem item = UICreate.create<ArenaPKRoleItem>(content, -395 + i * 295, 35, 10);
