@@ -302,6 +302,9 @@ public class FayinTreasureWindow:Window {
         {
 
             choujiangTime.text = "[ffe600]" + LanUtil.getValue(231104) + "[-]";
+            time = 0;
+            isfree = true;
+            CancelInvoke("SetTime");
             choujiangTime.text = LanUtil.getValue(231106);
             oneTxt.gameObject.SetActive(false);
             freeTxt.gameObject.SetActive(true);
