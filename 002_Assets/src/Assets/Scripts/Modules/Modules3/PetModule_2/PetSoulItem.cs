@@ -389,10 +389,12 @@ public class PetSoulItem:BasePanel
 	{
 		string starName = "iconb_star";
 		for(int i = 0; i < 8; i++){
-			if (i < (lvl % 8)) {
+			if (i < (lvl % 8) || (lvl > 0 && lvl % 8 == 0)) {
 				listStar[i].spriteName = starName;
+				listStar[i].color = Color.white;
 			} else {
 				listStar[i].spriteName = starName;
+				listStar[i].color = Color.gray;
 			}
 		}
 	}
