@@ -89,17 +89,20 @@ public class ChatEquipCell : DragListCell
 
 	public  void HiedSelected()
 	{
-		Selected.gameObject.SetActive(false);
+		if (Selected != null)
+			Selected.gameObject.SetActive(false);
 	}
 	
 	public void ShowSelected()
 	{
-		Selected.gameObject.SetActive(true);
+		if (Selected != null)
+			Selected.gameObject.SetActive(true);
 	}
 
 	public void CancelSelected()
 	{
-		Selected.gameObject.SetActive(false);
+		if (Selected != null)
+			Selected.gameObject.SetActive(false);
 		if(uuid == null)
 			return;
 		if (MountAndPetDataCenter.Devourlist.ContainsKey(uuid))
