@@ -304,6 +304,10 @@ public class SpiritBeastAnimation
 	}
 	private void OnLoadParticle(LoadParam param)
 	{
+		if(isFinish || animationEffect==null || particleList==null){
+			LoadManager.getInstance().removeResource(param.url);
+			return;
+		}
 		GameObject particle = GameObject.Instantiate(param.assetbundle.Load(particleName)) as GameObject;
 		particleList.Add(particle);
 		if(particleName.Equals("chongWu_zuoQi_Ending")){
