@@ -675,7 +675,7 @@ public partial class AssemblyCSharp_NotiConstWrap
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int get_ON_FACTION_FIGHTING_RESULT_NOTI(IntPtr L)
     {
-        LuaScriptMgr.Push(L, "onFactionFightingResultListNoti");
+        LuaScriptMgr.Push(L, "onFactionFightingResultNoti");
         return 1;
     }
 
