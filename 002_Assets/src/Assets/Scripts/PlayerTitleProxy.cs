@@ -132,7 +132,8 @@ public class PlayerTitleProxy : Proxy
             if (PlayerData.getInstance().data.titleid == 0)
                 return;
             AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("UpgradeTitleWindow"));
-            PlayerTitleWindow._instance.destroy();
+            if (PlayerTitleWindow._instance != null)
+                PlayerTitleWindow._instance.destroy();
         }
         else
         {
