@@ -88,6 +88,7 @@ public class FourXiangInfoPanel : MonoBehaviour
 	
 	public void setData (Proto50400903 data)
 	{
+		this.data = data;
 		leftCount = data.left_sec;
 		total = data.total_sec;
 		if (leftCount > 0) TimeManager.add (onFresh);
