@@ -79,7 +79,7 @@ namespace AssemblyCSharp
 				instance = UICreate.create<LianZhanPanel>(DataUtils.getTopRightGo, DataUtils.getTopRightGo.transform.localPosition.x-400, -255, 0);
 			}
 
-			instance.updateData (num,kill);
+			instance.updateData (kill,num);
 		}
 
 
