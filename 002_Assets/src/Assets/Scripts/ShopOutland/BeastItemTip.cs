@@ -231,7 +231,9 @@ public class BeastItemTip : BasePanel {
 					itemAllScoreText.text = LanUtil.getValue(110012) + m_serverData.iMsg.totalScore;
 					string str="";
 					if(m_itemData.m_attack>0){
+						str += string.Format(LanUtil.getValue(280068), m_serverData.iMsg.baseAttr.attack);
 						if(m_manager.m_strongPartDic[m_itemData.m_part].m_attact>0 && m_serverData.iMsg.level-1!=0){
+                            str = str + " " + string.Format(LanUtil.getValue(280070), m_serverData.iMsg.strongAttr.attack);
 						}
 						
 						if(m_itemData.m_defense>0){
@@ -400,7 +402,9 @@ public class BeastItemTip : BasePanel {
 			containMAXHeightC=-121;
 			string strC="";
 			if(m_itemDataC.m_attack>0){
+				strC += string.Format(LanUtil.getValue(280068), serverDataC.iMsg.baseAttr.attack);
 				if(m_manager.m_strongPartDic[m_itemDataC.m_part].m_attact>0){
+                    strC = strC + " " + string.Format(LanUtil.getValue(280070), serverDataC.iMsg.strongAttr.attack);
 				}
 				
 				if(m_itemDataC.m_defense>0){
