@@ -573,7 +573,7 @@ public class PackUtil
                         }
                     }
                     if (!skipAutoUse)
-                        return;
+                        continue;
                 }
 
                 if (updateVO.uList[i].source == 9)
@@ -585,7 +585,7 @@ public class PackUtil
                         {
                             if (ItemCommand.isUseEquip(equip, true))
                             {
-                                return;
+                                continue;
                             }
                         }
                     }
