@@ -720,7 +720,8 @@ public class DramaExeFuben0
         FrameTimerManager.getInstance().remove(delayTalk);
         FrameTimerManager.getInstance().remove(setSelect);
         FrameTimerManager.getInstance().remove(checkPickup);
-        Joystick.instance.removeNewbie();
+        if (Joystick.instance != null)
+            Joystick.instance.removeNewbie();
         if (SkillIconPanel.getInstance() != null)
             SkillIconPanel.getInstance().NewbieOver();
         WarmTip.GetInstance().Show(TipOption.None, false);
