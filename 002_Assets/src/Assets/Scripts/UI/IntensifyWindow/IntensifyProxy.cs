@@ -13,6 +13,7 @@ namespace AssemblyCSharp
         private idlrpc.RPCC2UEquip RPCU2CEquip;
         private IConnection con;
         private System.Object tempObj;
+        private Proto.Proto11400601 lastRefineProto;
         public IntensifyProxy()
             : base(NAME)
         {
@@ -80,6 +81,7 @@ namespace AssemblyCSharp
             proto.is_use_perfect = (int)ht["usePerfect"];
 
             con.sendMsg<Proto.Proto11400601>(proto);
+            lastRefineProto = proto;
 
             bool tip = false;
             if (NoMoreTipsWindow.tipsDic2.TryGetValue("pack_copper_not_enough", out tip))
@@ -129,7 +131,7 @@ namespace AssemblyCSharp
                 }
                 else
                 {
-                    PackUtil.OperData = proto;
+                    PackUtil.OperData = lastRefineProto;
                     int goldCount = (int)Math.Ceiling(lackBindCoin / 100.0 + lackCoin / 10.0);
                     int moneyCount = lackCoin == 0 ? 100 : 10;
                     string tipsMoney = lackCoin == 0 ? LanUtil.getValue(101224) : LanUtil.getValue(101225);
