@@ -805,8 +805,10 @@ public class WingRefinWindow : Window {
     {
         int generation = JsonUtil.getInt(PackConfig.getItemByID(RefinwingData.id.ToString()),"generation");
         List<object> hurtAttach = JsonUtil.getMiniObject(wingRefinData.WingData,"gradeproperty."+generation+".hurtAttach") as List<object>;
+		hurtStr = string.Format("{0:N2}%", float.Parse(hurtAttach[0].ToString()) * 100);
 		hurtAttachTxt.text = hurtStr;
         List<object> hp = JsonUtil.getMiniObject(wingRefinData.WingData, "gradeproperty." + generation + ".hp") as List<object>;
+		hpStr = hp[0].ToString();
 		hpTxt.text = hpStr;
 		List<object> material = JsonUtil.getMiniObject(wingRefinData.WingData, "gradeproperty." + generation + ".RefinMaterial") as List<object>;
         RefinMaterialid=material[0].ToString();
@@ -816,7 +818,7 @@ public class WingRefinWindow : Window {
     public void GotoInitData()
     {
         wingRefinData.checkred();
-        this.Invoke("GetBodyWingData", 0.2f);
+        GetBodyWingData();
     }
 
     public void refreshList()
