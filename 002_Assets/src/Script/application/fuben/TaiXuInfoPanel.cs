@@ -322,6 +322,7 @@ public class TaiXuInfoPanel : MonoBehaviour
     private void OnDestroy()
     {
         instance = null;
+        TimeManager.remove(onFresh);
 
         if(atlas != null)
         {

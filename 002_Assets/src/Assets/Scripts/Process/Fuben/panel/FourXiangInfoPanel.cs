@@ -193,6 +193,7 @@ public class FourXiangInfoPanel : MonoBehaviour
 	
 	void OnDestroy () 
 	{
+		TimeManager.remove (onFresh);
 		if(atlas != null) Resources.UnloadAsset(atlas.texture);
 		LoadManager.getInstance ().removeResource(UrlManager.ModelPath ("fubenAtlas", "uiatlas"));
 	}

@@ -259,6 +259,7 @@ namespace AssemblyCSharp
 
 		void OnDestroy()
 		{
+			TimeManager.remove (onFresh);
 			LoadManager.getInstance().removeResource(UrlManager.ModelPath("fubenAtlas","uiatlas"));
 			Resources.UnloadAsset (atlas.texture);
 			UnityEngine.Object.Destroy (atlas.texture);

@@ -92,6 +92,7 @@ namespace AssemblyCSharp
 		void OnDestroy()
 		{
 			instance = null;
+			TimeManager.remove (onFresh);
 			LoadManager.getInstance().removeResource(UrlManager.ModelPath("fubenAtlas","uiatlas"));
 			Resources.UnloadAsset (atlas.texture);
 			UnityEngine.Object.Destroy (atlas.texture);

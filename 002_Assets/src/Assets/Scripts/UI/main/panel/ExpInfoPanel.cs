@@ -161,6 +161,7 @@ public class ExpInfoPanel : MonoBehaviour {
 	void OnDestroy()
 	{
 		instance = null;
+		TimeManager.remove (onFresh);
 		Resources.UnloadAsset (atlas.texture);
 		UnityEngine.Object.Destroy (atlas.texture);
 		LoadManager.getInstance().removeResource(UrlManager.ModelPath("fubenAtlas","uiatlas"));
