@@ -81,7 +81,7 @@ public class FubenStarPanel : MonoBehaviour
 
 		if(used>total1)
 		{		
-			if(star1.spriteName=="star")
+			if(star1.spriteName=="iconb_starban")
 			{
 				p=0;
 				onTimer();
