@@ -205,6 +205,7 @@ public class MWDevourWindow : SubWindow
                     }
                 
             }
+            return;
         }
 
         if (colorpop.Index == 1)
@@ -343,7 +344,10 @@ public class MWDevourWindow : SubWindow
             if (itemVo is ToolVO)
             {
                 ToolVO tvo = itemVo as ToolVO;
-                if (int.Parse(tvo.id.Substring(5, 1)) >= 3)
+                EquipVO tEVO = itemVo as EquipVO;
+
+                int qp = ToolUtil.getEquipsPart(tvo.id);
+                if ((int.Parse(tvo.id.Substring(5, 1)) >= 3) && qp != ToolUtil.PART_WING && qp != ToolUtil.PART_CUFF && qp != ToolUtil.PART_NECKLACE && qp != ToolUtil.PART_RING1 && qp != ToolUtil.PART_RING2 && tEVO.jewel_list.Count == 0 && qp != ToolUtil.PART_FOOT)
                 {
                     list.Add(tvo);
                 }
