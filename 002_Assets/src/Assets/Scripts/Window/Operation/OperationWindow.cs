@@ -153,6 +153,7 @@ public class OperationWindow :ActvityBaseWindow
     /// </summary>
     public void UpdataHight()
     {
+        if (lsSubPanel == null || lsSubPanel.Count <= 0) return;
         lsSubPanel[0].updataLeft();
         lsSubPanel[0].updataRight();
     }
@@ -160,20 +161,24 @@ public class OperationWindow :ActvityBaseWindow
     #region 烟花豪礼
     public void UpdataCostMoney()
     {
+        if (lsSubPanel == null || lsSubPanel.Count <= 1) return;
         this.lsSubPanel[1].updataLeft();
     }
     public void UpdataCostRank()
     {
+        if (lsSubPanel == null || lsSubPanel.Count <= 1) return;
         this.lsSubPanel[1].updataMiddle();
     }
     #endregion
     #region 烟花汇礼
     public void UpdataFireworks()
     {
+        if (lsSubPanel == null || lsSubPanel.Count <= 2) return;
         lsSubPanel[2].updataMiddle();
     }
     public void OpenFireworksReword()
     {
+        if (lsSubPanel == null || lsSubPanel.Count <= 2) return;
         lsSubPanel[2].updataLeft();
     }
     #endregion
