@@ -171,7 +171,9 @@ using AssemblyCSharp;
 			
 			if (auctionData.left_time <= 0){
 				continueBtn.gameObject.SetActive(true);
+				leftTimeLabel.gameObject.SetActive(false);
 			} else {
+				continueBtn.gameObject.SetActive(false);
 				leftTimeLabel.gameObject.SetActive(true);
 				leftTimeLabel.text = TimeTransform.getInstance().transSeconds3(auctionData.left_time,true);
 			}
