@@ -24,6 +24,7 @@ public class DramaExeJump
 	private void next() {
 		if(pathList.Count==0) {
 			FrameTimerManager.getInstance ().remove (onCheck);
+			if(onOver!=null) onOver(null);
 		}else {
 			targetPoint=pathList[0];
 			pathList.RemoveAt(0);
