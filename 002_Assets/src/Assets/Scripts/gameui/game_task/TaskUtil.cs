@@ -272,7 +272,7 @@ public class TaskUtil
         {
             return vo1.score - vo2.score;
         }
-        return -1;
+        return 0;
     }
 
     internal static int GetTaskProgressValue(TaskVO taskVO)
