@@ -24,7 +24,6 @@ public class FactionAutoAcceptWindow:Window
 	}
 	protected override void OnStart()
 	{
-		AppFacade.getInstance().RegisterMediator(new FactionDonateMediaor(this));
 		this.setSize(277,260);
 		initUI();
 
