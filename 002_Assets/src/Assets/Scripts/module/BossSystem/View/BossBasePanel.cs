@@ -261,10 +261,19 @@ public class BossBasePanel : MonoBehaviour, ITabbed
     }
 
     private Hashtable boss_hs = new Hashtable();
+
+    private string GetModelSrc(long bossID)
+    {
+        ThingData data = new ThingData();
+        data.cid = bossID.ToString();
+        object rd = JsonUtil.getMiniObject(configRoot, "" + bossID + ".model_src");
+        return rd != null ? rd.ToString() : data.srcCid;
+    }
+
     private void OnLoadedBoss(LoadParam param)
     {
         long cid = (long)param.customParam;
-        boss = Instantiate(param.assetbundle.Load(thingData[0].modelSrc, typeof(GameObject))) as GameObject;
+        boss = Instantiate(param.assetbundle.Load(GetModelSrc(cid), typeof(GameObject))) as GameObject;
         boss.transform.parent = gameObject.transform;
         boss.transform.localScale = new Vector3(1f, 1f, 1f);
         boss.transform.localEulerAngles = new Vector3(15, 180, 0);
@@ -556,6 +565,7 @@ public class BossBasePanel : MonoBehaviour, ITabbed
         }
         ProtoBossVO o = proto_boss_list[0];
         now_id = o.BossSort;
+        bossSingle = 0;
         
         SetLabel(o.color);
 
@@ -592,7 +602,8 @@ public class BossBasePanel : MonoBehaviour, ITabbed
                 suit.is_active = 0;
                 suit.level = vo.use_lvl;
                 suit.suit_type = IntensifyUtil.GetPropertyType(vo.id.ToString());
-                toolimage[n] = UICreate.create<ToolImage>(gameObject, 0, 0, 0);
+                if (toolimage[n] == null)
+                    toolimage[n] = UICreate.create<ToolImage>(gameObject, 0, 0, 0);
                 toolimage[n].Value = vo;
                 toolimage[n].cellType = PackConfig.cellClickType.DEFAULT;
                 toolimage[n].setSize(PackUtil.packImageWidth, PackUtil.packImageHeight);
