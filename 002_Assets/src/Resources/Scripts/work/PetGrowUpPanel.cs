@@ -21,6 +21,7 @@ public class PetGrowUpPanel: Window{
 		DragList MWdragList;
 		List<object>  MWlist;
 		string petModelid;
+		int petModelLoadSeq = 0;
 		public GameObject petModel = null;
 		private bool isHitMounter = false;
 		public static PetGrowUpPanel instance;
@@ -461,7 +462,8 @@ public class PetGrowUpPanel: Window{
 			}
 			nowchoiceid = curid;
 			petModelid = JsonUtil.getString(MountEvolutionConfig.getPetConfig(),curid+".UImodelID");
-			LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(petModelid,"mounts"),LoadWingComplete);
+			int seq = ++petModelLoadSeq;
+			LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(petModelid,"mounts"),p => { if (seq == petModelLoadSeq) LoadWingComplete(p); });
 			
 		}
 		public string nowchoiceid;

@@ -16,6 +16,7 @@ public class PetGrowUpShowWindow :SubWindow
     public List<object> ALLMw;
     private GameObject petModel = null;
     private string petModelid;
+    private int petModelLoadSeq = 0;
     private UILabel GrowUptxt;
     private GameObject skilllistGo;
     private DragList dragList;
@@ -146,7 +147,8 @@ public class PetGrowUpShowWindow :SubWindow
             petModel = null;
         }
         petModelid = JsonUtil.getString(petDataConfig, curid + ".modelID");
-        LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(petModelid, "mounts"), LoadWingComplete, null, null, null, 2);
+        int seq = ++petModelLoadSeq;
+        LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(petModelid, "mounts"), p => { if (seq == petModelLoadSeq) LoadWingComplete(p); }, null, null, null, 2);
 
     }
 
