@@ -12,7 +12,7 @@ public class XPagePointView : MonoBehaviour
     private List<UISprite> pointList;
     public void CreateSubviews(int pointCount, int selectedIndex = 0)
     {
-        pointList = new List<UISprite>();
+        if (pointList == null) pointList = new List<UISprite>();
         _count = pointCount;
         CleanPointList();
         CreatePointList();
@@ -75,7 +75,7 @@ public class XPagePointView : MonoBehaviour
         {
             pointList[i].spriteName = "Set_danxuanbg";
         }
-        pointList[index].spriteName = "Set_danxuan";
+        if (index >= 0 && index < length) pointList[index].spriteName = "Set_danxuan";
     }
 
     public int count
