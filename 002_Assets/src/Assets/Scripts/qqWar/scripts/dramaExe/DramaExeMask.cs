@@ -67,9 +67,11 @@ public class DramaExeMask
 
 	private GameObject tipEffect;
 	private GameObject tipEffect2;
+	private bool ended;
 
 	public void onEnd(int type) {
 		instance=null;
+		ended=true;
 		if(data.step==1) {
 			GameObject.Find ("mainUI").GetComponent<UIPanel>().depth=0;
 			GameObject.DestroyObject(tipEffect2);
@@ -120,6 +122,7 @@ public class DramaExeMask
 		}else if(param.url.IndexOf("GUI_FXJ")>=0) {
 			tipEffect2=GameObject.Instantiate(param.assetbundle.Load("GUI_FXJ",typeof(GameObject))) as GameObject;
 			createEffect(tipEffect2,touch.transform,new Vector3(0,130,0),1);
+			if(ended) GameObject.DestroyObject(tipEffect2);
 		}else if(param.url.IndexOf("GUI_SH")>=0) {
 			tipEffect2=GameObject.Instantiate(param.assetbundle.Load("GUI_SH",typeof(GameObject))) as GameObject;
 			createEffect(tipEffect2,DataUtils.getSkillGo.transform,new Vector3(23,151,0),1f);
