@@ -54,6 +54,7 @@ namespace AssemblyCSharp
 		public bool isSwim = false;
 
         protected GameObject body_image;
+        private List<GameObject> hiddenBodies = new List<GameObject>();
 
 		public bool _isXuanZhuan = false;
 
@@ -1466,7 +1467,7 @@ namespace AssemblyCSharp
             {
                 if (body_image != null)
                 {
-                    body_image.SetActive(false);
+                    SetBodiesActive(false);
                 }
                 else
                 {
@@ -1493,6 +1494,7 @@ namespace AssemblyCSharp
                         {
                             body_image = trans.gameObject;
                             body_image.SetActive(false);
+                            hiddenBodies.Add(body_image);
                         }
                     }
                 }
@@ -1501,8 +1503,15 @@ namespace AssemblyCSharp
             {
                 if (body_image != null)
                 {
-                    body_image.SetActive(true);
+                    SetBodiesActive(true);
                 }
+            }
+        }
+        private void SetBodiesActive(bool active)
+        {
+            foreach (GameObject go in hiddenBodies)
+            {
+                if (go != null) go.SetActive(active);
             }
         }
         private string rootStr = "root";
@@ -1543,7 +1552,8 @@ namespace AssemblyCSharp
             {
                 if (body_image)
                 {
-                    body_image.SetActive(true);
+                    SetBodiesActive(true);
+                    hiddenBodies.Clear();
                     body_image = null;
                 }
                 renewShaderColor();
