@@ -546,6 +546,7 @@ public class PlayerTop : MonoBehaviour
 			} else {
 				if (this.titleid == 0)
 					return;
+				TitleMark.gameObject.SetActive(true);
 			} 
 		}
 		TitleMark.spriteName = "touxian" + titleid.ToString("000");
