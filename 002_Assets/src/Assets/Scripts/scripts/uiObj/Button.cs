@@ -457,7 +457,7 @@ public class Button : NewBieButton
 			return;
 
 		string _txt = text;
-		if(154 == w && 56 == h)
+		if(154 == w && 56 == h && _txt != null)
 		{
 			_txt = SplitTxt(_txt);
 		}
