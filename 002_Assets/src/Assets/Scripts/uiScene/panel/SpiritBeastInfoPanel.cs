@@ -138,7 +138,8 @@ public class SpiritBeastInfoPanel : MonoBehaviour
 			if(beastLeftTime>0)
 			{
 				beastLeftTime=0;
-				OperateAlert.getInstance().show(string.Format(LanUtil.getValue("102647"),currentBeast.data.nickname));
+				if(currentBeast!=null)
+					OperateAlert.getInstance().show(string.Format(LanUtil.getValue("102647"),currentBeast.data.nickname));
 			}
 		}
 
