@@ -120,6 +120,7 @@ public class PackListContainerClone : MonoBehaviour
             list.Add(null);
         }
         dragList.setListData(list);
+        moneyGroup = this.gameObject;
         goldText = UICreate.createLabel(moneyGroup, "", 0, 0, 100, 30, 20);
 		goldText.name = "goldText";
 		goldText.pivot = UIWidget.Pivot.TopRight;
