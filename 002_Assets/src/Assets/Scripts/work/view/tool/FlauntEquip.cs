@@ -433,6 +433,7 @@ public class FlauntEquip : BasePanel
 				bc.center = new Vector3(centerX, centerY);
 				bc.size = new Vector3(width, height);
 
+				maxHeight = Mathf.Abs(containMAXHeight);
 				containMAXHeight = -defaultHeight;
 
 				//panl的显示范围
