@@ -96,7 +96,7 @@ public class ZipUtil
     //------------------------------------------------------------------
     //------------------------------------------------------------------
     /// <summary>
-    /// 递归解压byte流到文件目录
+    /// 解压byte流到文件目录
     /// </summary>
     private static void checkNext()
     {
@@ -127,11 +127,11 @@ public class ZipUtil
                 }
             }
             streamWriter.Close();
-            beginLoad();
+            return;
         }
         else
         {
-            beginLoad();
+            return;
         }
     }
     private static bool IsInsideFolder(string basePath, string entryName)
@@ -161,11 +161,11 @@ public class ZipUtil
 	{
 		
 		theEntry = zipInputStream.GetNextEntry();
-		if (theEntry != null)
+		while (theEntry != null)
 		{
 			checkNext();
+			theEntry = zipInputStream.GetNextEntry();
 		}
-		else
 		{
 			zipInputStream.Close();
 			zipInputStream = null;
@@ -187,7 +187,7 @@ public class ZipUtil
             if (fileName != string.Empty)//当处理的非文件夹目录时
             {	if(zipEntry.CompressedSize==0){
 					isF=true;
-				break;
+				continue;
 				}
                 if (!IsInsideFolder(unzippath, zipEntry.Name))
                 {
