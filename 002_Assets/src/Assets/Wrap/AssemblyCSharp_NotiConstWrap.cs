@@ -254,7 +254,7 @@ public partial class AssemblyCSharp_NotiConstWrap
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int get_R_GET_REIKI_SKILL(IntPtr L)
     {
-        LuaScriptMgr.Push(L, "sGetReikiSkill");
+        LuaScriptMgr.Push(L, "rGetReikiSkill");
         return 1;
     }
     [MonoPInvokeCallback(typeof(LuaCSFunction))]

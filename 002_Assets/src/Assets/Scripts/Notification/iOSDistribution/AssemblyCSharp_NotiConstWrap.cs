@@ -6,7 +6,7 @@ public partial class AssemblyCSharp_NotiConstWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_R_SALE_ALL_ITEM(IntPtr L)
 	{
-		LuaScriptMgr.Push(L, "sSaleAllItem");			
+		LuaScriptMgr.Push(L, "rSaleAllItem");			
 		return 1;
 	}
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
