@@ -28,7 +28,6 @@ public class DramaExeBallMove2
 			};
 			ballMove.load();
 			this.ballList.Add(ballMove);
-			i++;
 		}
 	}
 	
