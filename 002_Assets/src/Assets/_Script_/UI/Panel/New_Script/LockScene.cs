@@ -53,7 +53,8 @@ public class LockScene : MonoBehaviour
 
     private List<EventDelegate> DragThump()
     {
-        List<EventDelegate> listEe = new List<EventDelegate>(StartDrag());
+        List<EventDelegate> listEe = new List<EventDelegate>();
+        listEe.Add(new EventDelegate(() => StartDrag()));
         return listEe;
     }
     private int StartDrag()
@@ -86,6 +87,7 @@ public class LockScene : MonoBehaviour
             else if (slider.value > 0)
             {
                 slider.value = Mathf.Lerp(slider.value,0f, 0.2f);
+                isBack = true;
             }
         }
     }
