@@ -50,6 +50,8 @@ namespace AssemblyCSharp
         public bool connect(string server, int port)
         {
             setServerInfo(server, port);
+            server = this.server;
+            port = this.port;
             isIPv4 = SDKInfo.isIPv4;
             if (!isIPv4) server = FromIPv4ToIPv6(server);
             if (socket == null)
@@ -73,7 +75,7 @@ namespace AssemblyCSharp
             else
             {
                 IPHostEntry entry = Dns.GetHostEntry(server);
-                address = entry.AddressList[0];
+                address = Array.Find(entry.AddressList, a => a.AddressFamily == socket.AddressFamily) ?? entry.AddressList[0];
                 Debug.Log("net#isipv##ip2=" + address);
             }
             IPEndPoint endPoint = new IPEndPoint(address, port);
@@ -127,7 +129,7 @@ namespace AssemblyCSharp
             {
                 showReLoginTip("10001");
             }
-            if (!connected)
+            if (!connected || socket == null || !socket.Connected)
             {
                 close();
             }
@@ -140,10 +142,8 @@ namespace AssemblyCSharp
 
         public void reconnect()
         {
-            if (socket == null || socket.Connected) return;
-            IPAddress address = IPAddress.Parse(server);
-            IPEndPoint endPoint = new IPEndPoint(address, port);
-            socket.BeginConnect(endPoint, new AsyncCallback(connectCallback), socket);
+            if (socket != null && socket.Connected) return;
+            connect(null, 0);
         }
 
         private void connectCallbackLog(IAsyncResult asyncConnect)
@@ -152,6 +152,18 @@ namespace AssemblyCSharp
 
         private void connectCallback(IAsyncResult asyncConnect)
         {
+            if (asyncConnect != null)
+            {
+                try
+                {
+                    ((Socket)asyncConnect.AsyncState).EndConnect(asyncConnect);
+                }
+                catch (Exception)
+                {
+                    showReLoginTip("10001");
+                    return;
+                }
+            }
             is_abort = false;
             _serialNumber = 0;
             MsgUtil.callFunc(connerctionName, null);
