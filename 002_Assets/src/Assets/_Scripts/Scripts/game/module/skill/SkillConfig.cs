@@ -288,7 +288,14 @@ public class SkillConfig
 		switch (openOpt.openType)
 		{
 		case SkillOpenType.LevelUser:
+		{
+			int level = PlayerData.getInstance().data.level;
+			if (openOpt.level <= level)
+			{
+				result = true;
+			}
 			break;
+		}
 		case SkillOpenType.LevelYingZhao:
 		{
 			int level = HellManager.GetInstance().dataYingZhao.level;
