@@ -87,6 +87,12 @@ public class TreasureMapWindow : Window {
         int state = (int)table["state"];
         currentPx = (int)table["px"];
         currentPy = (int)table["py"];
+        foreach (Image old in imageList) {
+            if (old != null) UnityEngine.Object.Destroy(old.gameObject);
+        }
+        imageList.Clear();
+        clear();
+        isDone = false;
         
 		if(state==1) {
 			isBeigin=true;
