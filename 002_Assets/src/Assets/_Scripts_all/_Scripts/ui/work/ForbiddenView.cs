@@ -237,7 +237,7 @@ public class ForbiddenView:ObtainTreasureBasePanel
                 m_indexBossId = j;
              
             }
-            if (selectItem.name == Bossbg.name)//After re login
+            if (selectItem != null && selectItem.name == Bossbg.name)//After re login
             {
                 m_indexBossId = j;
                 selectItem = Bossbg.gameObject;
@@ -363,7 +363,7 @@ public class ForbiddenView:ObtainTreasureBasePanel
         {
             long time = pair.Value;
             string str = pair.Key;
-            if (time > 0)
+            if (time > 0 && countDownLabels.ContainsKey(str))
             {
                 long t = time - TimeUtil.getNowTick();
                 if (t > 1000)
@@ -662,7 +662,7 @@ k++;
         Invoke("Gettime", 0.5f);
         for (int j = 0; j < bossListCell.Count; j++)
         {
-            Dictionary<string, object> _dic = config[j] as Dictionary<string, object>;
+            Dictionary<string, object> _dic = config[int.Parse(bossListCell[j].name)] as Dictionary<string, object>;
             string bossId = JsonUtil.getString(_dic, "bossID");
             if (go == bossListCell[j])
             {
