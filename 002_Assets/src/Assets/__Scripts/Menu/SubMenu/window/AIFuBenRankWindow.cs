@@ -227,7 +227,7 @@ public class AIFuBenRankWindow : Window
 			for(j=0; j < m; j++)
 			{
 				if(j >= 3)
-					return ;
+					break ;
 				vo = MoreUtil.getVoById(JsonUtil.getString(data, LanUtil.StringProfile(j + "", ".0")));
 				
 				vo.counts = JsonUtil.getInt(data, LanUtil.StringProfile(j + "", ".1"));
