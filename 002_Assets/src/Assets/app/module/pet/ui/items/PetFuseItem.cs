@@ -140,23 +140,29 @@ public class PetFuseItem : MonoBehaviour
 				isHaveValue = true;
 				string path2 = "iconb_star";
 				for (int j = 0; j < 8; j++) {
-						if (j < vo.skySoul % 8) {
+						if (j < vo.skySoul % 8 || (vo.skySoul > 0 && vo.skySoul % 8 == 0)) {
 								skyStarList [j].spriteName = path2;
+								skyStarList [j].color = Color.white;
 						} else {
 								skyStarList [j].spriteName = path2;
+								skyStarList [j].color = Color.gray;
 						}
 			     
 
-						if (j < vo.earthSoul % 8) {
+						if (j < vo.earthSoul % 8 || (vo.earthSoul > 0 && vo.earthSoul % 8 == 0)) {
 								landStarList [j].spriteName = path2;
+								landStarList [j].color = Color.white;
 						} else {
 								landStarList [j].spriteName = path2;
+								landStarList [j].color = Color.gray;
 						}
 			     
-						if (j < vo.liftSoul % 8) {
+						if (j < vo.liftSoul % 8 || (vo.liftSoul > 0 && vo.liftSoul % 8 == 0)) {
 								lifeStarList [j].spriteName = path2;
+								lifeStarList [j].color = Color.white;
 						} else {
 								lifeStarList [j].spriteName = path2;
+								lifeStarList [j].color = Color.gray;
 						}
 			     
 						skyStarList [j].gameObject.SetActive (true);
