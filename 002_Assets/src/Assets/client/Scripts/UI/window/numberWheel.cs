@@ -281,6 +281,8 @@ public class NumberWheel : Window
         selectValue = val;
         if (val > maxNumber)
             selectValue = maxNumber;
+        else if (val < minNumber)
+            selectValue = minNumber;
     }
     /// <summary>
     /// 注意不处理最大值 最小值相反的情况
