@@ -66,6 +66,10 @@ public class FashionLookItem : DragListCell
             {
                 SetSelectState(true);
             }
+            else
+            {
+                SelectFalse(false);
+            }
         }
         else
         {
