@@ -287,6 +287,8 @@ public class PauseAndExit : MonoBehaviour
 			if (ExpInfoPanel.instance != null) ExpInfoPanel.instance.startTimer();
             if (FubenStarPanel.instance != null) FubenStarPanel.instance.start();
 			if (AIFubenInfoPanel.instance != null) AIFubenInfoPanel.instance.startTimer();
+			if (FourXiangInfoPanel.instance!=null) FourXiangInfoPanel.instance.startTimer();
+			if (CoupleInfoPanel.instance!=null) CoupleInfoPanel.instance.startTimer ();
             if (SpiritBeastInfoPanel.instance != null) SpiritBeastInfoPanel.instance.startTimer();
 
 			bg.gameObject.SetActive(false);
