@@ -17,13 +17,19 @@ public class PlayCard : MonoBehaviour
 	private int vipMultiple = 0;
 	private int i=0;
 	int CELL_MAX_COUNTS;
+	private static int raisedCount = 0;
+	private static int savedCellMaxCounts;
+	private bool raisedLimit = false;
 	
 	void Start ()
 	{
 		AssemblyCSharp.LoadManager.getInstance ().LoadModuleResource (
 			UrlManager.ModuleAtlasPath ("fubenAtlas", "").Replace ("?", ""), initUI);		
 		
-		CELL_MAX_COUNTS=PackConfig.CELL_MAX_COUNTS;
+		if (raisedCount++ == 0)
+			savedCellMaxCounts = PackConfig.CELL_MAX_COUNTS;
+		raisedLimit = true;
+		CELL_MAX_COUNTS=savedCellMaxCounts;
 		PackConfig.CELL_MAX_COUNTS=999999;
 	}
 	
@@ -144,7 +150,11 @@ public class PlayCard : MonoBehaviour
 	
 	void OnDestroy()
 	{
-		PackConfig.CELL_MAX_COUNTS=CELL_MAX_COUNTS;
+		if (raisedLimit) {
+			raisedLimit = false;
+			if (--raisedCount == 0)
+				PackConfig.CELL_MAX_COUNTS=CELL_MAX_COUNTS;
+		}
 		FrameTimerManager.getInstance ().remove (playCard);
 	}
 }
