@@ -344,6 +344,7 @@ public class PackListContainer : MonoBehaviour {
 					yield return new WaitForSeconds(0.001f);
 				}
 			}
+			setPackItemLock ();
 			int totalindex = packIndex;
 			//空格子 
 			for (int _index =totalindex; _index < updateTotal;_index++) {
