@@ -218,9 +218,9 @@ public class GameCopyFactionWindow : Window
         var enumerator = list.GetEnumerator();
         while(enumerator.MoveNext())
         {
-            if (lv >= preLv)
+            preLv = int.Parse(enumerator.Current.Key.ToString());
+            if (lv >= preLv || reward == null)
             {
-                preLv = int.Parse(enumerator.Current.Key.ToString());
                 reward = enumerator.Current.Value as List<object>;
             }
         }
