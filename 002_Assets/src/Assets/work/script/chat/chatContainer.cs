@@ -107,6 +107,7 @@ public class chatContainer : MonoBehaviour
                 SpringPanel.Begin(DragPanel, new Vector3(DragPanel.transform.localPosition.x, totalHeight - showHeight - 16), 20f);
             }
 			DragPanel.GetComponent<UIDraggablePanel> ().enabled = true;
+			DragPanel.GetComponent<UIDraggablePanel> ().onDragFinished = new UIDraggablePanel.OnDragFinished(onDragFinished);
 		} 
 		tevent.parent =gameObject;
 		tevent.DragPanel =DragPanel;
