@@ -26,6 +26,8 @@ public class DramaExeFall : IExeAction
 
         if (DataUtils.absFloat(data.point.x - path.x) > DataUtils.absFloat(data.point.y - path.y))
             count = DataUtils.absFloat((data.point.x - path.x) / data.step);
+        if ((int)count < 1)
+            count = 1;
 
         FrameTimerManager.getInstance().add(1, (int)count, onMove, onEnd);
     }
