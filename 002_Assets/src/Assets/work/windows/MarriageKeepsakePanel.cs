@@ -727,7 +727,7 @@ public  class MarriageKeepsakePanel:MonoBehaviour,ITabbed
 		
 		
 		
-		if (!(sweetHeartSpriteNum > 10)) {
+		if (!(sweetHeartSpriteNum >= 10)) {
 			
 			//道具数量
 			if (propNum > info.counts) {
