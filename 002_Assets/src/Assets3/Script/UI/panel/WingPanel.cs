@@ -623,11 +623,11 @@ public class WingPanel : MonoBehaviour, ITabbed {
                 moneyLabel.setText(MoneyConfig.makeMoneyString(price, 1, true));
                 IsMaterialEnough = ToolUtil.isMaterialEnough(itemId, itemCount);
                 itemCount -= (Int32)PackListUtil.getInstance().getDragInfoVO(itemId, true).counts;
-                itemCount = Mathf.Abs(itemCount);
+                itemCount = Mathf.Max(itemCount, 0);
                 double copper = PlayerData.getInstance().data.moneyData.copper;
                 double money = price > copper ? Mathf.CeilToInt((price - (float)copper) / 1000f) : 0;
                 int count1 = (Int32)PackListUtil.getInstance().getDragInfoVO(itemId, true).counts;
-                int count2 = itemCount > count1 ? itemCount - count1 : 0;
+                int count2 = itemCount;
                 moneyLabel2.setText("[00ff00]" + MoneyConfig.makeMoneyString(count2 * itemVo.goldPrice + money, 3, false) + "[-]");
                 bar.setValue(data.wingProcess);
                 bar.setText(data.wingProcess.ToString() + "/" + maxProcess.ToString());
