@@ -263,6 +263,7 @@ public class InstantShopWindow : Window
 
 		public override void destroy ()
 		{
+				AppFacade.getInstance ().RemoveMediator (InstantShopMediator.NAME);
 				base.destroy ();
 		}
 }
