@@ -42,7 +42,7 @@ public class ApplylistCell : DragListCell
 		nameLabel.depth=2;
 		nameLabel.effectStyle=UILabel.Effect.None;
 
-		LvLabel = UICreate.createLabel(gameObject,"",107020,-160,-18,30,20);
+		LvLabel = UICreate.createLabel(gameObject,"",-160,-18,100,30,20);
 		LvLabel.pivot=UIWidget.Pivot.Left;
 		LvLabel.name="LvLabel";
 		LvLabel.depth=2;
