@@ -129,6 +129,7 @@ public class GodSoulLevelUpWindow : SubWindow
         else
         {
             btnLevelUp.SetBtnGray(false);
+            btnLevelUp.onClick = OnBtnClick;
         }
 
         labMaxTips.text = "";
