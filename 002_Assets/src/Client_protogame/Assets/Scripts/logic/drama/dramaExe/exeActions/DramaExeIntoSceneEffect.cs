@@ -8,6 +8,7 @@ public class DramaExeIntoSceneEffect
 {
 	public UIEventListener.VoidDelegate onOver;
 	private bool isLoad = false;
+	private bool blastDue = false;
 	private GameObject effect1;
 	private GameObject effect2;
 	
@@ -52,7 +53,9 @@ public class DramaExeIntoSceneEffect
 	
 	private void playBlast()
 	{
-		effect1.SetActive (true);
+		blastDue = true;
+		if (effect1 != null)
+			effect1.SetActive (true);
 	}
 	
 	private void playEffect() {
@@ -71,6 +74,7 @@ public class DramaExeIntoSceneEffect
 	}
 
 	private void destroy() {
+		blastDue = false;
 		for (int i = 0; i < 4; i++) 
 			ThingUtil.removeThing (50001 + i);
 		UnityEngine.Object.Destroy(effect1);
@@ -84,7 +88,7 @@ public class DramaExeIntoSceneEffect
 		go.transform.localScale = new Vector3 (1f, 1f, 1f);
 		go.transform.eulerAngles = new Vector3 (45, 180, 180);
 		go.transform.position = new Vector3 (PlayerData.getInstance().data.px, PlayerData.getInstance().data.py, 180);
-		go.SetActive (false);
+		go.SetActive (blastDue);
 		effect1 = go;
 		EffectUtil.resetShader (go.transform, false, true);
 		LoadManager.getInstance ().removeResource (UrlManager.ModelPath ("jq_blast", "effects"));
