@@ -277,7 +277,7 @@ public class BeastManager
 				if(id.Substring(0,1) == m_itemList[i].m_itemId.Substring(0,1)){
 					if(id.Substring(1,1)==m_itemList[i].m_itemId.Substring(1,1)){
 						if(id.Substring(2,1)==m_itemList[i].m_itemId.Substring(2,1)){
-							info = m_itemList[i];
+							info = CopyItemInfo(m_itemList[i]);
 							info.m_itemId = id;
 						}
 					}
@@ -285,6 +285,26 @@ public class BeastManager
 			}
 		}
 		return info;
+	}
+
+	//复制装备模板数据
+	private BeastItemData CopyItemInfo(BeastItemData src){
+		BeastItemData copy = new BeastItemData();
+		copy.m_itemId = src.m_itemId;
+		copy.m_part = src.m_part;
+		copy.m_color = src.m_color;
+		copy.price = src.price;
+		copy.m_name = src.m_name;
+		copy.m_colorName = src.m_colorName;
+		copy.m_start = src.m_start;
+		copy.m_iconName = src.m_iconName;
+		copy.m_des = src.m_des;
+		copy.m_gainDes = src.m_gainDes;
+		copy.m_remark = src.m_remark;
+		copy.m_attack = src.m_attack;
+		copy.m_defense = src.m_defense;
+		copy.m_hp = src.m_hp;
+		return copy;
 	}
 
 	//得到全部神兽的信息
