@@ -32,7 +32,9 @@ public class SkillMediator : Mediator
                 getView().SetSkillData();
                 break;
             case "updateSkillScheme":
-                (getView() as SkillActiveWindow).UpdateSkillScheme();
+                SkillActiveWindow activeWindow = getView() as SkillActiveWindow;
+                if (activeWindow != null)
+                    activeWindow.UpdateSkillScheme();
                 break;
             case "sSelectSkill":
                 getView().SetSelectedSkill((SkillSelectedVO)body);
