@@ -281,6 +281,14 @@ public class TaskWindow : Window
         labMainName.text = task.name;
         labMainDesc.text = TaskUtil.GetTaskDesc(task);
 
+        for (int i = 0; i < labMainOpenDesc.transform.childCount; i++)
+        {
+            Transform child = labMainOpenDesc.transform.GetChild(i);
+            if (child != null)
+            {
+                GameObject.Destroy(child.gameObject);
+            }
+        }
         string[] datas = task.openDesc.Split('\n');
         for (int i = 0; i < datas.Length; i++)
         {
@@ -365,6 +373,8 @@ public class TaskWindow : Window
     public void SetContent(TaskVO task)
     {
         curTaskID = task.id; // 因为要还原到关闭窗口时在正在执行的任务
+        labDesc.text = LanUtil.getValue("");
+        labTrack.text = LanUtil.getValue("");
 
         for (int i = 0; i < labDesc.transform.childCount; i++)
         {
