@@ -301,7 +301,7 @@ namespace AssemblyCSharp
 		
 		public const string S_GET_REIKI_SKILL = "sGetReikiSkill";
 
-		public const string R_GET_REIKI_SKILL = "sGetReikiSkill";
+		public const string R_GET_REIKI_SKILL = "rGetReikiSkill";
 		#endregion
 		
 		
@@ -755,7 +755,7 @@ namespace AssemblyCSharp
 		public const string ON_BAG_SELECTED = "onBagSelected";
 		
 		public const string S_SALE_ALL_ITEM = "sSaleAllItem";
-		public const string R_SALE_ALL_ITEM = "sSaleAllItem";
+		public const string R_SALE_ALL_ITEM = "rSaleAllItem";
 		public const string S_SELL_ITEMS = "sSellAllEquip";
 		public const string R_SELL_ALL_EQUIP = "rSellAllEquip";
 		
@@ -1769,7 +1769,7 @@ namespace AssemblyCSharp
 		public const string R_GET_FACTION_FIGHTING_FACTION_LIST = "rGetFactionFightingFactionList";
 		
 		public const string ON_FACTION_FIGHTING_RESULT_LIST_NOTI = "onFactionFightingResultListNoti";
-		public const string ON_FACTION_FIGHTING_RESULT_NOTI = "onFactionFightingResultListNoti";
+		public const string ON_FACTION_FIGHTING_RESULT_NOTI = "onFactionFightingResultNoti";
 		#endregion
 		
 		#region 任务
