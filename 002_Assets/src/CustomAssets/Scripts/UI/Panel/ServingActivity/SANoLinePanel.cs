@@ -107,6 +107,7 @@ public class SANoLinePanel : BasePanel
         else
         {
             btnOperate.setText(LanUtil.getValue(110059));
+            btnOperate.enable = true;
         }
 
         lblRemark.text = string.Format(LanUtil.getValue(108206), "[ffb400]" + data.second_sub + "[-]");
