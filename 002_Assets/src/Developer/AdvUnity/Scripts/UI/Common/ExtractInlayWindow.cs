@@ -128,8 +128,10 @@ public class ExtractInlayWindow : SubWindow
 
     public void UpdateUI()
     {
-        itemScoreText.text = LanUtil.getValue(110011) + LanUtil.getValue(data.score);
-        itemScoreTotalText.text = LanUtil.getValue(110012) + LanUtil.getValue(data.synScore);
+        if (itemScoreText != null)
+            itemScoreText.text = LanUtil.getValue(110011) + LanUtil.getValue(data.score);
+        if (itemScoreTotalText != null)
+            itemScoreTotalText.text = LanUtil.getValue(110012) + LanUtil.getValue(data.synScore);
         nowExtractUnit.ChangeUI(data.extractList[currentInlayIndex - 1], data);
         extractBalls.Remove(nowSelectedGo.GetComponent<ExtractVo>());
         GameObject.DestroyImmediate(nowSelectedGo);
