@@ -92,6 +92,11 @@ namespace AssemblyCSharp
 
 
             }
+            else
+            {
+                int navNum = readData(br, LENGTH_INT);
+                position2 = position + (navNum * 9 + 1) * LENGTH_INT;
+            }
 
             if (br.Length > position2)
             {
