@@ -11,6 +11,7 @@ public class EventDispatcher
         List<EventDelegate> evts;
         if (!this.eventList.TryGetValue(evt.type, out evts))
             return;
+        evts = new List<EventDelegate>(evts);
         int count = evts.Count;
         for (int i = 0; i < count; i++)
         {
