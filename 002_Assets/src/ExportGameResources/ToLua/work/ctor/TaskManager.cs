@@ -896,6 +896,7 @@ public class TaskManager
 				}
 				taskVO.state = taskState;
 				SetTask(taskVO);
+				OnItemTaskStateChanged(taskVO);
 			}
 		}
 		taskList = GetTaskList(TaskKind.GIVE_ITEM);
@@ -911,10 +912,26 @@ public class TaskManager
 					continue;
 				}
 				taskVO2.progressValue = taskProgressValue;
+				bool stateChanged = taskVO2.state != taskState2;
 				taskVO2.state = taskState2;
 				SetTask(taskVO2);
+				if (stateChanged)
+				{
+					OnItemTaskStateChanged(taskVO2);
+				}
 			}
 		}
+	}
+
+	private void OnItemTaskStateChanged(TaskVO vo)
+	{
+		SetPickingNPC(vo);
+		StopHook();
+		if (IsAutoTask(vo))
+		{
+			AutoDoTask(vo.id);
+		}
+		DoEvent(vo.CurEventVO);
 	}
 
 	public Dictionary<string, List<TaskVO>> GetCompareTaskList(List<TaskVO> newTaskList, List<TaskVO> oldTaskList)
