@@ -123,7 +123,6 @@ namespace AssemblyCSharp
                 my_button.gameObject.SetActive(true);
                 lblName.text = data.name;
 
-                lblName.text = "";
                 onlineLog.transform.localPosition = new Vector3 (-37f + lblName.printedSize.x, 164f, 0);
                 string strLv;
                 int group = data.lv / 1000;
