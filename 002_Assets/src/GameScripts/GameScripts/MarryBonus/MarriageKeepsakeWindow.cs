@@ -53,6 +53,8 @@ public class MarriageKeepsakeWindow : Window
         }
         
         AssemblyCSharp.AppFacade.getInstance().RemoveMediator("MarriageKeepsakeMediator");
+        if (instance == this)
+            instance = null;
         base.destroy();
     }
 
