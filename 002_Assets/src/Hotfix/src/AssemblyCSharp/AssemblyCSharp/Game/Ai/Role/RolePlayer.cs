@@ -1392,7 +1392,7 @@ namespace AssemblyCSharp
 						float current = Time.time - _jumpStartTime;
 						float last = _jumpLastTime;
 						float t = Mathf.Sin(Mathf.PI *  Mathf.Clamp01(current / last));
-						float big = rolescale / _jumpLastTime * (Time.time - rolescale);
+						float big = rolescale / _jumpLastTime * (Time.time - scalet);
 						setScale(new Vector3(_avatar.transform.localScale.x + big, _avatar.transform.localScale.y + big, _avatar.transform.localScale.z + big));
 						scalet = Time.time;
 						DataUtils.getMainCamera.GetComponent<Camera>().orthographicSize = Screen.height / GlobalVar.scaleRatio / 2f * 400f / 320f * (1 + t * scale);
