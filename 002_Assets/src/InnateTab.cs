@@ -51,7 +51,7 @@ public class InnateTab : MonoBehaviour {
 
 
 	public void ChangeUI(string skillIcon, string innateName, bool isRedPoint) {
-		innateIcon.Url = "[3c646e]"+UrlManager.ModuleAtlasPath("skillInnate", skillIcon);
+		innateIcon.Url = UrlManager.ModuleAtlasPath("skillInnate", skillIcon);
 		innatevalueTxt.text = innateName;
 		redPointIcon.gameObject.SetActive(isRedPoint);
 	}
