@@ -118,6 +118,13 @@ namespace UnityEngine
 			}
 		}
 		static float Deg(float r) { float d = r * Mathf.Rad2Deg % 360; return d < 0 ? d + 360 : d; }
+		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
+		{
+			t = Mathf.Clamp01(t); float d = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w, s = d < 0 ? -1 : 1; d *= s;
+			double th = Math.Acos(Math.Min(d, 1f)), sn = Math.Sin(th);
+			float ka = sn < 1e-5 ? 1 - t : (float)(Math.Sin((1 - t) * th) / sn), kb = s * (sn < 1e-5 ? t : (float)(Math.Sin(t * th) / sn));
+			return new Quaternion(ka * a.x + kb * b.x, ka * a.y + kb * b.y, ka * a.z + kb * b.z, ka * a.w + kb * b.w);
+		}
 		internal static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
 			a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,

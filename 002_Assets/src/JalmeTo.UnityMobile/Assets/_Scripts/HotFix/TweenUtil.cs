@@ -109,6 +109,8 @@ public class TweenUtil
 					float f = (tweenTime - state.delay) / state.time;
 					if (state.targetPos != null)
 						up.go.transform.localPosition = (Vector3)state.startPos + ((Vector3)state.targetPos - (Vector3)state.startPos) * f;
+					if (state.targetRot != null)
+						up.go.transform.localRotation = Quaternion.Slerp((Quaternion)state.startRot, (Quaternion)state.targetRot, f);
 					if (state.targetScale != null)
 						up.go.transform.localScale = (Vector3)state.startScale + ((Vector3)state.targetScale - (Vector3)state.startScale) * f;
 				}
