@@ -39,6 +39,7 @@ public class ActivityIndicatorPrefab
 
 	public static void LoadActivityComplete (LoadParam param)
 	{
+		if(obj==null) return;
 		GameObject activicy=UnityEngine.Object.Instantiate (param.assetbundle.Load("GUI_selLoading")) as GameObject;
 		if(obj!=null)
 		{
