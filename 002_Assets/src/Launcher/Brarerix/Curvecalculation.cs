@@ -101,7 +101,7 @@ public class Curvecalculation : Window
 	{
 		float num = float.Parse(H1Input.Value);
 		float num2 = float.Parse(T1Input.Value);
-		float time = 8f * num / num2;
+		float time = 8f * num / (num2 * num2);
 		float num3 = num2 * time / 2f;
 		Result1.text = "jumpSpeed = " + num3 + "\njumpAcc = " + time;
 	}
