@@ -426,6 +426,7 @@ public class WritheEggWindow : Window
         }
         else
         {
+            dot.GetComponent<BoxCollider>().enabled = false;
             SendOK();
         }
     }
