@@ -162,6 +162,16 @@ public class LuckDaySignPanel : HoliDayBasePanel
 
     public void dispose()
     {
+        if (mediator != null)
+        {
+            AppFacade.getInstance().RemoveMediator(LuckDaySignMediator.NAME);
+            mediator = null;
+        }
         instance = null;
+    }
+
+    void OnDestroy()
+    {
+        dispose();
     }
 }

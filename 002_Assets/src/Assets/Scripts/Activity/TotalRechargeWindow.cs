@@ -132,6 +132,12 @@ public class TotalRechargeWindow : HoliDayBasePanel {
          AppFacade.getInstance().RemoveMediator(mediator.MediatorName);
     }
 
+    void OnDestroy()
+    {
+        if (mediator != null)
+            AppFacade.getInstance().RemoveMediator(mediator.MediatorName);
+    }
+
     private int GradeSort(object a, object b)
     {
         if ((a as msg.ActivityRechargeItem).index > (b as msg.ActivityRechargeItem).index)

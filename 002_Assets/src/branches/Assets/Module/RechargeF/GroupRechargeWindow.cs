@@ -169,6 +169,12 @@ public class GroupRechargeWindow : HoliDayBasePanel
         LoadManager.getInstance().removeResource(UrlManager.ModelPath("vip", "uiatlas"));
     }
 
+    void OnDestroy()
+    {
+        if (mediator != null)
+            AppFacade.getInstance().RemoveMediator(mediator.MediatorName);
+    }
+
     private int GradeSort(object a, object b)
     {
         if ((a as ActivityRechargeFItemList).index < (b as ActivityRechargeFItemList).index)

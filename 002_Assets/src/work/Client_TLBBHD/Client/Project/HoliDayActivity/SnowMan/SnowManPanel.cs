@@ -397,6 +397,12 @@ public class SnowManPanel : HoliDayBasePanel
         AppFacade.getInstance().RemoveMediator(this.mediator.MediatorName);
     }
 
+    void OnDestroy()
+    {
+        if (this.mediator != null)
+            dispose();
+    }
+
     public GameObject initDragPanel(Transform parent)
     {
         GameObject dragObj = new GameObject();
