@@ -151,6 +151,16 @@ public class LuckDaySignPanelnew : HoliDayBasePanel
 
     public void dispose()
     {
+        if (mediator != null)
+        {
+            AppFacade.getInstance().RemoveMediator(LuckDaySignMediatornew.NAME);
+            mediator = null;
+        }
         instance = null;
+    }
+
+    void OnDestroy()
+    {
+        dispose();
     }
 }
