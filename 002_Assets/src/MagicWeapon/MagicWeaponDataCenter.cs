@@ -73,7 +73,7 @@ using System.Collections.Generic;
                     }
                 }
             }
-            bl = PackListUtil.getInstance().getDragInfoVO("3220020010001", true).counts > 0 || PackListUtil.getInstance().getDragInfoVO("3220030010001", true).counts > 0 || PackListUtil.getInstance().getDragInfoVO("3220030010001", true).counts > 0 ? true : tempIsGoodEquip;
+            bl = PackListUtil.getInstance().getDragInfoVO("3220020010001", true).counts > 0 || PackListUtil.getInstance().getDragInfoVO("3220030010001", true).counts > 0 || PackListUtil.getInstance().getDragInfoVO("3220040010001", true).counts > 0 ? true : tempIsGoodEquip;
             if (bl && isshow)
             {
                 AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("MWDevourWindow", 0, 0, null, null));
