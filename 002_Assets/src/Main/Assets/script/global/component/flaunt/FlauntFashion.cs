@@ -325,6 +325,7 @@ public class FlauntFashion : BasePanel
 			fashionDic[ToolUtil.PART_CLOTH]=fashionVO as EquipVO;
 
 			fashionDic[ToolUtil.PART_WEAPON_1]=null;
+			modelData.equipList = fashionDic;
 		}else{
 			fashionDic[ToolUtil.PART_WEAPON_1]=fashionVO as EquipVO;
 			modelData.equipList = fashionDic;
