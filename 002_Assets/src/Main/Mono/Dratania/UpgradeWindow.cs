@@ -97,16 +97,21 @@ public class UpgradeWindow : Window
         //当点击了任务之后，可以保证被删除的一定是第一个
         //在这个基础上，以排序后的效果为准
         EffectObj obj = new EffectObj();
+        bool hasEffect = false;
         for (int i = 0; i < effectList.Count; i++)
         {
             if (effectList[i].showEffect == true)
             {
                 obj = effectList[i];
+                hasEffect = true;
                 effectList.RemoveAt(i);
                 break;
             }
         }
-        effectList.Insert(0, obj);
+        if (hasEffect)
+        {
+            effectList.Insert(0, obj);
+        }
         indexList = new List<object>();
         for (int i = 0; i < effectList.Count; i++)
         {
@@ -127,7 +132,7 @@ public class UpgradeWindow : Window
             {
                 UpgradeCell cell = UICreate.create<UpgradeCell>(m_draglist.myDragScrollList.gameObject, 0, -i * 80);
                 cell.initData(indexList[i]); 
-                if (i == 0)
+                if (i == 0 && hasEffect)
                 {
                     cell.CreateEffect();
                 }
