@@ -146,9 +146,9 @@ public class QuilkTipsPanel : BasePanel
 
 		if(!flag)
 		{
-			for (int i = 0; i < tipsList.Count; i++) 
+			for (int i = tipsList.Count - 1; i >= 0; i--) 
 			{
-				if(tipsList[i].type == QuilkTipsType.TIMELIMIT_ACTIVITY)
+				if(tipsList[i].type == QuilkTipsType.TIMELIMIT_ACTIVITY && tipsList[i].data is DailyLimiteData && (tipsList[i].data as DailyLimiteData).m_taskId == data.m_taskId)
 				{
 					tipsList.RemoveAt(i);
 				}
@@ -578,6 +578,7 @@ public class QuilkTipsPanel : BasePanel
 	
 	private void Next()
 	{
+		CancelInvoke("SetTime");
 		if(iconBG != null)
 		{
 			iconBG.gameObject.SetActive(false);
