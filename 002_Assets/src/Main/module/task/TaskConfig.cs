@@ -392,7 +392,7 @@ public class TaskConfig
         vo.trackAcceptedVO.fingerType = (TaskFingerType)JsonUtil.getInt(config, "after_accept.finger");
         vo.trackAcceptedVO.finishType = (TaskFinishType)JsonUtil.getInt(config, "after_accept.auto_run");
         vo.trackAcceptedVO.openKey = JsonUtil.getString(config, "after_accept.open");
-        vo.trackAcceptedVO.openParam = JsonUtil.getMiniObject(config, "before_accept.openParam");
+        vo.trackAcceptedVO.openParam = JsonUtil.getMiniObject(config, "after_accept.openParam");
         vo.trackAcceptedVO.effectID = JsonUtil.getInt(config, "after_accept.effect_id");
         vo.trackAcceptedVO.tips = JsonUtil.getString(config, "after_accept.tips");
         vo.eventAcceptedVO = new TaskEventVO();
@@ -404,7 +404,7 @@ public class TaskConfig
         vo.trackFinishVO.fingerType = (TaskFingerType)JsonUtil.getInt(config, "finish.finger");
         vo.trackFinishVO.finishType = (TaskFinishType)JsonUtil.getInt(config, "finish.auto_run");
         vo.trackFinishVO.openKey = JsonUtil.getString(config, "finish.open");
-        vo.trackFinishVO.openParam = JsonUtil.getMiniObject(config, "before_accept.openParam"); 
+        vo.trackFinishVO.openParam = JsonUtil.getMiniObject(config, "finish.openParam"); 
         vo.trackFinishVO.effectID = JsonUtil.getInt(config, "finish.effect_id");
         vo.trackFinishVO.tips = JsonUtil.getString(config, "finish.tips");
         vo.eventFinishVO = new TaskEventVO();
