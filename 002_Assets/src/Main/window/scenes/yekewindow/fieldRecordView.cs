@@ -74,7 +74,7 @@ public class fieldRecordView:SubWindow
         desLabel.spacingY =4;
         DateTime dataTime = TimeUtil.getNow(long.Parse(d.time.ToString()));
         string format = dataTime.ToString("yyyy-M-d　") +
-                        dataTime.ToString("hh:mm:ss");
+                        dataTime.ToString("HH:mm:ss");
 
 
         string userName = d.name;
