@@ -300,6 +300,7 @@ public class List : MonoBehaviour
 
 				Collider[] cols = mChild.GetComponentsInChildren<Collider>();
 				for (int i = 0, imax = cols.Length; i < imax; ++i) cols[i].enabled = false;
+				Destroy(mChild, animSpeed);
 			}
 			else Destroy(mChild);
 
