@@ -70,10 +70,10 @@ public class UIAtlasImage : NewBieButton
         {
             hasEventListener = value;
 
-            if(!hasEventListener && listener != null)
+            if(listener != null)
             {
-                listener.onClick = null;
-                listener.onPress = null;
+                listener.onClick = hasEventListener ? onClick : null;
+                listener.onPress = hasEventListener ? onPress : null;
             }
         }
     }

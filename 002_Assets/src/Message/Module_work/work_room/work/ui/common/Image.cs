@@ -49,9 +49,9 @@ public class Image:NewBieButton
 	{
 		get{ return hasEventListener;}
 		set{ hasEventListener = value;
-			if(!hasEventListener)
+			if(listener != null)
 			{
-				listener.onClick = null;
+				listener.onClick = hasEventListener ? onClick : null;
 			}
 		}
 	}
