@@ -61,7 +61,7 @@ public class UISpriteCountDown : MonoBehaviour
 
     void Update()
     {
-        if (this.sprCount != null)
+        if (this.sprCount != null && this.time >= 0)
         {
             this.countD += Time.deltaTime;
             if (this.countD >= 1f)
@@ -74,7 +74,7 @@ public class UISpriteCountDown : MonoBehaviour
                     {
                         this.Tucb();
                     }
-
+                    return;
                 }
                 string timeS = this.time.ToString();
                 int flash = timeS.Length;
