@@ -33,6 +33,7 @@ public class UISpriteCountNew : MonoBehaviour
         this.nexttime = UporDown ? uptime : downtime;
         this.sprName = sprName;
         this.Tucb = callBack;
+        this.enabled = true;
         this.InitUI();
     }
 
@@ -81,10 +82,12 @@ public class UISpriteCountNew : MonoBehaviour
                     this.time += 1;
                     if (this.time > nexttime)
                     {
+                        this.enabled = false;
                         if (this.Tucb != null)
                         {
                             this.Tucb();
                         }
+                        return;
                     }
                     string timeS = this.time.ToString();
                     int flash = timeS.Length;
@@ -106,11 +109,12 @@ public class UISpriteCountNew : MonoBehaviour
                     this.time -= 1;
                     if (this.time < nexttime)
                     {
+                        this.enabled = false;
                         if (this.Tucb != null)
                         {
                             this.Tucb();
                         }
-
+                        return;
                     }
                     string timeS = this.time.ToString();
                     int flash = timeS.Length;
