@@ -573,6 +573,13 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 	}
 	private void loadlightenEffectDelay()
 	{ 
+		if (this.flyEffectGo == null || this.lightenEffectGo == null)
+		{
+			this.dragList.setListData(this.tempValueList, false);
+			this.dragList.dragable(this.isDragEnable);
+			this.isPlayOver = true;
+			return;
+		}
 		this.flyEffectGo.transform.localPosition = new Vector3(200f, 0f, 0f);
 		this.flyEffectGo.SetActive(true);
 		if (this.petModel != null && this.lightenEffectAniGo != null)
