@@ -38,7 +38,7 @@ public class QuickReachItem : BasePanel
 
 	private void OnClickYun (GameObject go)
 	{
-		if(flyVo == null)
+		if(flyVo == null || flyVo.reach2DoVO == null)
 			return;
 
 		if(flyVo.state == 0)
