@@ -578,7 +578,7 @@ using msg;
 					return;
 				}
 
-                if (m_manager.ActivityUpdeteJCWish.isAllOpen)
+                if (m_manager.ActivityUpdeteJCWish != null && m_manager.ActivityUpdeteJCWish.isAllOpen)
 				{
 					FloatTextControl.addCenterMulti(LanUtil.getValue(267056));// 已全部打开
 					return;
