@@ -64,6 +64,7 @@ public class CurrentMapPanel : BasePanel
 		private List<BaseVo> listData = new List<BaseVo>();
 		private List<Vector3> monsterVector3s = new List<Vector3>();
 		private List<UISprite> lsSpWalkPoint = new List<UISprite>();
+		private List<UISprite> lsSpMonsterPoint = new List<UISprite>();
 
 		private string[] shoeID = new string[]{"3180030000001", "3180030010001"};
 		private List<Button> monsterBtn = new List<Button>();
@@ -340,6 +341,10 @@ public class CurrentMapPanel : BasePanel
 				for (int i = 0; mapItemList != null && i < mapItemList.Count; i++) {
 						GameObject.Destroy(mapItemList[i].gameObject);
 				}
+				for (int i = 0; i < lsSpMonsterPoint.Count; i++) {
+						GameObject.Destroy(lsSpMonsterPoint[i].gameObject);
+				}
+				lsSpMonsterPoint.Clear();
 				listData.Clear();
 				monsterData.Clear();
 		}
@@ -514,6 +519,8 @@ public class CurrentMapPanel : BasePanel
 								if (i == 0) {
 										mapItemList.Add(spMonster);
 										itemVolist.Add(vo);
+								} else {
+										lsSpMonsterPoint.Add(spMonster);
 								}
 						}
 				}
