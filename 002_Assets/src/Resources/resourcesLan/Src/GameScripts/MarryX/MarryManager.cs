@@ -187,7 +187,7 @@ namespace AssemblyCSharp
 				msg.RedGiftNote info = RedGiftNoteList.list[i];
 				DateTime dt = TimeUtil.getNow(long.Parse(info.time.ToString() + "000"));
 				string time = dt.ToString("MM-dd　HH:mm");			
-				string str = string.Format(LanUtil.getValue(LanUtil.getValue(310596)),time,info.name);
+				string str = string.Format(LanUtil.getValue(310596),time,info.name);
 				list.Add(str);				
 				
 			}
