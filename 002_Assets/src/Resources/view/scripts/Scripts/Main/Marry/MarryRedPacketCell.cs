@@ -161,7 +161,7 @@ public class MarryRedPacketCell : DragNewCell
         }
         if (m_downLabel == null)
         {
-            m_downLabel = UICreate.createLabelType(gameObject, LanUtil.getValue(286049), 116, 0, -82, 1, 1, 18);
+            m_downLabel = UICreate.createLabelType(gameObject, LanUtil.getValue(m_RedPointD.state == 1 ? 286049 : 272004), 116, 0, -82, 1, 1, 18);
         }
         else
         {
