@@ -77,7 +77,7 @@ public class MarryRedPacketTip : MonoBehaviour
 
     public void Updata()
     {
-        if (gameObject.activeInHierarchy)
+        if (gameObject.activeInHierarchy && m_redPointInfo != null)
         {
             Init(m_redPointInfo.uuid, m_deth);
         }
