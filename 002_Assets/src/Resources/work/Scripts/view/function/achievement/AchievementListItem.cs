@@ -206,9 +206,13 @@ public class AchievementListItem : DragListCell
         {
             pointbandText.text = gold.ToString();
         }
+        else
+        {
+            pointbandText.text = "";
+        }
         //物品
         List<AchievementgoodsVO> goods = awardVO.goods;
-        for (int i = 0; goods.Count > i; index++, i++)
+        for (int i = 0; goods.Count > i && index < awardItems.Count; index++, i++)
         {
             awardItems[index].Value = MoreUtil.getVoById(goods[i].id + "");
             awardItems[index].counts = goods[i].count;
@@ -223,6 +227,7 @@ public class AchievementListItem : DragListCell
         curId = v.ToString();
         achItemVO = new AchievementListItemVO();
         achItemVO.a_id = v.ToString();
+        awardVO.goods.Clear();
 
         if (v.ToString().StartsWith("101"))
         {
@@ -307,7 +312,7 @@ public class AchievementListItem : DragListCell
 
                 goods = JsonUtil.getMiniObject(subData["reward"], "goods") as List<object>;
                 goods2 = JsonUtil.getMiniObject(subData, "goods2") as Dictionary<string, object>;
-                if (goods.Count != 0)
+                if (goods != null && goods.Count != 0)
                 {
                     for (int j = 0; j < goods.Count; j++)
                     {
