@@ -442,6 +442,8 @@ public class SwornPanel : MonoBehaviour, ITabbed
             if (data.brother_list[1].online != 0)
                 headIcon3.color = new Color(0.0f, 1.0f, 1.0f, 1.0f);
         }
+        else
+            cellbb.gameObject.SetActive(false);
     }
 
     private void setTitleSpriteName(string spriteName)
