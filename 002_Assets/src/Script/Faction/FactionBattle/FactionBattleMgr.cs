@@ -144,7 +144,7 @@ public class FactionBattleMgr
 
     public string getFinishBestFamily()
     {
-        if (this._againstInfo != null && this._againstInfo.group != null && this._againstInfo.group[0].nameList.Count > 0)
+        if (this._againstInfo != null && this._againstInfo.group != null && this._againstInfo.group.Count > 0 && this._againstInfo.group[0].nameList.Count > 0)
         {
             return this._againstInfo.group[0].nameList[0];
         }
@@ -190,7 +190,7 @@ public class FactionBattleMgr
 
     public long getPopUpStrongestRoleID()
     {
-        return (this._popUpInfo != null) ? ((long)this._popUpInfo.baseInfo.objId) : 0L;
+        return (this._popUpInfo != null && this._popUpInfo.baseInfo != null) ? ((long)this._popUpInfo.baseInfo.objId) : 0L;
     }
 
     public string getBattleTimeLeftStr()
@@ -451,7 +451,7 @@ public class FactionBattleMgr
 
     public long getMainStrongestRoleID()
     {
-        return (this._mainInfo != null) ? ((long)this._mainInfo.baseInfo.objId) : 0L;
+        return (this._mainInfo != null && this._mainInfo.baseInfo != null) ? ((long)this._mainInfo.baseInfo.objId) : 0L;
     }
 
     public int getMainDailyReward()
