@@ -686,8 +686,8 @@ public class WarehouseContainer : MonoBehaviour
 		public void resetAllBGValue (int page)
 		{
 				if (page > 0) {
-						int startIndex = (currPage - 1) * perPageNum;
-						int endIndex = currPage * perPageNum;
+						int startIndex = (page - 1) * perPageNum;
+						int endIndex = page * perPageNum;
 						string key;
 						for (int i = startIndex; i < endIndex && i < bgArr.Count; i++) {
 								key = LanUtil.StringProfile (bgStr, i.ToString ());

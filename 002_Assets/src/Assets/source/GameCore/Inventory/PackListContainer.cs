@@ -600,8 +600,8 @@ public class PackListContainer : MonoBehaviour {
 
 		public void resetAllBGValue(int page) {
 				if (page > 0) {
-						int s = (currPage - 1) * perPageNum;
-						int e = currPage * perPageNum;
+						int s = (page - 1) * perPageNum;
+						int e = page * perPageNum;
 						
 						for (int n = s; n < e && n < bgArr.Count; n++)
 						{

@@ -744,8 +744,8 @@ public class TreasureContainer : MonoBehaviour
 	{
 		if (page > 0)
 		{
-			int startIndex = (this.currPage - 1) * this.perPageNum;
-			int endIndex = this.currPage * this.perPageNum;
+			int startIndex = (page - 1) * this.perPageNum;
+			int endIndex = page * this.perPageNum;
 			for (int i = startIndex; i < endIndex && i < this.bgArr.Count; i++)
 			{
 				string key = LanUtil.StringProfile(new string[]

@@ -648,8 +648,8 @@ public class FactionWarehouseContainer : MonoBehaviour {
 	//重置背景
 	public void resetAllBGValue(int page) {
 		if (page > 0) {
-			int curStart = (currPage-1)*perPageNum;
-			int curEnd = (currPage)*perPageNum;
+			int curStart = (page-1)*perPageNum;
+			int curEnd = (page)*perPageNum;
 
 			string curStr;
 			for (int i = curStart; i < curEnd && i < bgArr.Count; i++) {

@@ -707,8 +707,8 @@ public class PackListContainerClone : MonoBehaviour
     {
         if (page > 0)
         {
-            int cellRange = (currPage - 1) * perPageNum;
-            int currcellRange = currPage * perPageNum;
+            int cellRange = (page - 1) * perPageNum;
+            int currcellRange = page * perPageNum;
             string bg;
             for (int ls = cellRange; ls < currcellRange && ls < bgArr.Count; ls++)
             {
