@@ -144,7 +144,7 @@ public class CopyFactionInfoPanel : BaseCopyInfoPanel
 			if(countDownT < 0) return;
 			string str = DateUtil.MsToStr((int)countDownT, false);
 			updatescoreLabel(str);
-		}else if(!isFail){
+		}else if(!isFail && countDownT < 0){
 			updatescoreLabel("");
 			isFail = true;
 		}
