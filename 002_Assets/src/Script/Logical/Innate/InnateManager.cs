@@ -36,6 +36,7 @@ public class InnateManager
 	public void SetServerData(msg.InbornInfo s_data)
 	{
 		freePoint = s_data.remianPoint;
+		useTotlePoint = 0;
 		serverData.Clear();
 		innateSkillList = InnateConfig.getInstance().getInnateUIConfig();
 		for (int i = 0; i < s_data.inbornTypes.Count; i++)//遍历服务器发送过来的类型
