@@ -64,8 +64,7 @@ public class RideManager
 
         RideFashionVO fashionVO;
         PackInfoVO packInfoVO = PackListUtil.getInstance().getDragInfoVO(levelUpItem, true);
-        if (packInfoVO == null) return;
-        int counts = (int)packInfoVO.counts;
+        int counts = packInfoVO != null ? (int)packInfoVO.counts : 0;
 
         for (int i = 0; i < fashionList.Count; i++)
         {
@@ -95,8 +94,7 @@ public class RideManager
             else
             {
                 packInfoVO = PackListUtil.getInstance().getDragInfoVO(gradeVO.unlockItem, true);
-                if (packInfoVO == null) return;
-                int count = (int)packInfoVO.counts;
+                int count = packInfoVO != null ? (int)packInfoVO.counts : 0;
                 bool state = gradeVO.unlockItemCount <= count;
                 RedPointManager.GetInstance().SetState(index, state);
             }
