@@ -267,7 +267,8 @@ namespace AssemblyCSharp
 				Dictionary<string,object> value = draglist.getSelectedValue() as Dictionary<string,object>;
 				lblName.text = value["name"].ToString();
 			}
-			lblName.text = myData["name"].ToString();
+			else
+				lblName.text = myData["name"].ToString();
 			this.onClick(null);
 		}
 
@@ -542,7 +543,7 @@ namespace AssemblyCSharp
 			btnPrepare.gameObject.SetActive(!PlayerData.getInstance().data.teamVo.isLeager);
 			btnExit.gameObject.SetActive(!PlayerData.getInstance().data.teamVo.isLeager);
 			
-			List<TeamMemVo> mems = PlayerData.getInstance().data.teamVo.mems;
+			List<TeamMemVo> mems = new List<TeamMemVo>(PlayerData.getInstance().data.teamVo.mems);
 			canRecruitNum = 3 - mems.Count;
 			for(int i=mems.Count; i< 3; i++)
 				mems.Add(null);
