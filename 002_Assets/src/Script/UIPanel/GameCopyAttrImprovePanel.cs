@@ -345,21 +345,21 @@ public class GameCopyAttrImprovePanel : SubWindow
                         createLabel((int)label.transform.localPosition.y, onEquip, "[u]" + LanUtil.getValue(104177) + "[-]");
                         createLabel((int)label.transform.localPosition.y - 30, onExchange, "[u]" + LanUtil.getValue(104178) + "[-]");
                         createLabel((int)label.transform.localPosition.y - 60, onHook, "[u]" + LanUtil.getValue(115066) + "[-]", true);
-                        y += 60;
+                        y -= 60;
                         plusY += 60;
                     }
                     else if(FunctionManager.GetInstance().IsOpenedFunction("GoldPoint") && !FunctionManager.GetInstance().IsOpenedFunction("EquipTreasure"))
                     {
                         createLabel((int)label.transform.localPosition.y, onExchange, "[u]" + LanUtil.getValue(104178) + "[-]");
                         createLabel((int)label.transform.localPosition.y - 30, onHook, "[u]" + LanUtil.getValue(115066) + "[-]", true);
-                        y += 30;
+                        y -= 30;
                         plusY += 30;
                     }
                     else if (!FunctionManager.GetInstance().IsOpenedFunction("GoldPoint") && FunctionManager.GetInstance().IsOpenedFunction("EquipTreasure"))
                     {
                         createLabel((int)label.transform.localPosition.y, onEquip, "[u]" + LanUtil.getValue(104177) + "[-]");
                         createLabel((int)label.transform.localPosition.y - 30, onHook, "[u]" + LanUtil.getValue(115066) + "[-]", true);
-                        y += 30;
+                        y -= 30;
                         plusY += 30;
                     }
                     else if (!FunctionManager.GetInstance().IsOpenedFunction("GoldPoint") && !FunctionManager.GetInstance().IsOpenedFunction("EquipTreasure"))
@@ -374,21 +374,21 @@ public class GameCopyAttrImprovePanel : SubWindow
                         createLabel((int)label.transform.localPosition.y, onAttack, "[u]" + LanUtil.getValue(104179) + "[-]");
                         createLabel((int)label.transform.localPosition.y - 30, onTeamTreasure, "[u]" + LanUtil.getValue(104180) + "[-]");
                         createLabel((int)label.transform.localPosition.y - 60, onHook, "[u]" + LanUtil.getValue(115066) + "[-]", true);
-                        y += 60;
+                        y -= 60;
                         plusY += 60;
                     }
                     else if (FunctionManager.GetInstance().IsOpenedFunction("Dabao") && !TaskDailyManager.GetInstance().GetRemainingstatebyid("3009000"))
                     {
                         createLabel((int)label.transform.localPosition.y, onAttack, "[u]" + LanUtil.getValue(104179) + "[-]");
                         createLabel((int)label.transform.localPosition.y - 30, onHook, "[u]" + LanUtil.getValue(115066) + "[-]", true);
-                        y += 30;
+                        y -= 30;
                         plusY += 30;
                     }
                     else if (!FunctionManager.GetInstance().IsOpenedFunction("Dabao") && TaskDailyManager.GetInstance().GetRemainingstatebyid("3009000"))
                     {
                         createLabel((int)label.transform.localPosition.y, onTeamTreasure, "[u]" + LanUtil.getValue(104180) + "[-]");
                         createLabel((int)label.transform.localPosition.y - 30, onHook, "[u]" + LanUtil.getValue(115066) + "[-]", true);
-                        y += 30;
+                        y -= 30;
                         plusY += 30;
                     }
                     else if (!FunctionManager.GetInstance().IsOpenedFunction("Dabao") && !TaskDailyManager.GetInstance().GetRemainingstatebyid("3009000"))
