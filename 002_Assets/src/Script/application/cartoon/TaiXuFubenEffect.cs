@@ -37,6 +37,8 @@ public class TaiXuFubenEffect
         map = DataUtils.getMapGo;
         map.gameObject.SetActive(false);
 
+        titleList = PlayerData.getInstance().data.titleList;
+
         FrameTimerManager.getInstance().add(2, 0, check, null);
         FrameTimerManager.getInstance().add(10, 0, check2, null);
         
@@ -194,11 +196,12 @@ public class TaiXuFubenEffect
         NewBieUtil.isIngoreName = true;
 
         model = new ModelPlayer();
+        ModelPlayer m1 = model;
         
         if (data.career == 1)
-            model.init((effect.transform.Find("camMotionGRP/chaGRP01/character01/chaIN_nan")).gameObject, Vector3.zero, Vector3.zero, data, loadBodyComplete, 1.5f);
+            model.init((effect.transform.Find("camMotionGRP/chaGRP01/character01/chaIN_nan")).gameObject, Vector3.zero, Vector3.zero, data, () => { model = m1; loadBodyComplete(); }, 1.5f);
         else
-            model.init((effect.transform.Find("camMotionGRP/chaGRP01/character02/chaIN_nv")).gameObject, Vector3.zero, Vector3.zero, data, loadBodyComplete, 1.5f);
+            model.init((effect.transform.Find("camMotionGRP/chaGRP01/character02/chaIN_nv")).gameObject, Vector3.zero, Vector3.zero, data, () => { model = m1; loadBodyComplete(); }, 1.5f);
 
         DramaPopup.play("10004");
         DramaPopup.instance.onPlayEnd = dispose;
@@ -217,13 +220,14 @@ public class TaiXuFubenEffect
         NewBieUtil.isIngoreName = true;
 
         model = new ModelPlayer();
+        ModelPlayer m2 = model;
 
         data.titleList = new Dictionary<int, TitleVo>();
 
         if (data.career == 1)
-            model.init((effect.transform.Find("camMotionGRP/chaGRP01/character01/chaIN_nan")).gameObject, Vector3.zero, Vector3.zero, data, loadBodyComplete, 1.5f);
+            model.init((effect.transform.Find("camMotionGRP/chaGRP01/character01/chaIN_nan")).gameObject, Vector3.zero, Vector3.zero, data, () => { model = m2; loadBodyComplete(); }, 1.5f);
         else
-            model.init((effect.transform.Find("camMotionGRP/chaGRP01/character02/chaIN_nv")).gameObject, Vector3.zero, Vector3.zero, data, loadBodyComplete, 1.5f);
+            model.init((effect.transform.Find("camMotionGRP/chaGRP01/character02/chaIN_nv")).gameObject, Vector3.zero, Vector3.zero, data, () => { model = m2; loadBodyComplete(); }, 1.5f);
     }
 
     private void loadBodyComplete()
@@ -272,5 +276,8 @@ public class TaiXuFubenEffect
         FrameTimerManager.getInstance().remove(LoadPlayer1);
         FrameTimerManager.getInstance().remove(LoadPlayer2);
         FrameTimerManager.getInstance().remove(roleAction);
+        FrameTimerManager.getInstance().remove(delayShow);
+        FrameTimerManager.getInstance().remove(loadMonster);
+        FrameTimerManager.getInstance().remove(check2);
     }
 }
