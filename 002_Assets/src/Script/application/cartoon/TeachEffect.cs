@@ -36,7 +36,10 @@ public class TeachEffect
 
     public void Destroy()
     {
-        GameObject.Destroy(targetObj.gameObject);
+        if (targetObj != null)
+        {
+            GameObject.Destroy(targetObj.gameObject);
+        }
     }
 
 }
