@@ -185,11 +185,13 @@ public class SacrificeInfoPanel : MonoBehaviour {
 
                 bool booBuyBindGold = true;
                 
-                if ((!NoMoreTipsWindow.tipsDic2.TryGetValue("SacrificeBindGoldNotEnough", out booBuyBindGold)) || booBuyBindGold) { //是否需要提示
+                if ((!NoMoreTipsWindow.tipsDic2.TryGetValue("SacrificeBindGoldNotEnough", out booBuyBindGold)) || !booBuyBindGold) { //是否需要提示
                     
                     string txtDes                = string.Format(LanUtil.getValue(102215), SacrificeUtil.normal_consume - PlayerData.getInstance().data.moneyData.bind_gold); //消费提示
                     NoMoreTipsWindow.boxShow     = true;
                     NoMoreTipsWindow.showPopup("SacrificeBindGoldNotEnough",  txtDes , SendNormalSacrificeRequest, null, LanUtil.getValue(100205), LanUtil.getValue(102216));
+                } else {
+                    SendNormalSacrificeRequest();
                     
                 }
                 
