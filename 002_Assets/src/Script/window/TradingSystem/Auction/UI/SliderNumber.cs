@@ -35,7 +35,7 @@ public class SliderNumber : MonoBehaviour
         slider = UICreate.createSlider(gameObject, 493, -135, 210, 32, 0.5f, "CheckBox_defaultImage", "Set_danxuan", 1);
         UIAtlasImage sliderImage = UICreate.createUIAtlasImage(slider.thumb.gameObject,
             UrlManager.ModuleAtlasPath("auction", "jy_qipao"), 0, 30, 50, 50);
-        SliderCount = (int)_data.counts - 1;
+        SliderCount = (int)_data.counts;
         slider.numberOfSteps = SliderCount;
         step = 1 / (double)slider.numberOfSteps;
         sliderImage.setDepth(1);
