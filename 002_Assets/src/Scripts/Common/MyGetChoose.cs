@@ -299,6 +299,7 @@ public class MyGetChoose : NewSubWindow
         if (callback != null)
         {
             callback((int)m_sellCount);
+            closeBack = null;
         }
         destroy();
     }

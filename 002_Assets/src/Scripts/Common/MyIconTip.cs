@@ -190,6 +190,7 @@ public class MyIconTip : SubWindow
         if (callback != null)
         {
             callback();
+            closeBack = null;
         }
         destroy();
     }
