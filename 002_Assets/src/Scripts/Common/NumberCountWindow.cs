@@ -51,9 +51,10 @@ public class NumberCountWindow : Window
     void onBtnClick(GameObject gameObject)
     {
         string num = input.getText();
-        if (callback != null)
+        int value;
+        if (callback != null && int.TryParse(num, out value))
         {
-            callback(int.Parse(num));
+            callback(value);
         }
         destroy();
     }
