@@ -87,7 +87,7 @@ public class SkyStairHundredRankItem : DragListCell
 
             LoadManager.getInstance().LoadModuleResource(UrlManager.ModuleAtlasPath("ranking","").Replace("?",""), createUI, null, null, null, 2);
         }
-        else
+        else if (_lblName != null)
         {
             _lblName.text = _vo.name;
             _lblCareer.text = ItemCommand.getInstance().GetBigCareer((int.Parse(_vo.occ.ToString().Substring(0, 1))));
