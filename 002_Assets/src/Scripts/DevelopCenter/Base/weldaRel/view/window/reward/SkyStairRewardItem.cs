@@ -51,19 +51,29 @@ public class SkyStairRewardItem : DragListCell
     }
 
     private bool isInit = false;
+    private List<ToolImage> lsToolItem = new List<ToolImage>();
     protected override void setData(object data)
     {
         info = data as Dictionary<string, object>;
 
+        int rankValue = JsonUtil.getInt(info, "value");
         if (!isInit)
         {
             isInit = true;
 
-            int rankValue = JsonUtil.getInt(info, "value");
             lblTitle = UICreate.createLabelType(gameObject, string.Format(LanUtil.getValue(288013), rankValue), 101, 0 ,0, 1, 1, fontSize: 20);
             lblTitle.pivot = UIWidget.Pivot.Left;
             lblTitle.transform.localPosition = new Vector3(-352, 45 + 1);
+        }
+        lblTitle.text = string.Format(LanUtil.getValue(288013), rankValue);
 
+        for (int i = 0; i < lsToolItem.Count; i++)
+        {
+            Object.Destroy(lsToolItem[i].gameObject);
+        }
+        lsToolItem.Clear();
+
+        {
             List<object> lsItem = JsonUtil.getMiniObject(info, "itemList") as List<object>;
 
             for (int i = 0; i < lsItem.Count; i++)
@@ -105,6 +115,7 @@ public class SkyStairRewardItem : DragListCell
     private void createItem(GameObject parent, string id,float x,  string count)
     {
         ToolImage item = UICreate.create<ToolImage>(parent);
+        lsToolItem.Add(item);
         item.Value = MoreUtil.PackVo(id);
         item.cellType = PackConfig.cellClickType.DEFAULT;
         item.isCountLabelShow = false;
