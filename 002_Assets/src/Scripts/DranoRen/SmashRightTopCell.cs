@@ -72,13 +72,18 @@ public class SmashRightTopCell : DragNewCell
             }
             else
             {
-                m_effect.gameObject.SetActive(false);
+                m_effect.gameObject.SetActive(true);
             }
+        }
+        else if (m_effect != null)
+        {
+            m_effect.gameObject.SetActive(false);
         }
 
         ToolVO cellVO = MoreUtil.getVoById(m_data.m_data.m_itemId);
         cellVO.counts = m_data.m_data.m_itemCount;
         icon.Value = cellVO;
+        voT = cellVO;
     }
 
     void LoadFinish(GameObject go)
