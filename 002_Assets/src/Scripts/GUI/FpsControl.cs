@@ -87,13 +87,13 @@ class FpsControl : MonoBehaviour
                         MyAlert.getInstance().showWindow(LanUtil.getValue("107430"), delegate()
                         {
                             SettingUtil.setGameShield(SettingControl.BALANCE);
-                            less_fps_count = 0;
-                            f_less_begin_time = Time.realtimeSinceStartup;
+                            middle_fps_count = 0;
+                            f_middle_begin_time = Time.realtimeSinceStartup;
                             SettingVO.SetShieldingOption(2, true);
                         }, "", () =>
                         {
-                            less_fps_count = 0;
-                            f_less_begin_time = Time.realtimeSinceStartup;
+                            middle_fps_count = 0;
+                            f_middle_begin_time = Time.realtimeSinceStartup;
                         }, 0, false, 24, 400, 300, 480, true);
                         SettingVO.SetShieldingOption(2, true);
                     }
