@@ -509,6 +509,8 @@ public class TaskDailyManager
 	{
 		for (int i = 0; i < m_resourceDic.Count; i++)
 		{
+			if (m_resourceDic[(i + 1).ToString()] == null)
+				continue;
 			for (int j = 0; j < m_resourceDic[(i + 1).ToString()].Count; j++)
 			{
 				if (m_resourceDic[(i + 1).ToString()][j].m_teskId == info.key)
@@ -631,9 +633,9 @@ public class TaskDailyManager
 				s = " " + JsonUtil.getString(miniObject2, "closeTime") + ":00";
 			}
 			DateTime now = TimeUtil.getNow();
-			string text = $"{now:d}";
+			string text = now.ToString("M/d/yyyy", CultureInfo.InvariantCulture);
 			s = text + s;
-			DateTime dateTime = DateTime.ParseExact(s, "M/d/yyyy HH:mm:ss", CultureInfo.CurrentCulture);
+			DateTime dateTime = DateTime.ParseExact(s, "M/d/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
 			dailyLimiteData.overTime = dateTime;
 			m_limiteList.Add(dailyLimiteData);
 		}
