@@ -255,8 +255,7 @@ public class FuBenListCell : DragListCell
             Destroy(currentItemEffect);
 
         Dictionary<string, object> my_data = this.my_data;
-        if (leftTime == 0)
-            leftTime = int.Parse(my_data["left"].ToString());
+        leftTime = int.Parse(my_data["left"].ToString());
         leftTime += FubenBuyWindow.BuyNum;
 
         my_data["left"] = leftTime;
