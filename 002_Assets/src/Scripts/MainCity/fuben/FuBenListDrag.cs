@@ -138,6 +138,9 @@ namespace AssemblyCSharp
 		// 设置列表数据，传入的是列表对象
 		public void setListData(List<object> list)
 		{
+			listData=new ArrayList(list);
+			if(dragList==null)
+				return;
 			dragList.setListData(list);
 			var boxCollider=dragPanel.gameObject.GetComponent<BoxCollider>();
 			boxCollider.size=new Vector3(w*list.Count,(int)(h/2),1);
@@ -149,6 +152,7 @@ namespace AssemblyCSharp
 		{
 			if(dragList!=null)
 			{
+				listData=list;
 				dragList.setListData(list);
 				var boxCollider=dragPanel.gameObject.GetComponent<BoxCollider>();
 				boxCollider.size=new Vector3(w*list.Count,(int)(h/2),1);
