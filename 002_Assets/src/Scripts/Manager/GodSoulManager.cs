@@ -319,8 +319,8 @@ public class GodSoulManager {
             GodSoulVO vo = godSouls[i];
             if (dic.ContainsKey(vo.type)) {
                 GodSoulVO bestVO = dic[vo.type];
-                if (bestVO.quality > vo.quality) dic[vo.type] = bestVO;
-                else if (bestVO.quality == vo.quality && bestVO.level > vo.level) dic[vo.type] = bestVO;
+                if (vo.quality > bestVO.quality) dic[vo.type] = vo;
+                else if (bestVO.quality == vo.quality && vo.level > bestVO.level) dic[vo.type] = vo;
             }
             else dic[vo.type] = vo;
         }
