@@ -128,7 +128,7 @@ public class EquipVO : ToolVO
         vo.des = JsonUtil.getString(item, "des");
         int tempLvl = JsonUtil.getInt(item, "use_lvl");
         vo.use_lvl = tempLvl == 0 ? 1 : tempLvl;
-        JieJI = int.Parse(id.Substring(6, 2));
+        vo.JieJI = int.Parse(id.Substring(6, 2));
         if (item != null)
         {
             object temp;
@@ -356,7 +356,7 @@ public class EquipVO : ToolVO
             }
 
             vo.url = UrlManager.ModuleAtlasPath("toolIcon", vo.iconId == null ? id : vo.iconId);
-            serverData = false;
+            vo.serverData = false;
         }
         return vo;
     }
