@@ -214,10 +214,12 @@ public class TeamintoconfirmPanel : SubWindow
 			AppFacade.getInstance ().SendNotification ("SacceptEnterCopy", 1);
 			destroy ();
 		} else if (go.transform.name == "ConfirmBtn") {
+			ishaveConfirm = true;
 			AppFacade.getInstance ().SendNotification ("SacceptEnterCopy", 0);
 			btnClose.gameObject.SetActive (false);
         }
 		else if (go.transform.name == "ConfirmBtncal") {
+			ishaveConfirm = true;
 			TeamManager.GetInstance ().isCloseView = 1;
 			AppFacade.getInstance ().SendNotification ("SacceptEnterCopy", 2);
 			btnClose.gameObject.SetActive (false);
