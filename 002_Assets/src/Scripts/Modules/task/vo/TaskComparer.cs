@@ -9,7 +9,7 @@ public class TaskComparer : IComparer<TaskVO>
     {
         if (taskA.time == taskB.time)
         {
-            return -1;
+            return 0;
         }
         if (taskA.time > taskB.time)
             return -1;
@@ -29,9 +29,9 @@ public class TaskComparerLogin : IComparer<TaskVO>
         if (taskA.ToString() == taskB.ToString())
             return 0;
 
-        if (taskA.type == TaskType.BRANCH && taskA.state == TaskState.ACCEPT)
+        if (taskA.type == TaskType.BRANCH && taskA.state == TaskState.ACCEPT && !(taskB.type == TaskType.BRANCH && taskB.state == TaskState.ACCEPT))
             return -1;
-        else if (taskB.type == TaskType.BRANCH && taskB.state == TaskState.ACCEPT)
+        else if (taskB.type == TaskType.BRANCH && taskB.state == TaskState.ACCEPT && !(taskA.type == TaskType.BRANCH && taskA.state == TaskState.ACCEPT))
             return 1;
         else if (taskA.type == TaskType.MAIN && taskB.type != TaskType.MAIN)
             return -1;
