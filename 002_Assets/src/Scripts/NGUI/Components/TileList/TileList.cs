@@ -119,31 +119,31 @@ public class TileList : UIGrid
         }
         set
         {
-            if (value < 0 || value >= transform.childCount) return;
+            if (value < 0 || value >= cellList.Count) return;
             switch (selectedRule)
             {
                 case 0:
                     //反选键
                     if (_selectedIndex == value) return;
-                    if (_selectedIndex != -1 && _selectedIndex < transform.childCount)
-                        (transform.GetChild(_selectedIndex).GetComponent(this.Cell) as ListCell).selected(false);
+                    if (_selectedIndex != -1 && _selectedIndex < cellList.Count)
+                        cellList[_selectedIndex].selected(false);
                     _selectedIndex = value;
-                    if (_selectedIndex == -1 || _selectedIndex >= transform.childCount) return;
-                    (transform.GetChild(_selectedIndex).GetComponent(this.Cell) as ListCell).selected(true);
+                    if (_selectedIndex == -1 || _selectedIndex >= cellList.Count) return;
+                    cellList[_selectedIndex].selected(true);
                     if (selectBg != null)
                     {
                         selectBg.gameObject.SetActive(true);
-                        selectBg.transform.localPosition = transform.GetChild(_selectedIndex).localPosition;
+                        selectBg.transform.localPosition = cellList[_selectedIndex].transform.localPosition;
                     }
                     if (onSelectionChange != null)
                     {
-                        onSelectionChange(_selectedIndex, transform.GetChild(_selectedIndex).GetComponent(this.Cell) as ListCell);
+                        onSelectionChange(_selectedIndex, cellList[_selectedIndex]);
                     }                        
                     break;
                 case 1:
                         //多选
                         _selectedIndex = value;
-                        RecruitAvatarCell cell = transform.GetChild(_selectedIndex).GetComponent(this.Cell) as RecruitAvatarCell;
+                        RecruitAvatarCell cell = cellList[_selectedIndex] as RecruitAvatarCell;
                         if (cell != null)
                         {
                             //整体多选
@@ -325,7 +325,7 @@ public class TileList : UIGrid
     private void layout()
     {
         //移除多余child
-        int childNum = this.gameObject.transform.childCount;
+        int childNum = cellList.Count;
         while (childNum > items.Count)
         {
             if (cellList.Count > 0)
@@ -392,8 +392,8 @@ public class TileList : UIGrid
             //排序子级
             for (var i = 0; i < cellList.Count; i++)
             {
-                itemX = cellWidth * (i % 5) + (i / itemsCountInPage) * cellWidth * perRowCounts;
-                itemY = -cellHeight * (i / 5 % (maxPerLine));
+                itemX = cellWidth * (i % perRowCounts) + (i / itemsCountInPage) * cellWidth * perRowCounts;
+                itemY = -cellHeight * (i / perRowCounts % (maxPerLine));
                 cellList[i].transform.localPosition = new Vector3(itemX, itemY);
             }
         }
