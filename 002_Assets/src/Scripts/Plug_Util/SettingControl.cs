@@ -47,7 +47,7 @@ namespace AssemblyCSharp
                 if (a.performancePriority == b.performancePriority)
                 {
                     return Vector2.Distance(a.currentPoint, GlobalVar.player.currentPoint)
-                            .CompareTo((int)Vector2.Distance(b.currentPoint, GlobalVar.player.currentPoint));
+                            .CompareTo(Vector2.Distance(b.currentPoint, GlobalVar.player.currentPoint));
                 }
                 return b.performancePriority.CompareTo(a.performancePriority);
             }
