@@ -189,10 +189,7 @@ public class SettingVO
         if (PlayerPrefs.HasKey("gameExpress"))
         {
             SettingVO.gameExpress = PlayerPrefs.GetInt("gameExpress");        //品质选项
-            if (QualitySettings.GetQualityLevel() != SettingVO.gameExpress)
-            { 
-                QualitySettings.SetQualityLevel(SettingVO.gameExpress);
-            }
+            SettingUtil.setGameQuality(SettingVO.gameExpress);
         }
 
         if (PlayerPrefs.HasKey("shieldingOption0"))
