@@ -54,6 +54,7 @@ public class ScrollNumberImage : BasePanel
 			{
 
 				ScrollNumberSprite sprNum = sprNumList[i];
+				sprNum.gameObject.SetActive(true);
 				int toNumber = int.Parse(showNumber[showNumber.Length - i -1].ToString());
 				sprNum.SetToNumber(toNumber);
 
@@ -69,6 +70,11 @@ public class ScrollNumberImage : BasePanel
 			} 
 		}
 
+		for(int i=showNumber.Length;i<sprNumList.Count;i++)
+		{
+			sprNumList[i].gameObject.SetActive(false);
+		}
+
 		switch(align)
 		{
 		case Alignment.Left:
@@ -82,8 +88,9 @@ public class ScrollNumberImage : BasePanel
 	public void Play(string toNumber)
 	{	
     
-		for(int i=0;i<sprNumList.Count;i++)
+		for(int i=0;i<sprNumList.Count && i<toNumber.Length;i++)
 		{
+			sprNumList[i].gameObject.SetActive(true);
 			sprNumList[i].SetToNumber( int.Parse(toNumber[toNumber.Length - i -1].ToString()));
 			sprNumList[i].time = 0.2f * i + time;
 			sprNumList[i].Play();
