@@ -98,7 +98,7 @@ public class FriendWithSubCell : DragListCell
         }
     }
 
-    private string[] typename = new string[5] { LanUtil.getValue(263037), LanUtil.getValue(263038), LanUtil.getValue(263039), LanUtil.getValue(263040), LanUtil.getValue(LanUtil.getValue(310377)) };
+    private string[] typename = new string[5] { LanUtil.getValue(263037), LanUtil.getValue(263038), LanUtil.getValue(263039), LanUtil.getValue(263040), LanUtil.getValue(310377) };
 
     private object data;
     public int Mtype;
