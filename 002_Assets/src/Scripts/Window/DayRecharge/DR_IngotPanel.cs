@@ -75,7 +75,7 @@ public class DR_IngotPanel : MonoBehaviour
         // 添加元宝单元格
         AddIngotCell();        
         pagePointView = UICreate.create<XPagePointView>(gameObject,410,-222);
-        pagePointView.CreateSubviews(cellList.Count / 4);
+        pagePointView.CreateSubviews((cellList.Count + 3) / 4);
         pagePointView.name = "PagePointView";
 
         // 超过4个的，才添加页码
