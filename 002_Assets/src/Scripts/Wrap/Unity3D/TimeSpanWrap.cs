@@ -648,7 +648,7 @@ public class TimeSpanWrap
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int Lua_Neg(IntPtr L)
     {
-        LuaScriptMgr.CheckArgsCount(L, 1);
+        LuaScriptMgr.CheckArgsCount(L, 2);
         TimeSpan arg0 = (TimeSpan)LuaScriptMgr.GetNetObject(L, 1, typeof(TimeSpan));
         TimeSpan o = -arg0;
         LuaScriptMgr.PushValue(L, o);
