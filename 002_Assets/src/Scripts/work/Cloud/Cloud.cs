@@ -93,6 +93,7 @@ public class Cloud : MonoBehaviour
         if ((cloudCount == 0 && lastcc == 0))//物品为零
         {
             Destroy(effect);
+            yield break;
            
         }
         else if (cloudCount == 0 && lastcc != 0)//现在为零
@@ -113,10 +114,11 @@ public class Cloud : MonoBehaviour
             }
         }
 
+        string loadUrl = effectUrl;
         if (type == 0)
-            effectUrl = "GUI_lingQi" + effectUrl;
+            loadUrl = "GUI_lingQi" + effectUrl;
         else if (type == 1)
-            effectUrl = "GUI_xianQi" + effectUrl;
+            loadUrl = "GUI_xianQi" + effectUrl;
 
 
         if (effect != null)
@@ -133,7 +135,7 @@ public class Cloud : MonoBehaviour
 
 
 
-        LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(effectUrl, "effects/trainingEffect"), loadEffectComplete, effectUrl);
+        LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(loadUrl, "effects/trainingEffect"), loadEffectComplete, loadUrl);
 
         
     }
