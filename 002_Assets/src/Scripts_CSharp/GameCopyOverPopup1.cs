@@ -227,7 +227,7 @@ public class GameCopyOverPopup1 : Popup
 	public override void destroy()
 	{
 		StopAllCoroutines();
-		AppFacade.getInstance().RemoveMediator("GameCopyMediator");
+		AppFacade.getInstance().RemoveMediator("GameCopyOverMediator");
 		AppFacade.getInstance().SendNotification(gotoS);
 		Destroy(overParent.gameObject);
 	    base.destroy();

@@ -261,7 +261,7 @@ public class ListGameCopyWindow : Window
     public override void destroy()
     {
         base.destroy();
-        AppFacade.getInstance().RemoveMediator("GameCopyMediator");
+        AppFacade.getInstance().RemoveMediator("ListGameCopyMediator");
     }
 
     /// <summary>

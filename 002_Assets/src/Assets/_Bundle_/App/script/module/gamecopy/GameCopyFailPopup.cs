@@ -98,7 +98,7 @@ using AssemblyCSharp;
 			WorldMapUtil.endPoint = null;
 			TaskManager.GetInstance().outFubenAutoDoID = "";
 			vo = null;
-            AppFacade.getInstance().RemoveMediator("GameCopyMediator");
+            AppFacade.getInstance().RemoveMediator("GameCopyFailMediator");
             AppFacade.getInstance().SendNotification("sFubenExit");
             if(ChargeData.getInstance().isChargeComplete(ChargeData.CHARGE_THIRTY) || !FunctionManager.GetInstance ().IsOpenedFunction("FirstPayAward") || RepetRechargeData.getInstance().getFristOver()){
 				if(ServerConfig.rvtype==0)
