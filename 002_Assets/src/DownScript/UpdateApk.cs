@@ -99,7 +99,7 @@ public class UpdateApk : MonoBehaviour {
 		string[] array = param.text.Split('\n');
 		if(array.Length > 0)
 		{
-			sdCard_ProgramVersion = long.Parse(array[0]);
+			long.TryParse(array[0], out sdCard_ProgramVersion);
 		}
 
 		LoadManager.getInstance().removeResource(param.url);
@@ -248,7 +248,7 @@ public class UpdateApk : MonoBehaviour {
 	void saveVersionToFile(bool isSaveVersion)
 	{
 		if(isSaveVersion && File.Exists(localeVersionFile)){
-			FileStream fs = new FileStream(localeVersionFile,FileMode.Open);
+			FileStream fs = new FileStream(localeVersionFile,FileMode.Truncate);
 			StreamWriter sw = new StreamWriter(fs);
 			
 			long prTemp = AutoUpdateUtil.versionProgramServer >= inlay_Program_version ? AutoUpdateUtil.versionProgramServer : inlay_Program_version; 

@@ -244,7 +244,9 @@ public class AutoUpdate : MonoBehaviour
 		string[] arr = param.text.Split (new char[]{'\n'});//param.text.Length == 0 时,会报错
 
 		if (arr.Length >0) {
-			AutoUpdateUtil.versionLocal = long.Parse (arr [0]);//更新版本号
+			long versionLocalValue = 0;
+			long.TryParse (arr [0], out versionLocalValue);
+			AutoUpdateUtil.versionLocal = versionLocalValue;//更新版本号
 		}
 		LoadManager.getInstance().removeResource(param.url);
 		compareVersion ();
@@ -511,7 +513,11 @@ public class AutoUpdate : MonoBehaviour
 		} 
 		else
 		{
-			saveVerionToFile(true);
+			if (tempUpdateArr.Count > 0)
+			{
+				updateTempFile();
+			}
+			saveVerionToFile(tempUpdateArr.Count == 0);
         }
 
     }
@@ -520,7 +526,7 @@ public class AutoUpdate : MonoBehaviour
 	{
         if (isSaveVersion && File.Exists(localeVersionFile))
         {
-			FileStream fs = new FileStream(localeVersionFile, FileMode.Open);
+			FileStream fs = new FileStream(localeVersionFile, FileMode.Truncate);
 			StreamWriter sw = new StreamWriter(fs);
 			
 			sw.Write (AutoUpdateUtil.versionResourceServer.ToString());
@@ -537,7 +543,7 @@ public class AutoUpdate : MonoBehaviour
     {
         if (File.Exists(localeVersionFile))
         {
-            FileStream fs = new FileStream(localeVersionFile, File.Exists(localeVersionFile) ? FileMode.Open : FileMode.Create);
+            FileStream fs = new FileStream(localeVersionFile, File.Exists(localeVersionFile) ? FileMode.Truncate : FileMode.Create);
             StreamWriter sw = new StreamWriter(fs);
             sw.Write(version.ToString());
             sw.Close();
