@@ -531,11 +531,12 @@ public class SkillInnateWindow : Window {
 			for (int j = 0; j < innateSkillList[i].InnatePart.Count; j++) {
 				if (innateSkillList[i].InnatePart[j].InateAtr != innateAtr)
 					continue;
-				if (imageList.Count > innateSkillList[i].InnatePart[j].skillList.Count) {
+				while (imageList.Count > innateSkillList[i].InnatePart[j].skillList.Count) {
 					UnityEngine.Object.Destroy(imageList[imageList.Count - 1].gameObject);
-					imageList.Remove(imageList[imageList.Count - 1]);
-				} else if (imageList.Count < innateSkillList[i].InnatePart[j].skillList.Count) {
-					InnateSkillVo voData = innateSkillList[i].InnatePart[j].skillList[innateSkillList[i].InnatePart[j].skillList.Count - 1];
+					imageList.RemoveAt(imageList.Count - 1);
+				}
+				while (imageList.Count < innateSkillList[i].InnatePart[j].skillList.Count) {
+					InnateSkillVo voData = innateSkillList[i].InnatePart[j].skillList[imageList.Count];
 					GameObject SkillUnit = UICreate.createGameObject(draglist.myDragScrollList.gameObject, voData.PosX, voData.PosY, 0);
 					InnateSkillItemImage items = SkillUnit.AddComponent<InnateSkillItemImage>();
 					items.SetUI(voData);
