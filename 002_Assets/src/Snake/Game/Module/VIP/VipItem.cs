@@ -128,6 +128,7 @@ public class VipItem : DragListCell
         this.vipId = id;
         if (this.isCreated)
         {
+            this.activateBtn.name = "UseFashion_" + this.thisVipType;
             if (this.thisVipType == 0x6d)
             {
                 this.viplvl.spriteName = "z1";
