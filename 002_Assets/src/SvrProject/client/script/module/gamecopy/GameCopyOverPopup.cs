@@ -287,7 +287,7 @@ public class GameCopyOverPopup : Popup {
         if(overParent != null)
         {
             StopAllCoroutines();
-            AppFacade.getInstance().RemoveMediator("GameCopyMediator");
+            AppFacade.getInstance().RemoveMediator("GameCopyOverMediator");
             Destroy(overParent.gameObject);
             FuBenManager.getInstance().isSweepPopUpStop = false;
             base.destroy();
