@@ -278,7 +278,7 @@ using Object = UnityEngine.Object;
 			
 			if (lastModel != data.srcId) {
 				lastModel = data.srcId;
-				LoadManager.getInstance ().LoadSceneUnity3d (UrlManager.ModelPath (data.srcId, "roles"), LoadModel, null, null, null, 2);
+				LoadManager.getInstance ().LoadSceneUnity3d (UrlManager.ModelPath (data.srcId, "roles"), LoadModel, data.srcId, null, null, 2);
 			}
 			
 			activityBtn.gameObject.SetActive (true);
@@ -361,7 +361,7 @@ using Object = UnityEngine.Object;
 			activityBtn.gameObject.SetActive (data.rankLvl >= 10);
 			skillIcon.setGray (data.rankLvl < 10);
 			cantActivity.gameObject.SetActive (data.rankLvl < 10);
-			promoteBtn.gameObject.SetActive ((data.rankLvl >= 10) && data.qualityLvl < maxLevel);
+			promoteBtn.gameObject.SetActive (data.activityState == 1 && (data.rankLvl >= 10) && data.qualityLvl < maxLevel);
 			
 			if (data.qualityLvl >= maxLevel) {
 				topLvlLabel.gameObject.SetActive (true);
@@ -414,14 +414,15 @@ using Object = UnityEngine.Object;
 				Object.Destroy (model.gameObject);
 				model = null;
 			}
-			model = Object.Instantiate (param.assetbundle.Load (data.srcId, typeof(GameObject))) as GameObject;
+			string srcId = param.customParam.ToString ();
+			model = Object.Instantiate (param.assetbundle.Load (srcId, typeof(GameObject))) as GameObject;
 			model.transform.parent = modelParent.transform;
 			model.transform.localScale = Vector3.one;
 			model.transform.localPosition = Vector3.zero;
 			EffectUtil.resetShader (model.transform, false, true);
 			string effectName = "GUI_" + JsonUtil.getString (TalismanData.getConfig (), data.id + ".effect." + data.rankGrade + ".1") + "_B";
 			LoadManager.getInstance ().LoadSceneUnity3d (UrlManager.ModelPath (effectName, "effects/talismanEffect"), InitModelEffectComplete, effectName, null, null, 2);
-			LoadManager.getInstance ().removeResource (UrlManager.ModelPath (data.srcId, "roles"));
+			LoadManager.getInstance ().removeResource (UrlManager.ModelPath (srcId, "roles"));
 		}
 
 		private void InitModelEffectComplete (LoadParam param)

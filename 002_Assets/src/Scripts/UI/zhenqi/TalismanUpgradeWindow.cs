@@ -240,7 +240,7 @@ public class TalismanUpgradeWindow : Window
         if (lastModel != data.srcId)
         {
             lastModel = data.srcId;
-            LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(data.srcId, "roles"), LoadModel);
+            LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(data.srcId, "roles"), LoadModel, data.srcId);
         }
         //按钮显示
         activityBtn.gameObject.SetActive(true);
@@ -372,7 +372,7 @@ public class TalismanUpgradeWindow : Window
             GameObject.Destroy(model.gameObject);
             model = null;
         }
-        model = GameObject.Instantiate(param.assetbundle.Load(data.srcId, typeof(GameObject))) as GameObject;
+        model = GameObject.Instantiate(param.assetbundle.Load(param.customParam.ToString(), typeof(GameObject))) as GameObject;
         model.transform.parent = modelParent.transform;
         model.transform.localScale = Vector3.one;
         model.transform.localPosition = Vector3.zero;
@@ -380,7 +380,7 @@ public class TalismanUpgradeWindow : Window
         //打底
         string effPath = "GUI_" + JsonUtil.getString(TalismanData.getConfig(), data.id + ".effect." + data.rankGrade + ".1") + "_B";
         LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(effPath, "effects/talismanEffect"), InitModelEffectComplete, effPath);
-        string roleRes = UrlManager.ModelPath(data.srcId, "roles");
+        string roleRes = UrlManager.ModelPath(param.customParam.ToString(), "roles");
         LoadManager.getInstance().removeResource(roleRes);
     }
     private void InitModelEffectComplete(LoadParam param)
