@@ -13,7 +13,7 @@ namespace AssemblyCSharp
         protected BoxCollider boxCollider;
         private UISprite teamSign;
         private UISprite onlineSign;
-        private static TeamMemVo _data;
+        private TeamMemVo _data;
         private PlayerInfoPrefab playerInfo;
         private UISprite choose;
 
