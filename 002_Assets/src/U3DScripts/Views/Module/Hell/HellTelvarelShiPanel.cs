@@ -160,8 +160,9 @@ public class HellTelvarelShiPanel : BasePanel
 
     private void PlayLockShake()
     {
-        iTween.ShakePosition(qiuLock,
-            iTween.Hash("x", 15, "y", 15, "islocal", true, "time", 0.65));
+        if (qiuLock != null)
+            iTween.ShakePosition(qiuLock,
+                iTween.Hash("x", 15, "y", 15, "islocal", true, "time", 0.65));
 
         Invoke("PlayBoom", 0.8f); //以动画最后一帧为准
     }
@@ -186,7 +187,8 @@ public class HellTelvarelShiPanel : BasePanel
     public void PlayCellEffect()
     {
         SetStateModel(true);
-        qiuBaozha.SetActive(false);
+        if (qiuBaozha != null)
+            qiuBaozha.SetActive(false);
 
         //表格滑动播放效果
         List<string> allModel = HellConfig.GetModelOpenEffect(HellManager.GetInstance().finishTelvarelShiID);
