@@ -237,7 +237,7 @@ public class PlayerInfoEquip : BasePanel
 				current.depth = bgStrong.depth + 1;
 				current.effectStyle = UILabel.Effect.None;
 				height += 25;
-				i = 1;
+				i = 0;
 
 			} else {
 				i++;
@@ -361,7 +361,7 @@ public class PlayerInfoEquip : BasePanel
 				UILabel current = UICreate.createLabel (bgStar.gameObject, LanUtil.getValue (LanUtil.getValue (310643)), 10, -height, 100, 30, 17);
 				current.depth = bgStar.depth + 1;
 				height += 25;
-				i = 1;
+				i = 0;
 
 			} else {
 				i++;
