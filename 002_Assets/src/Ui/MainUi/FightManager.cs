@@ -62,7 +62,7 @@ public class FightManager
 		int notNullLastIndex = -1;
 		for(int i=0; i<_arrFightedRoleData.Count; i++){
 			if(_arrFightedRoleData[i] == null) {
-				firstIndex = i;
+				if(firstIndex == 99) firstIndex = i;
 			}else {
 				notNullLastIndex = i;
 			}
