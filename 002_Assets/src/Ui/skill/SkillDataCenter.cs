@@ -63,7 +63,7 @@ public class SkillDataCenter {
         if (skillIDList.Count > index) oriSkill = skillIDList[index];
 
         int i = skillIDList.IndexOf(skillID);
-        if (i > 0 && oriSkill != 0) skillIDList[i] = oriSkill;
+        if (i > 0) skillIDList[i] = oriSkill;
 
         skillIDList[index] = skillID;
         UpdatePanelSkill data = new UpdatePanelSkill();
