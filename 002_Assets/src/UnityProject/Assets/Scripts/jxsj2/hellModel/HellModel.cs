@@ -65,7 +65,7 @@ public class HellModel
                         rotationY = 360;
                     }
                 }
-                modelGO.transform.localEulerAngles = new Vector3(0, rotationY, 0);
+                if (modelGO != null) modelGO.transform.localEulerAngles = new Vector3(0, rotationY, 0);
             }
             else if (hitPlayer && tTouch.phase == TouchPhase.Ended)
             {
@@ -88,7 +88,7 @@ public class HellModel
                 rotationY += 5;
                 if (rotationY > 360) rotationY = 0;
             }
-            modelGO.transform.localEulerAngles = new Vector3(0, rotationY, 0);
+            if (modelGO != null) modelGO.transform.localEulerAngles = new Vector3(0, rotationY, 0);
         }
     }
 
@@ -124,7 +124,6 @@ public class HellModel
 
     void completeModelFun(LoadParam param)
     {
-        shaderDic.Clear();
         HellModelVO modelVO = (HellModelVO)param.customParam;
         string name = modelVO.modelName;
         if (modelGO != null && modelGO.transform.name == name)
@@ -137,6 +136,7 @@ public class HellModel
             {
                 GameObject.Destroy(modelGO.gameObject);
                 modelGO = null;
+                shaderDic.Clear();
             }
             if (content == null) return;
             Object obj = param.assetbundle.Load(name, typeof(GameObject));
