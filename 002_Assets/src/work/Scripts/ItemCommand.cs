@@ -429,7 +429,7 @@ public  class ItemCommand
 	{
 		int part = vo.part;
         uint curLevel = IntensifyData.ServerGoldStrongData[part-1].curLevel;
-		int maxLeve = vo.Intensify.maxLevel;
+		int maxLeve = vo.Intensify == null ? 0 : vo.Intensify.maxLevel;
         if (curLevel >= maxLeve)   //满级
 		{
 			return LanUtil.getValue(310288);

@@ -94,7 +94,7 @@ public class IntensifyCell:DragListCell
 		if (equip == null) return;
 		int currLevel=(int)IntensifyData.ServerGoldStrongData[Equipdata.index-1].curLevel;
 		nameLabel.text = this.Equipdata.name;
-		strongLabel.text = "+" + (currLevel >= equip.Intensify.maxLevel ? equip.Intensify.maxLevel : currLevel);
+		strongLabel.text = "+" + (equip.Intensify != null && currLevel >= equip.Intensify.maxLevel ? equip.Intensify.maxLevel : currLevel);
         this.name = Equipdata.index.ToString();
         checkred();
 	}
@@ -128,7 +128,7 @@ public class IntensifyCell:DragListCell
 		EquipVO equip = useList[Equipdata.index];
 		
 		int currLevel=(int)IntensifyData.ServerGoldStrongData[Equipdata.index-1].curLevel;
-		strongLabel.text = "+" + (currLevel >= equip.Intensify.maxLevel ? equip.Intensify.maxLevel : currLevel);
+		strongLabel.text = "+" + (equip.Intensify != null && currLevel >= equip.Intensify.maxLevel ? equip.Intensify.maxLevel : currLevel);
 
         msg.RedPointEquip bbb = RedPointDataManager.GetInstance().GetEquipdatabyindex(Equipdata.index);
         if (bbb.curLevel != IntensifyData.ServerGoldStrongData[Equipdata.index - 1].curLevel)

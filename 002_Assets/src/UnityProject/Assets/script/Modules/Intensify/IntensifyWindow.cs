@@ -428,7 +428,7 @@ public class IntensifyWindow : Window {
        
         //判断是否满了下方提示
         bool isMax;
-        if (StrongData.curLevel >= vo.Intensify.maxLevel)
+        if (vo.Intensify != null && StrongData.curLevel >= vo.Intensify.maxLevel)
         {
             Aficon.SetLocation(766, -228, 0);
            
