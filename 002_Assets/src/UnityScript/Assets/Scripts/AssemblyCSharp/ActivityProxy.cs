@@ -2722,7 +2722,10 @@ namespace AssemblyCSharp
 
         public void updateAllCloseActivityKFCB(rpc.Context cont)
         {
-            ActivityManager.GetInstance().ActivityKFCB.curDay = 0;
+            if (ActivityManager.GetInstance().ActivityKFCB != null)
+            {
+                ActivityManager.GetInstance().ActivityKFCB.curDay = 0;
+            }
             AppFacade.getInstance().SendNotification("R_KFCBPackINFO");
             FunctionManager.GetInstance().SetOpenState("RankHelper", false);
             AppFacade.getInstance().SendNotification("toprightUpdateIcon");
