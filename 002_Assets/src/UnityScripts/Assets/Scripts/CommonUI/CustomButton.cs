@@ -424,6 +424,8 @@ public class CustomInlayButton : ActivityIcon
 	public void setEnable(bool _isEnable){
 		isEnable = _isEnable;
 		if (isEnable) {
+			if (initState == DISABLE)
+				initState = NORMAL;
 			showNormalState ();
 		} else {
 			showDisableState();
@@ -689,7 +691,10 @@ public class CustomInlayButton : ActivityIcon
     {
         this.boxNw = (int)size.x;
         this.boxHw = (int)size.y;
-        changeSize();
+        boxW = boxNw == 0 ? w : boxNw;
+        boxH = boxHw == 0 ? h : boxHw;
+        if (isbox)
+            changeSize();
     }
 	
 	public virtual void setScale (Vector3 scale)
