@@ -78,7 +78,7 @@ public class WarnWindow : NewSubWindow
 
 	private void ClickCancel(GameObject go)
 	{
-		if( cancelParam != null)
+		if( cancelEvent != null)
 		{
 			cancelEvent(cancelParam);
 		}
@@ -114,6 +114,7 @@ public class WarnWindow : NewSubWindow
 		var labTitle = (string)tab["title"];
 		if (string.IsNullOrEmpty(labTitle))
 			labTitle = LanUtil.getValue(LanUtil.getValue(310214));
+		title = labTitle;
 		
 		var labCommit = (string)tab["commitText"];
 		if(string.IsNullOrEmpty(labCommit))
