@@ -22,7 +22,7 @@ using UnityEngine;
             labelDesc.overflowMethod = UILabel.Overflow.ResizeHeight;
             labelDesc.text = LanUtil.getValue(115038);
             labelDesc.spacingY = 9;
-            btnOK = UICreate.createButton(content,LanUtil.getValue(LanUtil.getValue(310108)),200,-102,154, 56, 28);
+            btnOK = UICreate.createButton(content,LanUtil.getValue(310108),200,-102,154, 56, 28);
             btnOK.gameObject.name = "BtnOK";
 			btnOK.setDepth(2);
 			btnOK.onClick = ClickOK;
