@@ -74,6 +74,18 @@ public class CameraModelContainer : MonoBehaviour {
         isCreated = true;
     }
 
+    void OnDestroy()
+    {
+        if (modelCamera != null)
+            modelCamera.targetTexture = null;
+        if (modelTexture != null)
+        {
+            modelTexture.Release();
+            Destroy(modelTexture);
+            modelTexture = null;
+        }
+    }
+
     /// <summary>
     /// 设置模型位置
     /// </summary>

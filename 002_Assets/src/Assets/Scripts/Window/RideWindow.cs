@@ -63,6 +63,8 @@ public class RideWindow : Window
 	{
 		LoadManager.UnloadUnusedAssets();
 		AppFacade.getInstance().RemoveMediator("RideMediator");
+		if (this.uitexture != null)
+			UnityEngine.Object.Destroy(this.uitexture.mainTexture);
 		base.destroy();
 	}
 

@@ -125,7 +125,7 @@ public class PlayerInfoEquip : BasePanel
 		mCamera.backgroundColor = new Color (0, 0, 0, 0);
 		modelGo.transform.eulerAngles = new Vector3 (0, -180, 0);
 
-		RenderTexture renderTexture = new RenderTexture (50, 50, 10);
+		renderTexture = new RenderTexture (50, 50, 10);
 		renderTexture.width = 485;
 		renderTexture.height = 440;
 		mCamera.targetTexture = renderTexture;
@@ -543,9 +543,12 @@ public class PlayerInfoEquip : BasePanel
 
 
 
+	private RenderTexture renderTexture;
 	public override void dispose ()
 	{
 		base.dispose ();
+		if (renderTexture != null)
+			Destroy (renderTexture);
 		if (bgEffect != null) {
 			Destroy (bgEffect.gameObject);
 			bgEffect = null;

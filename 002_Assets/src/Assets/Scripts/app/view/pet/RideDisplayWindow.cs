@@ -107,6 +107,8 @@ public class RideDisplayWindow : SubWindow
     public override void destroy()
     {
 		LoadManager.UnloadUnusedAssets();
+		if (modelCamera != null)
+			UnityEngine.Object.Destroy(modelCamera.GetComponent<Camera>().targetTexture);
         base.destroy();
 
 		if (dragList != null)
