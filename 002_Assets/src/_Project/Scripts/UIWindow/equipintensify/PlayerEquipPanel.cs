@@ -237,7 +237,7 @@ public class PlayerEquipPanel : BasePanel {
 		{
 			bodyEquip.equipList = bodyEquip.GetEquipOnBody ();
 			bodyEquip.RefreshData (bodyEquip.equipList);
-		}else if(selectIndex == 1 && packEquip != null)
+		}else if((selectIndex == 1 || showType == 2) && packEquip != null)
 		{
 			packEquip.equipList = packEquip.GetEquipOnPack ();
 			packEquip.RefreshData (packEquip.equipList);
