@@ -307,7 +307,7 @@ public partial class FriendChatContentView : MonoBehaviour
 				obj.Add (addomj);
 				objRowNum.Add (rowNum);
 
-				label.text = label.text ?? "";
+				label.text = "";
 				i = i + 4;
 			} else {
 

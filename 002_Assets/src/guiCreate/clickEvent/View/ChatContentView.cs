@@ -418,7 +418,7 @@ else{
 				
 				obj.Add(sprite);
 				objRowNum.Add(rowNum);
-				label.text += "";
+				label.text = "";
 				//添加"表情上去后"
 				i = i+4;
 			}
