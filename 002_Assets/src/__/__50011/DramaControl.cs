@@ -198,6 +198,7 @@ public class DramaControl {
 				d.onOver = onOver;
 				d.start();
 			}else if (data.exeType == "fly") {
+				next();
 			}else if (data.exeType == "kill") {
 				DramaExeKill d = new DramaExeKill();
 				d.data = data;
