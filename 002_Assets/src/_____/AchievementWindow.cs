@@ -616,7 +616,7 @@ public class AchievementWindow:Window {
             if(Convert.ToInt32(data1[i]) == type)
             {
                 this.ballList[i].setBgLight(true);
-                currentPage = UnityEngine.Mathf.CeilToInt((float)(i + 1) / 5);
+                currentPage = UnityEngine.Mathf.CeilToInt((float)(i + 1) / 6);
             }else
                 this.ballList[i].setBgLight(false);
         }
