@@ -1033,7 +1033,7 @@ namespace AssemblyCSharp
             {
                 for (int j = 0; j < msg.drop[i].count; j++)
                 {
-                    ThingUtil.addDropThing(new DropItemData { id = GameCopyManager.getInstance().soulDropIndex, roleId = GameCopyManager.getInstance().soulDropIndex, px = UnityEngine.Random.Range(MapUtil.getPixelPointX(msg.posX) - 100, MapUtil.getPixelPointX(msg.posX) + 100), py = UnityEngine.Random.Range(MapUtil.getPixelPointX(msg.posY) - 100, MapUtil.getPixelPointX(msg.posY) + 100), cid = "godSoul|" + msg.drop[i].itemId +"|0", kind = AnKind.DROP_ITEM, ownerId = null, amount = 1 });
+                    ThingUtil.addDropThing(new DropItemData { id = GameCopyManager.getInstance().soulDropIndex, roleId = GameCopyManager.getInstance().soulDropIndex, px = UnityEngine.Random.Range(MapUtil.getPixelPointX(msg.posX) - 100, MapUtil.getPixelPointX(msg.posX) + 100), py = UnityEngine.Random.Range(MapUtil.getPixelPointY(msg.posY) - 100, MapUtil.getPixelPointY(msg.posY) + 100), cid = "godSoul|" + msg.drop[i].itemId +"|0", kind = AnKind.DROP_ITEM, ownerId = null, amount = 1 });
                     GameCopyManager.getInstance().soulDropIndex++;
                 }
             }

@@ -370,7 +370,7 @@ namespace AssemblyCSharp
             npcData.reliveTm = (long)msg.reliveTm;
             npcData.kind = AnKind.NPC;
             npcData.px = MapUtil.getPixelPointX(msg.baseInfo.curX);
-            npcData.py = MapUtil.getPixelPointX(msg.baseInfo.curY);
+            npcData.py = MapUtil.getPixelPointY(msg.baseInfo.curY);
             npcData.dir = msg.baseInfo.direction;
             npcData.attackSpeed = msg.baseInfo.attackSpeed;
             npcData.npcType = msg.npcType;
@@ -568,7 +568,7 @@ namespace AssemblyCSharp
 			data.id = (long)msg.baseInfo.objId;
 			data.roleId = data.id;
 			data.px = MapUtil.getPixelPointX(msg.baseInfo.curX);
-			data.py = MapUtil.getPixelPointX(msg.baseInfo.curY);
+			data.py = MapUtil.getPixelPointY(msg.baseInfo.curY);
 			
 			// 类型
 			data.type = msg.dropInfo.type;
