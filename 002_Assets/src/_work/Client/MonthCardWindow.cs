@@ -115,7 +115,7 @@ public class MonthCardWindow : Window
         AppFacade.getInstance().SendNotification("sGetMonthCard");
 
 
-        UICreate.createLabelType(kapai.gameObject, LanUtil.getValue(LanUtil.getValue(310833)), 126, 160, -75, 300, 25, 24);
+        UICreate.createLabelType(kapai.gameObject, LanUtil.getValue(310833), 126, 160, -75, 300, 25, 24);
 
         for (int i = 0; i < bindItems.Count; i++)
         {
