@@ -611,7 +611,7 @@ public class ChangeOneoccPanel  : BasePanel
         if (nextSkillicon == null) return;
         //刷新
         string cccod = PlayerData.getInstance().data.occCareer.ToString();
-         List<object> occlist= JsonUtil.getMiniObject (ChangeoccManager .GetInstance ().GetChangeoccconfig (), index +".UnlockequipModel") as   List<object>;
+         List<object> occlist= JsonUtil.getMiniObject (ChangeoccManager .GetInstance ().GetChangeoccconfig (), "new." + curchoicocc +".UnlockequipModel") as   List<object>;
 		if(occlist!=null)
 		{
 			List<object> modellist=occlist[int.Parse(cccod.Substring (0,1))-1]as List<object>;
