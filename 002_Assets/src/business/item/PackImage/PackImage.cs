@@ -68,6 +68,7 @@ public class PackImage : CoolDownImage
 	}
 	
 	private void OnDoubleClick(){
+		onDoubleClickHandle();
 
 	}
 	
