@@ -431,6 +431,10 @@ public class EquipTreasureWindow : Window {
 	private void UpdateTime()
 	{
 		freeTime--;
+		if (freeTime <= 0) {
+			SetUIData(cjInfo);
+			return;
+		}
 		TreasureMsg.text = "[3c646e]"+TreasureUtil.GetTimeTxt(freeTime)+LanUtil.getValue(231020)+"[-]";
 	}
 
@@ -528,10 +532,17 @@ public class EquipTreasureWindow : Window {
 			}
 		}
 
-        BoxCollider box = MsgGo.AddComponent<BoxCollider>();
+        BoxCollider box = MsgGo.GetComponent<BoxCollider>();
+        if (box == null)
+        {
+            box = MsgGo.AddComponent<BoxCollider>();
+        }
         box.size = new Vector2(264, Math.Abs(y) + iy);
         box.center = new Vector2(0, -(Math.Abs(y) + iy) / 2);
-        MsgGo.gameObject.AddComponent<UIDragPanelContents>();
+        if (MsgGo.GetComponent<UIDragPanelContents>() == null)
+        {
+            MsgGo.gameObject.AddComponent<UIDragPanelContents>();
+        }
 	}
 
 	private TreasureGiveEquipView view;
