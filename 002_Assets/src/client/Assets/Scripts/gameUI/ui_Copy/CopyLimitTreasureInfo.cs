@@ -155,7 +155,7 @@ public class CopyLimitTreasureInfo : BaseCopyInfoPanel
         }
         else
         {
-            if (isFail == false)
+            if (isFail == false && countDownT < 0)
             {
                 updatescoreLabel("");
                 isFail = true;
