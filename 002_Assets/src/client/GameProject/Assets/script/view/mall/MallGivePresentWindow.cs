@@ -135,7 +135,7 @@ public class MallGivePresentWindow : SubWindow {
    }
    private void setUI()
    {
-      itemImage = new ToolImage();
+      itemImage = contentBG1.gameObject.AddComponent<ToolImage>();
       itemImage.Value = data;
    }
 
