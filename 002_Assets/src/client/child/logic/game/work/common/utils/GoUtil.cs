@@ -7,7 +7,7 @@ class GoUtil
     public static Vector3 transformPoint(Transform t)
     {
 
-        return t.TransformPoint(t.localPosition);
+        return t.position;
     }
     public static Transform findTransform(Transform t, string name)
     {
