@@ -273,7 +273,7 @@ public class GameCopyManager
 			UnityEngine.Vector2 curToBuild = new UnityEngine.Vector2();
 			for (int i = 0; i < list.Count; i++)
 			{
-				if (isGodSoulPosBuilded(list[i] as List<object>) == false && int.Parse((list[i] as List<object>)[0].ToString()) != (int)curToBuildPos.x && int.Parse((list[i] as List<object>)[1].ToString()) != (int)curToBuildPos.y)
+				if (isGodSoulPosBuilded(list[i] as List<object>) == false && !(int.Parse((list[i] as List<object>)[0].ToString()) == (int)curToBuildPos.x && int.Parse((list[i] as List<object>)[1].ToString()) == (int)curToBuildPos.y))
 				{
 					pos = new UnityEngine.Vector2(MapUtil.getPixelPointX(int.Parse((list[i] as List<object>)[0].ToString())), MapUtil.getPixelPointY(int.Parse((list[i] as List<object>)[1].ToString())));
 					temp = UnityEngine.Vector2.Distance(RolePlayer.getInstance().currentPoint, pos);
@@ -786,7 +786,7 @@ public class GameCopyManager
 		}
 		else
 		{
-			for (int i = 0; i < pkCopyInfo.gradeAward.Count - 1; i++)
+			for (int i = 0; i < pkCopyInfo.gradeAward.Count; i++)
 			{
 				if (pkCopyInfo.gradeAward[i] == 2)
 				{
