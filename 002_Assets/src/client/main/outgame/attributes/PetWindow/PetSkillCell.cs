@@ -103,6 +103,7 @@ public class PetSkillCell : MonoBehaviour
     public void resetData(string bgName = "hangBtnNormal")
     {
         _isLock = false;
+        CancelInvoke("delaySetData");
         thisVO = null;
         if (items != null)
         {
