@@ -35,8 +35,7 @@ public class PetSkillDataCenter : MonoBehaviour
 
     public static void deleteSkill(int index)
     {
-        if(allSkillList[index] != null)
-            allSkillList.Remove(allSkillList[index]);
+        allSkillList.RemoveAll(s => s is Proto.ProtoBeastSkill && ((Proto.ProtoBeastSkill)s).skill_index == index);
 
         if (skillDic.ContainsKey(index) == true)
         {
