@@ -125,7 +125,7 @@ public class TaskLimiteListCell : MonoBehaviour
             goBtn = UICreate.createButton(sprIcon.gameObject, JsonUtil.getInt(config, "openLevel") + LanUtil.getValue(102116), 130, 0, 116, 50, 28);
             goBtn.setDepth(2);
             goBtn.styleName = "MiniButton2";
-			goBtn.onClick=onTaskBtn;
+			goBtn.onClick=onLevelOutBtn;
             isAchieveLevel = false;
 		}
 		else
