@@ -61,7 +61,7 @@ public class EffectUtil
         for (int i = 0; i < t.childCount; i++)
         {
             Transform childT = t.GetChild(i);
-            setShader(childT, shaderDic, shader, key+i,callBack);
+            setShader(childT, shaderDic, shader, key+i+1,callBack);
         }
     }
     
