@@ -53,6 +53,12 @@ public class PackListUtil
 
         if (vo != null)
 		{
+			ToolVO liveVo = vo;
+			vo = MoreUtil.getVoById(liveVo.id);
+			vo.uuid = liveVo.uuid;
+			vo.index = liveVo.index;
+			vo.packType = liveVo.packType;
+			vo.bind = liveVo.bind;
 			vo.counts = (long)num;
 		}
 
@@ -740,7 +746,7 @@ public class PackListUtil
     {
         for (int i = 0;i< itemList.Count;i++)
         {
-            if (itemList[i].limitTime != 0)
+            if (itemList[i].limitTime != 0 && itemList[i] is EquipVO)
             {
                 AddLimitItem(itemList[i] as EquipVO);
             }
@@ -798,6 +804,7 @@ public class PackListUtil
         while (the.MoveNext())
         {
             ToolVO itemletvo = the.Value as ToolVO;
+            if (itemletvo == null) continue;
             if (id == itemletvo.id)
             {
                 return itemletvo.uuid;
@@ -895,6 +902,8 @@ public class PackListUtil
                     ToolVO jewelvo = (b as ToolVO);
                     if (JewelMessage[i].item.itemId.ToString() == jewelvo.id)
                     {
+                        jewelvo = MoreUtil.getVoById(jewelvo.id);
+                        jewelvo.counts = (b as ToolVO).counts;
                         switch (JewelMessage[i].optFlag)
                         {
                             case 1:
