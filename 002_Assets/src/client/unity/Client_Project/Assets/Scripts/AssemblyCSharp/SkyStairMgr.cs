@@ -75,7 +75,7 @@ public class SkyStairMgr
     /** 修改任务数据 */
     private void modifyMission(LadderTask vo)
     {
-        for (int i = 0; i < _missionInfo.Count; ++i)
+        for (int i = 0; _missionInfo != null && i < _missionInfo.Count; ++i)
         {
             if (_missionInfo[i].taskId == vo.taskId)
             {
