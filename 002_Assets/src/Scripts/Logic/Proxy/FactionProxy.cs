@@ -440,6 +440,7 @@ namespace AssemblyCSharp
 			{
 				FactionSkill cell =  FactionManager.GetInstance().skillList[i] as FactionSkill;
 				List<object> skilllevellist = JsonUtil.getMiniObject(FactionManager.GetInstance().GetFactionData (),cell.skillId+".basicattribute") as List<object>;
+				if (cell.level >= skilllevellist.Count) continue;
 				List<object> skillcost = skilllevellist[cell.level] as List<object>;
 				if(FactionManager.GetInstance()._FactionMemberEx.banggong>=float.Parse(skillcost[1].ToString()))
 				{

@@ -120,6 +120,10 @@ public class FactionSkillCell : DragListCell {
 
 		var database = JsonUtil.getMiniObject(FactionManager.GetInstance().GetFactionData(), FactionSkillData.skillId.ToString() + ".basicattribute");
 		var listx = database as List<object>;
+		if (FactionSkillData.level >= listx.Count)
+		{
+			return;
+		}
 		var data2 = listx[FactionSkillData.level] as List<object>;
 		if(FactionManager.GetInstance()._FactionMemberEx.banggong >= float.Parse(data2[1].ToString()))
 		{
