@@ -180,7 +180,7 @@ public class FactionSkillPanel : SubWindow {
 			else
 			{
 				var data1 = list [data.level-1] as List<object>;
-				var data2 = list [data.level] as List<object>;
+				var data2 = list [data.level < list.Count ? data.level : data.level-1] as List<object>;
 				nowaddattribute.text = "[3c646e]" + Getattributename (data.skillId) + ": " + nowattr + "[-]  [007819]+" + 
 					data1[0].ToString () + "%[-]";
 				nextaddattribute.text = "[3c646e]" + LanUtil.getValue(108208) + Getattributename (data.skillId) + "[-] [007819]+" + 
