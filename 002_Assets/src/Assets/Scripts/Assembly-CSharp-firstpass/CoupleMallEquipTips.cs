@@ -53,7 +53,7 @@ public class CoupleMallEquipTips : EquipTips
 		if(tempData.synScore > 0)
 		{
 			itemScoreText.gameObject.SetActive(true);
-			itemScoreTotalText.text += LanUtil.getValue(tempData.synScore);
+			itemScoreTotalText.text += tempData.synScore;
 		}
 		//四大属性
 		SetProDataMax();

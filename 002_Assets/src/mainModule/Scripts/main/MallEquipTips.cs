@@ -47,7 +47,7 @@ public class MallEquipTips : EquipTips
             if (tempData.synScore > 0)
             {
                 itemScoreText.gameObject.SetActive(true);
-                itemScoreTotalText.text += LanUtil.getValue(tempData.synScore);
+                itemScoreTotalText.text += tempData.synScore;
             }
 
             SetProDataMax();

@@ -63,7 +63,7 @@ public class OtherPalyerEquipTips : EquipTips
         if (tempData.synScore > 0)
         {
             itemScoreText.gameObject.SetActive(true);
-            itemScoreTotalText.text += LanUtil.getValue(tempData.synScore);
+            itemScoreTotalText.text += tempData.synScore;
         }
 
         //---基础属性

@@ -105,7 +105,7 @@ public class PackEquipTips : EquipTips
         if (tempData.synScore > 0)
         {
             itemScoreTotalText.gameObject.SetActive(true);
-            itemScoreTotalText.text += LanUtil.getValue(tempData.synScore);
+            itemScoreTotalText.text += tempData.synScore;
         }
 
         //---基础属性

@@ -54,7 +54,7 @@ public class ExtractInlayWindow : SubWindow
             itemScoreText.effectDistance = new Vector2(1, 1);
             itemScoreText.fontStyle = FontStyle.Bold;
             itemScoreText.depth = board.depth + 1;
-            itemScoreText.text += LanUtil.getValue(data.score);
+            itemScoreText.text += data.score;
         }
         if (data.synScore > 0)
         {
@@ -66,7 +66,7 @@ public class ExtractInlayWindow : SubWindow
             itemScoreTotalText.effectColor = new Color(40f / 255f, 0, 0);
             itemScoreTotalText.fontStyle = FontStyle.Bold;
             itemScoreTotalText.depth = board.depth + 1;
-            itemScoreTotalText.text += LanUtil.getValue(data.synScore);
+            itemScoreTotalText.text += data.synScore;
         }
         UISprite tipsj = UICreate.createUISprite(board.gameObject, "tipsj", 0, 60, null, null);
         tipsj.SetDimensions(730, 34);
@@ -129,9 +129,9 @@ public class ExtractInlayWindow : SubWindow
     public void UpdateUI()
     {
         if (itemScoreText != null)
-            itemScoreText.text = LanUtil.getValue(110011) + LanUtil.getValue(data.score);
+            itemScoreText.text = LanUtil.getValue(110011) + data.score;
         if (itemScoreTotalText != null)
-            itemScoreTotalText.text = LanUtil.getValue(110012) + LanUtil.getValue(data.synScore);
+            itemScoreTotalText.text = LanUtil.getValue(110012) + data.synScore;
         nowExtractUnit.ChangeUI(data.extractList[currentInlayIndex - 1], data);
         extractBalls.Remove(nowSelectedGo.GetComponent<ExtractVo>());
         GameObject.DestroyImmediate(nowSelectedGo);

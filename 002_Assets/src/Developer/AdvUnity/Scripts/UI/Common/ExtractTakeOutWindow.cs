@@ -48,7 +48,7 @@ public class ExtractTakeOutWindow : SubWindow
             itemScoreText.effectDistance = new Vector2(1, 1);
             itemScoreText.fontStyle = FontStyle.Bold;
             itemScoreText.depth = board.depth + 1;
-            itemScoreText.text += LanUtil.getValue(data.score);
+            itemScoreText.text += data.score;
         }
         if (data.synScore > 0)
         {
@@ -60,7 +60,7 @@ public class ExtractTakeOutWindow : SubWindow
             itemScoreTotalText.effectColor = new Color(40f / 255f, 0, 0);
             itemScoreTotalText.fontStyle = FontStyle.Bold;
             itemScoreTotalText.depth = board.depth + 1;
-            itemScoreTotalText.text += LanUtil.getValue(data.synScore);
+            itemScoreTotalText.text += data.synScore;
         }
         UISprite tipsj = UICreate.createUISprite(board.gameObject, "tipsj", 0, 50, null, null);
         tipsj.SetDimensions(570, 34);

@@ -189,7 +189,7 @@ public class EquipTips : TipsBase
         if (tempData.score > 0)
         {
             itemScoreText.gameObject.SetActive(true);
-            itemScoreText.text += LanUtil.getValue(tempData.score);
+            itemScoreText.text += tempData.score;
         }
         itemProText.text = LanUtil.getValue(110017);
 
@@ -539,7 +539,7 @@ public class EquipTips : TipsBase
 
             itemLegendText.transform.localPosition = new Vector2(0, containMAXHeight);
             Dictionary<string, string[]> legendAttr = TipsData.getInstance().GetlegendAttrList();
-            for (int i = 0; i < tempData.blueAttr.Count; i++)
+            for (int i = 0; tempData.blueAttr != null && i < tempData.blueAttr.Count; i++)
             {
                 if (tempData.blueAttr[i].value > 0)
                 {
@@ -555,7 +555,7 @@ public class EquipTips : TipsBase
                     itemLegendText.gameObject.SetActive(true);
                 }
             }
-            for (int i = 0; i < tempData.purpleAttr.Count; i++)
+            for (int i = 0; tempData.purpleAttr != null && i < tempData.purpleAttr.Count; i++)
             {
                 if (tempData.purpleAttr[i].value > 0)
                 {
