@@ -76,6 +76,12 @@ public class TypeWord : MonoBehaviour
 		{
 			if(drama == null) drama = new DramaVO(); 
 			drama.speak = t;
+			offset = 0;
+			if(face != null)
+			{
+				GameObject.Destroy(face);
+				face = null;
+			}
 			ParseFace();
 			label.text = drama.speak;
 		}
@@ -195,7 +201,7 @@ public class TypeWord : MonoBehaviour
 	
 	private void word3()
 	{
-		if ( drama.speak != "" && !CreateFace() )
+		if ( drama.speak != "" && offset < drama.speak.Length && !CreateFace() )
 		{
 			NGUIText.ParseSymbol(drama.speak, ref offset);
 			label.text = drama.speak.Substring(0, ++offset);
