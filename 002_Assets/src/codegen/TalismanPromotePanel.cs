@@ -240,6 +240,11 @@ public class TalismanPromotePanel : BasePanel
 				NoMoreTipsWindow.boxShow = false;
 				NoMoreTipsWindow.showPopup("talismanUpgrade", string.Format(LanUtil.getValue("100521"), costGold, MoneyConfig.MONEY_TYPE_ARR[3]), sendHandleMsg, null, LanUtil.getValue("100522"), LanUtil.getValue(105494));
 			}
+			else
+			{
+				isClickNoMore = true;
+				sendHandleMsg();
+			}
 		}
 		else
 		{

@@ -390,6 +390,11 @@ public class EquipInheritWindow : Window {
                 NoMoreTipsWindow.boxShow = false;
                 NoMoreTipsWindow.showPopup("InheritEquip", string.Format(LanUtil.getValue("100521"), itemCost, MoneyConfig.MONEY_TYPE_ARR[3]), SendInheritMsg, null, LanUtil.getValue("100522"), LanUtil.getValue(105494));
             }
+            else
+            {
+                ISUseGold = true;
+                SendInheritMsg();
+            }
             return;
         }
         if (baseVo.intensifyLevel < inheritVo.intensifyLevel && baseVo.intensifyLevel >= 1)    //强化等级低于被继承的装备
