@@ -300,7 +300,7 @@ public class LuaUtil
         int index = 1;
         while (it.MoveNext())
         {
-            table[index.ToString()] = it.Current;
+            table[index] = it.Current;
             index++;
         }
         return table;
