@@ -222,6 +222,7 @@ public class HallPanel : FactionBasePanel
             iconList = null;
         }
         UIPool.retrunUILabel(lvlTipsLabel);
+        lvlTipsLabel = null;
         UIPool.retrunUILabel(roleTipsText);
     }
 }
