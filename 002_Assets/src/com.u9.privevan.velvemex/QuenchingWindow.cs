@@ -246,17 +246,19 @@ public class QuenchingWindow : Window
             OperateAlert.getInstance().show(LanUtil.getValue(107557));
             return;
         }
+        bool placed = false;
         for(int i=0, len=equipList.Count; i < len; i++)
         {
             if(equipList[i].Value == null)
             {
                 equipList[i].Value = bodyEquip;
                 btnList[i].gameObject.SetActive(true);
+                placed = true;
                 break;
             }
         }
         
-        if (bodyEquip.packType == 2 && removeEquip.Count < 4)
+        if (placed && bodyEquip.packType == 2 && removeEquip.Count < 4)
         {
             AddToLeft(bodyEquip);
         }
