@@ -34,7 +34,7 @@ namespace AssemblyCSharp
 		//点击打开界面
 		private void showNoticeTips(GameObject btn){
 			AppFacade.getInstance().SendNotification ("menuOpen", new ModuleParam ("fashionauto", 0, 0));
-			Destroy(this);
+			Destroy(gameObject);
 		}
 		
 
@@ -43,7 +43,7 @@ namespace AssemblyCSharp
 		public static NoticeWindow getInstance ()
 		{
 			if (instance == null) {
-				instance = new NoticeWindow ();
+				instance = new GameObject ("noticewindow").AddComponent<NoticeWindow> ();
 			}
 			return instance;
 		}
