@@ -101,6 +101,7 @@ public class UnionPropsTips : PropsTips
     private void SetBuyPrice()
     {
 
+        totalPrice = price * this.inputBuyCount.text;
         priTxt.text = (price * this.inputBuyCount.text).ToString();
     }
 
