@@ -74,7 +74,7 @@ namespace AssemblyCSharp
 		}
 
 		static void onMoveFrame(){
-			if((DataUtils.absFloat(endPoint.x - GlobalVar.player._currentPoint.x) < 20) || (DataUtils.absFloat(endPoint.y - GlobalVar.player._currentPoint.y) < 20)){
+			if((DataUtils.absFloat(endPoint.x - GlobalVar.player._currentPoint.x) < 20) && (DataUtils.absFloat(endPoint.y - GlobalVar.player._currentPoint.y) < 20)){
 				FrameTimerManager.getInstance().remove(onMoveFrame);
 				isMoving = false;
 			}
