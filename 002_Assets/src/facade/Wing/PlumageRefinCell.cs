@@ -62,19 +62,25 @@ public class PlumageRefinCell : MonoBehaviour {
 	// 设置羽毛数量， 回调
 	private void SetBuyPrice()
 	{
-		if(inputBuyCount.text > vo.counts)
+		if(inputBuyCount.text > this.count)
 		{
-			inputBuyCount.text = vo.counts;
+			inputBuyCount.text = this.count;
 		}
 		else if(inputBuyCount.text < 1)
 		{
 			inputBuyCount.text = 1;
 		}
 
-		if(vo.counts <= 0)
+		if(this.count <= 0)
 		{
 			inputBuyCount.text = 0;
 		}
+
+		long newcount = this.count - inputBuyCount.text;
+		vo.counts = newcount > 0 ? newcount : 1;
+		imageIcon.showItemCount = newcount > 0;
+		imageIcon.Value = vo;
+		vo.counts = newcount;
 
 		SetRefinData();
 	}
