@@ -113,6 +113,7 @@ public class OneKeySellWindow : SubWindow {
 	//去掉
 	private void DownClick(GameObject go){
 		EquipVO equip = go.GetComponent<PackImage>().Value as EquipVO;
+		if (equip == null) return;
 		moneyTotle -= equip.price;
 		PackListUtil.flyItemPanel.AddFlyItem(equip);
 		sellEquips.Remove(equip);
