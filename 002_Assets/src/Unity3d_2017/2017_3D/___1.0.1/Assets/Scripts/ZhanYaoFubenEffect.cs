@@ -79,6 +79,7 @@ namespace AssemblyCSharp
 		private List<GameObject> mosterList=new List<GameObject>();
 		private void loadCompleted2(LoadParam param)
 		{
+			if(isDispose) { LoadManager.getInstance().removeResource(param.url); return; }
 			GameObject g = UnityEngine.Object.Instantiate(param.assetbundle.Load(currentName, typeof(GameObject))) as GameObject;
 			if(currentName=="801010010")
 			{

@@ -78,6 +78,7 @@ public class ZhuXianFubenEffect
     }
     private void loadCompleted2(LoadParam param)
     {
+        if (isDispose) { LoadManager.getInstance().removeResource(param.url); return; }
 
         model = UnityEngine.Object.Instantiate(param.assetbundle.Load("500000011", typeof(GameObject))) as GameObject;
         model.transform.parent = null;
