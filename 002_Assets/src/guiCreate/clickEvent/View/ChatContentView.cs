@@ -250,7 +250,7 @@ else{
 		Destroy(label.gameObject);
 	}
 	public void onAllClick(GameObject go){
-		if (ChatContent.sourObjId == PlayerData.getInstance().data.roleId){
+		if (ChatContent == null || ChatContent.sourObjId == PlayerData.getInstance().data.roleId){
 			return;
 		}else{
 			MenuListVO vo = new MenuListVO();
