@@ -52,7 +52,7 @@ public class FactionBagCell : DragListCell
 					Selected.gameObject.SetActive(false);
 					FactionManager.GetInstance ().Deletelist.Remove (_SingleItem.uuid);
 				} else {
-					FactionManager.GetInstance ().Deletelist.Add (_SingleItem.uuid, _SingleItem);
+					FactionManager.GetInstance ().Deletelist[_SingleItem.uuid] = _SingleItem;
 					Selected.gameObject.SetActive (true);
 				}
 			} else
