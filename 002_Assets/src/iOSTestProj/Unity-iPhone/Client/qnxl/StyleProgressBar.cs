@@ -119,7 +119,7 @@ public class StyleProgressBar : MonoBehaviour {
 			label.effectStyle = UILabel.Effect.Outline;
 			label.effectColor = effectColor;
 			
-			label.SetDimensions(int.Parse(obj["fw"].ToString()), 30);
+			label.SetDimensions(obj.ContainsKey("fw") ? int.Parse(obj["fw"].ToString()) : label.width, 30);
 		}
 
 		uiSlider = go.AddComponent<UISlider>();
