@@ -28,6 +28,8 @@ public class TabButtonList : BasePanel
 	private void initUI()
 	{
 		UpdateTitle();
+		if (redPointNames != null)
+			UpdateRedPoint();
 	}
 
 	public void SetTitles(List<string> titles)
