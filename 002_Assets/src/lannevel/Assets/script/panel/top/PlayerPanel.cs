@@ -378,7 +378,7 @@ public class PlayerPanel : System.IDisposable
 		}
         uint data = PlayerData.getInstance().data.mp;
         playerInfoScript.SetEnergy(data, PlayerData.getInstance().data.maxMp);
-        energyLabel.text = data + "/" + PlayerData.getInstance().data.maxMp;
+        if (energyLabel != null) energyLabel.text = data + "/" + PlayerData.getInstance().data.maxMp;
 	}
 
     /// <summary>
