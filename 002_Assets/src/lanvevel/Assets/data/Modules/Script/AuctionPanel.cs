@@ -258,7 +258,7 @@ public class AuctionPanel : MonoBehaviour, ITabbed {
 	/// 点击滚动条绑定事件 刷新数据
 	/// </summary>
 	private void newDataCallBack(){	
-		if(currPage>totalPage){
+		if(currPage>=totalPage){
 			OperateAlert.getInstance().show(LanUtil.getValue("100382"));
 				return ;
 		}		
@@ -306,7 +306,6 @@ public class AuctionPanel : MonoBehaviour, ITabbed {
 	/// </param>
 	private void AddNewDatas(List<object> arr){
 		if(arr != null && arr.Count > 0){
-			currPage ++;
 			dragList.addNewData(arr);
 		}
 	}
