@@ -103,6 +103,7 @@ public class Auction_NumTextInput : MonoBehaviour{
 			return;
 		}
 		if(v == 1)v = 2;
+		if(max != -1 && v > max)v = max;
 		numTxt.text = v.ToString();
 		number = v;
 		if(confirmCallBack != null)confirmCallBack();
