@@ -80,6 +80,10 @@ public class ObtainTreasureProxy:Proxy
             }
             AppFacade.getInstance().SendNotification("rEnterOtSuccess");
         }
+        else
+        {
+            nowpsid = 0;
+        }
     }
 
     void getDropList_response(DropList msg)
