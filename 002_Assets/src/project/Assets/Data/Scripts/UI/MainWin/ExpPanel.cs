@@ -588,21 +588,30 @@ public class ExpPanel : MonoBehaviour
         int btnCount = iconList.Count;
 
         int skipcount = 0;
+        int listIndex = iconList.FindIndex(m => m.btn == newbieIcon);
+        MainButton.MainButtonDir newbieDir = iconList[listIndex].dir;
+        index = 0;
+        for (int i = 0; i < listIndex; i++)
+        {
+            if (iconList[i].dir == newbieDir && iconList[i].btn.gameObject.activeSelf)
+                index++;
+        }
 
         // refreshBtnPos
         for (int i = 0; i < btnCount; i++)
         {
-            if (iconList[i].btn.gameObject.activeSelf)
+            if (iconList[i].btn.gameObject.activeSelf && iconList[i].dir == newbieDir)
             {
-                if (i > index)
+                if (i > listIndex)
                 {
                     skipcount++;
-                    iTween.MoveTo(iconList[i].btn.gameObject, iTween.Hash("position", new Vector3(getPosXByIndex(index + skipcount), 60, -10), "time", MainWinUtil.newIconShowTime, "islocal", true));
+                    iTween.MoveTo(iconList[i].btn.gameObject, iTween.Hash("position", getPos(newbieDir, index + skipcount), "time", MainWinUtil.newIconShowTime, "islocal", true));
                 }
             }
         }
         newbieIcon.gameObject.SetActive(true);
-        newbieIcon.setLocation(getPosXByIndex(index), 63, -10);
+        Vector3 newbiePos = getPos(newbieDir, index);
+        newbieIcon.setLocation(newbiePos.x, newbiePos.y, newbiePos.z);
     }
 
     public void SetTipsData(string btnName)
