@@ -13,6 +13,7 @@ namespace AssemblyCSharp {
 		private UISprite bg;
 		private UIAtlasSimpleBg assLeader_sign;
 		private UIAtlasSimpleBg leader_sign;
+		private Color defaultColor;
 		public MemberManListItem() {
 		}
 
@@ -33,6 +34,7 @@ namespace AssemblyCSharp {
 						nameLabel.alignment = NGUIText.Alignment.Left;
 						nameLabel.depth = NGUITools.CalculateNextDepth(gameObject);
 						nameLabel.transform.localPosition = new Vector3(-70f, -2, 0);
+						defaultColor = nameLabel.color;
 						nameLabel.effectStyle = UILabel.Effect.None;
 				}
 				if(lvLabel == null) {
@@ -137,6 +139,11 @@ namespace AssemblyCSharp {
 				donateLabel.text = vo.currentDonate + "/" + vo.totalDonate;
 				fightingLabel.text = vo.fighting.ToString();
 				onLineLabel.text = vo.leftTime == 0 ? LanUtil.getValue(100649) : transSeconds2(vo.leftTime);
+				nameLabel.color = defaultColor;
+				lvLabel.color = defaultColor;
+				donateLabel.color = defaultColor;
+				fightingLabel.color = defaultColor;
+				onLineLabel.color = defaultColor;
 				if(itemData.post == FactionUtil.LEADER_TYPE) {
 						if(leader_sign == null) {
 								leader_sign = UICreate.createUIAtlasSimpleBg(gameObject, UrlManager.ModuleAtlasPath("faction", "leagueSign"), 0, 0, 26, 44);
@@ -145,6 +152,7 @@ namespace AssemblyCSharp {
 
 						leader_sign.setLocation(-83, -3, 0);
 						leader_sign.gameObject.SetActive(true);
+						if(assLeader_sign != null)assLeader_sign.gameObject.SetActive(false);
 				} else if(itemData.post == FactionUtil.ASSISTANT_LEADER_TYPE) {
 						if(assLeader_sign == null) {
 								assLeader_sign = UICreate.createUIAtlasSimpleBg(gameObject, UrlManager.ModuleAtlasPath("faction", "secleagueSign"), 0, 0, 26, 44);
@@ -152,6 +160,7 @@ namespace AssemblyCSharp {
 						}
 						assLeader_sign.setLocation(-83, -3, 0);
 						assLeader_sign.gameObject.SetActive(true);
+						if(leader_sign != null)leader_sign.gameObject.SetActive(false);
 				} else if(itemData.post == FactionUtil.CIVILIAN_TYPE) {
 						if(assLeader_sign != null)assLeader_sign.gameObject.SetActive(false);
 						if(leader_sign != null)leader_sign.gameObject.SetActive(false);
@@ -196,6 +205,7 @@ namespace AssemblyCSharp {
 
 		public override void clean() {
 				if(bg != null) {
+						UIPool.retrunUISprite(bg);
 						bg = null;
 				}
 				if(assLeader_sign != null) {
