@@ -130,6 +130,7 @@ namespace AssemblyCSharp
 				}
 				else
 				{
+					goldFindBtn.enable = true;
 					gotoPay();
 				}
 			}
