@@ -157,7 +157,7 @@ public class FayinGetlItem : BasePanel {
 			UIPanel panel = myScrollView.GetComponent<UIPanel>();
 			if(Mathf.Abs(containMAXHeight)>300){
 				flawin.setBGsize(DataUtils.absInt(500), 0);
-				panel.baseClipRegion = new Vector4(150,-Mathf.Abs(containMAXHeight)/2,bgSprite.width-5,Mathf.Abs(containMAXHeight));
+				panel.baseClipRegion = new Vector4(150,-300/2,bgSprite.width-5,300);
 			}else{
 				flawin.setBGsize(DataUtils.absInt(Mathf.Abs(containMAXHeight)+120), 0);
 				panel.baseClipRegion = new Vector4(150,-Mathf.Abs(containMAXHeight)/2,bgSprite.width-5,Mathf.Abs(containMAXHeight));
