@@ -34,7 +34,7 @@ public class NumberSprite : MonoBehaviour {
                 return;
             }
             gameObject.transform.localScale = scale;
-            while (n > 0)
+            while (n > 0 || (n == 0 && count == 0))
             {
                 string str = prefix + (n % 10).ToString();
                 NumberIcon icon;

@@ -108,7 +108,7 @@ public class NumberImage : MonoBehaviour
                 return;
             }
             UISprite numSprite;
-            while (n > 0)
+            while (n > 0 || (n == 0 && count == 0))
             {
                 if (transform.childCount > count)
                 {
