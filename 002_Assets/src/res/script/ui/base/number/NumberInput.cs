@@ -142,6 +142,10 @@ public class NumberInput : HintWindow
         {
             case "del":
                 string num = inputText.text;
+                if (isPassWard && num != LanUtil.getValue(310106) && !string.IsNullOrEmpty(Pwd))
+                {
+                    Pwd = Pwd.Substring(0, Pwd.Length - 1);
+                }
                 if (num.Length < 2)
                 {
                     if (isPassWard)
@@ -156,7 +160,7 @@ public class NumberInput : HintWindow
                 else
                 {
                     int currentLength = num.Length - 1;
-                    if ((--numberTime) == 0)
+                    if (!isPassWard && (--numberTime) == 0)
                     {
                         currentLength--;
                         numberTime = 3;
