@@ -166,7 +166,10 @@ using AssemblyCSharp;
                 else if (go.name == "MatchingBtn")
                 {
                     ///开始匹配
+                    if (TeamManager.GetInstance().curTeamlisttargetCell != null)
+                    {
                         AppFacade.getInstance().SendNotification("SmemberCreateMatching", int.Parse(TeamManager.GetInstance().curTeamlisttargetCell.name));
+                    }
 
 
                 
@@ -184,7 +187,14 @@ using AssemblyCSharp;
                 else if (go.name == "GetnewBtn")
                 {
 
-                    AppFacade.getInstance().SendNotification("sTeamInfo", TeamManager.GetInstance().curTeamlisttargetCell.name);
+                    if (TeamManager.GetInstance().curTeamlisttargetCell == null)
+                    {
+                        AppFacade.getInstance().SendNotification("sTeamInfo", "0");
+                    }
+                    else
+                    {
+                        AppFacade.getInstance().SendNotification("sTeamInfo", TeamManager.GetInstance().curTeamlisttargetCell.name);
+                    }
 
 
                 }
