@@ -258,12 +258,14 @@ public class YungouWindow : Window {
                 {
                     Statebtn.name = "yungou_Btn2";
                     Statebtn.setText(LanUtil.getValue(310173));
+                    Statebtn.SetBtnGray(false);
                 }
             }
             else if (mActivityYungou.state == 0)
             {
                 Statebtn.name = "yungou_Btn1";
                 Statebtn.setText(LanUtil.getValue(310168));
+                Statebtn.SetBtnGray(false);
             }
             else
             {
