@@ -146,7 +146,7 @@ public class DailyTaskUtil
 			Dictionary<string, object> dictionary2 = JsonUtil.getMiniObject(dictionary, "rewards") as Dictionary<string, object>;
 			if (dictionary2 == null || dictionary2.Count < 0)
 			{
-				return;
+				dictionary2 = new Dictionary<string, object>();
 			}
 			foreach (string current in dictionary2.Keys)
 			{
