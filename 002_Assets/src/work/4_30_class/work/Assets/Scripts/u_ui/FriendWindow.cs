@@ -81,7 +81,7 @@ public class FriendWindow : Window
 	private void initUI()
 	{
 		GameObject obj = new GameObject();
-		LuaButtonList buttonList = obj.AddComponent<LuaButtonList>();
+		buttonList = obj.AddComponent<LuaButtonList>();
 		obj.name = "ButtonList";
 		obj.layer = content.layer;
 		obj.transform.parent = content.transform;
@@ -529,10 +529,10 @@ public class FriendWindow : Window
 	public void refreshHistory()
 	{
 		contentList.Clear();
+		deleC(HistoryParent);
 		List<string> Backlist = Historydata;
 		if(Backlist.Count == 0) return;
 		float tempy = 75;
-		deleC(HistoryParent);
 		for(int i = 0 ; i < Backlist.Count; i ++ )
 		{
 			UILabel mLabel = UICreate.createLabel(HistoryParent , Backlist[i],0,-6);
@@ -589,7 +589,8 @@ public class FriendWindow : Window
 			GameObject child = parentObj.transform.GetChild(i).gameObject;
 			UnityEngine.Object.Destroy(child);
 		}
-		chatContentList.Clear();
+		if (parentObj == ChatContent)
+			chatContentList.Clear();
 	}
 	/// <summary>
 	/// 点击发送按钮
