@@ -11,11 +11,14 @@ public class FactionListPopup : Window
 
 	private int totalPage = 1;
 
+	private FactionListMediator mediator;
+
 	protected override void OnStart()
 	{
 		this.gameObject.name = "factionListPopup";
 		this.setSize(1000, 570);
-		AppFacade.getInstance().RegisterMediator(new FactionListMediator(this));
+		this.mediator = new FactionListMediator(this);
+		AppFacade.getInstance().RegisterMediator(this.mediator);
 		this.initUI();
 	}
 
@@ -84,6 +87,11 @@ public class FactionListPopup : Window
 
 	public override void destroy()
 	{
+		if (this.mediator != null)
+		{
+			AppFacade.getInstance().RemoveMediator(this.mediator.MediatorName);
+			this.mediator = null;
+		}
 		base.destroy();
 	}
 }
