@@ -66,6 +66,7 @@ public class RotationModel:MonoBehaviour
 		if(this.url == url) return ;
 		
 		this.url = url ;
+		this.isGreyed = isGrey;
 		
 		if(!isCreated) return ;
 		
