@@ -111,8 +111,11 @@ namespace AssemblyCSharp
 			if(!itemData.cid.Contains("|") && itemData.cid.Length == 7)
 			{
 				BeastItemData bid=BeastManager.GetInstance().GetBeastItemInfo(itemData.cid);
-				itemName = stackNum+bid.m_name;
-				color = bid.m_color;
+				if(bid != null)
+				{
+					itemName = stackNum+bid.m_name;
+					color = bid.m_color;
+				}
 			}
 			else
 			{
