@@ -259,6 +259,7 @@ public class GoldInrestData
 				}
 			}
 			option=0;
+			rebateNumber = 0;
 		}
 		else
 		{
