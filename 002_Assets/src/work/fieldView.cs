@@ -308,6 +308,7 @@ public class fieldView : ObtainTreasureBasePanel
 		dictBossState.Clear();
 		dictBossStateLab.Clear();
 		isBloodInit = false;
+		m_indexBossId = 0;
 		int item = 0;//ScrollItem这个UIPanel里面的Child索引
 		for(int i = 0; i < lsBoss.Count; i++)
 		{
@@ -1092,7 +1093,7 @@ public class fieldView : ObtainTreasureBasePanel
 						if (bossList.maxHp > 0)
 						{
 							//计算血量比
-							double num = bossList.hp / bossList.maxHp;
+							double num = (double) bossList.hp / bossList.maxHp;
 							//血量文字
 							dictBloodNum[bossList.occ+""].text = string.Format("{0:0.00%}", num);
 							//血量条
