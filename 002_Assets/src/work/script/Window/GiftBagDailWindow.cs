@@ -129,7 +129,7 @@ public class GiftBagDialWindow : Window {
 			skip.GetComponent<BoxCollider>().enabled = true;
 			useBtn.enable =true;
 			startPoint = count%12;
-			effectObj.SetActive(false);
+			if (effectObj != null) effectObj.SetActive(false);
 			LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath("GUI_zhanbu_select","effects"), loadOwnEffectsCompleted, startPoint);
 			AppFacade.getInstance().SendNotification ("sUseDail",itemIndex);
 			if(itemList!=null)
@@ -179,7 +179,7 @@ public class GiftBagDialWindow : Window {
 	
 	private void playEffectsCompleted(object param)
 	{
-		if (!skip.Selected) {
+		if (!skip.Selected && effectObj != null) {
 			int pos = ((int)param);
 			effectObj.transform.localPosition = new Vector3(posArr[pos,0],posArr[pos,1],-20f);
 			effectObj.SetActive(false);
