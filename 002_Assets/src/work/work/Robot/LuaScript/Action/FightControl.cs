@@ -343,8 +343,8 @@ public class FightControl{
 			BattleModeEnum battleMode = _playerData.data.pk_state;
 			if(battleMode == 0 || target.data.roleId == DeliveryData.myCar || target.data.roleId == FECarData.FECar) return false;
 			if(target.data.flag > 0 && DeliveryData.myCar > 0) {
-				target = ThingUtil.getThingById(target.data.flag);
-				if(target != null) return canAttack(target,0,false);
+				ThingPlayer owner = ThingUtil.getThingById(target.data.flag);
+				if(owner != null) return canAttack(owner,0,false);
 			}else if(target.data.flag > 0 && FECarData.FECar > 0)
 			{
 				return target.data.flag != PlayerData.getInstance().data.factionVo.index;
