@@ -64,10 +64,10 @@ public class VIPPanel : BasePanel
         List<System.Object> keyList = JsonUtil.getMiniObject(data, "shieldId") as List<System.Object>;
         Dictionary<string, object> limitMiniObject = JsonUtil.getMiniObject(data, "limit") as Dictionary<string, object>;
 
+        pushList = new List<LimitDaily_Push>();
         if (keyList == null || limitMiniObject == null)
             return;
 
-        pushList = new List<LimitDaily_Push>();
         //key null限制
         for (int i = 0; i < keyList.Count; i++)
         {
@@ -799,20 +799,20 @@ public class VIPPanel : BasePanel
             switchDisturb.spriteName = "guangbi";
             keyDisturb.transform.localPosition = new Vector2(-35, 0);
             isDisturb = false;
-            collider_h_f.enabled = false;
-            collider_s_f.enabled = false;
-            collider_h_l.enabled = false;
-            collider_s_l.enabled = false;
+            if (collider_h_f != null) collider_h_f.enabled = false;
+            if (collider_s_f != null) collider_s_f.enabled = false;
+            if (collider_h_l != null) collider_h_l.enabled = false;
+            if (collider_s_l != null) collider_s_l.enabled = false;
         }
         else
         {
             switchDisturb.spriteName = "dakai";
             keyDisturb.transform.localPosition = new Vector2(35, 0);
             isDisturb = true;
-            collider_h_f.enabled = true;
-            collider_s_f.enabled = true;
-            collider_h_l.enabled = true;
-            collider_s_l.enabled = true;
+            if (collider_h_f != null) collider_h_f.enabled = true;
+            if (collider_s_f != null) collider_s_f.enabled = true;
+            if (collider_h_l != null) collider_h_l.enabled = true;
+            if (collider_s_l != null) collider_s_l.enabled = true;
         }
     }
     #endregion
