@@ -144,6 +144,7 @@ public class TaskDailyResources : BasePanel
                         if (cell != null)
                         {
                             cell.upDataChargeType(m_currentResource[i]);
+                            cell.gameObject.SetActive(true);
                         }
                     }
                     else
