@@ -802,6 +802,7 @@ namespace AssemblyCSharp
         //加载完成
         private void LoadTalismanComplete(LoadParam param)
         {
+            if (_avatar == null) return;
             if (_avatar.transform.FindChild("root/talismanObj") != null)
                 return;
 
@@ -1955,7 +1956,7 @@ namespace AssemblyCSharp
                 {
                     weapon.SetActive(true);
                 }
-                if (weapon2 != null && weapon.name.IndexOf("weapon_103112006") < 0)
+                if (weapon2 != null && (weapon == null || weapon.name.IndexOf("weapon_103112006") < 0))
                 {
                     weapon2.SetActive(true);
                 }
