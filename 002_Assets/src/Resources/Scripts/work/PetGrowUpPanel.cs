@@ -232,6 +232,10 @@ public class PetGrowUpPanel: Window{
 				{
 					iscandrag=false;
 				}
+				else
+				{
+					iscandrag=true;
+				}
 				MWdragList.setListData(petlist);	
 			}
 			else
@@ -521,6 +525,7 @@ public class PetGrowUpPanel: Window{
 						Dictionary<string, string> cpDic = param.customParam as Dictionary<string, string>;
 						string pointStr = (string)cpDic["effectPoint"];
 						string effectName = (string)cpDic["effectName"];
+						if(petModel == null) return;
 						Transform point = petModel.transform.Find(pointStr);
 						
 						GameObject moutEffect = Instantiate(param.assetbundle.Load(effectName, typeof(GameObject))) as GameObject;
