@@ -101,7 +101,10 @@ public class PetSkillItem : MonoBehaviour{
             skillImage = null;
         }
 
-        skillImage = Instantiate(param.assetbundle.Load(skillID)) as GameObject;
+        Object asset = param.assetbundle.Load(skillID);
+        if (asset == null)
+            return;
+        skillImage = Instantiate(asset) as GameObject;
         skillImage.transform.parent = gameObject.transform;
         skillImage.transform.localScale = new Vector3(1f, 1f, 1f);
         skillImage.transform.eulerAngles = new Vector3(0f, 180f, 180f);
