@@ -18,8 +18,8 @@ public class TotalRechargeWindow : HoliDayBasePanel {
 
     protected override void OnStart()
     {
-        base.OnStart();
         type = HoliDayActivity_Enum.TotalRecharge;
+        base.OnStart();
         transform.name = "TotalRechargeWindow";
         mediator = new TotalRechargeMediator(this);
         AppFacade.getInstance().RegisterMediator(mediator);

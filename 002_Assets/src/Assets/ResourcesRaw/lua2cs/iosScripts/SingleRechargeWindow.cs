@@ -18,9 +18,9 @@ public class SingleRechargeWindow : HoliDayBasePanel
     private LuaButtonList buttonList;
     protected override void OnStart()
     {
+        type = HoliDayActivity_Enum.SingleRecharge;
         base.OnStart();
 
-        type = HoliDayActivity_Enum.SingleRecharge;
         transform.name = "SingleRechargeWindow";
         mediator = new SingleRechargeMediator(this);
         AppFacade.getInstance().RegisterMediator(mediator);

@@ -22,8 +22,8 @@ public class GroupRechargeWindow : HoliDayBasePanel
 
     protected override void OnStart()
     {
-        base.OnStart();
         type = HoliDayActivity_Enum.GroupRecharge;
+        base.OnStart();
         this.transform.name = "GroupRechargeWindow";
         mediator = new GroupRechargeMediator(this);
         AppFacade.getInstance().RegisterMediator(mediator);

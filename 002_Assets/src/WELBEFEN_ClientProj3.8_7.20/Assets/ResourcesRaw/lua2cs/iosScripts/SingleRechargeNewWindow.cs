@@ -21,9 +21,9 @@ public class SingleRechargeNewWindow : HoliDayBasePanel
 
     protected override void OnStart()
     {
+        type = HoliDayActivity_Enum.SingleRechargeNew;
         base.OnStart();
 
-        type = HoliDayActivity_Enum.SingleRechargeNew;
         mediator = new SingleRechargeNewMediator(this);
         AppFacade.getInstance().RegisterMediator(mediator);
         LoadManager.getInstance().LoadModuleResource(UrlManager.ModuleAtlasPath("vip", "").Replace("?", ""), this.OnInitUI, null, null,null,2);
