@@ -1,9 +1,7 @@
-public class YuLingLevelVO {
-	public double exp;
-	public int level;
-	public int maxAttack;
-	public int minAttack;
-	public double nextExp;
-	public int nextMaxAttack;
-	public int nextMinAttack;
+public class HellYuLingDataVO {
+	
+}
+
+public class HellYuLingVO : HellDaLuoVO {
+	
 }

@@ -1,7 +1,0 @@
-using UnityEngine;
-using Proto;
-using AssemblyCSharp;
-
-public class FayinWindow : Window
-{ 
-}

@@ -1,7 +1,0 @@
-public class HellYuLingDataVO {
-	
-}
-
-public class HellYuLingVO : HellDaLuoVO {
-	
-}
