@@ -555,26 +555,26 @@ public class AchievementWindow:Window {
         System.Single i2 = System.Single.Parse(hashtable["pro_value"].ToString());
         this.proText.text = LanUtil.getValue("100356") + IntensifyUtil.switchProStringToName(this.objData["show_prop_name"].ToString()) + "\n" + (i1);
         this.currproText.text = LanUtil.getValue("100357") +"\n" +(i2);
-        this.processImage.setFillAmount((float)(i2)/(i1));
+        this.processImage.setFillAmount(i2/i1);
         this.proTipText.text = string.Format(LanUtil.getValue("100355"),IntensifyUtil.switchProStringToName(this.objData["show_prop_name"].ToString()));
         List<object>  data1 = this.objData["achieve_type"] as List<object>;
         List<object> listData = currList.FindAll(findDone);
         List<object> allList = new System.Collections.Generic.List<System.Object>();
         this.pageCount = UnityEngine.Mathf.CeilToInt((float)data1.Count / 6);
-        Hashtable obj = null;
+        Hashtable typeSummary = null;
         int currNum = listData.Count;
         int currCount; int typeValue;
         for(int j = 0; j < data1.Count; j++)
         {
-            obj = new Hashtable(); currCount = 0;
+            typeSummary = new Hashtable(); currCount = 0;
             typeValue = Convert.ToInt32(data1[j]);
             for(int m =0;m<currNum;m++)
             {
                 if(typeValue == (listData[m] as AchievementListItemVO).type)
                     currCount++;
             }
-            obj["finishNum"] = currCount;obj["type"] = typeValue;
-            allList.Add(obj);
+            typeSummary["finishNum"] = currCount;typeSummary["type"] = typeValue;
+            allList.Add(typeSummary);
         }
         AchievementWindow.currentPage = 1;
         if(this.pageCount == 1)
@@ -583,22 +583,22 @@ public class AchievementWindow:Window {
         this.rightArrowsIcon.gameObject.SetActive(AchievementWindow.currentPage < this.pageCount);
         this.CreateBallList(allList);
         int first = Convert.ToInt32(data1[0]);
-        bool flag = true;
+        bool findFirst = true;
         if(AchievementUtil.currType != -1)
         {
             first = AchievementUtil.currType;
             AchievementUtil.currType = -1;
-            flag = false;
+            findFirst = false;
         }
         for(int k = 0;k<data1.Count;k++)
         {
             typeValue = Convert.ToInt32(data1[k]);
             if(this.setListData(typeValue,false))
             {
-                if(flag)
+                if(findFirst)
                 {
                     first = typeValue;
-                    flag = false;
+                    findFirst = false;
                     this.ballList[k].setBgLight(true);
                     break;
                 }
