@@ -1015,11 +1015,11 @@ namespace AssemblyCSharp
         /**
          * 设置是否显示队长标识
          */
-        public void setHeadIcon(int flag)
+        public void setHeadIcon(int headIconId)
         {
-            usData.headIcon = flag;
+            usData.headIcon = headIconId;
             if (playerTop == null) return;
-            playerTop.setHeadIcon(flag);
+            playerTop.setHeadIcon(headIconId);
         }
 
         public UsData usData
