@@ -73,11 +73,11 @@ namespace AssemblyCSharp
 	    private static LineGenerator line = new LineGenerator ();
 
 		public static int getAreaFlag(int x, int y){
-			int flag = mapData.getAreaFlag (x, y);
-			if (flag == -1 || flag == MapNodeType.WALK_MIN_VALUE) {
+			int areaFlag = mapData.getAreaFlag (x, y);
+			if (areaFlag == -1 || areaFlag == MapNodeType.WALK_MIN_VALUE) {
 				return mapData.defaultAreaFlag;
 			}
-			return flag;
+			return areaFlag;
 		}
 		/// <summary>
 		/// 获取最近可寻路的点
