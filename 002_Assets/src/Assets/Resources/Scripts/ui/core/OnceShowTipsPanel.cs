@@ -93,7 +93,7 @@ public class OnceShowTipsPanel : BasePanel
         btnClose.depth = 20;
         
         string name1 = "[3c646e]" + JsonUtil.getString(ConfigManager.getInstance().getMiniJson("team"), id+".name");
-        string text1 =string.Format(LanUtil.getValue(281126), JsonUtil.getString(ConfigManager.getInstance().getMiniJson("team"), id + ".name"));
+        string hintText =string.Format(LanUtil.getValue(281126), JsonUtil.getString(ConfigManager.getInstance().getMiniJson("team"), id + ".name"));
         UILabel hintTitle = UICreate.createLabel(backGround.gameObject, "", 0, 133, 100, 30);
         hintTitle.effectStyle = UILabel.Effect.None;
         hintTitle.fontSize = 24;
@@ -105,7 +105,7 @@ public class OnceShowTipsPanel : BasePanel
         label1.pivot = UIWidget.Pivot.Top;
         label1.spacingY = 2;
         label1.depth = 17;
-        label1.text = text1;
+        label1.text = hintText;
 
         CheckBox vip_toggel = UICreate.createCheckBox(backGround.gameObject, LanUtil.getValue(281127), -77, -60);
         vip_toggel.setDepth(17);
