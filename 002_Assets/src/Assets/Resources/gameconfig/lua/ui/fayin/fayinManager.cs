@@ -91,8 +91,7 @@ public class FayinManager{
 		int keyCount = 0;
 		int valueCount = 0;
 		foreach (string key in tempFayins.Keys ){
-			var id = key;
-			kes.Add(id);
+			kes.Add(key);
 			keyCount ++;
 			if( keyCount > 13){
 				break;
@@ -111,17 +110,17 @@ public class FayinManager{
 		}
 
 		for(int i = 0; i < values.Count ; ++ i){
-			bool flag = false;
+			bool isTypeOpen = false;
 			int type = JsonUtil.getInt(values[i], "type");
 
 			for(int index = 0; index < openFayinTypes.Count; ++ index){
 				if(type == openFayinTypes[index]){
-					flag = true;
+					isTypeOpen = true;
 					break;
 				}
 			}
 
-			if(!flag){
+			if(!isTypeOpen){
 				tempFayins.Remove(kes[i]);
 			}
 
@@ -130,9 +129,7 @@ public class FayinManager{
 
 		List<FayinConfVO> listNew = new List<FayinConfVO>();
 		foreach (string key in tempFayins.Keys){
-			var id = key;
-			
-			FayinConfVO confVO= GetFayinConfVO(int.Parse(id));
+			FayinConfVO confVO= GetFayinConfVO(int.Parse(key));
 			listNew.Add(confVO);
 		}
 
