@@ -57,14 +57,14 @@ public class ChangeFighting1 : MonoBehaviour
         FrameTimerManager.getInstance().remove(this.OnFinishChangeFighting);
         this.curFighting = (float)curFight;
         imgFighting.setNum(curFight, "");
-        float num = 27f + (imgFighting.IsCreate ? imgFighting.transform.localPosition.x : ((float)(curFight.ToString().Length - 1) * NUMBER_W));
-        sptOperator.transform.localPosition = new Vector3(num, 0f, 0f);
+        float operatorX = 27f + (imgFighting.IsCreate ? imgFighting.transform.localPosition.x : ((float)(curFight.ToString().Length - 1) * NUMBER_W));
+        sptOperator.transform.localPosition = new Vector3(operatorX, 0f, 0f);
         sptOperator.gameObject.SetActive(true);
         imgChangeFighting.setNum(DataUtils.absInt(changeFight), "");
 		FrameTimerManager.getInstance().add(60, 1, this.OnTimerChangeFighting, null, -1);
 		
 		addFighting = changeFight;
-		fighting = (int)(curFight + changeFight);
+		fighting = curFight + changeFight;
 		
 		base.gameObject.SetActive(true);
 		if (this.effect[0] != null)
@@ -78,9 +78,8 @@ public class ChangeFighting1 : MonoBehaviour
         int customParam = int.Parse(param.customParam.ToString());
         this.effect[customParam] = Instantiate(param.assetbundle.Load(this.effectName[customParam])) as GameObject;
         this.effect[customParam].transform.parent = base.gameObject.transform;
-        int num2 = customParam;
 		
-		if (num2 != 0)
+		if (customParam != 0)
 		{
 		}
 		else
