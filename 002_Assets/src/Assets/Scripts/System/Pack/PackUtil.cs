@@ -300,11 +300,11 @@ public class PackUtil
 
     private void NoUseEquip(RoleData roleData,string des,int needPower,int needAgile)
     {
-        List<object> list = TaskConfig.GetConfig("b_899_2010.before_accept.level") as List<object>;
+        List<object> levelRange = TaskConfig.GetConfig("b_899_2010.before_accept.level") as List<object>;
         int lvlLimit = 220;
-        if (list != null)
+        if (levelRange != null)
         {
-            lvlLimit = Int32.Parse(list[1].ToString());
+            lvlLimit = Int32.Parse(levelRange[1].ToString());
         }
         double naigiuCost = 5;
         if (roleData.lvl >= lvlLimit)
@@ -360,7 +360,7 @@ public class PackUtil
         }
         for (int i = 0; i < data.base_polish.batch_polish_info.Count; i++)
         {
-            List<EquipWashGroupVO> list = new List<EquipWashGroupVO>();
+            List<EquipWashGroupVO> washGroups = new List<EquipWashGroupVO>();
             for (int j = 0; j < data.base_polish.batch_polish_info[i].equip_polish_info.Count; j++)
             {
                 EquipWashGroupVO eg = new EquipWashGroupVO();
@@ -369,9 +369,9 @@ public class PackUtil
                 eg.currPro = data.base_polish.batch_polish_info[i].equip_polish_info[j].cur_value;
                 eg.index = data.base_polish.batch_polish_info[i].equip_polish_info[j].lock_index;
                 eg.maxPro = data.base_polish.batch_polish_info[i].equip_polish_info[j].max_value;
-                list.Add(eg);
+                washGroups.Add(eg);
             }
-            equip.washInfo.batchWashInfo.Add(list);
+            equip.washInfo.batchWashInfo.Add(washGroups);
         }
         equip.superInfo = new List<EquipWashGroupVO>();
         for(int i = 0; i < data.extras_attr.equip_polish_info.Count; i++)
@@ -515,7 +515,7 @@ public class PackUtil
             {
                 QuilkTipsPanel.GetInstance().Add(new QuilkTipsVO(QuilkTipsType.PACK_FULL, LanUtil.getValue(273004)));
             }
-            bool b = PlayerData.getInstance().data.lvl <= 200;
+            bool isLowLevel = PlayerData.getInstance().data.lvl <= 200;
             for (int i = 0; i < updateVO.uList.Count; i++)
             {
                 int source = updateVO.uList[i].source;
@@ -602,7 +602,7 @@ public class PackUtil
 
                         if (ItemCommand.isUseEquip(equip,false))
                         {
-                            if (b)
+                            if (isLowLevel)
                             {
                                 QuilkTipsPanel.GetInstance().Add(new QuilkTipsVO(QuilkTipsType.NEW_EQUIP, equip));
                             }
@@ -665,8 +665,7 @@ public class PackUtil
                     }
                     else if (type == "604" || type == "605")
                     {
-                        var flag = FunctionManager.GetInstance().IsOpenedFunction("Fayin");
-                        if (flag)
+                        if (FunctionManager.GetInstance().IsOpenedFunction("Fayin"))
                         {
                             QuilkTipsPanel.GetInstance().Add(new QuilkTipsVO(QuilkTipsType.FAYIN_BOX, data));
                         }
