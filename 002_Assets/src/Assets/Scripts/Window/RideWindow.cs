@@ -76,27 +76,27 @@ public class RideWindow : Window
 		this.buttonList.setType(6, "ride", "ButtonSwitch");
 		this.LeftPanel = UICreate.createGameObject(this.content, 0f, 38f, 0f);
 		this.LeftPanel.name = "LeftPanel";
-		Image image = UICreate.createImage(this.LeftPanel, UrlManager.GetImagesPath("bg/fq_bg.png"), 435, -272, 835, 437);
-		image.setDepth(-2);
-		image.gameObject.transform.localPosition = new Vector3(30f, 2053f, -1410f);
-		image.setEnable(false, false);
-		Image image2 = UICreate.createImage(this.LeftPanel, UrlManager.GetImagesPath("bg/zqdz.png"), 273, -263, 367, 394);
-		image2.setEnable(false, false);
-		image2.gameObject.transform.localPosition = new Vector3(160f, 2063f, -1400f);
-		image2.setDepth(-1);
-		Image image3 = UICreate.createImage(this.LeftPanel, UrlManager.GetImagesPath("bg/zqdz2.png"), 416, -170, 49, 214);
-		image3.setEnable(false);
-		image3.setGray(false);
-		image3.setDepth(0);
-		UISprite uISprite = UICreate.createUISprite(this.LeftPanel, "BtnRideFashion", 68f, -315f, new UIEventListener.VoidDelegate(this.OnBtnClick), null);
-		uISprite.depth = 1;
-		uISprite.name = "BtnRideFashion";
-		UISprite uISprite2 = UICreate.createUISprite(this.LeftPanel, "BtnRideStone", 68f, -115f, new UIEventListener.VoidDelegate(this.OnBtnClick), null);
-		uISprite2.name = "BtnStone";
-		uISprite2.depth = 1;
-		UISprite uISprite3 = UICreate.createUISprite(this.LeftPanel, "BtnRideDisplay", 68f, -215f, new UIEventListener.VoidDelegate(this.OnBtnClick), null);
-		uISprite3.name = "BtnDisplay";
-		uISprite3.depth = 1;
+		Image bgImage = UICreate.createImage(this.LeftPanel, UrlManager.GetImagesPath("bg/fq_bg.png"), 435, -272, 835, 437);
+		bgImage.setDepth(-2);
+		bgImage.gameObject.transform.localPosition = new Vector3(30f, 2053f, -1410f);
+		bgImage.setEnable(false, false);
+		Image standImage = UICreate.createImage(this.LeftPanel, UrlManager.GetImagesPath("bg/zqdz.png"), 273, -263, 367, 394);
+		standImage.setEnable(false, false);
+		standImage.gameObject.transform.localPosition = new Vector3(160f, 2063f, -1400f);
+		standImage.setDepth(-1);
+		Image nameBgImage = UICreate.createImage(this.LeftPanel, UrlManager.GetImagesPath("bg/zqdz2.png"), 416, -170, 49, 214);
+		nameBgImage.setEnable(false);
+		nameBgImage.setGray(false);
+		nameBgImage.setDepth(0);
+		UISprite btnFashion = UICreate.createUISprite(this.LeftPanel, "BtnRideFashion", 68f, -315f, new UIEventListener.VoidDelegate(this.OnBtnClick), null);
+		btnFashion.depth = 1;
+		btnFashion.name = "BtnRideFashion";
+		UISprite btnStone = UICreate.createUISprite(this.LeftPanel, "BtnRideStone", 68f, -115f, new UIEventListener.VoidDelegate(this.OnBtnClick), null);
+		btnStone.name = "BtnStone";
+		btnStone.depth = 1;
+		UISprite btnDisplay = UICreate.createUISprite(this.LeftPanel, "BtnRideDisplay", 68f, -215f, new UIEventListener.VoidDelegate(this.OnBtnClick), null);
+		btnDisplay.name = "BtnDisplay";
+		btnDisplay.depth = 1;
 		this.progressBar = UICreate.create<StyleProgressBar>(this.LeftPanel, 273f, -435f, 0f);
 		this.progressBar.styleName = "ProgressBarInfoExp";
 		this.progressBar.setDepth(NGUITools.CalculateNextDepth(base.gameObject));
@@ -104,57 +104,57 @@ public class RideWindow : Window
 		this.progressBar.setFgSize(269, 19);
 		this.progressBar.setFgPosition(-135, 2);
 		this.progressBar.setValue(1L);
-		this.labName = UICreate.createLabelType(image3.gameObject, string.Empty, 101, 0, 0, 1, 1, 20);
+		this.labName = UICreate.createLabelType(nameBgImage.gameObject, string.Empty, 101, 0, 0, 1, 1, 20);
 		this.labName.depth = 2;
 		this.labLevel = UICreate.createLabelType(this.progressBar.gameObject, string.Empty, 106, -220, 0, 1, 1, 20);
 		this.labNextDesc = UICreate.createLabelType(this.progressBar.gameObject, string.Empty, 107, 0, -35, 1, 1, 20);
-		GameObject gameObject = UICreate.createGameObject(this.content, 675f, 0f, 0f);
-		gameObject.name = "RightPanel";
-		GameObject parent = this.createTitle(gameObject, LanUtil.getValue(112022), 0f, -55f);
-		GameObject parent2 = this.createTitle(gameObject, LanUtil.getValue(112023), 0f, -280f);
-		this.toolItem = UICreate.create<ToolImage>(gameObject, 0f, -365f, 0f);
+		GameObject rightPanel = UICreate.createGameObject(this.content, 675f, 0f, 0f);
+		rightPanel.name = "RightPanel";
+		GameObject parent = this.createTitle(rightPanel, LanUtil.getValue(112022), 0f, -55f);
+		GameObject parent2 = this.createTitle(rightPanel, LanUtil.getValue(112023), 0f, -280f);
+		this.toolItem = UICreate.create<ToolImage>(rightPanel, 0f, -365f, 0f);
 		this.toolItem.setSize(PackUtil.packImageWidth, PackUtil.packImageHeight);
 		this.toolItem.cellType = PackConfig.cellClickType.DEFAULT;
-		this.labItemName = UICreate.createLabelType(gameObject.gameObject, string.Empty, 106, 0, -422, 1, 1, 20);
-		GameObject parent3 = UICreate.createGameObject(gameObject, 0f, -100f, 0f);
-		parent3.name = "baseGo";
+		this.labItemName = UICreate.createLabelType(rightPanel.gameObject, string.Empty, 106, 0, -422, 1, 1, 20);
+		GameObject baseGo = UICreate.createGameObject(rightPanel, 0f, -100f, 0f);
+		baseGo.name = "baseGo";
 		for (int i = 0; i < 4; i++)
 		{
-			RideWindow.PropertyCeil item = new RideWindow.PropertyCeil(parent3, 0, i * -40);
+			RideWindow.PropertyCeil item = new RideWindow.PropertyCeil(baseGo, 0, i * -40);
 			this.baseList.Add(item);
 		}
-		this.parent = UICreate.createGameObject(gameObject, 145f, -376f, 0f);
+		this.parent = UICreate.createGameObject(rightPanel, 145f, -376f, 0f);
 		this.doubleBonusBG = UICreate.createUISprite(this.parent, "z-xuanz5", 0f, 0f, null, null);
 		this.doubleBonusBG.transform.localEulerAngles = new Vector3(0f, -180f, -90f);
 		this.doubleBonusBG.SetDimensions(120, 220);
 		this.doubleBonusBG.depth = 1;
-		UILabel uILabel = UICreate.createLabel(this.parent, LanUtil.getValue("113035"), -70, 28, 100, 30, 18);
-		uILabel.applyGradient = true;
-		uILabel.gradientBottom = new Color(1f, 0.8823529f, 0.21568628f);
-		uILabel.gradientTop = new Color(1f, 0.9411765f, 0.8431373f);
-		uILabel.depth = this.doubleBonusBG.depth + 1;
+		UILabel labDoubleBonus = UICreate.createLabel(this.parent, LanUtil.getValue("113035"), -70, 28, 100, 30, 18);
+		labDoubleBonus.applyGradient = true;
+		labDoubleBonus.gradientBottom = new Color(1f, 0.8823529f, 0.21568628f);
+		labDoubleBonus.gradientTop = new Color(1f, 0.9411765f, 0.8431373f);
+		labDoubleBonus.depth = this.doubleBonusBG.depth + 1;
 		this.useCount = UICreate.createLabel(this.parent.gameObject, string.Empty, -70, -20, 100, 30, 20);
 		this.useCount.depth = this.doubleBonusBG.depth + 1;
 		this.useCount.overflowMethod = UILabel.Overflow.ResizeHeight;
 		this.useCount.width = 170;
 		this.useCount.spacingY = 5;
 		this.SetDoubleBonusState();
-		Button button = UICreate.createButton(this.content, LanUtil.getValue(112024), 780, -493, 154, 56, 28);
-		button.name = "BtnBreed";
-		button.setDepth(2);
-		button.onClick = new UIEventListener.VoidDelegate(this.OnBtnClick);
-		Button button2 = UICreate.createButton(this.content, LanUtil.getValue(112025), 622, -493, 154, 56, 28);
-		button2.name = "BtnAutoBreed";
-		button2.setDepth(2);
-		button2.onClick = new UIEventListener.VoidDelegate(this.OnBtnClick);
+		Button btnBreed = UICreate.createButton(this.content, LanUtil.getValue(112024), 780, -493, 154, 56, 28);
+		btnBreed.name = "BtnBreed";
+		btnBreed.setDepth(2);
+		btnBreed.onClick = new UIEventListener.VoidDelegate(this.OnBtnClick);
+		Button btnAutoBreed = UICreate.createButton(this.content, LanUtil.getValue(112025), 622, -493, 154, 56, 28);
+		btnAutoBreed.name = "BtnAutoBreed";
+		btnAutoBreed.setDepth(2);
+		btnAutoBreed.onClick = new UIEventListener.VoidDelegate(this.OnBtnClick);
 		this.btnChange = UICreate.createButton(this.content, LanUtil.getValue(112026), 464, -493, 154, 56, 28);
 		this.btnChange.name = "BtnChange";
 		this.btnChange.setDepth(2);
 		this.btnChange.onClick = new UIEventListener.VoidDelegate(this.OnBtnClick);
-		RedPoint redPoint = UICreate.createRedPoint(uISprite2.gameObject, "RideStone", 30, 30);
-		redPoint.depth = 3;
-		RedPoint redPoint2 = UICreate.createRedPoint(uISprite.gameObject, "RideFashion", 30, 30);
-		redPoint2.depth = 3;
+		RedPoint stoneRedPoint = UICreate.createRedPoint(btnStone.gameObject, "RideStone", 30, 30);
+		stoneRedPoint.depth = 3;
+		RedPoint fashionRedPoint = UICreate.createRedPoint(btnFashion.gameObject, "RideFashion", 30, 30);
+		fashionRedPoint.depth = 3;
 		this.redPoint2 = UICreate.createRedPoint(this.toolItem.gameObject, "RideLevelUp", 38, 38);
 		this.redPoint2.depth = 3;
 	}
@@ -191,11 +191,11 @@ public class RideWindow : Window
 			return;
 		}
 		RideGradeVO gradeVO = RideManager.GetInstance().GetGradeVO(RideManager.GetInstance().grade);
-		RideGradeVO gradeVO2 = RideManager.GetInstance().GetGradeVO(RideManager.GetInstance().grade + 1);
-		RideGradeVO gradeVO3 = RideManager.GetInstance().GetGradeVO(RideManager.GetInstance().showGrade);
+		RideGradeVO nextGradeVO = RideManager.GetInstance().GetGradeVO(RideManager.GetInstance().grade + 1);
+		RideGradeVO showGradeVO = RideManager.GetInstance().GetGradeVO(RideManager.GetInstance().showGrade);
 		RideLevelVO levelVO = RideManager.GetInstance().GetLevelVO(RideManager.GetInstance().level);
-		RideLevelVO levelVO2 = RideManager.GetInstance().GetLevelVO(RideManager.GetInstance().level + 1);
-		string modelName = UrlManager.ModelMountsPath(gradeVO3.resName);
+		RideLevelVO nextLevelVO = RideManager.GetInstance().GetLevelVO(RideManager.GetInstance().level + 1);
+		string modelName = UrlManager.ModelMountsPath(showGradeVO.resName);
 		if (this.uitexture == null)
 		{
 			this.uitexture = NGUITools.AddChild<UITexture>(this.imageContain);
@@ -237,10 +237,9 @@ public class RideWindow : Window
 		{
 			this.ratationModel.ChangeModel(modelName, false);
 		}
-		string[] array = Regex.Split(gradeVO3.gradeName, string.Empty);
-		this.labName.text = string.Join("\n", array);
+		this.labName.text = string.Join("\n", Regex.Split(showGradeVO.gradeName, string.Empty));
 		this.labLevel.text = string.Format("{0}{1}", RideManager.GetInstance().showLevel, LanUtil.getValue("레벨"));
-		if (levelVO2 == null)
+		if (nextLevelVO == null)
 		{
 			this.progressBar.setMax(1L);
 			this.progressBar.setValue(1L);
@@ -252,40 +251,39 @@ public class RideWindow : Window
 			this.progressBar.setMax((long)RideManager.GetInstance().totalExp);
 			this.progressBar.setValue((long)RideManager.GetInstance().exp);
 			this.progressBar.setText(RideManager.GetInstance().exp + "/" + RideManager.GetInstance().totalExp);
-			if (gradeVO2 == null)
+			if (nextGradeVO == null)
 			{
 				this.labNextDesc.text = LanUtil.getValue("탈것외형 Max, 계속 승급시 현재속성을 얻을 수 있습니다.");
 			}
 			else
 			{
-				this.labNextDesc.text = string.Format(LanUtil.getValue(112028), gradeVO2.needLevel - RideManager.GetInstance().level);
+				this.labNextDesc.text = string.Format(LanUtil.getValue(112028), nextGradeVO.needLevel - RideManager.GetInstance().level);
 			}
 		}
-		string str = (!RideManager.GetInstance().isShow) ? LanUtil.getValue(112030) : LanUtil.getValue(112029);
-		this.btnChange.setText(str);
-		if (levelVO2 == null)
+		this.btnChange.setText((!RideManager.GetInstance().isShow) ? LanUtil.getValue(112030) : LanUtil.getValue(112029));
+		if (nextLevelVO == null)
 		{
-			levelVO2 = levelVO;
+			nextLevelVO = levelVO;
 		}
-		this.baseList[0].SetValue(LanUtil.getValue(112002), levelVO.hp, levelVO2.hp);
-		this.baseList[1].SetValue(LanUtil.getValue(112003), levelVO.attack, levelVO2.attack);
-		this.baseList[2].SetValue(LanUtil.getValue(112004), levelVO.defense, levelVO2.defense);
-		this.baseList[3].SetValue(LanUtil.getValue(112005), levelVO.moveSpeed, levelVO2.moveSpeed);
-		ToolVO value = MoreUtil.PackVo(RideManager.GetInstance().levelUpItem);
-		this.toolItem.Value = value;
+		this.baseList[0].SetValue(LanUtil.getValue(112002), levelVO.hp, nextLevelVO.hp);
+		this.baseList[1].SetValue(LanUtil.getValue(112003), levelVO.attack, nextLevelVO.attack);
+		this.baseList[2].SetValue(LanUtil.getValue(112004), levelVO.defense, nextLevelVO.defense);
+		this.baseList[3].SetValue(LanUtil.getValue(112005), levelVO.moveSpeed, nextLevelVO.moveSpeed);
+		ToolVO levelUpTool = MoreUtil.PackVo(RideManager.GetInstance().levelUpItem);
+		this.toolItem.Value = levelUpTool;
 		int counts = (int)PackListUtil.getInstance().getDragInfoVO(RideManager.GetInstance().levelUpItem, true).counts;
 		this.toolItem.SetNeedCount(counts, 1L);
 		this.redPoint2.gameObject.SetActive(counts > 0);
-		this.labItemName.text = ToolUtil.getItemNameWithColor(value);
+		this.labItemName.text = ToolUtil.getItemNameWithColor(levelUpTool);
 	}
 
 	private void SetRideEffect(GameObject go)
 	{
 		this._avatar = go;
-		Animator component = go.GetComponent<Animator>();
-		if (component != null)
+		Animator animator = go.GetComponent<Animator>();
+		if (animator != null)
 		{
-			component.SetInteger("action", 2);
+			animator.SetInteger("action", 2);
 		}
 		RideGradeVO gradeVO = RideManager.GetInstance().GetGradeVO(RideManager.GetInstance().showGrade);
 		List<object> effectPoint = RideManager.GetInstance().GetEffectPoint(gradeVO.resName);
@@ -294,29 +292,29 @@ public class RideWindow : Window
 			int count = effectPoint.Count;
 			for (int i = 0; i < count; i++)
 			{
-				List<object> list = effectPoint[i] as List<object>;
-				string uIpoint = list[0].ToString();
-				string text = list[1].ToString();
-				string text2 = list[2].ToString();
-				float num = JsonUtil.getFloat(effectPoint, i + ".4.0");
-				float num2 = JsonUtil.getFloat(effectPoint, i + ".4.1");
-				float num3 = JsonUtil.getFloat(effectPoint, i + ".4.2");
-				Transform transform = this._avatar.transform.Find(uIpoint + "/" + text);
-				if (transform)
+				List<object> pointInfo = effectPoint[i] as List<object>;
+				string uIpoint = pointInfo[0].ToString();
+				string effectName = pointInfo[1].ToString();
+				string uiEffectName = pointInfo[2].ToString();
+				float rx = JsonUtil.getFloat(effectPoint, i + ".4.0");
+				float ry = JsonUtil.getFloat(effectPoint, i + ".4.1");
+				float rz = JsonUtil.getFloat(effectPoint, i + ".4.2");
+				Transform builtInEffect = this._avatar.transform.Find(uIpoint + "/" + effectName);
+				if (builtInEffect)
 				{
-					transform.gameObject.SetActive(false);
+					builtInEffect.gameObject.SetActive(false);
 				}
-				if (text2 != string.Empty)
+				if (uiEffectName != string.Empty)
 				{
-					Dictionary<string, string> dictionary = new Dictionary<string, string>();
-					dictionary["effectName"] = text;
-					dictionary["effectPoint"] = uIpoint;
-					dictionary["uieffectName"] = text2;
-					dictionary["rx"] = num.ToString();
-					dictionary["ry"] = num2.ToString();
-					dictionary["rz"] = num3.ToString();
-					string url = UrlManager.ModelPath(text2, "effects/mainUI");
-					LoadManager.getInstance().LoadSceneUnity3d(url, new LoadRequest.DownCompleteDelegate(this.loadMountEffect), dictionary, null, null, 2);
+					Dictionary<string, string> effectParam = new Dictionary<string, string>();
+					effectParam["effectName"] = effectName;
+					effectParam["effectPoint"] = uIpoint;
+					effectParam["uieffectName"] = uiEffectName;
+					effectParam["rx"] = rx.ToString();
+					effectParam["ry"] = ry.ToString();
+					effectParam["rz"] = rz.ToString();
+					string url = UrlManager.ModelPath(uiEffectName, "effects/mainUI");
+					LoadManager.getInstance().LoadSceneUnity3d(url, new LoadRequest.DownCompleteDelegate(this.loadMountEffect), effectParam, null, null, 2);
 				}
 			}
 		}
@@ -326,16 +324,16 @@ public class RideWindow : Window
 	{
 		IDictionary customParam = param.customParam as IDictionary;
 		string key = customParam["effectPoint"] as string;
-		string text = customParam["effectName"] as string;
-		string text2 = customParam["uieffectName"] as string;
+		string effectName = customParam["effectName"] as string;
+		string uiEffectName = customParam["uieffectName"] as string;
 		float x = float.Parse(customParam["rx"].ToString());
 		float y = float.Parse(customParam["ry"].ToString());
 		float z = float.Parse(customParam["rz"].ToString());
 		Vector3 localEulerAngles = new Vector3(x, y, z);
 		if (this._avatar != null)
 		{
-			Transform transform = this._avatar.transform.Find(key);
-			if (transform == null)
+			Transform mountPoint = this._avatar.transform.Find(key);
+			if (mountPoint == null)
 			{
 				LoadManager.getInstance().removeResource(param.url);
 				OutLog.Log(new object[]
@@ -345,13 +343,13 @@ public class RideWindow : Window
 			}
 			else
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(param.assetbundle.Load(text2, typeof(GameObject))) as GameObject;
-				gameObject.name = text2;
-				gameObject.transform.parent = transform;
-				gameObject.transform.localScale = Vector3.one;
-				gameObject.transform.localPosition = Vector3.zero;
-				gameObject.transform.localEulerAngles = localEulerAngles;
-				EffectUtil.resetShader(gameObject.transform, false, true);
+				GameObject effectObject = UnityEngine.Object.Instantiate(param.assetbundle.Load(uiEffectName, typeof(GameObject))) as GameObject;
+				effectObject.name = uiEffectName;
+				effectObject.transform.parent = mountPoint;
+				effectObject.transform.localScale = Vector3.one;
+				effectObject.transform.localPosition = Vector3.zero;
+				effectObject.transform.localEulerAngles = localEulerAngles;
+				EffectUtil.resetShader(effectObject.transform, false, true);
 				LoadManager.getInstance().removeResource(param.url);
 			}
 		}
@@ -366,8 +364,8 @@ public class RideWindow : Window
 		if (go.transform.name == "BtnBreed")
 		{
 			PackInfoVO dragInfoVO = PackListUtil.getInstance().getDragInfoVO(RideManager.GetInstance().levelUpItem, true);
-			int num = (int)dragInfoVO.counts;
-			if (num == 0)
+			int itemCount = (int)dragInfoVO.counts;
+			if (itemCount == 0)
 			{
 				FloatTextControl.Show(LanUtil.getValue("탈것단 부족"));
 				MallConfig.QuickBuy(RideManager.GetInstance().levelUpItem);
@@ -379,8 +377,8 @@ public class RideWindow : Window
 		}
 		else if (go.transform.name == "BtnAutoBreed")
 		{
-			int num2 = (int)PackListUtil.getInstance().getDragInfoVO(RideManager.GetInstance().levelUpItem, true).counts;
-			if (num2 == 0)
+			int itemCount = (int)PackListUtil.getInstance().getDragInfoVO(RideManager.GetInstance().levelUpItem, true).counts;
+			if (itemCount == 0)
 			{
 				FloatTextControl.Show(LanUtil.getValue("탈것단 부족"));
 				MallConfig.QuickBuy(RideManager.GetInstance().levelUpItem);
@@ -421,10 +419,10 @@ public class RideWindow : Window
 	{
 		GameObject result = UICreate.createGameObject(parent, x, y, 0f);
 		result.name = "di";
-		UISprite uISprite = UICreate.createUISprite(result, "title", 0f, 0f, null, null);
-		uISprite.depth = 1;
-		UILabel uILabel = UICreate.createLabelType(result, title, 101024, 0, 0, 1, 1, 20);
-		uISprite.SetDimensions(320, 44);
+		UISprite titleBg = UICreate.createUISprite(result, "title", 0f, 0f, null, null);
+		titleBg.depth = 1;
+		UILabel titleLabel = UICreate.createLabelType(result, title, 101024, 0, 0, 1, 1, 20);
+		titleBg.SetDimensions(320, 44);
 		return result;
 	}
 
@@ -465,9 +463,9 @@ public class RideWindow : Window
 			this.sprJian.gameObject.SetActive(false);
 		}
 
-		public void SetValue(string text, int value, int nextValue)
+		public void SetValue(string title, int value, int nextValue)
 		{
-			this.labText.text = text + " :";
+			this.labText.text = title + " :";
 			this.labValue.text = value.ToString();
 			if (nextValue == 0 || value == nextValue)
 			{
