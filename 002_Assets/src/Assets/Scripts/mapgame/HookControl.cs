@@ -677,14 +677,14 @@ namespace AssemblyCSharp
 		private UserPlayer getPlayer(bool point = false, bool checkAreaFlag = false, bool checkbossOwner = false) {
 			data.Clear();
 
-			Dictionary<string, UserPlayer> list = ThingUtil.getAllOtherThingPlayer().playerDic;
+			Dictionary<string, UserPlayer> players = ThingUtil.getAllOtherThingPlayer().playerDic;
 			
 			int dis = int.MaxValue;
 			if (point) {
 				dis = PlayerData.getInstance().baseSkillPixelDis;
 			}
 
-			foreach(KeyValuePair<string, UserPlayer> kvp in list) 
+			foreach(KeyValuePair<string, UserPlayer> kvp in players) 
 			{
 				UserPlayer thing = kvp.Value;
 				
@@ -705,10 +705,10 @@ namespace AssemblyCSharp
 				}
 				
 				if (checkAreaFlag) {
-					int flag = MapUtil.getAreaFlag(
+					int areaFlag = MapUtil.getAreaFlag(
 						MapUtil.getCellPointX(thing.currentPoint.x), 
 						MapUtil.getCellPointY(thing.currentPoint.y));
-					if (flag != MapNodeType.AREA_UN_SAFE && flag != MapNodeType.AREA_NEUTRAL) {
+					if (areaFlag != MapNodeType.AREA_UN_SAFE && areaFlag != MapNodeType.AREA_NEUTRAL) {
 						continue;
 					}
 				}
@@ -748,9 +748,7 @@ namespace AssemblyCSharp
 			if (point) {
 				dis = PlayerData.getInstance().baseSkillPixelDis;
 			}
-			Dictionary<string, ThingPlayer> list = ThingUtil.things();
-
-			var it = list.GetEnumerator();
+			var it = ThingUtil.things().GetEnumerator();
 			
 			while (it.MoveNext()) {
 				AnimalPlayer thing = it.Current.Value as AnimalPlayer;
@@ -802,9 +800,7 @@ namespace AssemblyCSharp
 			if (point) {
 				dis = PlayerData.getInstance().baseSkillPixelDis;
 			}
-			Dictionary<string, ThingPlayer> list = ThingUtil.things();
-
-			var it = list.GetEnumerator();
+			var it = ThingUtil.things().GetEnumerator();
 			
 			while (it.MoveNext()) {
 				AnimalPlayer thing = it.Current.Value as AnimalPlayer;
@@ -857,9 +853,7 @@ namespace AssemblyCSharp
 		public AnimalPlayer getNPC(bool point = false, int x = -10000, int y = -10000) {
 			data.Clear();
 			
-			Dictionary<string, ThingPlayer> list = ThingUtil.things();
-			
-			var it = list.GetEnumerator();
+			var it = ThingUtil.things().GetEnumerator();
 			
 			while (it.MoveNext()) {
 				AnimalPlayer thing = it.Current.Value as AnimalPlayer;
@@ -909,10 +903,10 @@ namespace AssemblyCSharp
 				target = getMonster(point, x, y);	
 			} else if (data.pk_state == BattleModeEnum.Force || data.pk_state == BattleModeEnum.Entirety) {
 				if (target == null && data.lvl >= 50) {
-					var flag = MapUtil.getAreaFlag(
+					var areaFlag = MapUtil.getAreaFlag(
 						MapUtil.getCellPointX(GlobalVar.player.currentPoint.x), 
 						MapUtil.getCellPointY(GlobalVar.player.currentPoint.y));
-					if (flag == MapNodeType.AREA_UN_SAFE || flag == MapNodeType.AREA_NEUTRAL) {
+					if (areaFlag == MapNodeType.AREA_UN_SAFE || areaFlag == MapNodeType.AREA_NEUTRAL) {
 						target = getPlayer(point, true, true);
 					}
 				}
@@ -930,11 +924,11 @@ namespace AssemblyCSharp
 				//防反击
 				if (target == null && data.lvl >= 50) {
 					
-					var flag = MapUtil.getAreaFlag(
+					var areaFlag = MapUtil.getAreaFlag(
 						MapUtil.getCellPointX(GlobalVar.player.currentPoint.x), 
 						MapUtil.getCellPointY(GlobalVar.player.currentPoint.y));
 					
-					if (flag == MapNodeType.AREA_UN_SAFE || flag == MapNodeType.AREA_NEUTRAL) {
+					if (areaFlag == MapNodeType.AREA_UN_SAFE || areaFlag == MapNodeType.AREA_NEUTRAL) {
 						target = getHitBackUser();
 						if (target == null) {
 							target = getPlayer(point, true);
@@ -948,18 +942,18 @@ namespace AssemblyCSharp
 		
 		private AnimalPlayer getHitBackUser()
 		{
-			var list = PlayerData.getInstance().data.hitBackList;
-			if (list == null) return null;
+			var hitBackList = PlayerData.getInstance().data.hitBackList;
+			if (hitBackList == null) return null;
 			
-			var len = list.Count;
+			var len = hitBackList.Count;
 
 			for (var i = 0; i < len; i++) {
-				var thing = ThingUtil.getThingById((long)list[i]) as AnimalPlayer;
+				var thing = ThingUtil.getThingById((long)hitBackList[i]) as AnimalPlayer;
 				if (thing == null || thing.isDead) {
 					continue;
 				}
-				int flag = MapUtil.getAreaFlag(MapUtil.getCellPointX(thing.currentPoint.x), MapUtil.getCellPointY(thing.currentPoint.y));
-				if (flag == MapNodeType.AREA_UN_SAFE || flag == MapNodeType.AREA_NEUTRAL) return thing;
+				int areaFlag = MapUtil.getAreaFlag(MapUtil.getCellPointX(thing.currentPoint.x), MapUtil.getCellPointY(thing.currentPoint.y));
+				if (areaFlag == MapNodeType.AREA_UN_SAFE || areaFlag == MapNodeType.AREA_NEUTRAL) return thing;
 			}
 
 			return  null;
@@ -977,9 +971,7 @@ namespace AssemblyCSharp
 			if (point) {
 				dis = PlayerData.getInstance().baseSkillPixelDis;
 			}
-			Dictionary<string, ThingPlayer> list = ThingUtil.things();
-			
-			var it = list.GetEnumerator();
+			var it = ThingUtil.things().GetEnumerator();
 			
 			while (it.MoveNext()) {
 				AnimalPlayer thing = it.Current.Value as AnimalPlayer;
@@ -1177,20 +1169,20 @@ namespace AssemblyCSharp
 					if (ToolUtil.getItemColor(vo.id) <= 2) {
 						if (!(vo.jewel_list.Count > 0)) {
 							if (!HookUtil.autoSellNoJC) {
-								bool flag = false;
+								bool hasOpenHole = false;
 								int i = 0;
 								for (i = 0; i < vo.extractList.Length; i++) {
 									
 									
 									if (vo.extractList [i].openHole) {
-										flag = true;
+										hasOpenHole = true;
 										break;
 									}
 									
 									
 								}
 								//判断是否有已镶嵌或者可镶嵌的洞
-								if (flag) {
+								if (hasOpenHole) {
 									continue;
 								}
 							}
@@ -1269,20 +1261,20 @@ namespace AssemblyCSharp
 							// 装备评分不高于当前格子上的装备则吞噬							
 							if (vo.score <= p.score) {
 								if (!HookUtil.autoSwallowNoJC) {
-									bool flag = false;
+									bool hasOpenHole = false;
 									int i = 0;
 									for (i = 0; i < vo.extractList.Length; i++) {
 										
 										
 										if (vo.extractList [i].openHole) {
-											flag = true;
+											hasOpenHole = true;
 											break;
 										}
 										
 										
 									}
 									//判断是否有已镶嵌或者可镶嵌的洞
-									if (flag) {
+									if (hasOpenHole) {
 										continue;
 									}
 								}
@@ -1291,20 +1283,20 @@ namespace AssemblyCSharp
 						}
 					} else {
 						if (!HookUtil.autoSwallowNoJC) {
-							bool flag = false;
+							bool hasOpenHole = false;
 							int i = 0;
 							for (i = 0; i < vo.extractList.Length; i++) {
 								
 								
 								if (vo.extractList [i].openHole) {
-									flag = true;
+									hasOpenHole = true;
 									break;
 								}
 								
 								
 							}
 							//判断是否有已镶嵌或者可镶嵌的洞
-							if (flag) {
+							if (hasOpenHole) {
 								continue;
 							}
 						}
@@ -1348,8 +1340,8 @@ namespace AssemblyCSharp
 		/// 消耗品补充 hp
 		/// </summary>
 		public void onChangeHp(bool force) {
-			var num = (int)((PlayerData.getInstance().data.hp / PlayerData.getInstance().data.maxHp) * 100d);
-			if (num > HookUtil.lifeAndMagic[0]) return;
+			var hpPercent = (int)((PlayerData.getInstance().data.hp / PlayerData.getInstance().data.maxHp) * 100d);
+			if (hpPercent > HookUtil.lifeAndMagic[0]) return;
 			if (!force) {
 				if (Time.realtimeSinceStartup - useHpTime < 0.5) return;
 			}
@@ -1400,8 +1392,8 @@ namespace AssemblyCSharp
 		/// 消耗品补充 mp
 		/// </summary>
 		public void onChangeMp(bool force) {
-			var num = (int)(((float)PlayerData.getInstance().data.mp / (float)PlayerData.getInstance().data.maxMp) * 100f);
-			if (num > HookUtil.lifeAndMagic[1]) return;
+			var mpPercent = (int)(((float)PlayerData.getInstance().data.mp / (float)PlayerData.getInstance().data.maxMp) * 100f);
+			if (mpPercent > HookUtil.lifeAndMagic[1]) return;
 			
 			
 			
