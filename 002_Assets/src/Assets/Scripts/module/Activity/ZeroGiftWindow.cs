@@ -174,9 +174,9 @@ public class ZeroGiftWindow : HintWindow
 
     private void onBuy(GameObject go)
     {
-        int flag;
-        flag = ActivityManager.GetInstance().getZeroGiftStatusByIndex(curSelIndex + 1);
-        if (flag == 0)
+        int giftStatus;
+        giftStatus = ActivityManager.GetInstance().getZeroGiftStatusByIndex(curSelIndex + 1);
+        if (giftStatus == 0)
         {
             if (JsonUtil.getInt(curData, "level") != -1)
             {
@@ -215,7 +215,7 @@ public class ZeroGiftWindow : HintWindow
                 }
             }
         }
-        else if (flag == 1)
+        else if (giftStatus == 1)
         {
             AppFacade.getInstance().SendNotification("sGetZeroGift", curSelIndex + 1);
         }
@@ -335,24 +335,24 @@ public class ZeroGiftWindow : HintWindow
 
     private void updateItems()
     {
-        List<object> list = (curData["rewards"] as List<object>)[PlayerData.getInstance().data.career - 1] as List<object>;
+        List<object> rewards = (curData["rewards"] as List<object>)[PlayerData.getInstance().data.career - 1] as List<object>;
         int i = 0;
-        for (; i < list.Count; i++)
+        for (; i < rewards.Count; i++)
         {
             if (i < lsItems.Count)
             {
-                lsItems[i].Value = MoreUtil.PackVo((list[i] as List<object>)[0].ToString());
-                lsItems[i].setCountByText((list[i] as List<object>)[1].ToString());
+                lsItems[i].Value = MoreUtil.PackVo((rewards[i] as List<object>)[0].ToString());
+                lsItems[i].setCountByText((rewards[i] as List<object>)[1].ToString());
                 lsItems[i].gameObject.SetActive(true);
                 lsItems[i].SetHotActive(true, 0.6f, "tab_bq1", "외형", -11, 11, -4, 25);
                 lsItems[i].setHoteffActive(true, LoadFinish, 0.8f);
             }
             else
             {
-                lsItems.Add(createItem((list[i] as List<object>)[0].ToString(), 26 + (i % 3) * 80, -22 - (i / 3) * 80, (list[i] as List<object>)[1].ToString()));
+                lsItems.Add(createItem((rewards[i] as List<object>)[0].ToString(), 26 + (i % 3) * 80, -22 - (i / 3) * 80, (rewards[i] as List<object>)[1].ToString()));
             }
         }
-        i = list.Count;
+        i = rewards.Count;
         for (; i < lsItems.Count; i++)
         {
             lsItems[i].gameObject.SetActive(false);
