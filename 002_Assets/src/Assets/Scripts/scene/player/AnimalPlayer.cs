@@ -404,8 +404,8 @@ namespace AssemblyCSharp
 
         private void AddBlood()
         {
-            int num = (int)((float)anData.hp / anData.maxHp * 100);
-            if (num <= 10)
+            int hpPercent = (int)((float)anData.hp / anData.maxHp * 100);
+            if (hpPercent <= 10)
             {
                 AppFacade.getInstance().SendNotification("rGetPackInfo");
                 return;
@@ -749,8 +749,8 @@ namespace AssemblyCSharp
             if(GlobalVar.fps < GlobalVar.LESS_FPS && !attVO.isAttackRole()) return;
 
             AnimalPlayer thing;
-            int num = attVO.targets.Count;
-            for (int i = 0; i < num; i++)
+            int targetCount = attVO.targets.Count;
+            for (int i = 0; i < targetCount; i++)
             {
                 thing = ThingUtil.getThingById((long)attVO.targets[i]) as AnimalPlayer;
                 if (thing != null)
@@ -791,8 +791,8 @@ namespace AssemblyCSharp
 
             if (vo.attackId == PlayerData.getInstance().data.roleId)
             {
-                int num = vo.targets.Count;
-                for (int i = 0; i < num; i++)
+                int targetCount = vo.targets.Count;
+                for (int i = 0; i < targetCount; i++)
                 {
                     ThingPlayer data = ThingUtil.getThingById((long)vo.targets[i]);
                     if (data != null)
@@ -1002,8 +1002,8 @@ namespace AssemblyCSharp
 		{
 			if (_followers.Count > 0)
 			{
-				int num = _followers.Count;
-				for (int i = 0; i < num; i++)
+				int followerCount = _followers.Count;
+				for (int i = 0; i < followerCount; i++)
 				{
 					IFollower follower = (IFollower) _followers[i];
 					follower.onTargetMoved(this);
@@ -1479,9 +1479,9 @@ namespace AssemblyCSharp
                     {
                         avatarTrans = _avatar.transform;
                     }
-                    bool flag = (data.kind == AnKind.USER && (data as UsData).mountsData != null);
+                    bool hasMount = (data.kind == AnKind.USER && (data as UsData).mountsData != null);
                     string srcCid = "";
-                    if (flag)
+                    if (hasMount)
                     {
                         srcCid = ((data as UsData).mountsData.srcCid).ToString();
                     }
@@ -1490,7 +1490,7 @@ namespace AssemblyCSharp
                     for (int i = 0; i < chlidNum; ++i)
                     {
                         trans = avatarTrans.GetChild(i);
-                        if (trans.name != rootStr && !(flag && trans.name == LanUtil.StringProfile(srcCid, mountStr)) && trans.name.IndexOf("chiBang05")<0)
+                        if (trans.name != rootStr && !(hasMount && trans.name == LanUtil.StringProfile(srcCid, mountStr)) && trans.name.IndexOf("chiBang05")<0)
                         {
                             body_image = trans.gameObject;
                             body_image.SetActive(false);
@@ -1616,8 +1616,8 @@ namespace AssemblyCSharp
 
             if (vo.attackId == PlayerData.getInstance().data.roleId)
             {
-                int num = vo.targets.Count;
-                for (int i = 0; i < num; i++)
+                int targetCount = vo.targets.Count;
+                for (int i = 0; i < targetCount; i++)
                 {
                     ThingPlayer data = ThingUtil.getThingById((long)vo.targets[i]);
                     if (data != null)
@@ -1909,7 +1909,7 @@ namespace AssemblyCSharp
             bubble.transform.rotation = Direction2D.TITLE_RATATION;
         }
 
-        public void setBubble(string str, int time = 300)
+        public void setBubble(string bubbleText, int time = 300)
         {
             if (_avatar == null) return;
 
@@ -1919,7 +1919,7 @@ namespace AssemblyCSharp
             }
 
             bubble.gameObject.SetActive(true);
-            bubble.setText(str);
+            bubble.setText(bubbleText);
             bubbleLeftTime = time;
         }
 
@@ -1949,10 +1949,10 @@ namespace AssemblyCSharp
 
         /** 掉血的效果
          * @param type 掉血类型，定义在Config.EffectDefine中的常量 FightTextDefine.physic(物理)  MAGICHURT（魔法）
-         * @param num 掉血数值
+         * @param hurtValue 掉血数值
          * @param skillId用于判定轨道
          * */
-        public void addFightText(int type, int num, int skillId = 0)
+        public void addFightText(int type, int hurtValue, int skillId = 0)
         {
             if (_avatar == null || _avatar.transform == null || DataUtils.getTextEffectGo == null)
             {
@@ -1964,9 +1964,9 @@ namespace AssemblyCSharp
             {
                 return; 
             }
-            if (type == 2 || num != 0)
+            if (type == 2 || hurtValue != 0)
             {
-                textEffect.beginTween(_avatar, textTrans, data.roleId, _currentPoint, type, num, skillId);
+                textEffect.beginTween(_avatar, textTrans, data.roleId, _currentPoint, type, hurtValue, skillId);
             }
         }
 
@@ -1980,18 +1980,18 @@ namespace AssemblyCSharp
             Int64 targetid = info.objId;
             int value = info.value;
             string key = skillId + ".hurt_word." + section;
-            int num = JsonUtil.getInt(dic, key + ".count");
-            if (num == 0)
+            int segmentCount = JsonUtil.getInt(dic, key + ".count");
+            if (segmentCount == 0)
             {
                 addFightText(hpType, value, skillId);
                 return;
             }
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < segmentCount; i++)
             {
                 int delayFrame = (int)(JsonUtil.getFloat(dic, key + ".frame." + i) / anData.actionSpeed);
                 float percent = JsonUtil.getFloat(dic, key + ".percent." + i);
-                int val = (int)(value * percent);
-                object[] param = new object[] { hpType, val, skillId };
+                int segmentValue = (int)(value * percent);
+                object[] param = new object[] { hpType, segmentValue, skillId };
                 FrameTimerManager.getEventer("default").add(delayFrame, 1, addFightText, param);
             }
         }
