@@ -533,8 +533,8 @@ public class OtherCutePanel:MonoBehaviour,ITabbed
 		LoadManager.getInstance().removeResource(UrlManager.ModelPath("payPage", "uiatlas"));
 
 		int i=0;
-		int num4=skillList.Count;
-		for (i=0; i<num4; i++) {
+		int skillCount=skillList.Count;
+		for (i=0; i<skillCount; i++) {
 			LoadManager.getInstance().removeResource(UrlManager.ModelPath(skillList[i].ToString(), "effects/petMount"));
 		}
 		skillList.Clear();
@@ -545,50 +545,49 @@ public class OtherCutePanel:MonoBehaviour,ITabbed
 	{
 		
 	}
-	public void setDataInfo(Proto50100031 obj)
+	public void setDataInfo(Proto50100031 info)
 	{
 		#region 宠物
-		aptitudeLab.text = LanUtil.getValue(100390)+ obj.ability;
-		growUpLab.text = LanUtil.getValue(100391) + obj.growth;
-		lvlLab.text = obj.beast_level + LanUtil.getValue(100660);
+		aptitudeLab.text = LanUtil.getValue(100390)+ info.ability;
+		growUpLab.text = LanUtil.getValue(100391) + info.growth;
+		lvlLab.text = info.beast_level + LanUtil.getValue(100660);
 
-		capabilitylab.text = LanUtil.getValue(100392) + obj.beast_force;
+		capabilitylab.text = LanUtil.getValue(100392) + info.beast_force;
 
-		int tempValue=(JsonUtil.getMiniObject(growUpData,"aptitude") as List<object>).Count;
-		int num=tempValue-1;
-		for(int i=num;i>0;i--)
+		int aptitudeCount=(JsonUtil.getMiniObject(growUpData,"aptitude") as List<object>).Count;
+		for(int i=aptitudeCount-1;i>0;i--)
 		{
-			if(obj.ability>=JsonUtil.getInt(growUpData,"aptitude."+i))
+			if(info.ability>=JsonUtil.getInt(growUpData,"aptitude."+i))
 			{
-				petNameLab.text = nameColor[i] + obj.beast_name;
+				petNameLab.text = nameColor[i] + info.beast_name;
 				break;
 			}
 		}
 		for (int i = 0; i < 4; i++) {
-			petskillList[i].beastLvl = obj.beast_level;
+			petskillList[i].beastLvl = info.beast_level;
 			petskillList[i].resetData("hangBtnNormal");
 		}
-		for (int i = 0; i < obj.skill_set.Count && i<4; i++) {
-			petskillList[i].setData (obj.skill_set[i]);
-			if(skillList.IndexOf(obj.skill_set[i].skill_id)==-1)
+		for (int i = 0; i < info.skill_set.Count && i<4; i++) {
+			petskillList[i].setData (info.skill_set[i]);
+			if(skillList.IndexOf(info.skill_set[i].skill_id)==-1)
 			{
-				skillList.Add(obj.skill_set[i].skill_id);
+				skillList.Add(info.skill_set[i].skill_id);
 			}
 		}
 		string starStr = "iconb_star";
 		for(int i=0;i<8;i++)
 		{
-			if (i < obj.sky_soul%8) {
+			if (i < info.sky_soul%8) {
 				skyStarList[i].spriteName = starStr;
 			} else {
 				skyStarList[i].spriteName = starStr;
 			}
-			if (i < obj.earth_soul%8) {
+			if (i < info.earth_soul%8) {
 				landStarList[i].spriteName = starStr;
 			} else {
 				landStarList[i].spriteName = starStr;
 			}
-			if (i < obj.life_soul%8) {
+			if (i < info.life_soul%8) {
 				lifeStarList[i].spriteName = starStr;
 			} else {
 				lifeStarList[i].spriteName = starStr;
@@ -596,41 +595,41 @@ public class OtherCutePanel:MonoBehaviour,ITabbed
 			skyStarList[i].gameObject.SetActive(true);
 			landStarList[i].gameObject.SetActive(true);
 			lifeStarList[i].gameObject.SetActive(true);
-			if (!(i < obj.sky_soul)) {
+			if (!(i < info.sky_soul)) {
 				skyStarList[i].gameObject.SetActive(false);
 			}
-			if (!(i < obj.earth_soul)) {
+			if (!(i < info.earth_soul)) {
 				landStarList[i].gameObject.SetActive(false);
 			}
-			if (!(i < obj.life_soul)) {
+			if (!(i < info.life_soul)) {
 				lifeStarList[i].gameObject.SetActive(false);
 			}
 		}
 
-		skySoulText.gameObject.SetActive (obj.sky_soul > 0 ? false : true);
-		landSoulText.gameObject.SetActive (obj.earth_soul > 0 ? false : true);
-		lifeSoulText.gameObject.SetActive (obj.life_soul > 0 ? false : true);
+		skySoulText.gameObject.SetActive (info.sky_soul > 0 ? false : true);
+		landSoulText.gameObject.SetActive (info.earth_soul > 0 ? false : true);
+		lifeSoulText.gameObject.SetActive (info.life_soul > 0 ? false : true);
 
-		gongjiLab.text = obj.attack.ToString();
-		mingzhongLab.text = obj.hit.ToString();
-		baojiLab.text = obj.crit.ToString();
+		gongjiLab.text = info.attack.ToString();
+		mingzhongLab.text = info.hit.ToString();
+		baojiLab.text = info.crit.ToString();
 
 
-		gongjiGrowAdd.text = JsonUtil.getInt(growUpData, (obj.growth+".property.0")).ToString();
-		mingzhongGrowAdd.text = JsonUtil.getInt(growUpData, (obj.growth+".property.1")).ToString();
-		baojiGrowAdd.text = JsonUtil.getInt(growUpData, (obj.growth+".property.2")).ToString();
+		gongjiGrowAdd.text = JsonUtil.getInt(growUpData, (info.growth+".property.0")).ToString();
+		mingzhongGrowAdd.text = JsonUtil.getInt(growUpData, (info.growth+".property.1")).ToString();
+		baojiGrowAdd.text = JsonUtil.getInt(growUpData, (info.growth+".property.2")).ToString();
 
-		gongjiSoulAdd.text = (obj.sky_value).ToString();
-		mingzhongSoulAdd.text = (obj.life_value).ToString();
-		baojiSoulAdd.text = (obj.earth_value).ToString();
+		gongjiSoulAdd.text = (info.sky_value).ToString();
+		mingzhongSoulAdd.text = (info.life_value).ToString();
+		baojiSoulAdd.text = (info.earth_value).ToString();
 
 		#endregion
 
 		#region 坐骑
-		System.Collections.Generic.Dictionary<string, object> _mountInfoDic= JsonUtil.getMiniObject(m_mountData,obj.mount_grade.ToString()) as System.Collections.Generic.Dictionary<string, object>;
+		System.Collections.Generic.Dictionary<string, object> _mountInfoDic= JsonUtil.getMiniObject(m_mountData,info.mount_grade.ToString()) as System.Collections.Generic.Dictionary<string, object>;
 		
 		m_lvlLab.text = JsonUtil.getString(_mountInfoDic, "name") ?? "";//等级名字如 虎豹骑
-		m_nameLab.text = JsonUtil.getString(m_mountData, (obj.mount_shape).ToString() + ".name") ?? "";//坐骑的默认名字如 赤焰骑
+		m_nameLab.text = JsonUtil.getString(m_mountData, (info.mount_shape).ToString() + ".name") ?? "";//坐骑的默认名字如 赤焰骑
 
 		List<object> p = _mountInfoDic["currentProperty"] as List<object>;
 
@@ -645,21 +644,21 @@ public class OtherCutePanel:MonoBehaviour,ITabbed
 		m_dodgeLab.text = LanUtil.getValue(104908) + p[7];//闪避
 
 		//--------------------------宠物和坐骑------------------
-		if(petModelName==JsonUtil.getString(petData,(obj.beast_sort).ToString()+".modelID"))
+		if(petModelName==JsonUtil.getString(petData,(info.beast_sort).ToString()+".modelID"))
 		{
 			petModel.GetComponent<Animator>().SetInteger("action" , 0);
 		}else
 		{
-			petModelName= JsonUtil.getString(petData,(obj.beast_sort).ToString()+".modelID");
+			petModelName= JsonUtil.getString(petData,(info.beast_sort).ToString()+".modelID");
 			LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(petModelName, "mounts"), loadPetComplete, null, null, null, 2);
 
 		}
 
-		if(mountModelName==obj.mount_shape.ToString())
+		if(mountModelName==info.mount_shape.ToString())
 		{
 			mountModel.GetComponent<Animator>().SetInteger("action" , 0);
 		}else{
-			mountModelName=obj.mount_shape.ToString();
+			mountModelName=info.mount_shape.ToString();
 			LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(mountModelName, "mounts"), loadMountComplete, null, null, null, 2);
 		}
 		#endregion
