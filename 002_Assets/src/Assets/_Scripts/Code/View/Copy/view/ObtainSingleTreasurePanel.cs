@@ -486,8 +486,8 @@ public class ObtainSingleTreasurePanel : ObtainTreasureBasePanel {
 		finishlist.Add(lbtn);
 	}
 
-	private void createSpAndLebel(GameObject obj, int index, string str, int lblType, int spX, int spY, string spName, UIAtlas a, List<UILabel> ls = null, int power = 0, bool islab = true, int depth = 4) {
-		GameObject go = UICreate.createGameObject(obj, spX, spY);
+	private void createSpAndLebel(GameObject parentGo, int index, string labelText, int lblType, int spX, int spY, string spName, UIAtlas a, List<UILabel> ls = null, int power = 0, bool islab = true, int depth = 4) {
+		GameObject go = UICreate.createGameObject(parentGo, spX, spY);
 
 		if (islab) {
 			UILabel lblTT = UICreate.createLabel(go,  spName + ":", -80, 0, 100, 30, 20);
@@ -495,7 +495,7 @@ public class ObtainSingleTreasurePanel : ObtainTreasureBasePanel {
 			lblTT.effectStyle = UILabel.Effect.None;
 		}
 
-		if (string.IsNullOrEmpty(str)) {
+		if (string.IsNullOrEmpty(labelText)) {
 			bool isWan = false;
 			if (power >= 100000) {
 				power = power / 10000;
@@ -511,7 +511,7 @@ public class ObtainSingleTreasurePanel : ObtainTreasureBasePanel {
 			}
 
 		} else {
-			UILabel lblFirstKillerText = UICreate.createLabelType(go, str, lblType, 0, 0, 1, 1, 18);
+			UILabel lblFirstKillerText = UICreate.createLabelType(go, labelText, lblType, 0, 0, 1, 1, 18);
 			lblFirstKillerText.pivot = UIWidget.Pivot.Left;
 			lblFirstKillerText.depth = depth;
 			if (islab) {
@@ -521,7 +521,7 @@ public class ObtainSingleTreasurePanel : ObtainTreasureBasePanel {
 			}
 			BoxCollider bc = lblFirstKillerText.gameObject.AddComponent<BoxCollider>();
 			lblFirstKillerText.autoResizeBoxCollider = true;
-			lblFirstKillerText.gameObject.name = lblFirstKillerText.text = str;
+			lblFirstKillerText.gameObject.name = lblFirstKillerText.text = labelText;
 			UIEventListener.Get(lblFirstKillerText.gameObject).onClick = onRole;
 
 			lblFirstKillerText.effectStyle = UILabel.Effect.None;
@@ -532,9 +532,9 @@ public class ObtainSingleTreasurePanel : ObtainTreasureBasePanel {
 		}
 	}
 
-	private void onRole(GameObject obj) {
-		if (obj.name != LanUtil.getValue(115065)) {
-			string[] arr = obj.name.Split('|');
+	private void onRole(GameObject labelGo) {
+		if (labelGo.name != LanUtil.getValue(115065)) {
+			string[] arr = labelGo.name.Split('|');
 			if (arr.Length > 1 && PlayerData.getInstance().data.roleId.ToString() != arr[1]) {
 				OtherPlayerData.GetOtherPlayerInfo(arr[1]);
 			}
