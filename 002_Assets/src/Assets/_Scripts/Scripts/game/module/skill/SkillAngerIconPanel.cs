@@ -16,12 +16,12 @@ public class SkillAngerIconPanel : BasePanel
 	{
 		base.OnStart();
 		base.gameObject.name = "SkillAngerIconPanel";
-		GameObject gameObject = UICreate.createGameObject(base.gameObject, 0f, 0f, 0f);
+		GameObject itemContainer = UICreate.createGameObject(base.gameObject, 0f, 0f, 0f);
 		int[] angerSkills = SkillConfig.GetAngerSkills(-1);
 		this.skillItems = new SkillItem[angerSkills.Length];
 		for (int i = 0; i < angerSkills.Length; i++)
 		{
-			this.skillItems[i] = UICreate.create<SkillItem>(gameObject, this.itemPos[i].x, this.itemPos[i].y, -10f);
+			this.skillItems[i] = UICreate.create<SkillItem>(itemContainer, this.itemPos[i].x, this.itemPos[i].y, -10f);
 			this.skillItems[i].SetSkillID(angerSkills[i]);
 			this.skillItems[i].isScale = true;
 			this.UpdateSkillCD(angerSkills[i]);
@@ -35,10 +35,10 @@ public class SkillAngerIconPanel : BasePanel
 		{
 			return;
 		}
-		SkillItem component = go.GetComponent<SkillItem>();
-		if (component != null && component.canUse)
+		SkillItem skillItem = go.GetComponent<SkillItem>();
+		if (skillItem != null && skillItem.canUse)
 		{
-			if (component.Gray)
+			if (skillItem.Gray)
 			{
 				OperateAlert.getInstance().show(LanUtil.getValue("101730"));
 			}
@@ -48,7 +48,7 @@ public class SkillAngerIconPanel : BasePanel
 				{
 					return;
 				}
-				GlobalVar.fight.useSkill(component.skillID);
+				GlobalVar.fight.useSkill(skillItem.skillID);
 			}
 		}
 	}
@@ -61,9 +61,9 @@ public class SkillAngerIconPanel : BasePanel
 		}
 		else
 		{
-			double num = SkillDataCenter.skillCDList[skillID];
-			double num2 = (double)(TimeUtil.getNowTick() / 1000L);
-			float cdTime = (float)(num - num2);
+			double cdEndTime = SkillDataCenter.skillCDList[skillID];
+			double nowSeconds = (double)(TimeUtil.getNowTick() / 1000L);
+			float cdTime = (float)(cdEndTime - nowSeconds);
 			this.SetSkillCool(skillID, cdTime);
 		}
 	}
@@ -72,14 +72,14 @@ public class SkillAngerIconPanel : BasePanel
 	{
 		for (int i = 0; i < this.skillItems.Length; i++)
 		{
-			float num = 0.1f;
+			float coolTime = 0.1f;
 			if (skillID == this.skillItems[i].skillID)
 			{
-				num = JsonUtil.getFloat(SkillConfig.getPlayerConfig(), skillID + ".cool");
-				num *= SkillConfig.GetSubCD(skillID);
-				double num2 = (double)(TimeUtil.getNowTick() / 1000L);
-				SkillDataCenter.skillCDList[skillID] = num2 + (double)num;
-				this.skillItems[i].SetCDTime(num);
+				coolTime = JsonUtil.getFloat(SkillConfig.getPlayerConfig(), skillID + ".cool");
+				coolTime *= SkillConfig.GetSubCD(skillID);
+				double nowSeconds = (double)(TimeUtil.getNowTick() / 1000L);
+				SkillDataCenter.skillCDList[skillID] = nowSeconds + (double)coolTime;
+				this.skillItems[i].SetCDTime(coolTime);
 				return;
 			}
 		}
