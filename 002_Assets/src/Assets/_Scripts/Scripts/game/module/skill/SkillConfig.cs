@@ -65,45 +65,44 @@ public class SkillConfig
 	public static float GetLevelUpStartRate(int skillID, int level)
 	{
 		object levelUpRateGroupConfig = SkillConfig.GetLevelUpRateGroupConfig(skillID, level, 0);
-		float @float = JsonUtil.getFloat(levelUpRateGroupConfig, "start_rate");
-		return @float;
+		return JsonUtil.getFloat(levelUpRateGroupConfig, "start_rate");
 	}
 
 	public static List<SkillRateVO> GetLevelUpRateItem(int skillID, int level)
 	{
-		List<SkillRateVO> list = new List<SkillRateVO>();
+		List<SkillRateVO> rateItems = new List<SkillRateVO>();
 		object levelUpRateGroupConfig = SkillConfig.GetLevelUpRateGroupConfig(skillID, level, 0);
 		float levelUpStartRate = SkillConfig.GetLevelUpStartRate(skillID, level);
 		object levelConfigItem = SkillConfig.getLevelConfigItem(skillID, level);
 		if (levelConfigItem == null)
 		{
-			return list;
+			return rateItems;
 		}
-		List<object> list2 = levelConfigItem as List<object>;
+		List<object> levelItems = levelConfigItem as List<object>;
 		int levelUpRateGroup = SkillConfig.GetLevelUpRateGroup(skillID, level, 0);
-		for (int i = 0; i < list2.Count; i++)
+		for (int i = 0; i < levelItems.Count; i++)
 		{
-			float num = SkillConfig.LEVEL_UP_TOP_RATE;
-			int num2 = levelUpRateGroup - (i + 1);
-			if (num2 >= 1)
+			float groupRate = SkillConfig.LEVEL_UP_TOP_RATE;
+			int rateGroup = levelUpRateGroup - (i + 1);
+			if (rateGroup >= 1)
 			{
-				num = SkillConfig.GetLevelUpRate(num2);
+				groupRate = SkillConfig.GetLevelUpRate(rateGroup);
 			}
 			SkillRateVO skillRateVO = new SkillRateVO();
 			skillRateVO.group = i + 1;
-			Dictionary<string, object> dictionary = list2[i] as Dictionary<string, object>;
-			foreach (KeyValuePair<string, object> current in dictionary)
+			Dictionary<string, object> itemCounts = levelItems[i] as Dictionary<string, object>;
+			foreach (KeyValuePair<string, object> itemCount in itemCounts)
 			{
-				skillRateVO.id = current.Key;
-				skillRateVO.count = int.Parse(current.Value.ToString());
+				skillRateVO.id = itemCount.Key;
+				skillRateVO.count = int.Parse(itemCount.Value.ToString());
 			}
-			skillRateVO.addRate = num - levelUpStartRate;
+			skillRateVO.addRate = groupRate - levelUpStartRate;
 			if (skillRateVO.addRate > 0f)
 			{
-				list.Add(skillRateVO);
+				rateItems.Add(skillRateVO);
 			}
 		}
-		return list;
+		return rateItems;
 	}
 
 	public static string GetName(int skillID)
@@ -135,24 +134,21 @@ public class SkillConfig
 	public static float GetLevelUpRate(int group)
 	{
 		object levelConfig = SkillConfig.getLevelConfig();
-		float @float = JsonUtil.getFloat(levelConfig, "rate_group." + group + ".start_rate");
-		return @float;
+		return JsonUtil.getFloat(levelConfig, "rate_group." + group + ".start_rate");
 	}
 
 	public static int GetLevelUpRateGroup(int skillID, int level, int offsetGroup = 0)
 	{
 		Dictionary<string, object> levelConfig = SkillConfig.getLevelConfig(skillID);
-		object miniObject = JsonUtil.getMiniObject(levelConfig, level.ToString());
-		int @int = JsonUtil.getInt(miniObject, "rate_group");
-		return @int + offsetGroup;
+		object levelData = JsonUtil.getMiniObject(levelConfig, level.ToString());
+		return JsonUtil.getInt(levelData, "rate_group") + offsetGroup;
 	}
 
 	private static object GetLevelUpRateGroupConfig(int skillID, int level, int offsetGroup = 0)
 	{
 		Dictionary<string, object> levelConfig = SkillConfig.getLevelConfig(skillID);
 		int levelUpRateGroup = SkillConfig.GetLevelUpRateGroup(skillID, level, offsetGroup);
-		object miniObject = JsonUtil.getMiniObject(SkillConfig.getLevelConfig(), "rate_group." + levelUpRateGroup);
-		return miniObject;
+		return JsonUtil.getMiniObject(SkillConfig.getLevelConfig(), "rate_group." + levelUpRateGroup);
 	}
 
 	private static Dictionary<string, object> getLevelConfig()
@@ -174,37 +170,35 @@ public class SkillConfig
 	{
 		string result = LanUtil.getValue(141109);
 		Dictionary<string, object> levelConfig = SkillConfig.getLevelConfig(skillID);
-		object miniObject = JsonUtil.getMiniObject(levelConfig, level.ToString());
-		if (miniObject == null)
+		object levelData = JsonUtil.getMiniObject(levelConfig, level.ToString());
+		if (levelData == null)
 		{
 			return result;
 		}
-		float @float = JsonUtil.getFloat(miniObject, "ability_0");
-		float float2 = JsonUtil.getFloat(miniObject, "ability_1");
-		string @string = JsonUtil.getString(SkillConfig.getPlayerConfig(), skillID + ".levelUpDesc");
-		return string.Format(@string, @float, float2);
+		float ability0 = JsonUtil.getFloat(levelData, "ability_0");
+		float ability1 = JsonUtil.getFloat(levelData, "ability_1");
+		string descFormat = JsonUtil.getString(SkillConfig.getPlayerConfig(), skillID + ".levelUpDesc");
+		return string.Format(descFormat, ability0, ability1);
 	}
 
 	public static string getWarnEffect(int skillID)
 	{
-		Dictionary<string, object> dictionary = JsonUtil.getMiniObject(SkillConfig.getConfig(skillID), skillID.ToString()) as Dictionary<string, object>;
-		if (dictionary == null)
+		Dictionary<string, object> skillData = JsonUtil.getMiniObject(SkillConfig.getConfig(skillID), skillID.ToString()) as Dictionary<string, object>;
+		if (skillData == null)
 		{
 			return null;
 		}
-		string @string = JsonUtil.getString(dictionary, "warnEffect");
-		return @string;
+		return JsonUtil.getString(skillData, "warnEffect");
 	}
 
 	public static string getSkillEffect(int skillID)
 	{
-		Dictionary<string, object> dictionary = JsonUtil.getMiniObject(SkillConfig.getConfig(skillID), skillID.ToString()) as Dictionary<string, object>;
-		if (dictionary == null)
+		Dictionary<string, object> skillData = JsonUtil.getMiniObject(SkillConfig.getConfig(skillID), skillID.ToString()) as Dictionary<string, object>;
+		if (skillData == null)
 		{
 			return null;
 		}
-		string @string = JsonUtil.getString(dictionary, "effect_id.0");
-		return @string;
+		return JsonUtil.getString(skillData, "effect_id.0");
 	}
 
 	public static List<object> getSkillList(int career)
@@ -219,21 +213,21 @@ public class SkillConfig
 
 	public static float GetSubCD(int skillID)
 	{
-		float num = 1f;
-		int @int = JsonUtil.getInt(SkillConfig.getPlayerConfig(), skillID + ".subCD.subSkillID");
-		SkillListVO skillDataByID = SkillDataCenter.GetSkillDataByID(@int);
-		if (skillDataByID != null)
+		float cdRate = 1f;
+		int subSkillID = JsonUtil.getInt(SkillConfig.getPlayerConfig(), skillID + ".subCD.subSkillID");
+		SkillListVO subSkillData = SkillDataCenter.GetSkillDataByID(subSkillID);
+		if (subSkillData != null)
 		{
-			float @float = JsonUtil.getFloat(SkillConfig.getLevelConfig(), string.Concat(new object[]
+			float subCD = JsonUtil.getFloat(SkillConfig.getLevelConfig(), string.Concat(new object[]
 			{
-				@int,
+				subSkillID,
 				".",
-				skillDataByID.skillLvl,
+				subSkillData.skillLvl,
 				".subCD"
 			}));
-			num *= 1f - @float;
+			cdRate *= 1f - subCD;
 		}
-		return num;
+		return cdRate;
 	}
 
 	public static int[] GetAngerSkills(int career = -1)
@@ -242,13 +236,13 @@ public class SkillConfig
 		{
 			career = PlayerData.getInstance().data.career;
 		}
-		List<object> list = JsonUtil.getMiniObject(SkillConfig.getPlayerConfig(), "skillList." + career + ".angerSkill") as List<object>;
-		int[] array = new int[list.Count];
-		for (int i = 0; i < list.Count; i++)
+		List<object> angerSkillList = JsonUtil.getMiniObject(SkillConfig.getPlayerConfig(), "skillList." + career + ".angerSkill") as List<object>;
+		int[] angerSkills = new int[angerSkillList.Count];
+		for (int i = 0; i < angerSkillList.Count; i++)
 		{
-			array[i] = int.Parse(list[i].ToString());
+			angerSkills[i] = int.Parse(angerSkillList[i].ToString());
 		}
-		return array;
+		return angerSkills;
 	}
 
 	public static bool IsFaQi(int skillId)
@@ -257,14 +251,12 @@ public class SkillConfig
 		{
 			return false;
 		}
-		string num = SkillConfig.GetNum(skillId, 3);
-		return num == "8";
+		return SkillConfig.GetNum(skillId, 3) == "8";
 	}
 
 	private static string GetNum(int skillId, int n)
 	{
-		string text = skillId.ToString();
-		return text.Substring(n - 1, 1);
+		return skillId.ToString().Substring(n - 1, 1);
 	}
 
 	public static SkillTipsVO GetSkillTipsVO(int skillID)
