@@ -29,15 +29,15 @@ public class ChangeLifeWindow:Window
     {
         AppFacade.getInstance().RegisterMediator(new ChangeLifeMediator(this));
         tablist = new List<CustomInlayButton>();
-        GameObject obj1 = UICreate.createGameObject(content, 0f, 0f, 0f);
-        ChangeOneocc = obj1.AddComponent<ChangeOneoccPanel>();
+        GameObject oneoccObject = UICreate.createGameObject(content, 0f, 0f, 0f);
+        ChangeOneocc = oneoccObject.AddComponent<ChangeOneoccPanel>();
         ChangeOneocc.name = "ChangeOneoccPanel";
-        GameObject obj2 = UICreate.createGameObject(content, 0f, 0f, 0f);
-        StarPalacePanel = obj2.AddComponent<StarPalacePanel>();
+        GameObject starPalaceObject = UICreate.createGameObject(content, 0f, 0f, 0f);
+        StarPalacePanel = starPalaceObject.AddComponent<StarPalacePanel>();
         StarPalacePanel.name = "StarPalacePanel";
 
-        GameObject obj3 = UICreate.createGameObject(content, 0f, 0f, 0f);
-        changeoccSkillAttrPanel = obj3.AddComponent<ChangeoccSkillAttrPanel>();
+        GameObject skillAttrObject = UICreate.createGameObject(content, 0f, 0f, 0f);
+        changeoccSkillAttrPanel = skillAttrObject.AddComponent<ChangeoccSkillAttrPanel>();
         changeoccSkillAttrPanel.name = "ChangeoccSkillAttrPanel";
         GameObject tabcotent = UICreate.createGameObject(content, 0f, 0f, 0f);
         tabcotent.transform.name = "TabContainer";
