@@ -99,19 +99,19 @@ public class Curvecalculation : Window
 
 	private void onClickHandler(GameObject go)
 	{
-		float num = float.Parse(H1Input.Value);
-		float num2 = float.Parse(T1Input.Value);
-		float time = 8f * num / (num2 * num2);
-		float num3 = num2 * time / 2f;
-		Result1.text = "jumpSpeed = " + num3 + "\njumpAcc = " + time;
+		float jumpHeight = float.Parse(H1Input.Value);
+		float jumpTime = float.Parse(T1Input.Value);
+		float jumpAcc = 8f * jumpHeight / (jumpTime * jumpTime);
+		float jumpSpeed = jumpTime * jumpAcc / 2f;
+		Result1.text = "jumpSpeed = " + jumpSpeed + "\njumpAcc = " + jumpAcc;
 	}
 
 	private void onClickHandler1(GameObject go)
 	{
-		float num = float.Parse(H2Input.Value);
-		float num2 = float.Parse(T2Input.Value);
-		float num3 = 2f * num / (num2 * num2);
-		Result2.text = "jumpAcc = " + num3;
+		float jumpHeight = float.Parse(H2Input.Value);
+		float jumpTime = float.Parse(T2Input.Value);
+		float jumpAcc = 2f * jumpHeight / (jumpTime * jumpTime);
+		Result2.text = "jumpAcc = " + jumpAcc;
 	}
 
 	public override void destroy()
