@@ -82,12 +82,11 @@ public class DailyTaskMediator : Mediator
 	{
 		string name = notification.Name;
 		object body = notification.Body;
-		string text = name;
-		if (text != null && text == "LJumpOtherWindowFromDailyTask")
+		if (name != null && name == "LJumpOtherWindowFromDailyTask")
 		{
 			this.getView().JumpToOtherWindow((int)body);
 		}
-		else if (text == "rDailyTaskInfo")
+		else if (name == "rDailyTaskInfo")
 		{
 			this.getView().SetListData();
 		}
@@ -175,125 +174,125 @@ public class DailyTaskUtil
 	public static void SortList(List<DailyTaskVO> list)
 	{
 		int count = list.Count;
-		int num = 0;
-		int num2 = 0;
-		while (num < count)
+		int index = 0;
+		int rewardedCount = 0;
+		while (index < count)
 		{
-			DailyTaskVO dailyTaskVO = list[num];
+			DailyTaskVO dailyTaskVO = list[index];
 			if (dailyTaskVO.is_over != 0 && dailyTaskVO.has_reward == 0)
 			{
 				list.Remove(dailyTaskVO);
 				list.Insert(list.Count, dailyTaskVO);
 				count--;
-				num--;
+				index--;
 			}
 			else if (dailyTaskVO.has_reward != 0)
 			{
 				list.Remove(dailyTaskVO);
-				list.Insert(num2, dailyTaskVO);
-				num2++;
+				list.Insert(rewardedCount, dailyTaskVO);
+				rewardedCount++;
 			}
-			num++;
+			index++;
 		}
 	}
 
 	public static void UpdateUISpriteWithID(UISprite sprite, int id)
 	{
-		string text = "dt_icon_login";
+		string iconName = "dt_icon_login";
 		switch (id)
 		{
 		case 1:
 		case 2:
-			text = "dt_icon_login";
+			iconName = "dt_icon_login";
 			break;
 		case 3:
 		case 4:
 		case 5:
-			text = "dt_icon_equip";
+			iconName = "dt_icon_equip";
 			break;
 		case 6:
 		case 7:
 		case 8:
 		case 9:
-			text = "dt_icon_pet";
+			iconName = "dt_icon_pet";
 			break;
 		case 10:
-			text = "daily_treasure_icon";
+			iconName = "daily_treasure_icon";
 			break;
 		case 11:
-			text = "dt_icon_mall";
+			iconName = "dt_icon_mall";
 			break;
 		case 12:
-			text = "50001";
+			iconName = "50001";
 			break;
 		case 13:
 		case 14:
-			text = "dt_icon_sacrifice";
+			iconName = "dt_icon_sacrifice";
 			break;
 		case 15:
 		case 16:
-			text = "tasks_icon";
+			iconName = "tasks_icon";
 			break;
 		case 17:
-			text = "dt_icon_pet";
+			iconName = "dt_icon_pet";
 			break;
 		case 18:
 		case 19:
-			text = "bridge_icon";
+			iconName = "bridge_icon";
 			break;
 		case 20:
 		case 21:
-			text = "coldice_icon";
+			iconName = "coldice_icon";
 			break;
 		case 22:
-			text = "holyland_icon";
+			iconName = "holyland_icon";
 			break;
 		case 23:
-			text = "desert_icon";
+			iconName = "desert_icon";
 			break;
 		case 24:
-			text = "fengmolu_icon";
+			iconName = "fengmolu_icon";
 			break;
 		case 25:
-			text = "fairevil_icon";
+			iconName = "fairevil_icon";
 			break;
 		case 26:
-			text = "100000030";
+			iconName = "100000030";
 			break;
 		case 27:
-			text = "100000031";
+			iconName = "100000031";
 			break;
 		case 28:
-			text = "dt_icon_faction";
+			iconName = "dt_icon_faction";
 			break;
 		case 29:
-			text = "100000006";
+			iconName = "100000006";
 			break;
 		case 30:
-			text = "100000004";
+			iconName = "100000004";
 			break;
 		case 31:
 		case 32:
 		case 33:
 		case 34:
-			text = "challengeboss_icon";
+			iconName = "challengeboss_icon";
 			break;
 		case 35:
-			text = "xianyushouhu";
+			iconName = "xianyushouhu";
 			break;
 		}
-		sprite.spriteName = text;
-		if (MyUISettings.atlas.GetSprite(text) != null)
+		sprite.spriteName = iconName;
+		if (MyUISettings.atlas.GetSprite(iconName) != null)
 		{
 			sprite.atlas = MyUISettings.atlas;
 			return;
 		}
-		if (MyUISettings.atlas2.GetSprite(text) != null)
+		if (MyUISettings.atlas2.GetSprite(iconName) != null)
 		{
 			sprite.atlas = MyUISettings.atlas2;
 			return;
 		}
-		if (MyUISettings.atlas3.GetSprite(text) != null)
+		if (MyUISettings.atlas3.GetSprite(iconName) != null)
 		{
 			sprite.atlas = MyUISettings.atlas3;
 		}
@@ -444,7 +443,7 @@ public class DailyTaskListCell : DragListCell
 		}
 	}
 
-	public void OnButtonClick(GameObject obj)
+	public void OnButtonClick(GameObject go)
 	{
 		if (this.buttonState == 0)
 		{
@@ -470,25 +469,25 @@ public class DailyTaskListCell : DragListCell
 		}
 		else
 		{
-			int num = 0;
-			string str = "[ff0000]";
+			int progress = 0;
+			string colorTag = "[ff0000]";
 			if (this.vo.curr_value >= this.vo.value)
 			{
-				num = this.vo.value;
-				str = "[00ff00]";
+				progress = this.vo.value;
+				colorTag = "[00ff00]";
 			}
 			else
 			{
-				num = this.vo.curr_value;
-				str = "[ff0000]";
+				progress = this.vo.curr_value;
+				colorTag = "[ff0000]";
 			}
 			if (this.vo.id == 28)
 			{
 				this.conditionLabel.text = string.Format("[044d83]{0} {1}{2}/{3}[-] {4}[-]", new object[]
 				{
 					dailyTaskConfigObject.des,
-					str,
-					num,
+					colorTag,
+					progress,
 					this.vo.value,
 					LanUtil.getValue(102004)
 				});
@@ -498,8 +497,8 @@ public class DailyTaskListCell : DragListCell
 				this.conditionLabel.text = string.Format("[044d83]{0} {1}{2}/{3}[-] {4}[-]", new object[]
 				{
 					dailyTaskConfigObject.des,
-					str,
-					num,
+					colorTag,
+					progress,
 					this.vo.value,
 					LanUtil.getValue(102005)
 				});
