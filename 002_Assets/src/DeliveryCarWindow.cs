@@ -124,17 +124,17 @@ public class DeliveryCarWindow : Window
 	{
 		switch (go.name) {
 		case "startBtn":
-			bool flag = false;
+			bool isCarSelected = false;
 			foreach (DeliveryCarCell cell in carCellList)
 			{
 				if (cell.selectBox.Selected)
 				{
-					flag = true;
+					isCarSelected = true;
 				break;
 				}
 
 			}
-			if (flag)
+			if (isCarSelected)
 			 	 {
 				if (!ActivityUtil.isSelfDouble)
 				{
