@@ -161,11 +161,11 @@ public class TaskManager
 	public void SetTask(TaskVO vo)
 	{
 		TaskConfig.FillTaskVO(vo);
-		int num = tasks.FindIndex((TaskVO t) => t.id == vo.id);
-		if (num >= 0)
+		int index = tasks.FindIndex((TaskVO t) => t.id == vo.id);
+		if (index >= 0)
 		{
-			TaskState state = tasks[num].state;
-			tasks[num] = vo;
+			TaskState state = tasks[index].state;
+			tasks[index] = vo;
 			if (!isFirstGetList)
 			{
 				vo.time = Time.time;
@@ -230,36 +230,36 @@ public class TaskManager
 		}
 		if (eventVO.type == 1)
 		{
-			int num = JsonUtil.getInt(eventVO.data, "0");
-			string text = JsonUtil.getString(eventVO.data, "1");
-			NewBieManager.GetInstance().AddWindow(num, text);
+			int gid = JsonUtil.getInt(eventVO.data, "0");
+			string windowName = JsonUtil.getString(eventVO.data, "1");
+			NewBieManager.GetInstance().AddWindow(gid, windowName);
 		}
 		else if (eventVO.type == 2)
 		{
-			int num2 = JsonUtil.getInt(eventVO.data, "0");
-			int num3 = JsonUtil.getInt(eventVO.data, "1");
-			NewBieManager.GetInstance().AddScene(num2, num3);
+			int gid = JsonUtil.getInt(eventVO.data, "0");
+			int sceneId = JsonUtil.getInt(eventVO.data, "1");
+			NewBieManager.GetInstance().AddScene(gid, sceneId);
 		}
 		else if (eventVO.type == 3)
 		{
-			int num4 = JsonUtil.getInt(eventVO.data, "0");
-			NewBieManager.GetInstance().Show(num4);
+			int gid = JsonUtil.getInt(eventVO.data, "0");
+			NewBieManager.GetInstance().Show(gid);
 		}
 		else if (eventVO.type == 4)
 		{
-			int num5 = JsonUtil.getInt(eventVO.data, "0");
-			double value = 0.0;
-			double num6 = TimeUtil.getNowTick() / 1000;
-			if (SkillDataCenter.skillCDList.TryGetValue(411100010, out value) || SkillDataCenter.skillCDList.TryGetValue(411200010, out value) || SkillDataCenter.skillCDList.TryGetValue(411300010, out value))
+			int gid = JsonUtil.getInt(eventVO.data, "0");
+			double cdEndTime = 0.0;
+			double now = TimeUtil.getNowTick() / 1000;
+			if (SkillDataCenter.skillCDList.TryGetValue(411100010, out cdEndTime) || SkillDataCenter.skillCDList.TryGetValue(411200010, out cdEndTime) || SkillDataCenter.skillCDList.TryGetValue(411300010, out cdEndTime))
 			{
-				if (num6 > value)
+				if (now > cdEndTime)
 				{
-					NewBieManager.GetInstance().Show(num5);
+					NewBieManager.GetInstance().Show(gid);
 				}
 			}
 			else
 			{
-				NewBieManager.GetInstance().Show(num5);
+				NewBieManager.GetInstance().Show(gid);
 			}
 		}
 	}
@@ -286,19 +286,19 @@ public class TaskManager
 	{
 		if (taskVO.kind != TaskKind.TALK && taskVO.kind != TaskKind.FUBEN)
 		{
-			int @int = JsonUtil.getInt(TaskConfig.GetConfig(taskVO.id), "exec.condition.value.1");
+			int needCount = JsonUtil.getInt(TaskConfig.GetConfig(taskVO.id), "exec.condition.value.1");
 			string thingName = taskVO.trackAcceptedVO.thingName;
-			string t = $"{thingName} ({@int}/{@int})";
+			string t = $"{thingName} ({needCount}/{needCount})";
 			OperateAlert.getInstance().show(t);
 		}
 	}
 
 	public void RemoveTask(string id)
 	{
-		int num = tasks.FindIndex((TaskVO t) => t.id == id);
-		if (num >= 0)
+		int index = tasks.FindIndex((TaskVO t) => t.id == id);
+		if (index >= 0)
 		{
-			tasks.RemoveAt(num);
+			tasks.RemoveAt(index);
 			TaskListenerManager.GetInstance().dispatchEvent(new TaskUpdateVO(TaskUpdateType.DEL, id));
 		}
 	}
@@ -340,14 +340,14 @@ public class TaskManager
 		{
 			return taskIdDic[id];
 		}
-		string[] array = id.Split('_');
-		int[] array2 = new int[2]
+		string[] parts = id.Split('_');
+		int[] taskIdFG = new int[2]
 		{
-			int.Parse(array[1]),
-			int.Parse(array[2])
+			int.Parse(parts[1]),
+			int.Parse(parts[2])
 		};
-		taskIdDic.Add(id, array2);
-		return array2;
+		taskIdDic.Add(id, taskIdFG);
+		return taskIdFG;
 	}
 
 	public TaskState GetMainTaskState(string id)
@@ -404,10 +404,10 @@ public class TaskManager
 		}
 		TaskVO taskVO = new TaskVO();
 		taskVO.id = "m_0_100000";
-		string value = LanUtil.getValue(131077);
+		string trackFormat = LanUtil.getValue(131077);
 		taskVO.name = LanUtil.getValue(131078);
 		taskVO.trackAcceptVO = new TaskTrackVO();
-		taskVO.trackAcceptVO.trackText = string.Format(value, list.Count);
+		taskVO.trackAcceptVO.trackText = string.Format(trackFormat, list.Count);
 		taskVO.state = TaskState.ACCEPT;
 		taskVO.type = TaskType.BRANCH;
 		taskVO.kind = TaskKind.OPEN_WINDOW;
@@ -415,14 +415,14 @@ public class TaskManager
 		hashtable[0] = 1;
 		hashtable[1] = "TaskWindow";
 		taskVO.extra = hashtable;
-		int num = 0;
+		int maxLevel = 0;
 		for (int i = 0; i < list.Count; i++)
 		{
 			TaskVO taskVO2 = list[i];
-			if (taskVO2.level > num)
+			if (taskVO2.level > maxLevel)
 			{
 				taskVO.trackAcceptVO.tips = taskVO2.CurTrackTaskVO.tips;
-				num = taskVO2.level;
+				maxLevel = taskVO2.level;
 			}
 		}
 		return taskVO;
@@ -667,11 +667,11 @@ public class TaskManager
 		List<TaskVO> list5 = new List<TaskVO>();
 		Dictionary<string, List<TaskVO>> dictionary = new Dictionary<string, List<TaskVO>>();
 		Dictionary<string, bool> dictionary2 = new Dictionary<string, bool>();
-		int num2 = preTask.Count;
-		int num3 = 0;
-		while (num3 < num2)
+		int preCount = preTask.Count;
+		int preIndex = 0;
+		while (preIndex < preCount)
 		{
-			TaskVO preTaskVO = preTask[num3];
+			TaskVO preTaskVO = preTask[preIndex];
 			TaskVO taskVO5 = list.Find((TaskVO t) => t.preID == preTaskVO.id);
 			if (taskVO5 != null)
 			{
@@ -682,54 +682,54 @@ public class TaskManager
 			TaskVO taskVO6 = tasks.Find((TaskVO t) => t.id == preTaskVO.id);
 			if (taskVO6 != null)
 			{
-				bool flag = false;
+				bool movedWithGroup = false;
 				if (preTaskVO.kind == TaskKind.KILL || preTaskVO.kind == TaskKind.COLLECT)
 				{
-					string @string = JsonUtil.getString(taskVO6.value, "0");
-					if (!dictionary2.ContainsKey(@string))
+					string targetId = JsonUtil.getString(taskVO6.value, "0");
+					if (!dictionary2.ContainsKey(targetId))
 					{
-						if (!dictionary.ContainsKey(@string))
+						if (!dictionary.ContainsKey(targetId))
 						{
-							dictionary[@string] = new List<TaskVO>();
+							dictionary[targetId] = new List<TaskVO>();
 						}
-						dictionary[@string].Add(taskVO6);
+						dictionary[targetId].Add(taskVO6);
 					}
 				}
 				if (taskVO6.isChange(preTaskVO))
 				{
 					if (preTaskVO.kind == TaskKind.KILL || preTaskVO.kind == TaskKind.COLLECT)
 					{
-						string @string = JsonUtil.getString(taskVO6.value, "0");
-						dictionary2[@string] = true;
-						if (dictionary.ContainsKey(@string))
+						string targetId = JsonUtil.getString(taskVO6.value, "0");
+						dictionary2[targetId] = true;
+						if (dictionary.ContainsKey(targetId))
 						{
-							List<TaskVO> list6 = dictionary[@string];
+							List<TaskVO> list6 = dictionary[targetId];
 							list5.AddRange(list6);
-							int num4 = 0;
-							while (num4 < list6.Count)
+							int groupIndex = 0;
+							while (groupIndex < list6.Count)
 							{
-								if (list6[num4] == taskVO6)
+								if (list6[groupIndex] == taskVO6)
 								{
-									flag = true;
+									movedWithGroup = true;
 								}
-								tasks.Remove(list6[num4]);
-								num4++;
+								tasks.Remove(list6[groupIndex]);
+								groupIndex++;
 							}
-							dictionary.Remove(@string);
+							dictionary.Remove(targetId);
 						}
 					}
-					if (!flag)
+					if (!movedWithGroup)
 					{
 						list5.Add(taskVO6);
 						tasks.Remove(taskVO6);
 					}
 				}
 			}
-			num3++;
+			preIndex++;
 		}
-		int num5 = list.Count;
+		int count = list.Count;
 		int i = 0;
-		while (i < num5)
+		while (i < count)
 		{
 			TaskVO addTaskVO = list[i];
 			TaskVO taskVO7 = list3.Find((TaskVO t) => t.preID == addTaskVO.id);
@@ -742,28 +742,28 @@ public class TaskManager
 			i++;
 		}
 		List<TaskVO> list7 = new List<TaskVO>();
-		num5 = preTask.Count;
-		int num6 = 0;
-		while (num6 < num5)
+		count = preTask.Count;
+		int index = 0;
+		while (index < count)
 		{
-			TaskVO preTaskVO = preTask[num6];
+			TaskVO preTaskVO = preTask[index];
 			TaskVO taskVO9 = tasks.Find((TaskVO t) => t.id == preTaskVO.id);
 			if (taskVO9 != null)
 			{
 				list7.Add(taskVO9);
 				tasks.Remove(taskVO9);
 			}
-			num6++;
+			index++;
 		}
 		if (tasks.Count != 0)
 		{
 			DebugManager.Log("为啥还有任务没排序：" + tasks.Count);
-			num6 = 0;
-			while (num6 < tasks.Count)
+			index = 0;
+			while (index < tasks.Count)
 			{
-				TaskVO taskVO10 = tasks[num6];
+				TaskVO taskVO10 = tasks[index];
 				DebugManager.Log("任务：" + taskVO10.ToString());
-				num6++;
+				index++;
 			}
 		}
 		List<TaskVO> list8 = new List<TaskVO>();
@@ -801,32 +801,32 @@ public class TaskManager
 			if (taskVO11.state == TaskState.UNACCEPT)
 			{
 				TaskVO taskVO12 = null;
-				bool flag2 = false;
-				if (!flag2)
+				bool found = false;
+				if (!found)
 				{
 					taskVO12 = list8.Find((TaskVO t) => t.type == TaskType.MAIN && (t.state == TaskState.PROCESSING || t.state == TaskState.FINISH));
 					if (taskVO12 != null)
 					{
-						flag2 = true;
+						found = true;
 					}
 				}
-				if (!flag2)
+				if (!found)
 				{
 					taskVO12 = list8.Find((TaskVO t) => t.type == TaskType.BOUNTY);
 					if (taskVO12 != null)
 					{
-						flag2 = true;
+						found = true;
 					}
 				}
-				if (!flag2)
+				if (!found)
 				{
 					taskVO12 = list8.Find((TaskVO t) => t.type == TaskType.GUILD);
 					if (taskVO12 != null)
 					{
-						flag2 = true;
+						found = true;
 					}
 				}
-				if (!flag2)
+				if (!found)
 				{
 					for (int j = 0; j < list8.Count; j++)
 					{
@@ -838,13 +838,13 @@ public class TaskManager
 						{
 							if (taskVO12.state != TaskState.UNACCEPT)
 							{
-								flag2 = true;
+								found = true;
 								break;
 							}
 						}
 					}
 				}
-				if (flag2)
+				if (found)
 				{
 					list8.Remove(taskVO12);
 					if (taskVO != null)
@@ -863,10 +863,10 @@ public class TaskManager
 
 	private void PrintID(List<TaskVO> tasks)
 	{
-		string text = "";
+		string idText = "";
 		for (int i = 0; i < tasks.Count; i++)
 		{
-			text = text + "  " + tasks[i].id;
+			idText = idText + "  " + tasks[i].id;
 		}
 	}
 
@@ -1153,17 +1153,17 @@ public class TaskManager
 	public int GetOneKeyState()
 	{
 		int lvl = PlayerData.getInstance().data.lvl;
-		bool flag = true;
+		bool passed = true;
 		if (lvl < 125)
 		{
-			flag = false;
+			passed = false;
 		}
-		if (!flag)
+		if (!passed)
 		{
 			return 1;
 		}
-		flag = VipInfoVO.getInstance().getVipLv() > 0;
-		if (!flag)
+		passed = VipInfoVO.getInstance().getVipLv() > 0;
+		if (!passed)
 		{
 			return 2;
 		}
@@ -1274,16 +1274,16 @@ public class TaskManager
 		List<TaskVO> list = new List<TaskVO>();
 		Dictionary<string, List<TaskVO>> compareTaskList = GetCompareTaskList(tasks, this.tasks);
 		TaskVO taskVO6;
-		int num = 0;
-		while (num < tasks.Count)
+		int taskIndex = 0;
+		while (taskIndex < tasks.Count)
 		{
-			int index = num;
+			int index = taskIndex;
 			taskVO6 = this.tasks.Find((TaskVO t) => t.id == tasks[index].id);
 			if (taskVO6 != null && taskVO6.state != tasks[index].state)
 			{
 				list.Add(taskVO6);
 			}
-			num++;
+			taskIndex++;
 		}
 		this.tasks = tasks;
 		for (int j = 0; j < list.Count; j++)
@@ -1297,18 +1297,18 @@ public class TaskManager
 			}
 		}
 		TaskListenerManager.GetInstance().dispatchEvent(new TaskUpdateVO(TaskUpdateType.UPDATE_ALL, null));
-		bool flag = false;
-		bool flag2 = true;
+		bool needPickNpc = false;
+		bool wasLogined = true;
 		if (!isLogined)
 		{
-			flag = true;
-			flag2 = false;
+			needPickNpc = true;
+			wasLogined = false;
 		}
 		List<TaskVO> taskList = GetInstance().GetTaskList(TaskKind.PICK);
 		TaskVO taskVO7 = taskList.Find((TaskVO t) => t.state == TaskState.PROCESSING);
 		if (taskVO7 != null)
 		{
-			flag = true;
+			needPickNpc = true;
 		}
 		for (int k = 0; k < compareTaskList["add"].Count; k++)
 		{
@@ -1326,22 +1326,22 @@ public class TaskManager
 			{
 				DoEvent(taskVO6.CurEventVO);
 			}
-			if (!flag2 || string.IsNullOrEmpty(lastTrackTaskID) || !IsAutoTask(taskVO6))
+			if (!wasLogined || string.IsNullOrEmpty(lastTrackTaskID) || !IsAutoTask(taskVO6))
 			{
 				continue;
 			}
 			object config = TaskConfig.GetConfig(lastTrackTaskID);
-			TaskType @int = (TaskType)JsonUtil.getInt(config, "type");
-			string @string = JsonUtil.getString(config, "precondition");
-			if (@int == TaskType.BOUNTY && taskVO6.type == TaskType.BOUNTY)
+			TaskType lastTaskType = (TaskType)JsonUtil.getInt(config, "type");
+			string precondition = JsonUtil.getString(config, "precondition");
+			if (lastTaskType == TaskType.BOUNTY && taskVO6.type == TaskType.BOUNTY)
 			{
 				AutoDoTask(taskVO6.id);
 			}
-			else if (@int == TaskType.GUILD && taskVO6.type == TaskType.GUILD)
+			else if (lastTaskType == TaskType.GUILD && taskVO6.type == TaskType.GUILD)
 			{
 				AutoDoTask(taskVO6.id);
 			}
-			else if (@int == TaskType.LOVE && taskVO6.type == TaskType.LOVE)
+			else if (lastTaskType == TaskType.LOVE && taskVO6.type == TaskType.LOVE)
 			{
 				AutoDoTask(taskVO6.id);
 			}
@@ -1369,12 +1369,12 @@ public class TaskManager
 				GlobalVar.thingContainer.RemovePickNPC(thingId.ToString());
 				break;
 			}
-			if (flag2 && taskVO6.mapRouteVO != null)
+			if (wasLogined && taskVO6.mapRouteVO != null)
 			{
 				tasker.DoOpenMap(taskVO6.mapRouteVO);
 			}
 		}
-		if (flag)
+		if (needPickNpc)
 		{
 			GlobalVar.thingContainer.genratePickNpc();
 		}
@@ -1422,7 +1422,7 @@ public class TaskManager
 
 	private bool isfuben(string senceid)
 	{
-		int num = int.Parse(senceid);
-		return num / 1000 == 4002 || num / 1000 == 1085 || num / 1000 == 1090;
+		int sceneId = int.Parse(senceid);
+		return sceneId / 1000 == 4002 || sceneId / 1000 == 1085 || sceneId / 1000 == 1090;
 	}
 }
