@@ -95,14 +95,11 @@ public class FactionBattlePanel : BasePanel
 	private void showDesView(GameObject go)
 	{
 		AppFacade instance = AppFacade.getInstance();
-		string obj = "menuOpen";
-		string obj2 = "fieldDesView";
-		int num = 0;
 		RuleData ruleData = new RuleData
 		{
 			m_des = LanUtil.getValue(108283)
 		};
-		instance.SendNotification(obj, new ModuleParam(obj2, num, 0, null, ruleData));
+		instance.SendNotification("menuOpen", new ModuleParam("fieldDesView", 0, 0, null, ruleData));
 	}
 
 	private void createFirst()
