@@ -76,8 +76,7 @@ public class FactionDonatePanel : SubWindow
 		dragList.setCell<FactionDonateCell>(88, 88, 6, 6);
 		dragList.setLocation(61, 22);
 		dragList.setBarVisible(false);
-		int num2 = getParentDepth() + 1;
-		dragList.depth = num2;
+		dragList.depth = getParentDepth() + 1;
 		dragList.dragable(true);
 		dragList.setListData(list);
 	}
