@@ -55,15 +55,14 @@ public class FactionJournalCell : DragListCell
 	private void initData()
 	{
 		_FactionBagLog = (data as FactionBagLog);
-		string text = "";
-		text = ((_FactionBagLog.oper == 0) ? LanUtil.getValue(108170) : ((_FactionBagLog.oper != 1) ? LanUtil.getValue(108172) : LanUtil.getValue(108171)));
+		string operText = "";
+		operText = ((_FactionBagLog.oper == 0) ? LanUtil.getValue(108170) : ((_FactionBagLog.oper != 1) ? LanUtil.getValue(108172) : LanUtil.getValue(108171)));
 		Mitem = MoreUtil.getVoById(_FactionBagLog.item.itemId.ToString());
-		string text2 = indexcolorlist[Mitem.color - 1];
-		DateTime d = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-		long value = long.Parse(_FactionBagLog.tm + "0000000");
-		TimeSpan value2 = new TimeSpan(value);
-		DateTime dateTime = d.Add(value2);
-		mesLabel.text = "[3c646e]" + dateTime.ToString("MM-dd\u3000HH:mm") + _FactionBagLog.name + text + "[-][" + text2 + "]" + Mitem.name;
+		string colorCode = indexcolorlist[Mitem.color - 1];
+		DateTime epoch = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+		long ticks = long.Parse(_FactionBagLog.tm + "0000000");
+		DateTime dateTime = epoch.Add(new TimeSpan(ticks));
+		mesLabel.text = "[3c646e]" + dateTime.ToString("MM-dd\u3000HH:mm") + _FactionBagLog.name + operText + "[-][" + colorCode + "]" + Mitem.name;
 	}
 
 	public override void clean()
