@@ -59,13 +59,13 @@ public class FightModeWindow : SubWindow
             icon.depth = 2;
 
             //模式名
-            string text1 = BattleMode.GetModeDesc((BattleModeEnum)i);
-            UILabel label1 = UICreate.createLabelType(item, text1, 101018, -130 , 0, 1, 1, 20);
+            string modeName = BattleMode.GetModeDesc((BattleModeEnum)i);
+            UILabel label1 = UICreate.createLabelType(item, modeName, 101018, -130 , 0, 1, 1, 20);
             label1.depth = 3;
 
             //模式详细描述
-            string text2 = BattleMode.GetModeDetailDesc((BattleModeEnum)i);
-            UILabel label2 = UICreate.createLabelType(item, text2, 124024, -75, 0, 200, 30, 20);
+            string modeDetail = BattleMode.GetModeDetailDesc((BattleModeEnum)i);
+            UILabel label2 = UICreate.createLabelType(item, modeDetail, 124024, -75, 0, 200, 30, 20);
             label2.depth = 3;
 
             if (i == (int)PlayerData.getInstance().data.pk_state)
@@ -407,8 +407,8 @@ namespace AssemblyCSharp
 			int result = (int)(hp/maxHp*100);
 			result=result<1?1:result;
 			result=result>100?100:result;
-			string str= hp==0?"0":result.ToString();
-			return str+"%";
+			string percentText= hp==0?"0":result.ToString();
+			return percentText+"%";
 		}
 
         public void setLocation(int x, int y, int z = 0)
