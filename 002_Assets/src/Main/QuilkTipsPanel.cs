@@ -127,7 +127,7 @@ public class QuilkTipsPanel : BasePanel
 
 	public void RemoveLimitActivity(DailyLimiteData data)
 	{
-		bool flag = false;
+		bool isCurrent = false;
 		if(curVO != null)
 		{
 			if(curVO.data != null)
@@ -137,14 +137,14 @@ public class QuilkTipsPanel : BasePanel
 				{
 					if(activity.m_taskId == data.m_taskId)
 					{
-						flag = true;
+						isCurrent = true;
 						Next();
 					}
 				}
 			}
 		}
 
-		if(!flag)
+		if(!isCurrent)
 		{
 			for (int i = tipsList.Count - 1; i >= 0; i--) 
 			{
@@ -159,17 +159,17 @@ public class QuilkTipsPanel : BasePanel
 
 	public void RemoveFullPack()
 	{
-		bool flag = false;
+		bool isCurrent = false;
 		if(curVO != null)
 		{
 			if(curVO.data != null && curVO.type == QuilkTipsType.PACK_FULL)
 			{
-				flag = true;
+				isCurrent = true;
 				Next();
 			}
 		}
 		
-		if(!flag)
+		if(!isCurrent)
 		{
 			for (int i = 0; i < tipsList.Count; i++) 
 			{
@@ -184,7 +184,7 @@ public class QuilkTipsPanel : BasePanel
 
 	public void RemovePackItem(ToolVO packItem)
 	{
-		bool flag = false;
+		bool isCurrent = false;
 		if(curVO != null)
 		{
 			if(curVO.data != null)
@@ -192,7 +192,7 @@ public class QuilkTipsPanel : BasePanel
 				ToolVO item = curVO.data as ToolVO;
 				if(item != null && item.uuid == packItem.uuid)
 				{
-					flag = true; 
+					isCurrent = true; 
 					if(isPlaying || isCreated)
 					{
 						Next();
@@ -208,7 +208,7 @@ public class QuilkTipsPanel : BasePanel
 			}
 		}
 		
-		if(!flag)
+		if(!isCurrent)
 		{
 			for (int i = 0; i < tipsList.Count; i++) 
 			{
@@ -538,23 +538,23 @@ public class QuilkTipsPanel : BasePanel
 	/// <param name="vo">Vo.</param>
 	private bool UpdateListEquip(QuilkTipsVO vo)
 	{
-		bool flag = false;
+		bool shouldAdd = false;
 	
 		//获取装备列表中的装备信息
 		List<QuilkTipsVO> equipList = tipsList.FindAll(t=>t.type == QuilkTipsType.EQUIP_DETAIL || t.type == QuilkTipsType.NEW_EQUIP);
 		
 		if(equipList.Count == 0)
 		{
-			flag = true;
-			return flag;
+			shouldAdd = true;
+			return shouldAdd;
 		}
 		
 		EquipVO newVO = vo.data as EquipVO;
 		List<QuilkTipsVO> partList = equipList.FindAll(t => (t.data as EquipVO).part == newVO.part);
 		if(partList.Count == 0)
 		{
-			flag = true;
-			return flag;
+			shouldAdd = true;
+			return shouldAdd;
 		}
 		for (int i = 0; i < partList.Count; i++) 
 		{
@@ -569,11 +569,11 @@ public class QuilkTipsPanel : BasePanel
 				{
 					tipsList.Remove(partList[i]);
 				}
-				flag = true;
+				shouldAdd = true;
 			}
 		}
 		
-		return flag;
+		return shouldAdd;
 	}
 	
 	private void Next()
@@ -740,8 +740,8 @@ public class QuilkTipsPanel : BasePanel
 			SetDataLevelBox(lvBox);
 			break;
 		case QuilkTipsType.DAOBAO_MONSTER:
-			ObtainDaoBaoPopUpVO obj = curVO.data as ObtainDaoBaoPopUpVO;
-			SetObtainDaoBaoData(obj);
+			ObtainDaoBaoPopUpVO daoBaoVO = curVO.data as ObtainDaoBaoPopUpVO;
+			SetObtainDaoBaoData(daoBaoVO);
 			break;
 		case QuilkTipsType.XIANMENG_FIGHT:
 			SetDataFunction();
@@ -1180,9 +1180,9 @@ public class QuilkTipsPanel : BasePanel
 		labDesc.text = ToolUtil.getItemNameWithColor(equipVO);
 	}
 	
-	private void SetBossRelive(object obj)
+	private void SetBossRelive(object bossData)
 	{
-		ObtainTreasureData boss = obj as ObtainTreasureData;
+		ObtainTreasureData boss = bossData as ObtainTreasureData;
 		labTitle.text = LanUtil.getValue(115051);
 		btnLab = LanUtil.getValue(115004);
 		btnEnter.setText(btnLab);
