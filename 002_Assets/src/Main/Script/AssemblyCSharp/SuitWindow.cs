@@ -416,10 +416,10 @@ public class SuitWindow : Window
             }
             else
             {
-                string text = "";
+                string attrText = "";
                 foreach (string current in dictionary.Keys)
                 {
-                    string text2 = "";
+                    string entryText = "";
                     System.Collections.Generic.Dictionary<string, object> dictionary2 = dictionary[current] as System.Collections.Generic.Dictionary<string, object>;
                     System.Collections.Generic.List<object> list2;
                     if (SuitManager.GetInstance().TaoZtype == 1)
@@ -430,42 +430,41 @@ public class SuitWindow : Window
                     {
                         list2 = (dictionary2["legendattr"] as System.Collections.Generic.List<object>);
                     }
-                    text2 = string.Concat(new object[]
+                    entryText = string.Concat(new object[]
 					{
-						text2,
+						entryText,
 						"【",
 						dictionary2["index"],
 						LanUtil.getValue(310304)
 					});
-                    bool flag = true;
+                    bool isFirstLine = true;
                     foreach (object current2 in list2)
                     {
                         System.Collections.Generic.List<object> list3 = current2 as System.Collections.Generic.List<object>;
-                        object obj = list3[1].ToString();
+                        object attrValue = list3[1].ToString();
                         if (list3[2].ToString() == "0")
                         {
-                            obj = string.Format("{0:N0}", obj);
+                            attrValue = string.Format("{0:N0}", attrValue);
                         }
                         else
                         {
-                            obj = string.Format("{0:N0}", float.Parse(obj.ToString()) * 100f) + "%";
+                            attrValue = string.Format("{0:N0}", float.Parse(attrValue.ToString()) * 100f) + "%";
                         }
-                        if (flag)
+                        if (isFirstLine)
                         {
-                            flag = false;
-                            text2 = text2 + list3[0] + " +" + obj + "\n";
+                            isFirstLine = false;
+                            entryText = entryText + list3[0] + " +" + attrValue + "\n";
                         }
                         else
                         {
-                            text2 = text2 + "          " + list3[0] + " +" + obj + "\n";
+                            entryText = entryText + "          " + list3[0] + " +" + attrValue + "\n";
                         }
                     }
-                    int num;
+                    int ownedCount;
                     if (SuitManager.GetInstance().Ornamentsidlist.Contains(this.mEquipVO.index))
                     {
-                        num = SuitManager.GetInstance().GetOrnamentCount(SuitManager.GetInstance().TaoZtype);
-                        UILabel uILabel = this.Statetxt;
-                        uILabel.text = string.Concat(new object[]
+                        ownedCount = SuitManager.GetInstance().GetOrnamentCount(SuitManager.GetInstance().TaoZtype);
+                        this.Statetxt.text = string.Concat(new object[]
 						{
 							"(",
 							SuitManager.GetInstance().GetOrnamentCount(SuitManager.GetInstance().TaoZtype),
@@ -476,9 +475,8 @@ public class SuitWindow : Window
                     }
                     else
                     {
-                        num = SuitManager.GetInstance().GetDefenseCount(SuitManager.GetInstance().TaoZtype, grade);
-                        UILabel uILabel2 = this.Statetxt;
-                        uILabel2.text = string.Concat(new object[]
+                        ownedCount = SuitManager.GetInstance().GetDefenseCount(SuitManager.GetInstance().TaoZtype, grade);
+                        this.Statetxt.text = string.Concat(new object[]
 						{
 							"(",
 							SuitManager.GetInstance().GetDefenseCount(SuitManager.GetInstance().TaoZtype, grade),
@@ -487,37 +485,37 @@ public class SuitWindow : Window
 							")"
 						});
                     }
-                    if (num >= int.Parse(dictionary2["index"].ToString()))
+                    if (ownedCount >= int.Parse(dictionary2["index"].ToString()))
                     {
-                        text2 = "[41ff00]" + text2 + "[-]";
+                        entryText = "[41ff00]" + entryText + "[-]";
                     }
-                    text += text2;
+                    attrText += entryText;
                 }
-                this.Arrttxt.text = text;
+                this.Arrttxt.text = attrText;
             }
             if (list != null)
             {
                 System.Collections.Generic.List<object> list4 = list[PlayerData.getInstance().data.career - 1] as System.Collections.Generic.List<object>;
-                int num2 = 0;
+                int iconIndex = 0;
                 foreach (object current3 in list4)
                 {
                     System.Collections.Generic.List<object> list5 = current3 as System.Collections.Generic.List<object>;
-                    this.iconlist[num2].Value = MoreUtil.getVoById(list5[0].ToString());
-                    this.iconlist[num2].SetNeedCount(PackListUtil.getInstance().getDragInfoVO(list5[0].ToString(), true).counts, int.Parse(list5[1].ToString()));
+                    this.iconlist[iconIndex].Value = MoreUtil.getVoById(list5[0].ToString());
+                    this.iconlist[iconIndex].SetNeedCount(PackListUtil.getInstance().getDragInfoVO(list5[0].ToString(), true).counts, int.Parse(list5[1].ToString()));
                     if (PackListUtil.getInstance().getDragInfoVO(list5[0].ToString(), true).counts < int.Parse(list5[1].ToString()))
                     {
                         this.lackid = list5[0].ToString();
                     }
-                    this.Lockicon[num2].gameObject.SetActive(false);
-                    num2++;
+                    this.Lockicon[iconIndex].gameObject.SetActive(false);
+                    iconIndex++;
                 }
             }
-            string text3 = "ButtonGray";
+            string btnStyle = "ButtonGray";
             if (IntensifyData.NowSuitCell.IsCanSuit)
             {
-                text3 = "ButtonOrange";
+                btnStyle = "ButtonOrange";
             }
-            this.forgingBtn.styleName = text3;
+            this.forgingBtn.styleName = btnStyle;
             this.forgingBtn.enable = IntensifyData.NowSuitCell.IsCanSuit;
             if (this.mEquipVO.star >= 2 && this.mEquipVO.color >= 4 && this.mEquipVO.Taozhuangtype == 1)
             {
