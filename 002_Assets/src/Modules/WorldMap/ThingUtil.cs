@@ -208,12 +208,12 @@ namespace AssemblyCSharp
         /// <param name="data">Data,from s_scene_effect</param>
         public static SceneEffect addEffect(ScData data)
         {
-            SceneEffect obj = new SceneEffect();
-            obj.data = data;
+            SceneEffect effect = new SceneEffect();
+            effect.data = data;
 
-            add(obj);
+            add(effect);
 
-            return obj;
+            return effect;
         }
 
         //得到主角锁定的目标
@@ -304,22 +304,22 @@ namespace AssemblyCSharp
         /// <param name="data">Data,from s_jump_effect</param>
         public static JumpEffect addJumpEffect(ScData data)
         {
-            JumpEffect obj = new JumpEffect();
-            obj.data = data;
+            JumpEffect jumpEffect = new JumpEffect();
+            jumpEffect.data = data;
 
-            add(obj);
+            add(jumpEffect);
 
-            return obj;
+            return jumpEffect;
         }
 
         public static ActivityEffect addActivityThing(ActivityData data)
         {
-            ActivityEffect obj = new ActivityEffect();
-            obj.data = data;
+            ActivityEffect activityEffect = new ActivityEffect();
+            activityEffect.data = data;
 
-            add(obj);
+            add(activityEffect);
 
-            return obj;
+            return activityEffect;
         }
 
         /// <summary>
@@ -381,32 +381,32 @@ namespace AssemblyCSharp
         /// <param name="data">Data,from s_exit_effect</param>
         public static ExitEffect addExitEffect(ScData data)
         {
-            ExitEffect obj = new ExitEffect();
-            obj.data = data;
+            ExitEffect exitEffect = new ExitEffect();
+            exitEffect.data = data;
 
-            add(obj);
+            add(exitEffect);
 
-            return obj;
+            return exitEffect;
         }
 
         public static SequenceThing addSquenceEffect(SquenceData data)
         {
-            SequenceThing obj = new SequenceThing();
-            obj.data = data;
+            SequenceThing sequenceThing = new SequenceThing();
+            sequenceThing.data = data;
 
-            add(obj);
+            add(sequenceThing);
 
-            return obj;
+            return sequenceThing;
         }
 
         public static DropItemThing addDropThing(DropItemData data)
         {
-            DropItemThing obj = new DropItemThing();
-            obj.data = data;
+            DropItemThing dropThing = new DropItemThing();
+            dropThing.data = data;
 
-            add(obj);
+            add(dropThing);
 
-            return obj;
+            return dropThing;
         }
 
         //判断地图是否含有物品
