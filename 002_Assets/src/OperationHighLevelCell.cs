@@ -147,9 +147,9 @@ public class OperationHighLevelCell : DragNewCell
 				m_list[j].Value = voById;
 				m_list[j].gameObject.SetActive(value: true);
 			}
-			for (int num2 = childCount - 1; num2 >= count; num2--)
+			for (int extraIndex = childCount - 1; extraIndex >= count; extraIndex--)
 			{
-				m_list[num2].gameObject.SetActive(value: false);
+				m_list[extraIndex].gameObject.SetActive(value: false);
 			}
 		}
 		else
@@ -182,7 +182,7 @@ public class OperationHighLevelCell : DragNewCell
 		labDesc.text = string.Format(LanUtil.getValue("275004"), m_data.m_HighCount);
 	}
 
-	private void OnClickGet(GameObject obj)
+	private void OnClickGet(GameObject go)
 	{
 		if (this.m_data.m_finished == 1)
 		{
