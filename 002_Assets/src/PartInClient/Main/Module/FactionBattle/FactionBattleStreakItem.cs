@@ -91,7 +91,7 @@ public class FactionBattleStreakItem : MonoBehaviour
         }
     }
 
-    void createItem(GameObject parent, string id, float x, float y, bool flag)
+    void createItem(GameObject parent, string id, float x, float y, bool showTag)
     {
         ToolImage itm = UICreate.create<ToolImage>(parent);
         itm.Value = MoreUtil.PackVo(id);
@@ -101,7 +101,7 @@ public class FactionBattleStreakItem : MonoBehaviour
 
         itm.setLocation(x, y, 0);
         itm.setDepth(_depth + 1);
-        if (flag)
+        if (showTag)
         {
             //像装备底板一样
             UISprite up = UICreate.createUISprite(itm.gameObject, "tab_bq1",-9,9);
@@ -118,7 +118,7 @@ public class FactionBattleStreakItem : MonoBehaviour
     }
 
     #region fun
-    void onButton(GameObject obj)
+    void onButton(GameObject go)
     {
         AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("FactionBattleAllocatePanel", 0, 0, null, null));
     }
