@@ -62,7 +62,7 @@ public class FactionBattleWinEndPanel : SubWindow
     }
 
     #region fun
-    void createItem(GameObject parent, string id, float x, float y, bool flag)
+    void createItem(GameObject parent, string id, float x, float y, bool showTag)
     {
         ToolImage itm = UICreate.create<ToolImage>(parent);
         itm.Value = MoreUtil.PackVo(id);
@@ -72,7 +72,7 @@ public class FactionBattleWinEndPanel : SubWindow
 
         itm.setLocation(x, y, 0);
         itm.setDepth(2);
-        if (flag)
+        if (showTag)
         {
             //像装备底板一样
             UISprite up = UICreate.createUISprite(itm.gameObject, "tab_bq1",-9,9);
