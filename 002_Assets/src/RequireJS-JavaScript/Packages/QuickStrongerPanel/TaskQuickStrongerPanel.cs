@@ -83,27 +83,27 @@ public class TaskQuickStrongerPanel : BasePanel
 
 	private void ChangeState(bool state)
 	{
-		msg.Flag flag2 = new msg.Flag();
-		flag2.resetT = 2;
-		flag2.key = 3;
+		msg.Flag stateFlag = new msg.Flag();
+		stateFlag.resetT = 2;
+		stateFlag.key = 3;
 		if (state)
 		{
-			flag2.flag = 1;
+			stateFlag.flag = 1;
 		}
 		else
 		{
-			flag2.flag = 0;
+			stateFlag.flag = 0;
 		}
-		AppFacade.getInstance().SendNotification("SetOneFlagState", flag2);
+		AppFacade.getInstance().SendNotification("SetOneFlagState", stateFlag);
 	}
 
-	private void toViewInfo(GameObject obj)
+	private void toViewInfo(GameObject go)
 	{
-		ToolVO toolVOByID = FayinManager.GetInstance().getToolVOByID(int.Parse(((Object)obj).name));
-		toolVOByID.id = ((Object)obj).name;
+		ToolVO toolVOByID = FayinManager.GetInstance().getToolVOByID(int.Parse(((Object)go).name));
+		toolVOByID.id = ((Object)go).name;
 		if (string.IsNullOrEmpty(toolVOByID.url))
 		{
-			toolVOByID.url = UrlManager.ModuleAtlasPath("fayin", ((Object)obj).name);
+			toolVOByID.url = UrlManager.ModuleAtlasPath("fayin", ((Object)go).name);
 		}
 		ItemDetailUtil.openDetail(PackConfig.cellClickType.GETURL, toolVOByID);
 	}
@@ -111,10 +111,9 @@ public class TaskQuickStrongerPanel : BasePanel
 	private void OnClickBtn(GameObject go)
 	{
 		string name = ((Object)go).name;
-		string text = name;
-		if (!(text == "BtnEnter"))
+		if (!(name == "BtnEnter"))
 		{
-			if (text == "BtnClose")
+			if (name == "BtnClose")
 			{
 				Object.Destroy((Object)((Component)this).gameObject);
 			}
@@ -123,8 +122,8 @@ public class TaskQuickStrongerPanel : BasePanel
 		{
 			if (strongerVO.id.StartsWith("limitBuy"))
 			{
-				int value = JsonUtil.getInt(strongerVO.openParam, "0");
-				AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("Mall", 0, 0, null, value));
+				int mallPage = JsonUtil.getInt(strongerVO.openParam, "0");
+				AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("Mall", 0, 0, null, mallPage));
 				MallWindow.instance.OpenWindow(double.Parse(strongerVO.itemID));
 			}
 			else if (strongerVO.id == "LotteryEquip")
@@ -185,8 +184,8 @@ public class TaskQuickStrongerPanel : BasePanel
 		{
 			pic.Url = UrlManager.GetImagesPath(path);
 		}
-		bool flag = !string.IsNullOrEmpty(strongerVO.itemEffect);
-		if (flag)
+		bool hasEffect = !string.IsNullOrEmpty(strongerVO.itemEffect);
+		if (hasEffect)
 		{
 			if ((Object)(object)effIcon == (Object)null)
 			{
@@ -199,7 +198,7 @@ public class TaskQuickStrongerPanel : BasePanel
 		}
 		if ((Object)(object)effIcon != (Object)null)
 		{
-			((Component)effIcon).gameObject.SetActive(flag);
+			((Component)effIcon).gameObject.SetActive(hasEffect);
 		}
 		pic.setEnable(false);
 		pic.setGray(false);
@@ -216,9 +215,9 @@ public class TaskQuickStrongerPanel : BasePanel
 			((Component)sprCost).gameObject.SetActive(true);
 			labCost.text = costValue;
 			labCost1.text = "";
-			string text = "money_" + costType;
-			sprCost.atlas = UIUtil.GetAtlas(text);
-			sprCost.spriteName = text;
+			string costIcon = "money_" + costType;
+			sprCost.atlas = UIUtil.GetAtlas(costIcon);
+			sprCost.spriteName = costIcon;
 		}
 		labDesc.text = strongerVO.desc;
 		btnEnter.setText(strongerVO.btnTxt);
@@ -262,7 +261,7 @@ public class TaskQuickStrongerPanel : BasePanel
 	{
 		if (isShow)
 		{
-			GameObject obj = ((Component)this).gameObject;
+			GameObject panelGo = ((Component)this).gameObject;
 			object[] args = new object[8]
 			{
 				"position",
@@ -274,11 +273,11 @@ public class TaskQuickStrongerPanel : BasePanel
 				"oncomplete",
 				"SwithOutEnd"
 			};
-			iTween.MoveTo(obj, iTween.Hash(args));
+			iTween.MoveTo(panelGo, iTween.Hash(args));
 		}
 		else
 		{
-			GameObject obj2 = ((Component)this).gameObject;
+			GameObject panelGo = ((Component)this).gameObject;
 			object[] args = new object[8]
 			{
 				"position",
@@ -290,7 +289,7 @@ public class TaskQuickStrongerPanel : BasePanel
 				"oncomplete",
 				"SwithOutEnd"
 			};
-			iTween.MoveTo(obj2, iTween.Hash(args));
+			iTween.MoveTo(panelGo, iTween.Hash(args));
 		}
 	}
 }
