@@ -237,17 +237,17 @@ public class TaskTrackCell : DragListCell
 	{
 		if (taskVO.type == TaskType.BOUNTY || taskVO.type == TaskType.GUILD || taskVO.type == TaskType.LOVE)
 		{
-			int num = TaskManager.GetInstance().GetOneKeyState();
-			bool flag = taskVO.totalStep != 0;
-			if (!flag)
+			int oneKeyState = TaskManager.GetInstance().GetOneKeyState();
+			bool hasSteps = taskVO.totalStep != 0;
+			if (!hasSteps)
 			{
-				num = 1;
+				oneKeyState = 1;
 			}
 			if (taskVO.curStep == 0)
 			{
-				num = 1;
+				oneKeyState = 1;
 			}
-			if (flag && (Object)(object)sprOneKey == (Object)null)
+			if (hasSteps && (Object)(object)sprOneKey == (Object)null)
 			{
 				sprOneKey = UICreate.createUISprite(content, "renwulan_yijianwancheng", 90f, 0f, FinishTask, null);
 				((UIWidget)sprOneKey).SetDimensions(48, 48);
@@ -255,7 +255,7 @@ public class TaskTrackCell : DragListCell
 			}
 			if ((Object)(object)sprOneKey != (Object)null)
 			{
-				if (num == 1)
+				if (oneKeyState == 1)
 				{
 					((Component)sprOneKey).gameObject.SetActive(false);
 				}
@@ -263,7 +263,7 @@ public class TaskTrackCell : DragListCell
 				{
 					((Component)sprOneKey).gameObject.SetActive(true);
 				}
-				if (num == 0)
+				if (oneKeyState == 0)
 				{
 					((UIWidget)sprOneKey).color = Color.white;
 				}
@@ -312,14 +312,14 @@ public class TaskTrackCell : DragListCell
 		sprType.spriteName = TaskUtil.GetTaskFlagPic(taskVO.type);
 		labTitle.text = TaskUtil.GetTaskTitleTrack(taskVO);
 		labDesc.text = TaskUtil.GetTaskDesc(taskVO);
-		((UILabel)labDesc).fontSize = 15;
+		labDesc.fontSize = 15;
 		if (isAcceptBranch())
 		{
 			((Component)sprType).gameObject.SetActive(false);
 			((Component)labTitle).gameObject.SetActive(false);
 			((Component)labDesc).transform.localPosition = new Vector3(-105f, 0f, descPos.z);
 			labDesc.text = labDesc.text.Replace("[41ff00]", "[ffffff]");
-			((UILabel)labDesc).fontSize = 17;
+			labDesc.fontSize = 17;
 			bgCell.spriteName = "z_rwldt1";
 			((UIWidget)bgCell).SetDimensions(250, 45);
 		}
@@ -336,17 +336,17 @@ public class TaskTrackCell : DragListCell
 			labTitle.text = labTitle.text.Replace("[fab900]", "[32a0fa]");
 		}
 		UpdateOneKeyState();
-		bool flag = !TaskManager.GetInstance().IsClickMouseID(TaskUtil.GetMouseID(taskVO));
+		bool isShowMouse = !TaskManager.GetInstance().IsClickMouseID(TaskUtil.GetMouseID(taskVO));
 		if (!string.IsNullOrEmpty(TaskManager.GetInstance().waitDoMainID) && TaskManager.GetInstance().waitDoMainID == taskVO.id)
 		{
-			ForceSetMouseEffect(flag);
+			ForceSetMouseEffect(isShowMouse);
 		}
 		else
 		{
-			UpdateMouseEffect(flag);
+			UpdateMouseEffect(isShowMouse);
 		}
-		bool flag2 = !string.IsNullOrEmpty(TaskManager.GetInstance().lastTrackTaskID) && TaskManager.GetInstance().lastTrackTaskID == taskVO.id;
-		if (OnSelectCell != null && flag2)
+		bool isLastTracked = !string.IsNullOrEmpty(TaskManager.GetInstance().lastTrackTaskID) && TaskManager.GetInstance().lastTrackTaskID == taskVO.id;
+		if (OnSelectCell != null && isLastTracked)
 		{
 			OnSelectCell(((Component)this).gameObject, false);
 		}
@@ -407,8 +407,8 @@ public class TaskTrackCell : DragListCell
 		}
 		else
 		{
-			bool flag = !TaskManager.GetInstance().IsClickMouseID(TaskUtil.GetMouseID(taskVO));
-			if (taskVO.fingerType != TaskFingerType.None && flag)
+			bool isShowMouse = !TaskManager.GetInstance().IsClickMouseID(TaskUtil.GetMouseID(taskVO));
+			if (taskVO.fingerType != TaskFingerType.None && isShowMouse)
 			{
 				mouse.gameObject.SetActive(true);
 			}
