@@ -264,30 +264,30 @@ namespace AssemblyCSharp
 			if (RedGiftList == null)
 					return;
 			
-			bool flag = false;
+			bool hasRedGift = false;
 			
 			for (int i = 0; i < RedGiftList.list.Count; i++) {
 				
 				msg.RedGiftInfo data = RedGiftList.list[i];
 				
 				if (data.state == 1) {
-					flag = true;
+					hasRedGift = true;
 					break;
 				}
 				
 			}
 			
-			AppFacade.getInstance().SendNotification("Rsetmarryredgiftstate", flag);
+			AppFacade.getInstance().SendNotification("Rsetmarryredgiftstate", hasRedGift);
 			
 		}
 		
 		private float deadline;
 		private float cdtime;
-		public void TodoRemingCd(float num) {
+		public void TodoRemingCd(float cdSeconds) {
 				
-			cdtime = num;
-			curwinecdtime = num;
-			deadline = Time.realtimeSinceStartup + num;
+			cdtime = cdSeconds;
+			curwinecdtime = cdSeconds;
+			deadline = Time.realtimeSinceStartup + cdSeconds;
 			FrameTimerManager.getInstance().add(1, 0, doRemingCd, null, -1);
 		}
 		
