@@ -514,11 +514,11 @@ public class TreasureContainer : MonoBehaviour
 			endIndex = beginIndex + ((items < 0) ? 0 : items);
 			index = beginIndex;
 		}
-		int num = 1;
+		int bgType = 1;
 		for (int j2 = index; j2 < endIndex; j2++)
 		{
 			this.setCellValue("cell" + j2, stock[j2] as IToolVO, windowType);
-			this.setBgData(index, num, j2, false);
+			this.setBgData(index, bgType, j2, false);
 			index++;
 		}
 		for (int k = index; k < dataLength; k++)
@@ -528,18 +528,18 @@ public class TreasureContainer : MonoBehaviour
 			{
 				if (k < 200)
 				{
-					num = 2;
+					bgType = 2;
 				}
 				else
 				{
-					num = 0;
+					bgType = 0;
 				}
 			}
 			else
 			{
-				num = 1;
+				bgType = 1;
 			}
-			this.setBgData(k, num, index, index == PackListUtil.getInstance().packCounts);
+			this.setBgData(k, bgType, index, index == PackListUtil.getInstance().packCounts);
 			index++;
 		}
 		this.setPackItemLock();
@@ -600,8 +600,8 @@ public class TreasureContainer : MonoBehaviour
 				if (pVO2 != null && pVO2.id != null)
 				{
 					needUpdate = ((ToolUtil.getFirstType(pVO2.id) == this.currDataIndex) || needUpdate);
-					bool flag = this.delCellValueByIndex(pVO2.index, pVO2.count);
-					if ((isCurr || needUpdate) && flag)
+					bool isEmptied = this.delCellValueByIndex(pVO2.index, pVO2.count);
+					if ((isCurr || needUpdate) && isEmptied)
 					{
 						setCellValueChanged = true;
 					}
