@@ -496,11 +496,11 @@ public class GameCopyAttrImprovePanel : SubWindow
         spNum.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
         spNum.transform.localPosition = new Vector3(-22, -66);
 
-        int num = int.Parse(GameCopyManager.getInstance().getAttrByKey(GameCopyManager.ATTR_ADD_POWER).ToString());
+        int addPower = int.Parse(GameCopyManager.getInstance().getAttrByKey(GameCopyManager.ATTR_ADD_POWER).ToString());
 
-        for (int i = 0; i < num.ToString().Length; i++)
+        for (int i = 0; i < addPower.ToString().Length; i++)
         {
-            spNum = UICreate.createUISprite(imgBag.gameObject, "zlts_" + num.ToString().Substring(i,1), -140 + i * 30, 0, null, MyUISettings.number);
+            spNum = UICreate.createUISprite(imgBag.gameObject, "zlts_" + addPower.ToString().Substring(i,1), -140 + i * 30, 0, null, MyUISettings.number);
             spNum.depth = 2;
             spNum.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
             spNum.transform.localPosition = new Vector3(i * 20, -66);
@@ -563,8 +563,7 @@ public class GameCopyAttrImprovePanel : SubWindow
         int index = 0;
         for (int i = 0; i < strongTypeName.Length; i++)
         {
-            bool flag1 = redPointMgr.IsOpen(strongTypeId[i, 0]);
-            if (flag1)
+            if (redPointMgr.IsOpen(strongTypeId[i, 0]))
             {
                 GameObject Obj_post = UICreate.createGameObject(StrongScl.gameObject, -35, 50 - index * 25, 0);
                 UILabel lblName = UICreate.createLabelType(Obj_post, strongTypeName[i],
@@ -579,8 +578,7 @@ public class GameCopyAttrImprovePanel : SubWindow
                 {
                     if (strongTypeId[i, j] != 0)
                     {
-                        bool flag2 = redPointMgr.IsShow(strongTypeId[i, j]);
-                        if (flag2)
+                        if (redPointMgr.IsShow(strongTypeId[i, j]))
                         {
                             spFlag.gameObject.SetActive(false);
                             lblUpName.gameObject.SetActive(true);
