@@ -74,9 +74,9 @@ public class TaskDailyManager
 
 	public TaskDailyManager()
 	{
-		int num = 0;
+		int activityIndex = 0;
 		isSet = false;
-		int num2 = default(int);
+		int shieldIndex = default(int);
 		m_dailyList = new List<DailyDoData>();
 		m_resourceDic = new Dictionary<string, List<TaskResourceData>>();
 		m_limiteList = new List<DailyLimiteData>();
@@ -94,22 +94,22 @@ public class TaskDailyManager
 			m_activityConfig = (config["activeAward"] as List<object>);
 			DailyActivityData dailyActivityData = null;
 			Dictionary<string, object> dictionary = null;
-			for (num = 0; num < m_activityConfig.Count; num++)
+			for (activityIndex = 0; activityIndex < m_activityConfig.Count; activityIndex++)
 			{
 				dailyActivityData = new DailyActivityData();
-				dictionary = (m_activityConfig[num] as Dictionary<string, object>);
+				dictionary = (m_activityConfig[activityIndex] as Dictionary<string, object>);
 				dailyActivityData.m_activityCont = Convert.ToInt32(dictionary["score"]);
 				m_dailyAData.Add(dailyActivityData);
 			}
 			ruleStr = JsonUtil.getString(config, "ResourceDes");
-			List<object> list = JsonUtil.getMiniObject(config, "shieldId") as List<object>;
-			if (list != null)
+			List<object> shieldIds = JsonUtil.getMiniObject(config, "shieldId") as List<object>;
+			if (shieldIds != null)
 			{
-				num2 = 0;
-				while (num2 < list.Count)
+				shieldIndex = 0;
+				while (shieldIndex < shieldIds.Count)
 				{
-					m_shieldId.Add(list[num2].ToString());
-					num2++;
+					m_shieldId.Add(shieldIds[shieldIndex].ToString());
+					shieldIndex++;
 				}
 			}
 			SetBubbleData();
@@ -270,53 +270,53 @@ public class TaskDailyManager
 		m_resourceDic.Clear();
 		for (int i = 0; i < 2; i++)
 		{
-			List<TaskResourceData> list2 = new List<TaskResourceData>();
-			int num = 0;
-			while (num < list.Count)
+			List<TaskResourceData> resourceList = new List<TaskResourceData>();
+			int retrieveIndex = 0;
+			while (retrieveIndex < list.Count)
 			{
-				if (!isOpen(list[num].key))
+				if (!isOpen(list[retrieveIndex].key))
 				{
-					num++;
+					retrieveIndex++;
 					continue;
 				}
-				TaskResourceData taskResourceData = GetTRData(list[num].key, i + 1, configDaily);
+				TaskResourceData taskResourceData = GetTRData(list[retrieveIndex].key, i + 1, configDaily);
 				if (taskResourceData == null)
 				{
-					taskResourceData = GetTRData(list[num].key, i + 1, configLimit);
+					taskResourceData = GetTRData(list[retrieveIndex].key, i + 1, configLimit);
 				}
 				if (taskResourceData == null)
 				{
 					return;
 				}
-				taskResourceData.m_count = list[num].totalCount;
-				taskResourceData.m_countPlus = list[num].totalCount - list[num].count;
+				taskResourceData.m_count = list[retrieveIndex].totalCount;
+				taskResourceData.m_countPlus = list[retrieveIndex].totalCount - list[retrieveIndex].count;
 				switch (i)
 				{
 				case 0:
 				{
-					taskResourceData.m_money = list[num].copperRetrieve.copper;
+					taskResourceData.m_money = list[retrieveIndex].copperRetrieve.copper;
 					taskResourceData.m_rewardData = new List<TaskResourceData.ResourItemData>();
 					TaskResourceData.ResourItemData resourItemData2 = null;
-					if (list[num].copperRetrieve.exp > 0.0)
+					if (list[retrieveIndex].copperRetrieve.exp > 0.0)
 					{
 						resourItemData2 = new TaskResourceData.ResourItemData();
 						resourItemData2.m_id = "3990040000004";
-						resourItemData2.m_count = list[num].copperRetrieve.exp;
+						resourItemData2.m_count = list[retrieveIndex].copperRetrieve.exp;
 						taskResourceData.m_rewardData.Add(resourItemData2);
 					}
-					if (list[num].copperRetrieve.awardCopper > 0)
+					if (list[retrieveIndex].copperRetrieve.awardCopper > 0)
 					{
 						resourItemData2 = new TaskResourceData.ResourItemData();
 						resourItemData2.m_id = "3990040000001";
-						resourItemData2.m_count = list[num].copperRetrieve.awardCopper;
+						resourItemData2.m_count = list[retrieveIndex].copperRetrieve.awardCopper;
 						taskResourceData.m_rewardData.Add(resourItemData2);
 					}
-					int num2 = 0;
-					while (num2 < list[num].copperRetrieve.itemList.Count)
+					int itemIndex = 0;
+					while (itemIndex < list[retrieveIndex].copperRetrieve.itemList.Count)
 					{
 						resourItemData2 = new TaskResourceData.ResourItemData();
-						resourItemData2.m_id = list[num].copperRetrieve.itemList[num2].itemId.ToString();
-						resourItemData2.m_count = list[num].copperRetrieve.itemList[num2].count;
+						resourItemData2.m_id = list[retrieveIndex].copperRetrieve.itemList[itemIndex].itemId.ToString();
+						resourItemData2.m_count = list[retrieveIndex].copperRetrieve.itemList[itemIndex].count;
 						if (resourItemData2.m_id == "3100010011006")
 						{
 							resourItemData2.m_id = "3990040000005";
@@ -332,37 +332,37 @@ public class TaskDailyManager
 							resourItemData2.m_id = "6030030410004";
 						}
 						taskResourceData.m_rewardData.Add(resourItemData2);
-						num2++;
+						itemIndex++;
 					}
 					break;
 				}
 				case 1:
 				{
-					taskResourceData.m_contVip = list[num].totalExtraCount;
-					taskResourceData.m_VIPplus = list[num].totalExtraCount - list[num].extraCount;
-					taskResourceData.m_money = list[num].goldRetrieve.gold;
+					taskResourceData.m_contVip = list[retrieveIndex].totalExtraCount;
+					taskResourceData.m_VIPplus = list[retrieveIndex].totalExtraCount - list[retrieveIndex].extraCount;
+					taskResourceData.m_money = list[retrieveIndex].goldRetrieve.gold;
 					taskResourceData.m_rewardData = new List<TaskResourceData.ResourItemData>();
 					TaskResourceData.ResourItemData resourItemData = null;
-					if (list[num].goldRetrieve.exp > 0.0)
+					if (list[retrieveIndex].goldRetrieve.exp > 0.0)
 					{
 						resourItemData = new TaskResourceData.ResourItemData();
 						resourItemData.m_id = "3990040000004";
-						resourItemData.m_count = list[num].goldRetrieve.exp;
+						resourItemData.m_count = list[retrieveIndex].goldRetrieve.exp;
 						taskResourceData.m_rewardData.Add(resourItemData);
 					}
-					if (list[num].goldRetrieve.awardCopper > 0)
+					if (list[retrieveIndex].goldRetrieve.awardCopper > 0)
 					{
 						resourItemData = new TaskResourceData.ResourItemData();
 						resourItemData.m_id = "3990040000001";
-						resourItemData.m_count = list[num].goldRetrieve.awardCopper;
+						resourItemData.m_count = list[retrieveIndex].goldRetrieve.awardCopper;
 						taskResourceData.m_rewardData.Add(resourItemData);
 					}
-					int num2 = 0;
-					while (num2 < list[num].goldRetrieve.itemList.Count)
+					int itemIndex = 0;
+					while (itemIndex < list[retrieveIndex].goldRetrieve.itemList.Count)
 					{
 						resourItemData = new TaskResourceData.ResourItemData();
-						resourItemData.m_id = list[num].goldRetrieve.itemList[num2].itemId.ToString();
-						resourItemData.m_count = list[num].goldRetrieve.itemList[num2].count;
+						resourItemData.m_id = list[retrieveIndex].goldRetrieve.itemList[itemIndex].itemId.ToString();
+						resourItemData.m_count = list[retrieveIndex].goldRetrieve.itemList[itemIndex].count;
 						if (resourItemData.m_id == "3100010011006")
 						{
 							resourItemData.m_id = "3990040000005";
@@ -378,15 +378,15 @@ public class TaskDailyManager
 							resourItemData.m_id = "6030030410004";
 						}
 						taskResourceData.m_rewardData.Add(resourItemData);
-						num2++;
+						itemIndex++;
 					}
 					break;
 				}
 				}
-				list2.Add(taskResourceData);
-				num++;
+				resourceList.Add(taskResourceData);
+				retrieveIndex++;
 			}
-			m_resourceDic.Add((i + 1).ToString(), list2);
+			m_resourceDic.Add((i + 1).ToString(), resourceList);
 		}
 		SetRedPoint();
 		if (isShowResource && !isSetResource)
@@ -429,15 +429,15 @@ public class TaskDailyManager
 		taskResourceData.m_rewardData.Add(resourItemData);
 		if (m_resourceDic.ContainsKey("2"))
 		{
-			bool flag = false;
+			bool alreadyAdded = false;
 			for (int i = 0; i < m_resourceDic["2"].Count; i++)
 			{
 				if (m_resourceDic["2"][i].m_teskId == taskResourceData.m_teskId)
 				{
-					flag = true;
+					alreadyAdded = true;
 				}
 			}
-			if (!flag)
+			if (!alreadyAdded)
 			{
 				m_resourceDic["2"].Add(taskResourceData);
 			}
@@ -494,15 +494,15 @@ public class TaskDailyManager
 			{
 				return (count / 10000.0).ToString() + LanUtil.getValue("103022");
 			}
-			float num = (float)count / 10000f;
-			return Math.Round(num, 0).ToString() + LanUtil.getValue("103022") + "+";
+			float tenThousands = (float)count / 10000f;
+			return Math.Round(tenThousands, 0).ToString() + LanUtil.getValue("103022") + "+";
 		}
 		if (count % 100000000.0 == 0.0)
 		{
 			return (count / 100000000.0).ToString() + LanUtil.getValue("103023");
 		}
-		float num2 = (float)count / 1E+08f;
-		return Math.Round(num2, 0).ToString() + LanUtil.getValue("103023") + "+";
+		float hundredMillions = (float)count / 1E+08f;
+		return Math.Round(hundredMillions, 0).ToString() + LanUtil.getValue("103023") + "+";
 	}
 
 	public void updataOneGet(RetrieveInfo info)
@@ -581,13 +581,13 @@ public class TaskDailyManager
 		SetValueServer(msg.retrieves);
 		SetHookInfo(msg.income);
 		DailyDoData dailyDoData = null;
-		int num;
-		for (num = 0; num < msg.dailyTask.Count; num++)
+		int index;
+		for (index = 0; index < msg.dailyTask.Count; index++)
 		{
 			dailyDoData = new DailyDoData();
-			dailyDoData.m_taskId = msg.dailyTask[num].key;
+			dailyDoData.m_taskId = msg.dailyTask[index].key;
 			object miniObject = JsonUtil.getMiniObject(configDaily, dailyDoData.m_taskId);
-			dailyDoData.m_dailySeverData = msg.dailyTask[num];
+			dailyDoData.m_dailySeverData = msg.dailyTask[index];
 			dailyDoData.m_isTeam = (JsonUtil.getInt(miniObject, "isTeam") == 1);
 			dailyDoData.m_copyId = JsonUtil.getInt(miniObject, "copyId");
 			dailyDoData.m_maxNumber = JsonUtil.getInt(miniObject, "number");
@@ -596,11 +596,11 @@ public class TaskDailyManager
 			m_dailyList.Add(dailyDoData);
 		}
 		DailyLimiteData dailyLimiteData = null;
-		for (num = 0; num < msg.limitTask.Count; num++)
+		for (index = 0; index < msg.limitTask.Count; index++)
 		{
 			dailyLimiteData = new DailyLimiteData();
-			dailyLimiteData.m_taskId = msg.limitTask[num].key;
-			dailyLimiteData.m_limiteSeverData = msg.limitTask[num];
+			dailyLimiteData.m_taskId = msg.limitTask[index].key;
+			dailyLimiteData.m_limiteSeverData = msg.limitTask[index];
 			object miniObject2 = JsonUtil.getMiniObject(configLimit, dailyLimiteData.m_taskId);
 			if (miniObject2 == null)
 			{
@@ -633,30 +633,29 @@ public class TaskDailyManager
 				s = " " + JsonUtil.getString(miniObject2, "closeTime") + ":00";
 			}
 			DateTime now = TimeUtil.getNow();
-			string text = now.ToString("M/d/yyyy", CultureInfo.InvariantCulture);
-			s = text + s;
+			s = now.ToString("M/d/yyyy", CultureInfo.InvariantCulture) + s;
 			DateTime dateTime = DateTime.ParseExact(s, "M/d/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
 			dailyLimiteData.overTime = dateTime;
 			m_limiteList.Add(dailyLimiteData);
 		}
 		if (m_dailyAData != null)
 		{
-			for (num = 0; num < m_dailyAData.Count; num++)
+			for (index = 0; index < m_dailyAData.Count; index++)
 			{
-				switch (msg.dailyAward.activeAwards[num])
+				switch (msg.dailyAward.activeAwards[index])
 				{
 				case 0:
-					if (msg.score >= m_dailyAData[num].m_activityCont)
+					if (msg.score >= m_dailyAData[index].m_activityCont)
 					{
-						m_dailyAData[num].m_get = 1;
+						m_dailyAData[index].m_get = 1;
 					}
 					else
 					{
-						m_dailyAData[num].m_get = 0;
+						m_dailyAData[index].m_get = 0;
 					}
 					break;
 				case 1:
-					m_dailyAData[num].m_get = 2;
+					m_dailyAData[index].m_get = 2;
 					break;
 				}
 			}
@@ -757,9 +756,9 @@ public class TaskDailyManager
 		}
 	}
 
-	public void SetScore(int num)
+	public void SetScore(int score)
 	{
-		m_currentScore = num;
+		m_currentScore = score;
 		for (int i = 0; i < m_dailyAData.Count; i++)
 		{
 			int get = m_dailyAData[i].m_get;
@@ -777,36 +776,36 @@ public class TaskDailyManager
 	public List<object> ReturnCoptId()
 	{
 		List<object> list = new List<object>();
-		List<object> list2 = new List<object>();
+		List<object> copyIds = new List<object>();
 		list.Add(0);
 		list.Add(1);
 		for (int i = 0; i < m_dailyList.Count; i++)
 		{
 			if (isOpen(m_dailyList[i].m_taskId) && m_dailyList[i].m_isTeam && m_dailyList[i].m_dailySeverData.open != 0)
 			{
-				list2.Add(m_dailyList[i].m_copyId);
+				copyIds.Add(m_dailyList[i].m_copyId);
 			}
 		}
 		for (int i = 0; i < m_limiteList.Count; i++)
 		{
 			if (isOpen(m_limiteList[i].m_taskId) && m_limiteList[i].m_isTeam && m_limiteList[i].m_limiteSeverData.open == 1 && m_limiteList[i].m_limiteSeverData.active != 0)
 			{
-				list2.Add(m_limiteList[i].m_copyId);
+				copyIds.Add(m_limiteList[i].m_copyId);
 			}
 		}
-		for (int i = 0; i < list2.Count; i++)
+		for (int i = 0; i < copyIds.Count; i++)
 		{
-			List<object> list3 = JsonUtil.getMiniObject(ConfigManager.getInstance().getMiniJson("team"), list2[i] + ".list") as List<object>;
-			if (list3 == null)
+			List<object> teamIds = JsonUtil.getMiniObject(ConfigManager.getInstance().getMiniJson("team"), copyIds[i] + ".list") as List<object>;
+			if (teamIds == null)
 			{
 				continue;
 			}
-			for (int j = 0; j < list3.Count; j++)
+			for (int j = 0; j < teamIds.Count; j++)
 			{
-				List<object> list4 = JsonUtil.getMiniObject(ConfigManager.getInstance().getMiniJson("team"), list3[j] + ".limit") as List<object>;
-				if (PlayerData.getInstance().data.level >= int.Parse(list4[0].ToString()) && PlayerData.getInstance().data.level <= int.Parse(list4[1].ToString()))
+				List<object> levelLimit = JsonUtil.getMiniObject(ConfigManager.getInstance().getMiniJson("team"), teamIds[j] + ".limit") as List<object>;
+				if (PlayerData.getInstance().data.level >= int.Parse(levelLimit[0].ToString()) && PlayerData.getInstance().data.level <= int.Parse(levelLimit[1].ToString()))
 				{
-					list.Add(list3[j]);
+					list.Add(teamIds[j]);
 				}
 			}
 		}
@@ -944,16 +943,16 @@ public class TaskDailyManager
 			festivalBuffData.m_buffInfo.m_buffId = msg.buff.itemId.ToString();
 			break;
 		}
-		bool flag = true;
+		bool isNew = true;
 		for (int i = 0; i < m_festivalData.Count; i++)
 		{
 			if (m_festivalData[i].m_id == festivalBuffData.m_id)
 			{
-				flag = false;
+				isNew = false;
 				m_festivalData[i] = festivalBuffData;
 			}
 		}
-		if (flag)
+		if (isNew)
 		{
 			m_festivalData.Add(festivalBuffData);
 		}
@@ -1071,20 +1070,20 @@ public class TaskDailyManager
 			bubbleDataOne.m_desStr = JsonUtil.getString(enumerator.Value, "des");
 			bubbleDataOne.m_level.Clear();
 			bubbleDataOne.m_timeList.Clear();
-			List<object> list = JsonUtil.getMiniObject(enumerator.Value, "level") as List<object>;
-			if (list != null)
+			List<object> levels = JsonUtil.getMiniObject(enumerator.Value, "level") as List<object>;
+			if (levels != null)
 			{
-				for (int i = 0; i < list.Count; i++)
+				for (int i = 0; i < levels.Count; i++)
 				{
-					bubbleDataOne.m_level.Add(Convert.ToInt32(list[i]));
+					bubbleDataOne.m_level.Add(Convert.ToInt32(levels[i]));
 				}
 			}
-			List<object> list2 = JsonUtil.getMiniObject(enumerator.Value, "times") as List<object>;
-			if (list2 != null)
+			List<object> times = JsonUtil.getMiniObject(enumerator.Value, "times") as List<object>;
+			if (times != null)
 			{
-				for (int j = 0; j < list2.Count; j++)
+				for (int j = 0; j < times.Count; j++)
 				{
-					bubbleDataOne.m_timeList.Add(Convert.ToInt32(list2[j]));
+					bubbleDataOne.m_timeList.Add(Convert.ToInt32(times[j]));
 				}
 			}
 			m_bubbleOne.Add(bubbleDataOne);
@@ -1108,18 +1107,18 @@ public class TaskDailyManager
 				m_bubbleData.m_isOpen = false;
 				return;
 			}
-			int num = 0;
+			int levelIndex = 0;
 			for (int i = 0; i < m_bubbleData.m_oneData.m_level.Count; i++)
 			{
 				if (PlayerData.getInstance().data.lvl < m_bubbleData.m_oneData.m_level[i])
 				{
-					num = i;
+					levelIndex = i;
 					break;
 				}
 			}
-			if (num < m_bubbleData.m_oneData.m_timeList.Count)
+			if (levelIndex < m_bubbleData.m_oneData.m_timeList.Count)
 			{
-				m_bubbleData.m_oneData.m_time = m_bubbleData.m_oneData.m_timeList[num];
+				m_bubbleData.m_oneData.m_time = m_bubbleData.m_oneData.m_timeList[levelIndex];
 			}
 		}
 		else
