@@ -121,10 +121,10 @@ public class FuBenListCell : DragListCell
 			currentItemEffect.SetActive( false );
 		}
 	}
-    protected override void setData(object obj)
+    protected override void setData(object cellData)
     {
 
-        Dictionary<string, object> mydata = obj as Dictionary<string, object>;
+        Dictionary<string, object> mydata = cellData as Dictionary<string, object>;
 
         my_data = mydata;
 
