@@ -345,12 +345,12 @@ public class TrainingWindow : Window
     void loadYungongEffect(LoadParam param)
     {
         for(int i = 0; i < 10; ++i) { 
-            GameObject obj1 = UnityEngine.Object.Instantiate(param.assetbundle.Load(param.customParam.ToString(), typeof(GameObject))) as GameObject;
-            obj1.transform.parent = cloudGroup.transform;
-            obj1.transform.localPosition = new Vector3(416, -200);
-            iTween.MoveTo(obj1.gameObject, iTween.Hash("position", new Vector3(cloudPoints[i, 0], cloudPoints[i, 1]), "time", 0.5f,
+            GameObject cloudEffect = UnityEngine.Object.Instantiate(param.assetbundle.Load(param.customParam.ToString(), typeof(GameObject))) as GameObject;
+            cloudEffect.transform.parent = cloudGroup.transform;
+            cloudEffect.transform.localPosition = new Vector3(416, -200);
+            iTween.MoveTo(cloudEffect.gameObject, iTween.Hash("position", new Vector3(cloudPoints[i, 0], cloudPoints[i, 1]), "time", 0.5f,
                                                        "islocal", true, "easeType", iTween.EaseType.easeInSine));
-            UnityEngine.Object.Destroy(obj1, 0.6f);
+            UnityEngine.Object.Destroy(cloudEffect, 0.6f);
         }
     }
 
@@ -358,12 +358,12 @@ public class TrainingWindow : Window
     {
         for(int i = 0; i < 10; ++i) {
             if(cloudList[i].cloudCount != 0) {
-                GameObject obj1 = UnityEngine.Object.Instantiate(param.assetbundle.Load(param.customParam.ToString(), typeof(GameObject))) as GameObject;
-                obj1.transform.parent = cloudGroup.transform;
-                obj1.transform.localPosition = new Vector3(416, -200);
-                iTween.MoveTo(obj1.gameObject, iTween.Hash("position", new Vector3(cloudPoints[i, 0], cloudPoints[i, 1]), "time", 0.5f,
+                GameObject cloudEffect = UnityEngine.Object.Instantiate(param.assetbundle.Load(param.customParam.ToString(), typeof(GameObject))) as GameObject;
+                cloudEffect.transform.parent = cloudGroup.transform;
+                cloudEffect.transform.localPosition = new Vector3(416, -200);
+                iTween.MoveTo(cloudEffect.gameObject, iTween.Hash("position", new Vector3(cloudPoints[i, 0], cloudPoints[i, 1]), "time", 0.5f,
                                                            "islocal", true, "easeType", iTween.EaseType.easeInSine));
-                UnityEngine.Object.Destroy(obj1, 0.6f);
+                UnityEngine.Object.Destroy(cloudEffect, 0.6f);
             }
         }
     }
