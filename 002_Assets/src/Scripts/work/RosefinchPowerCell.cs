@@ -182,7 +182,7 @@ public class RosefinchPowerCell : AssemblyCSharp.DragListCell
 		}
 
         string xianzhi="[ff1400]";
-        int flag = 0;
+        int doneCount = 0;
 		if (YulingNode.state == 0) {
 		
 			GetGradereward.gameObject.SetActive(false);
@@ -192,7 +192,7 @@ public class RosefinchPowerCell : AssemblyCSharp.DragListCell
             MesLabel.color = new Color(0.50980395f, 0.50980395f, 0.50980395f, 1f);
             awardlabel.color = new Color(0.50980395f, 0.50980395f, 0.50980395f,1f);
             boadSprite.spriteName = "board5_1";
-            flag = 0;
+            doneCount = 0;
 		} else if (YulingNode.state == 1) {
 
             GetGradereward.gameObject.SetActive(true);
@@ -202,7 +202,7 @@ public class RosefinchPowerCell : AssemblyCSharp.DragListCell
             boadSprite.spriteName = "board5_2";
             MesLabel.color = new Color(0.23529412f, 0.39215687f, 0.43137255f, 1f);
             awardlabel.color = new Color(0.23529412f, 0.39215687f, 0.43137255f, 1f);
-            flag = 1;
+            doneCount = 1;
 		}else
 		{
             
@@ -214,9 +214,9 @@ public class RosefinchPowerCell : AssemblyCSharp.DragListCell
             boadSprite.spriteName = "board5_3";
             MesLabel.color = new Color(0.50980395f, 0.27450982f, 0.039215688f, 1f);
             awardlabel.color = new Color(0.50980395f, 0.27450982f, 0.039215688f, 1f);
-            flag = 1;
+            doneCount = 1;
 		}
-        awardlabel.text =JsonUtil.getString(ActivityManager.GetInstance().GetActivityconfig(), "100000002.RosefinchPower."+YulingNode.id+".award") + "[-](" + flag + "/1)";
+        awardlabel.text =JsonUtil.getString(ActivityManager.GetInstance().GetActivityconfig(), "100000002.RosefinchPower."+YulingNode.id+".award") + "[-](" + doneCount + "/1)";
        
 	}
     private void SetQueue(GameObject go)
