@@ -56,20 +56,20 @@ public class VipItem : DragListCell
 
     private void OnActivateClick(GameObject go)
     {
-        int num = Convert.ToInt32(go.name.Split(new char[] { '_' })[1]);
-        AppFacade.getInstance().SendNotification("sUseFashion", num);
-        VipDataCenter.useFashionType = num;
+        int fashionType = Convert.ToInt32(go.name.Split(new char[] { '_' })[1]);
+        AppFacade.getInstance().SendNotification("sUseFashion", fashionType);
+        VipDataCenter.useFashionType = fashionType;
         VipDataCenter.useFashionList = new List<ProtoPairObj>();
         int count = this.vipFashionList.Count;
         for (int i = 0; i < count; i++)
         {
             ProtoPairObj item = this.vipFashionList[i];
-            if (item.obj_value == num)
+            if (item.obj_value == fashionType)
             {
-                ProtoPairObj obj3 = new ProtoPairObj();
-                obj3.obj_id = item.obj_id;
-                obj3.obj_value = item.obj_value;
-                VipDataCenter.useFashionList.Add(obj3);
+                ProtoPairObj fashionPair = new ProtoPairObj();
+                fashionPair.obj_id = item.obj_id;
+                fashionPair.obj_value = item.obj_value;
+                VipDataCenter.useFashionList.Add(fashionPair);
             }
         }
     }
@@ -84,8 +84,7 @@ public class VipItem : DragListCell
     {
         Hashtable hashtable = data as Hashtable;
         int vipType = (int)hashtable["vipType"];
-        int num2 = (int)hashtable["id"];
-        this.initData(vipType, num2);
+        this.initData(vipType, (int)hashtable["id"]);
         base.setData(data);
     }
 
@@ -150,8 +149,8 @@ public class VipItem : DragListCell
         int count = this.vipFashionList.Count;
         for (int i = 0; i < count; i++)
         {
-            ProtoPairObj obj2 = this.vipFashionList[i];
-            if (obj2.obj_value == this.thisVipType)
+            ProtoPairObj fashionPair = this.vipFashionList[i];
+            if (fashionPair.obj_value == this.thisVipType)
             {
                 this.activateBtn.gameObject.SetActive(true);
             }
