@@ -70,14 +70,14 @@ public class KeyBorad : MonoBehaviour {
 		private void loadCompleted (AssemblyCSharp.LoadParam param)
 		{
 		
-				GameObject obj2 = (GameObject)UnityEngine.Object.Instantiate (param.assetbundle.Load ("506000016", typeof(GameObject)));
-				obj2.transform.parent = transform.Find ("Anchor"); 
-				obj2.transform.localRotation = new Quaternion ();
+				GameObject instance = (GameObject)UnityEngine.Object.Instantiate (param.assetbundle.Load ("506000016", typeof(GameObject)));
+				instance.transform.parent = transform.Find ("Anchor"); 
+				instance.transform.localRotation = new Quaternion ();
 		
 		
-				obj2.transform.localScale = Vector3.one;
-				obj2.transform.localPosition = Vector3.one;
-				obj2.AddComponent<AnimationListener> ();
+				instance.transform.localScale = Vector3.one;
+				instance.transform.localPosition = Vector3.one;
+				instance.AddComponent<AnimationListener> ();
 		}
 
 		bool show = false;
