@@ -27,11 +27,11 @@ public class ToolUseWindow : NewSubWindow
     private void initUI()
     {
         base.setSize(340, 420);
-        GameObject obj2 = new GameObject();
-        this.itemImage = obj2.AddComponent<ToolImage>();
-        obj2.name = "itemImage";
-        obj2.layer = this.content.layer;
-        obj2.transform.parent = this.content.transform;
+        GameObject itemImageObject = new GameObject();
+        this.itemImage = itemImageObject.AddComponent<ToolImage>();
+        itemImageObject.name = "itemImage";
+        itemImageObject.layer = this.content.layer;
+        itemImageObject.transform.parent = this.content.transform;
         this.itemImage.setSize(PackUtil.packImageWidth, PackUtil.packImageHeight);
         this.itemImage.setLocation(72f, 15f, 0f);
         this.itemImage.setPackImageDepth(2);
@@ -118,10 +118,10 @@ public class ToolUseWindow : NewSubWindow
         this.desLabel.fontSize = 0x12;
         if (this.data.id.Substring(0, 3) == "304")
         {
-            double num = PlayerData.getInstance().data.lvl * this.data.valueList[0];
+            double levelValue = PlayerData.getInstance().data.lvl * this.data.valueList[0];
             string des = this.data.des;
             des = des.Replace("%d", "{0}");
-            this.desLabel.text = string.Format(des, num);
+            this.desLabel.text = string.Format(des, levelValue);
         }
         else
         {
