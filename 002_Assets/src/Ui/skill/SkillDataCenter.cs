@@ -148,10 +148,10 @@ public class SkillDataCenter {
     }
 
     public static bool CanEquiped(int skillID) {
-        bool flag = true;
+        bool canEquip = true;
         SkillListVO tmp = null;
-        flag = flag && skillData.TryGetValue(skillID, out tmp);
-        return flag;
+        canEquip = canEquip && skillData.TryGetValue(skillID, out tmp);
+        return canEquip;
     }
 
     public static SkillListVO GetSkillDataByID(int skillID) {
@@ -189,7 +189,7 @@ public class SkillDataCenter {
         List<msg.Skill> skills = skillInfo.activeSkills;
         List<int> panelSkillsID = skillInfo.panelSkills;
         skillIDList = panelSkillsID;
-        for (int list = skillIDList.Count; list <= 6; list++)
+        for (int slot = skillIDList.Count; slot <= 6; slot++)
         {
             skillIDList.Add(0);
         }
