@@ -28,7 +28,7 @@ public class ZipManager
 	//下面是执行
 	public int onEnterFrame() {
 		
-		int flag = 0;
+		int doneState = 0;
 		float nowTime = Time.realtimeSinceStartup;
 		while (Time.realtimeSinceStartup - nowTime < 0.005f) {
 			ZipEntry entry = s.GetNextEntry();
@@ -52,18 +52,18 @@ public class ZipManager
 					opFun(name, ms.ToArray());
 					ms.Close();
 				}
-				flag = 0;
+				doneState = 0;
 			}
 			else {
 				opFun = null;
 				s.Close();
 				s = null;
-				flag = 1;
+				doneState = 1;
 				break;
 			}
 		}
 		
-		return flag;
+		return doneState;
 	}
 	
 	public delegate void zipOutDelegate(string name, byte[] data);
