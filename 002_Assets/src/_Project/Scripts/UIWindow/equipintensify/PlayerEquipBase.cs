@@ -46,30 +46,30 @@ public class PlayerEquipBase : MonoBehaviour , ITabbed {
 	
 	public bool isCanInheritShow(EquipVO vo)
 	{
-		bool flag = true;
+		bool canShow = true;
 		if(PlayerEquipPanel.type == HandleType.Inherit)
 		{
 			if(EquipInheritWindow.baseVo != null)
 			{
 				if(EquipInheritWindow.inheritVo == null) 
-					flag = isCanPut(EquipInheritWindow.baseVo,vo);
+					canShow = isCanPut(EquipInheritWindow.baseVo,vo);
 				else
-					flag = isCanPut(EquipInheritWindow.baseVo,vo) && !( EquipInheritWindow.inheritVo == vo);
+					canShow = isCanPut(EquipInheritWindow.baseVo,vo) && !( EquipInheritWindow.inheritVo == vo);
 			}else 
-				flag = !(vo.intensifyLevel < 1 && vo.luckValue<1) || vo.isWashed();
+				canShow = !(vo.intensifyLevel < 1 && vo.luckValue<1) || vo.isWashed();
 		}
-		return flag;
+		return canShow;
 	}
 	
 	
 	public bool isCanQuenching(EquipVO vo)
 	{
-		bool flag = true;
+		bool canQuench = true;
 		if(PlayerEquipPanel.type == HandleType.Quenching)
 		{
-			flag= vo.use_lvl > 10;
+			canQuench= vo.use_lvl > 10;
 		}
-		return flag;
+		return canQuench;
 	}
 	
 	public virtual void init()
