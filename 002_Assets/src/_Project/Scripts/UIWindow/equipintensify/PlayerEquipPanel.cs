@@ -58,22 +58,22 @@ public class PlayerEquipPanel : BasePanel {
 		if (vo == null)
 			return false;
 		int part = ToolUtil.getEquipsPart (vo.id);
-		int num = 0;
+		int ownedCount = 0;
 
 		if (vo.intensifyLevel >= IntensifyConfig.intensifyMax)
 			return false;
 		needIntensifyCount = JsonUtil.getInt (intensifyCostList, vo.intensifyLevel + ".0.1");
 		intensifyId = JsonUtil.getInt (intensifyCostList, vo.intensifyLevel + ".0.0");
-		num = (int)PackListUtil.getInstance ().getDragInfoVO (intensifyId.ToString (), true).counts;
-		PackListUtil.IntensifyDic [part] = (num >= needIntensifyCount) ? true : false;
-		if (num >= needIntensifyCount && IntensifyWindow.instance != null)
+		ownedCount = (int)PackListUtil.getInstance ().getDragInfoVO (intensifyId.ToString (), true).counts;
+		PackListUtil.IntensifyDic [part] = (ownedCount >= needIntensifyCount) ? true : false;
+		if (ownedCount >= needIntensifyCount && IntensifyWindow.instance != null)
 				return true;
 		return false;
 	}
 	
 	public static bool IsCanUpgrade(EquipVO vo)
 	{
-		bool flag = true;
+		bool hasMaterials = true;
 		if (vo == null)
 			return false;
 		int useLevel = MoreUtil.getVoById(vo.id).use_lvl;
@@ -92,23 +92,23 @@ public class PlayerEquipPanel : BasePanel {
 				for(int j = 0;j < usePart.Count;j ++)
 				{
 					if(!ToolUtil.isEnoughMaterial(JsonUtil.getInt(usePart[j],"0") + "",JsonUtil.getInt(usePart[j],"1")))
-						flag = false;
+						hasMaterials = false;
 				}
 				break;
 			}
 		}
-		PackListUtil.UpgradeDic [part] = flag;
-		if(flag && UpgradeEquipWindow.instance != null)
+		PackListUtil.UpgradeDic [part] = hasMaterials;
+		if(hasMaterials && UpgradeEquipWindow.instance != null)
 			return true;
 		return false;
 	}
 	
 	public static bool isCanResolve(EquipVO vo)
 	{
-		bool flag = true;
+		bool canResolve = true;
 		if(vo.color > 5 || vo.use_lvl >= 100 || vo.use_lvl < 20)
-			flag = false;
-		return flag;
+			canResolve = false;
+		return canResolve;
 	}
 	
 	public static bool isCanToOrange(EquipVO vo)
@@ -196,24 +196,24 @@ public class PlayerEquipPanel : BasePanel {
 	}
 	
 	
-	internal void SetBodyEquipData(object obj) 
+	internal void SetBodyEquipData(object equipData) 
 	{
 		
 		GameObject content = tabbed.getPanelByIndex(tabbed.selectedIndex) as GameObject;
 		bodyEquip = content.GetComponent<EquipOnBody>();
 		if(bodyEquip != null)
-			bodyEquip.RefreshData(obj as List<object>);
+			bodyEquip.RefreshData(equipData as List<object>);
 		
 	}
 	
-	internal void SetPackEquipData(object obj) 
+	internal void SetPackEquipData(object equipData) 
 	{
 		
 		GameObject content = tabbed.getPanelByIndex(tabbed.selectedIndex) as GameObject;
 		packEquip = content.GetComponent<EquipOnPack>();
 		
 		if(packEquip != null)
-			packEquip.RefreshData(obj as List<object>);
+			packEquip.RefreshData(equipData as List<object>);
 		
 	}
 	
