@@ -233,8 +233,8 @@ public class TalismanPromotePanel : BasePanel
 	{
 		if (!autoUseBox.Selected && costGold > 0)
 		{
-			bool flag = false;
-			if (!NoMoreTipsWindow.tipsDic2.TryGetValue("talismanUpgrade", out flag) || !flag)
+			bool autoUse = false;
+			if (!NoMoreTipsWindow.tipsDic2.TryGetValue("talismanUpgrade", out autoUse) || !autoUse)
 			{
 				isClickNoMore = true;
 				NoMoreTipsWindow.boxShow = false;
@@ -270,9 +270,9 @@ public class TalismanPromotePanel : BasePanel
 		}
 	}
 
-	public void setData(object obj, DragList dragList = null)
+	public void setData(object talisman, DragList dragList = null)
 	{
-		data = (obj as TalismanVo);
+		data = (talisman as TalismanVo);
 		int i = 0;
 		int j;
 		if (isUpgrade)
@@ -335,46 +335,43 @@ public class TalismanPromotePanel : BasePanel
 		{
 			curValue = JsonUtil.getInt(dic, dic.Keys.ToArray()[j] + "." + level);
 			UILabel currProLb1 = currProLb;
-			string text = currProLb1.text;
+			string currProText = currProLb1.text;
 			string[] array = new string[3];
 			array[0] = HtmlUtil.Color(IntensifyUtil.switchProStringToName(dic.Keys.ToArray()[j]) + "：", "00ff00");
 			array[1] = "+";
-			int num = 2;
-			int num2 = curValue;
-			array[num] = num2.ToString();
-			currProLb1.text = text + LanUtil.StringProfile(array) + "\n";
+			array[2] = curValue.ToString();
+			currProLb1.text = currProText + LanUtil.StringProfile(array) + "\n";
 			if (data.activityState == 1 && level < i)
 			{
 				nextValue = JsonUtil.getInt(dic, dic.Keys.ToArray()[j] + "." + (level + 1));
 				arrowList[j].gameObject.SetActive(true);
 				UILabel nextProLb1 = nextProLb;
-				string text2 = nextProLb1.text;
+				string nextProText = nextProLb1.text;
 				array = new string[2]
 				{
 					"+",
 					null
 				};
-				int num3 = nextValue - curValue;
-				array[1] = num3.ToString();
-				nextProLb1.text = text2 + HtmlUtil.Color(LanUtil.StringProfile(array) + "\n", "00ff00");
+				array[1] = (nextValue - curValue).ToString();
+				nextProLb1.text = nextProText + HtmlUtil.Color(LanUtil.StringProfile(array) + "\n", "00ff00");
 			}
 		}
 		if (!isUpgrade)
 		{
 			string reMark = JsonUtil.getString(TalismanData.SkillConfig(), data.skillId + ".reMark");
-			int num4 = 0;
-			int num5 = 0;
+			int skillPercent = 0;
+			int skillValue = 0;
 			if (level < i)
 			{
-				num4 = Mathf.Abs(JsonUtil.getInt(TalismanData.SkillConfig(), data.skillId + ".detail." + data.skillLvl + ".effect.0.percent"));
-				num5 = Mathf.Abs(JsonUtil.getInt(TalismanData.SkillConfig(), data.skillId + ".detail." + data.skillLvl + ".effect.0.value"));
-				skillDes.text = LanUtil.getValue("108416") + string.Format(reMark, "[00FF00]" + num4 + "%[-]", "[00FF00]" + num5 + "[-]");
+				skillPercent = Mathf.Abs(JsonUtil.getInt(TalismanData.SkillConfig(), data.skillId + ".detail." + data.skillLvl + ".effect.0.percent"));
+				skillValue = Mathf.Abs(JsonUtil.getInt(TalismanData.SkillConfig(), data.skillId + ".detail." + data.skillLvl + ".effect.0.value"));
+				skillDes.text = LanUtil.getValue("108416") + string.Format(reMark, "[00FF00]" + skillPercent + "%[-]", "[00FF00]" + skillValue + "[-]");
 			}
 			else
 			{
-				num4 = Mathf.Abs(JsonUtil.getInt(TalismanData.SkillConfig(), data.skillId + ".detail." + (data.skillLvl - 1) + ".effect.0.percent"));
-				num5 = Mathf.Abs(JsonUtil.getInt(TalismanData.SkillConfig(), data.skillId + ".detail." + (data.skillLvl - 1) + ".effect.0.value"));
-				skillDes.text = string.Format(reMark, "[00FF00]" + num4 + "%[-]", "[00FF00]" + num5 + "[-]");
+				skillPercent = Mathf.Abs(JsonUtil.getInt(TalismanData.SkillConfig(), data.skillId + ".detail." + (data.skillLvl - 1) + ".effect.0.percent"));
+				skillValue = Mathf.Abs(JsonUtil.getInt(TalismanData.SkillConfig(), data.skillId + ".detail." + (data.skillLvl - 1) + ".effect.0.value"));
+				skillDes.text = string.Format(reMark, "[00FF00]" + skillPercent + "%[-]", "[00FF00]" + skillValue + "[-]");
 			}
 		}
 		if (level >= i)
@@ -384,7 +381,7 @@ public class TalismanPromotePanel : BasePanel
 		expBar.setValue(expValue);
 		expBar.setText(expValue + "/" + JsonUtil.getInt(config, "maxValue"));
 		expBar.setMax(JsonUtil.getInt(config, "maxValue"));
-		int num6 = level % 10;
+		int litStarCount = level % 10;
 		j = 0;
 		for (; j < starList.Count; j++)
 		{
@@ -392,7 +389,7 @@ public class TalismanPromotePanel : BasePanel
 			{
 				starList[j].spriteName = "iconb_star";
 			}
-			else if (j < num6)
+			else if (j < litStarCount)
 			{
 				starList[j].spriteName = "iconb_star";
 			}
@@ -444,15 +441,15 @@ public class TalismanPromotePanel : BasePanel
 			Object.Destroy(starEffect.gameObject);
 			starEffect = null;
 		}
-		int num = level % 10 - 1;
-		if (num < 0)
+		int starIndex = level % 10 - 1;
+		if (starIndex < 0)
 		{
-			num = 9;
+			starIndex = 9;
 		}
 		starEffect = (Object.Instantiate(param.assetbundle.Load("GUI_starMove", typeof(GameObject))) as GameObject);
 		starEffect.transform.parent = content.transform;
 		starEffect.transform.localScale = Vector3.one;
-		starEffect.transform.localPosition = starList[num].transform.localPosition;
+		starEffect.transform.localPosition = starList[starIndex].transform.localPosition;
 		EffectUtil.resetShader(starEffect.transform, false, true);
 		LoadManager.getInstance().removeResource(param.url);
 		if (cellObj == null)
