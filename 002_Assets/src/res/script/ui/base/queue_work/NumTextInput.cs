@@ -65,30 +65,30 @@ namespace AssemblyCSharp
 
         private void AddClick(GameObject go)
         {
-            long num1 = Convert.ToInt64(numTxt.text);
-            if (num1 >= maxNumber)
+            long inputValue = Convert.ToInt64(numTxt.text);
+            if (inputValue >= maxNumber)
             {
 
             }
             else
             {
-                num1 += 1;
-                currentValue = num1;
+                inputValue += 1;
+                currentValue = inputValue;
                 setPrice((int)currentValue);
             }
         }
 
         private void SubClick(GameObject go)
         {
-            long num1 = Convert.ToInt64(numTxt.text);
-            if (num1 <= 1)
+            long inputValue = Convert.ToInt64(numTxt.text);
+            if (inputValue <= 1)
             {
 
             }
             else
             {
-                num1 -= 1;
-                currentValue = num1;
+                inputValue -= 1;
+                currentValue = inputValue;
                 setPrice((int)currentValue);
             }
         }
