@@ -162,14 +162,14 @@ public class FactionDonateWindow : Window
 		{
 			this.glodInput.text = FactionUtil.toalGlod;
 		}
-		int num = 0;
+		int donateCount = 0;
 		if (this.glodInput.text >= FactionUtil.donateGlodLeft)
 		{
-			num = FactionUtil.donateGlodLeft;
+			donateCount = FactionUtil.donateGlodLeft;
 		}
 		else
 		{
-			num = (int)this.glodInput.text;
+			donateCount = (int)this.glodInput.text;
 		}
 		if (FactionUtil.donateGlodLeft <= 0)
 		{
@@ -186,7 +186,7 @@ public class FactionDonateWindow : Window
 		else
 		{
 			Hashtable hashtable = new Hashtable();
-			hashtable.Add("count", num);
+			hashtable.Add("count", donateCount);
 			hashtable.Add("isBroadcast", this.checkBox.Selected ? 1 : 0);
 			hashtable.Add("type", 1);
 			AppFacade.getInstance().SendNotification("sFactionDonate", hashtable);
@@ -207,18 +207,18 @@ public class FactionDonateWindow : Window
 
 	private void Confirm()
 	{
-		int num = Convert.ToInt32(this.copperInput.text) / 100;
+		int roundedCopper = Convert.ToInt32(this.copperInput.text) / 100;
 		if (this.copperInput.text % 100L >= 50L)
 		{
-			num++;
+			roundedCopper++;
 		}
-		num *= 100;
-		this.copperInput.text = num;
-		if (num <= 100)
+		roundedCopper *= 100;
+		this.copperInput.text = roundedCopper;
+		if (roundedCopper <= 100)
 		{
 			this.copperInput.text = 100L;
 		}
-		if (num >= 100000)
+		if (roundedCopper >= 100000)
 		{
 			this.copperInput.text = 100000L;
 		}
@@ -236,17 +236,17 @@ public class FactionDonateWindow : Window
 		}
 		else
 		{
-			int num2 = 0;
+			int donateCount = 0;
 			if (this.copperInput.text >= FactionUtil.donateCopperLeft)
 			{
-				num2 = FactionUtil.donateCopperLeft;
+				donateCount = FactionUtil.donateCopperLeft;
 			}
 			else
 			{
-				num2 = (int)this.copperInput.text;
+				donateCount = (int)this.copperInput.text;
 			}
 			Hashtable hashtable = new Hashtable();
-			hashtable.Add("count", num2);
+			hashtable.Add("count", donateCount);
 			hashtable.Add("isBroadcast", this.checkBox.Selected ? 1 : 0);
 			hashtable.Add("type", 0);
 			AppFacade.getInstance().SendNotification("sFactionDonate", hashtable);
