@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class OwnPart4Tests
+    public class PackUpdatePoolTests
     {
         static UpdateItemByUuid update(int optFlag, double itemId, int count)
         {

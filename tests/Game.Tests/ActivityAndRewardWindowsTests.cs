@@ -5,15 +5,18 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Features F37-F54 as a user reaches them in the game of GameFixture: a control of the main panel (the C# panels, the
-    // function menu, the icons of the Lua main panel), the window opens and sends its requests, the answers of
-    // stubs/GameServer/replies/issue25.txt and issue26.txt show in it; one action goes out and its answer changes it.
+    // The activity windows (field bosses, cornucopia, dragon road, hegemony, world boss, faction war, opening activities,
+    // ShuShan, the area, daily tasks), the reward and charge windows (login gift, first charge, day recharge, level award) and
+    // world level, setting, mount and customer service, as a user reaches them in the game of GameFixture: a control of the
+    // main panel (the C# panels, the function menu, the icons of the Lua main panel), the window opens and sends its
+    // requests, the answers of its reply file (stubs/GameServer/replies: obtainTreasure.txt, cornucopia.txt … levelAward.txt)
+    // show in it; one action goes out and its answer changes it.
     [Collection("game")]
-    public class FeaturesF37_F54Tests
+    public class ActivityAndRewardWindowsTests
     {
         readonly GameFixture game;
 
-        public FeaturesF37_F54Tests(GameFixture game) { this.game = game; }
+        public ActivityAndRewardWindowsTests(GameFixture game) { this.game = game; }
 
         // the window of that name (a tab button may have its name too), else the object of that name
         static GameObject find(string window) => Resources.FindObjectsOfTypeAll(typeof(GameObject)).Cast<GameObject>()
@@ -60,7 +63,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F37ObtainTreasureShowsTheFieldBossesHealthItsKillRecordAndGoNowWalksToTheBoss()
+        public void ObtainTreasureShowsTheFieldBossesHealthItsKillRecordAndGoNowWalksToTheBoss()
         {
             icon("ObtainTreasure");
             Assert.True(sent("call CUHuman.18"));
@@ -96,7 +99,7 @@ namespace Game.Tests
             .GetValue(ModuleConfig.getInstance().getModule("fuBenList", false));
 
         [Fact]
-        public void F38CornucopiaFromTheDungeonListShowsItsRankAndItsPotsAndAChosenPotGivesWayToTheGame()
+        public void CornucopiaFromTheDungeonListShowsItsRankAndItsPotsAndAChosenPotGivesWayToTheGame()
         {
             choose("20001");
             click(field<Button>("corRankBtn").gameObject);
@@ -114,7 +117,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F39DragonRoadShowsTheRoundsCellsItsAwardAndTheCooldownCleared()
+        public void DragonRoadShowsTheRoundsCellsItsAwardAndTheCooldownCleared()
         {
             choose("1");
             click(field<Button>("btnExchange").gameObject);
@@ -132,7 +135,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F40HegemonyJoinedFromTheActivityListOpensItsRankWindow()
+        public void HegemonyJoinedFromTheActivityListOpensItsRankWindow()
         {
             game.activity(100000007, "104817");
             Assert.True(GameFixture.until(() => find("FactionHegemontRankWindow") != null));
@@ -141,7 +144,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F41WorldBossJoinedFromTheActivityListAsksToEnter()
+        public void WorldBossJoinedFromTheActivityListAsksToEnter()
         {
             game.activity(100000001, "101122");
             Assert.True(game.framed("10401010"));
@@ -149,7 +152,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F42FactionWarJoinedFromTheActivityListClosesIt()
+        public void FactionWarJoinedFromTheActivityListClosesIt()
         {
             // the faction war (open all day: its ranking button, for an ended war, is disabled) joined: its answer closes the
             // activity window, as the world boss's does (the server takes the player to the war)
@@ -159,7 +162,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F43WorldLevelOpensFromThePlayerPanelAndShowsTheServersWorldLevel()
+        public void WorldLevelOpensFromThePlayerPanelAndShowsTheServersWorldLevel()
         {
             Assert.True(GameFixture.until(() => Player.Program.find("playerPanel") != null));
             settled();
@@ -171,7 +174,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F44SettingOpensFromTheFunctionMenuWithTheHookSettingTheServerGaveAndSavesItOnClose()
+        public void SettingOpensFromTheFunctionMenuWithTheHookSettingTheServerGaveAndSavesItOnClose()
         {
             Assert.True(GameFixture.until(() => Player.Program.find("btnMenu") != null));
             settled();
@@ -184,7 +187,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F45MountOpensFromItsDailyTaskWithTheServersMount()
+        public void MountOpensFromItsDailyTaskWithTheServersMount()
         {
             icon("TaskDailyWindow");
             Assert.True(GameFixture.until(() => find("TaskDailyWindow")?.GetComponentsInChildren<DailyTaskListCell>(true)
@@ -202,7 +205,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F46LoginGiftOpensFromItsIconWithItsGiftsAndADayIsDrawn()
+        public void LoginGiftOpensFromItsIconWithItsGiftsAndADayIsDrawn()
         {
             // its icon: whether a gift is there (11400119), one to draw, so the gifts are asked (11400117) and the window
             // opens with them (an icon of an open window closes it: the others closed first)
@@ -220,7 +223,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F47CustomServiceShowsTheUnreadRepliesAndSendsAFeedback()
+        public void CustomServiceShowsTheUnreadRepliesAndSendsAFeedback()
         {
             icon("customService");
             Assert.True(sent("frame 10100901 "));
@@ -234,7 +237,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F48AreaOpensFromItsIconWithTheArenaInfoAndItsRival()
+        public void AreaOpensFromItsIconWithTheArenaInfoAndItsRival()
         {
             icon("area");
             Assert.True(sent("frame 10101001 "));
@@ -243,7 +246,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F49OpeningActivitiesShowTheirListAndTheFirstActivity()
+        public void OpeningActivitiesShowTheirListAndTheFirstActivity()
         {
             icon("openServerActivity");
             Assert.True(sent("frame 11400009 0801"));
@@ -252,7 +255,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F50FirstChargeShowsTheRewardToTakeAndTakingItRedrawsTheWindow()
+        public void FirstChargeShowsTheRewardToTakeAndTakingItRedrawsTheWindow()
         {
             icon("FirstChargeWindow");
             Assert.True(sent("call C2URecharge.3"));
@@ -263,7 +266,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F51ShuShanShowsTheBossesThePushGave()
+        public void ShuShanShowsTheBossesThePushGave()
         {
             icon("shuShan");
             Assert.True(sent("frame 10401102 "));
@@ -274,7 +277,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F52DayRechargeShowsTodaysChargeAndItsSteps()
+        public void DayRechargeShowsTodaysChargeAndItsSteps()
         {
             icon("DayRechargeWindow");
             Assert.True(sent("frame 11401803 "));
@@ -289,7 +292,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F53DailyTasksShowTheTasksThePushGave()
+        public void DailyTasksShowTheTasksThePushGave()
         {
             icon("TaskDailyWindow");
             Assert.True(sent("call C2UDaily.0"));
@@ -298,7 +301,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F54LevelAwardShowsALineALevel()
+        public void LevelAwardShowsALineALevel()
         {
             icon("LevelAward");
             Assert.True(sent("frame 11401451 "));

@@ -6,20 +6,22 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Features F1–F18 as a user reaches them in the game scene (GameFixture): the game's own controls clicked as the
-    // Player clicks them, the requests to the stand-in server, its answers from stubs/GameServer/replies shown in the window.
+    // The game scene (a monster, walking, a skill), the player's attributes, the equipment windows, chat, mall, auction,
+    // achievement and the activity list, as a user reaches them in the game scene (GameFixture): the game's own controls
+    // clicked as the Player clicks them, the requests to the stand-in server, its answers from stubs/GameServer/replies
+    // shown in the window.
     [Collection("game")]
-    public class FeaturesF01_F18Tests
+    public class SceneAndEquipmentTests
     {
         readonly GameFixture game;
 
-        public FeaturesF01_F18Tests(GameFixture game)
+        public SceneAndEquipmentTests(GameFixture game)
         {
             this.game = game;
             // the game scene's start done: its VIP answer in (a lapsed month card opens a notice that closes the windows)
             Assert.True(GameFixture.until(() => VipInfoVO.getInstance().type == 1));
             GameFixture.frames(30);
-            FeaturesF91_F108Tests.closeWindows();
+            PvpEventAndRedPointWindowsTests.closeWindows();
         }
 
         // the function menu (the main panel's menu button, ExpPanel) and one of its buttons
@@ -95,7 +97,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F17_TheActivityListShowsTheConfigsActivitiesAndAnEndedOneSaysSo()
+        public void TheActivityListShowsTheConfigsActivitiesAndAnEndedOneSaysSo()
         {
             // the fortress war's cell (its one time of today, 0:00-0:00, is over: ended) and its detail
             game.activity(100000006, "101122");
@@ -107,7 +109,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F11_PlayerInfoShowsTheFightingAttributes_F03_FreePointsGoIntoThem()
+        public void PlayerInfoShowsTheFightingAttributes_FreePointsGoIntoThem()
         {
             menu("ExpRole", "playerInfo");
             // the fighting attributes that the start's C2mScene.requesCombatAttr answered (attack 120)
@@ -115,7 +117,7 @@ namespace Game.Tests
             GameObject panel = null;
             Assert.True(GameFixture.until(() => (panel = Player.Program.find("playerInfo/content/PlayerPropertyPanel")) != null));
             Assert.True(GameFixture.until(() => Array.Exists(panel.GetComponentsInChildren<UILabel>(true), l => l.text == "120")));
-            // F3: the window's button opens the points window; a point put into the first attribute goes out
+            // the free points: the window's button opens the points window; a point put into the first attribute goes out
             click("BtnAddProperty");
             Assert.Equal(5, PlayerData.getInstance().data.attrFree);
             click("propertySetting/content/0/btnAdd");
@@ -130,7 +132,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F14_MallShowsTheStoreAndBuysAGoods()
+        public void MallShowsTheStoreAndBuysAGoods()
         {
             click("icon_Mall");
             // the store of C2UMall.getStore: one goods at 10 diamonds
@@ -143,7 +145,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F16_AchievementShowsTheOverviewAndClaimsAReward()
+        public void AchievementShowsTheOverviewAndClaimsAReward()
         {
             // the function menu's achievement button: the overview's achievement (config 101001) with the start's
             // 10 points (C2UAchievement.reqAchievementOverview), enough to claim it
@@ -157,7 +159,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F12_F13_ChatLineGoesOutAndThePushedLineShows()
+        public void ChatLineGoesOutAndThePushedLineShows()
         {
             // the main panel's mini chat opens the chat view; a line typed there goes out as C2tChat.chat
             click("miniChatBG");
@@ -171,7 +173,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F15_AuctionSearchesAKindOnTheTradeConnection()
+        public void AuctionSearchesAKindOnTheTradeConnection()
         {
             // the main panel's auction icon: the window asks the trade server's key and logs in there
             click("icon_auction");
@@ -185,7 +187,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F07_IntensifyFromTheMenu()
+        public void IntensifyFromTheMenu()
         {
             // the function menu's equipment button: the strengthening window picks the worn weapon (part 1)
             menu("ExpEquip", "equipintensify");
@@ -198,7 +200,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F02_AMapClickSendsTheMoveAndThePlayerWalks()
+        public void AMapClickSendsTheMoveAndThePlayerWalks()
         {
             // a tap on the map at a screen position, as the host's mouse gives it: C2mScene.move goes out and the player walks
             Assert.True(GameFixture.until(() => GlobalVar.player != null));
@@ -209,7 +211,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F02_ASkillOnTheMonsterSendsReadySkill_ItsDropIsPickedUp_TheKilledPlayerRelives()
+        public void ASkillOnTheMonsterSendsReadySkill_ItsDropIsPickedUp_TheKilledPlayerRelives()
         {
             // the main panel's skill button (the whirlwind, whose hit UserPlayer.attack plays at once: the base attack's waits for
             // its clip's event, which blank art never gives), the monster that the scene selects near the player (the wolf, at
@@ -232,7 +234,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F01_AMonsterTheServerShowsAppearsInTheSceneAndWalks()
+        public void AMonsterTheServerShowsAppearsInTheSceneAndWalks()
         {
             // the enterScreen push after the scene's clientLoadComplete: the monster's object is under "Thing"
             Assert.True(GameFixture.until(() => Player.Program.find("Thing/9001") != null));
@@ -241,7 +243,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F09_InlayFromTheEquipmentTabsAutoInlaysAGem()
+        public void InlayFromTheEquipmentTabsAutoInlaysAGem()
         {
             // the equipment window's inlay tab: the worn weapon is picked, its holes show
             equipTab("EquipInlay");
@@ -253,7 +255,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F08_WashTabWashesTheWeaponsLine()
+        public void WashTabWashesTheWeaponsLine()
         {
             // washing opens at the third promotion (FunctionManager: ZhuangbeiXilian; the start's C2UChangeOcc.0 gives 3):
             // the worn weapon's line of the start's bag 1, attack 5 of 1-10
@@ -273,7 +275,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F04_UpgradeFromTheEquipmentTabs()
+        public void UpgradeFromTheEquipmentTabs()
         {
             // the upgrade tab: the worn weapon is picked (the next rank, id + 1, shown beside it)
             equipTab("equipupgrade");
@@ -285,7 +287,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F05_ToOrangeFromTheEquipmentTabs()
+        public void ToOrangeFromTheEquipmentTabs()
         {
             // the orange tab: the bag's purple weapon is picked
             equipTab("EquipToOrange");
@@ -302,7 +304,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F10_InheritTabAsksForTwoEquipments()
+        public void InheritTabAsksForTwoEquipments()
         {
             // the inheritance tab (its choice lists only strengthened, washed or lucky equipment, which no bag answer
             // marks: the client's strengthening and washing are the worn slot's): the button with no choice warns
@@ -312,7 +314,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F06_ResolveFromTheBagTabs()
+        public void ResolveFromTheBagTabs()
         {
             // the bag's resolve tab: the bag's equipment put in with one key, resolved
             menu("ExpBag", "pack");

@@ -5,15 +5,18 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Features F91-F108 as a user reaches them in the game (GameFixture): a control of the main panel, the function menu
-    // (ExpPanel) or another window opens the feature's window, its requests reach the stand-in server, the answers of
-    // stubs/GameServer/replies/issue31.txt and issue32.txt show in the window, and one of its actions goes out.
+    // The PvP windows (arena, melee, sky stair, span), the events (equip treasure, crazy adventure, gold point, festival,
+    // faction meeting, find the difference), red packets and red points, and the strengthening guide, suit, feedback,
+    // download reward, beasts and soul, as a user reaches them in the game (GameFixture): a control of the main panel, the
+    // function menu (ExpPanel) or another window opens the feature's window, its requests reach the stand-in server, the
+    // answers of its reply file (stubs/GameServer/replies: equipTreasure.txt, arena.txt … soul.txt) show in the window, and
+    // one of its actions goes out.
     [Collection("game")]
-    public class FeaturesF91_F108Tests
+    public class PvpEventAndRedPointWindowsTests
     {
         readonly GameFixture game;
 
-        public FeaturesF91_F108Tests(GameFixture game)
+        public PvpEventAndRedPointWindowsTests(GameFixture game)
         {
             this.game = game;
             // the main panel built, the first answers in (the VIP answer's hint hides the menu when it comes)
@@ -30,7 +33,7 @@ namespace Game.Tests
                 if (popup == null || !popup.gameObject.activeInHierarchy || !popup.isShow) continue;
                 Transform button = find(popup.gameObject, "closeButton");
                 if (button != null && button.gameObject.activeInHierarchy) UICamera.Click(button.gameObject);
-                else try { popup.destroy(); } catch (System.NullReferenceException) { }   // (opinionPanel's close reads the mail list, F23's)
+                else try { popup.destroy(); } catch (System.NullReferenceException) { }   // (opinionPanel's close reads the mail list, MailProxy's)
                 GameFixture.frames(2);
             }
             GameFixture.frames(10);

@@ -5,15 +5,17 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // F19–F36 as a user reaches them in the Player (GameFixture): the main panel's function menu (ExpPanel) and its other
-    // controls; the window opens, its requests reach the stand-in server, and the answers of the reply folder
-    // (stubs/GameServer/replies) show in its labels; an action's request goes out and its answer changes the window.
+    // The player's and social windows (pet, skills, bag, fashion, tasks, mail, friends, faction, team, ranking) and the
+    // welfare, copies, divine, map, realms, gold investment and daily tasks windows, as a user reaches them in the Player
+    // (GameFixture): the main panel's function menu (ExpPanel) and its other controls; the window opens, its requests
+    // reach the stand-in server, and the answers of the reply folder (stubs/GameServer/replies) show in its labels; an
+    // action's request goes out and its answer changes the window.
     [Collection("game")]
-    public class FeaturesF19_F36Tests
+    public class PlayerAndSocialWindowsTests
     {
         readonly GameFixture game;
 
-        public FeaturesF19_F36Tests(GameFixture game) { this.game = game; }
+        public PlayerAndSocialWindowsTests(GameFixture game) { this.game = game; }
 
         // Clicks the controls in turn (each waited for), then waits until the module's window shows the text.
         void open(string module, string shows, params string[] clicks)
@@ -234,7 +236,7 @@ namespace Game.Tests
         [Fact]
         public void DailyTasksViewFromItsIconShowsTheDailyAnswer()
         {
-            // the module DailyTask (TaskDailyView, F36) asks for the daily info (C2UDaily.getDaily): its answer's 30 activity points show
+            // the module DailyTask (TaskDailyView) asks for the daily info (C2UDaily.getDaily): its answer's 30 activity points show
             open("DailyTask", "30", "icon_DailyTask");
             Assert.True(game.logged("call C2UDaily.0"));
             close("DailyTask");
@@ -246,7 +248,7 @@ namespace Game.Tests
             open("ranking", "Top1", "mainPanel/btnMenu", "ExpRank");
             shown("ranking", "Top2");
             Assert.True(game.logged("call C2URank.0"));
-            // F32: a row asks for that player (C2mScene.getHumanInfo), whose answer opens the other player's window
+            // a row asks for that player (C2mScene.getHumanInfo), whose answer opens the other player's window
             UICamera.Click(UnityEngine.Object.FindObjectOfType<RankUtil>().gameObject);
             Assert.True(GameFixture.until(() => labels("otherPlayerInfo") != ""));
             shown("otherPlayerInfo", HumanInfoVO.getInstance().name);

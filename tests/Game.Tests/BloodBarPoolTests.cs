@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	public class OwnPart1Tests
+	public class BloodBarPoolTests
 	{
 		[Fact]
 		public void ABloodBarGoesBackToThePoolIsReusedAndIsDestroyedWhenThePoolIsFull()

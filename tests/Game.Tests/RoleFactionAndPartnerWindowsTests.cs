@@ -5,14 +5,16 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Features F73–F90 (issues 29, 30), each reached as a user reaches it in the Player (clicks from the main panel),
-    // its requests answered by stubs/GameServer/replies/F73-F90.txt, the answer shown in its window.
+    // The role window's tabs (ride, artifact, god soul, title, fayin and its treasure), training and flying up, talismans,
+    // the magic tower, the faction siege, its store and the faction warehouse, trade, the sworn brothers and the keepsake,
+    // each reached as a user reaches it in the Player (clicks from the main panel), its requests answered by its reply
+    // file (stubs/GameServer/replies: flyUp.txt, training.txt, keepsake.txt … fayinTreasure.txt), the answer shown in its window.
     [Collection("game")]
-    public class FeaturesF73_F90Tests
+    public class RoleFactionAndPartnerWindowsTests
     {
         readonly GameFixture game;
 
-        public FeaturesF73_F90Tests(GameFixture game) { this.game = game; }
+        public RoleFactionAndPartnerWindowsTests(GameFixture game) { this.game = game; }
 
         // The open window of that name (a tab button may have its name too).
         static GameObject window(string name)
@@ -65,7 +67,7 @@ namespace Game.Tests
         static List<string> labels(string window)
         {
             List<string> texts = new List<string>();
-            GameObject go = FeaturesF73_F90Tests.window(window);
+            GameObject go = RoleFactionAndPartnerWindowsTests.window(window);
             if (go != null) foreach (UILabel label in go.GetComponentsInChildren<UILabel>()) texts.Add(label.text);
             return texts;
         }
@@ -114,7 +116,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F76FactionSiegeFromTheActivityListShowsTheCitysHolder()
+        public void FactionSiegeFromTheActivityListShowsTheCitysHolder()
         {
             siege();
             sent("frame 10101603 ");
@@ -122,7 +124,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F77FactionSiegeStoreFromTheSiegeWindowsInnerCityShowsTheGoldAndBuysAGood()
+        public void FactionSiegeStoreFromTheSiegeWindowsInnerCityShowsTheGoldAndBuysAGood()
         {
             siege();
             sent("frame 10101603 ");
@@ -141,7 +143,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F78FactionWarehouseFromTheHallShowsItsItemsAndRecordAndTakesOneOut()
+        public void FactionWarehouseFromTheHallShowsItsItemsAndRecordAndTakesOneOut()
         {
             // the faction window opens on its hall tab (the player a deputy of Dawn), its warehouse button
             menu("ExpGuild");
@@ -170,7 +172,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F73FlyUpFromTrainingShowsItsStep()
+        public void FlyUpFromTrainingShowsItsStep()
         {
             play("btnTraining");
             click("Training", "lblGotoFeisheng");
@@ -179,7 +181,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F74TrainingShowsItsCostsAndAYungongBringsClouds()
+        public void TrainingShowsItsCostsAndAYungongBringsClouds()
         {
             play("btnTraining");
             shows("Training", "1000");             // copper_cost of 51402205
@@ -189,7 +191,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F75KeepsakeShowsTheMarriageAndADivorceClosesIt()
+        public void KeepsakeShowsTheMarriageAndADivorceClosesIt()
         {
             ready();
             game.run("click mainPanel/icon_marriage");   // asks the marriage info (married), then opens the keepsake
@@ -203,7 +205,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F79TradeWithAFriendShowsTheirItemsOnceLocked()
+        public void TradeWithAFriendShowsTheirItemsOnceLocked()
         {
             menu("ExpFriend");
             click("friend", "1", "yiwen");              // the friends (type 1) unfolded, Friend1's menu
@@ -218,7 +220,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F80SwornShowsTheBrotherhoodAndANewOathItsEmotion()
+        public void SwornShowsTheBrotherhoodAndANewOathItsEmotion()
         {
             ready();
             game.run("click mainPanel/icon_Sworn");
@@ -231,7 +233,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F82TalismanUpgradeShowsItsTalismanAndF83TheSoulTab()
+        public void TalismanUpgradeShowsItsTalismanAndTheSoulTab()
         {
             play("btnTalisman");
             sent("frame 10102801 ");
@@ -242,7 +244,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F81MagicTowerOpensOnItsFirstLevelAndItsStartTheTeamWindow()
+        public void MagicTowerOpensOnItsFirstLevelAndItsStartTheTeamWindow()
         {
             play("btnZhenMo");
             shows("MagicTower", "110488");
@@ -252,7 +254,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F85RideF86ArtifactF87GodSoulAreTabsOfTheRoleWindow()
+        public void RideArtifactAndGodSoulAreTabsOfTheRoleWindow()
         {
             menu("ExpRole");
             click("playerInfo", "ride");
@@ -283,7 +285,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F89TitleFromTheRoleWindowShowsTheTitle()
+        public void TitleFromTheRoleWindowShowsTheTitle()
         {
             menu("ExpRole");
             click("playerInfo", "BtnTouXian");
@@ -291,7 +293,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F88FayinAndF90ItsTreasureTab()
+        public void FayinAndItsTreasureTab()
         {
             for (int i = 0; i < 2; i++)              // the role window's model, pooled once it closes, then asked again
             {

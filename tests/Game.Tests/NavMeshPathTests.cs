@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class OwnPart3Tests
+    public class NavMeshPathTests
     {
         static Vector2 V(float x, float y) { return new Vector2(x, y); }
 

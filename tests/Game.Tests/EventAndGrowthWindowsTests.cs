@@ -6,15 +6,18 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Features F55-F72 as a user reaches them in the game (GameFixture): a control of the main panel (the icons under
-    // its top-right bar, the function menu and its windows' tab rows) or of another window; each window's requests reach the server,
-    // whose reply folder (stubs/GameServer/replies) answers them, and the answer shows in the window.
+    // The event windows of the main panel's top-right bar (altar, wealth from the sky, underground palace, towards welkin,
+    // faction express, fund, open the box, wonder activities, peak war ranking, self delivery), compounding, the change of
+    // career, the talents, the boss window, the warehouse and marriage, as a user reaches them in the game (GameFixture):
+    // a control of the main panel (the icons under its top-right bar, the function menu and its windows' tab rows) or of
+    // another window; each window's requests reach the server, whose reply folder (stubs/GameServer/replies) answers them,
+    // and the answer shows in the window.
     [Collection("game")]
-    public class FeaturesF55_F72Tests
+    public class EventAndGrowthWindowsTests
     {
         readonly GameFixture game;
 
-        public FeaturesF55_F72Tests(GameFixture game) { this.game = game; }
+        public EventAndGrowthWindowsTests(GameFixture game) { this.game = game; }
 
         // the labels of a window (or any object) found by name
         static List<string> texts(string root)
@@ -57,7 +60,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F55SacrificeShowsTheBallsCostAndASacrificeChangesIt()
+        public void SacrificeShowsTheBallsCostAndASacrificeChangesIt()
         {
             icon("SacrificeWindow");
             Assert.True(shows("SacrificeWindow", "100/"));
@@ -68,7 +71,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F56WealthyFromSkyListsTheRechargers()
+        public void WealthyFromSkyListsTheRechargers()
         {
             icon("WealthyFromSkyWindow");
             Assert.True(shows("WealthyFromSkyWindow", "1. 张三 6480"));
@@ -76,7 +79,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F57AndF58AIFuBenShowsTheBestRunAndItsRankingGivesTheAward()
+        public void AIFuBenShowsTheBestRunAndItsRankingGivesTheAward()
         {
             icon("aiFuBen");
             Assert.True(shows("aiFuBen", "[u]地宫一层[/u]"));
@@ -88,7 +91,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F59TowardsWelkinShowsTheDuelAVoteAndTheRanking()
+        public void TowardsWelkinShowsTheDuelAVoteAndTheRanking()
         {
             icon("TowardsWelkinWindow");
             Assert.True(shows("TowardsWelkinWindow", "张三\n3000"));
@@ -101,7 +104,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F60AndF62FactionExpressCarShowsTheTimesLeftAndTheRankComesWithIt()
+        public void FactionExpressCarShowsTheTimesLeftAndTheRankComesWithIt()
         {
             icon("factionExpressCarWindow");
             Assert.True(sent("frame 10100646"));
@@ -111,7 +114,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F61FundShowsBothFunds()
+        public void FundShowsBothFunds()
         {
             icon("FundWindow");
             Assert.True(shows("FundWindow", "102519"));   // the second fund, no times left: recharged/price
@@ -120,7 +123,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F63OpenBoxShowsThePanelAndOpensABox()
+        public void OpenBoxShowsThePanelAndOpensABox()
         {
             icon("OPENBOX");
             Assert.True(shows("OPENBOX", "[044D83]20[-]"));
@@ -130,7 +133,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F64WonderActivityShowsTheActivityAndTakesItsAward()
+        public void WonderActivityShowsTheActivityAndTakesItsAward()
         {
             icon("WonderActivityWindow");
             Assert.True(shows("WonderActivityWindow", "充值100元宝"));
@@ -141,7 +144,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F65TopWarRankShowsTheList()
+        public void TopWarRankShowsTheList()
         {
             icon("TopWarRankWindow");
             Assert.True(shows("TopWarRankWindow", "张三"));
@@ -149,7 +152,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F66SelfDeliveryShowsTheCarsAndTheTimesLeft()
+        public void SelfDeliveryShowsTheCarsAndTheTimesLeft()
         {
             icon("SelfDeliveryWindow");
             Assert.True(shows("SelfDeliveryWindow", "102413"));
@@ -158,7 +161,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F67CompoundListsWhatCanBeMadeAndCompoundingRenewsIt()
+        public void CompoundListsWhatCanBeMadeAndCompoundingRenewsIt()
         {
             icon("CompoundWindow");
             Assert.True(GameFixture.until(() => texts("CompoundWindow").Count(t => t == "0") == 1));   // one item, none can be made
@@ -170,7 +173,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F68ChangeLifeShowsTheCareersAndTheTaskOfThePlayersStep()
+        public void ChangeLifeShowsTheCareersAndTheTaskOfThePlayersStep()
         {
             Assert.True(GameFixture.until(() => Player.Program.find("icon_activity")?.GetComponent<UIEventListener>() != null));   // the main panel's icons are up
             GameFixture.frames(5);
@@ -196,7 +199,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F69BossShowsTheBossesOfItsPageAndTheButtonWalksToOne()
+        public void BossShowsTheBossesOfItsPageAndTheButtonWalksToOne()
         {
             icon("BossMainWindow");
             Assert.True(shows("BossMainWindow", "火焰魔王"));
@@ -209,7 +212,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F70WarehouseFromTheBagsTabRowShowsWhatItHolds()
+        public void WarehouseFromTheBagsTabRowShowsWhatItHolds()
         {
             game.run("click mainPanel/btnMenu", "click ExpBag");
             System.Threading.Thread.Sleep(600);   // a tab row takes no click within half a second of the last one
@@ -218,7 +221,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F71TalentsFromTheSkillWindowsTabRowAndTheirReset()
+        public void TalentsFromTheSkillWindowsTabRowAndTheirReset()
         {
             Assert.True(GameFixture.until(() => Player.Program.find("icon_activity")?.GetComponent<UIEventListener>() != null));   // the main panel's icons are up
             GameFixture.frames(5);
@@ -240,7 +243,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void F72MarriageShowsTheUnmarriedButtons()
+        public void MarriageShowsTheUnmarriedButtons()
         {
             icon("MarrymainWindow");
             // not married (the answer at the start): the buttons 1, 2 and 8 show, the married ones (3) do not
