@@ -49,30 +49,30 @@ public class TeamtargetPanel : SubWindow
 		LeftPanel.name = "LeftPanel";
 		RightPanel = UICreate.createGameObject(base.gameObject, 0f, 0f, 0f);
 		RightPanel.name = "RightPanel";
-		UISprite uISprite = UICreate.createUISprite(content, "board2", 274f, -90f, null, null);
-		uISprite.SetDimensions(510, 300);
-		UISprite uISprite2 = UICreate.createUISprite(uISprite.gameObject, "window_jiange", -15f, -23f, null, null);
-		uISprite2.SetDimensions(40, 250);
-		uISprite2.transform.localEulerAngles = new Vector3(0f, 0f, 180f);
-		UISprite uISprite3 = UICreate.createUISprite(LeftPanel, "board1", 129f, -36f, null, null);
-		uISprite3.SetDimensions(220, 50);
-		UILabel uILabel = UICreate.createLabelType(uISprite3.gameObject, LanUtil.getValue(281119), 127024, -48, 0, 200, 30, 24);
-		uILabel.effectStyle = UILabel.Effect.None;
-		UISprite uISprite4 = UICreate.createUISprite(RightPanel, "board1", 383f, -36f, null, null);
-		uISprite4.SetDimensions(291, 50);
-		UILabel uILabel2 = UICreate.createLabelType(uISprite4.gameObject, LanUtil.getValue(281121), 127024, -48, 0, 200, 30, 24);
-		uILabel2.effectStyle = UILabel.Effect.None;
+		UISprite board = UICreate.createUISprite(content, "board2", 274f, -90f, null, null);
+		board.SetDimensions(510, 300);
+		UISprite divider = UICreate.createUISprite(board.gameObject, "window_jiange", -15f, -23f, null, null);
+		divider.SetDimensions(40, 250);
+		divider.transform.localEulerAngles = new Vector3(0f, 0f, 180f);
+		UISprite leftTitleBoard = UICreate.createUISprite(LeftPanel, "board1", 129f, -36f, null, null);
+		leftTitleBoard.SetDimensions(220, 50);
+		UILabel leftTitleLabel = UICreate.createLabelType(leftTitleBoard.gameObject, LanUtil.getValue(281119), 127024, -48, 0, 200, 30, 24);
+		leftTitleLabel.effectStyle = UILabel.Effect.None;
+		UISprite rightTitleBoard = UICreate.createUISprite(RightPanel, "board1", 383f, -36f, null, null);
+		rightTitleBoard.SetDimensions(291, 50);
+		UILabel rightTitleLabel = UICreate.createLabelType(rightTitleBoard.gameObject, LanUtil.getValue(281121), 127024, -48, 0, 200, 30, 24);
+		rightTitleLabel.effectStyle = UILabel.Effect.None;
 		GetLevel(TeamManager.GetInstance().MyTeamMes.kind);
-		string[] array = new string[2]
+		string[] barDescs = new string[2]
 		{
 			LanUtil.getValue(281122),
 			LanUtil.getValue(281123)
 		};
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < barDescs.Length; i++)
 		{
 			PropertyBar propertyBar = UICreate.CreatePropertyBar(content, 390, -70 - 100 * i);
 			propertyBar.name = i.ToString();
-			propertyBar.desc = LanUtil.getValue(array[i]);
+			propertyBar.desc = LanUtil.getValue(barDescs[i]);
 			if (i == 0)
 			{
 				minPropertyBar = propertyBar;
@@ -108,11 +108,10 @@ public class TeamtargetPanel : SubWindow
 		dragList.setLocation(134, -106, 0);
 		dragList.getTileList.sorting = UIGrid.Sorting.Custom;
 		dragList.setBarVisible(false);
-		int depth = getParentDepth() + 1;
-		dragList.depth = depth;
+		dragList.depth = getParentDepth() + 1;
 		dragList.setListData(TaskDailyManager.GetInstance().ReturnCoptId());
-		UILabel uILabel3 = UICreate.createLabel(content, LanUtil.getValue(LanUtil.getValue(310779)), 20, -270, 200, 30, 24);
-		uILabel3.effectStyle = UILabel.Effect.None;
+		UILabel noteLabel = UICreate.createLabel(content, LanUtil.getValue(LanUtil.getValue(310779)), 20, -270, 200, 30, 24);
+		noteLabel.effectStyle = UILabel.Effect.None;
 	}
 
 	public void showminnumInput()
@@ -251,19 +250,18 @@ public class TeamtargetPanel : SubWindow
 	public void GetLevel(int id)
 	{
 		_ = TeamManager.GetInstance().MyTeamMes.kind;
-		int num = id;
-		exceedrange = JsonUtil.getBool(ConfigManager.getInstance().getMiniJson("team"), num + ".exceedrange");
-		List<object> array = JsonUtil.getMiniObject(ConfigManager.getInstance().getMiniJson("team"), num + ".dynamic_level") as List<object>;
-		if (array == null)
+		exceedrange = JsonUtil.getBool(ConfigManager.getInstance().getMiniJson("team"), id + ".exceedrange");
+		List<object> dynamicLevels = JsonUtil.getMiniObject(ConfigManager.getInstance().getMiniJson("team"), id + ".dynamic_level") as List<object>;
+		if (dynamicLevels == null)
 		{
-			List<object> array2 = JsonUtil.getMiniObject(ConfigManager.getInstance().getMiniJson("team"), num + ".level") as List<object>;
-			minLevel = int.Parse(array2[0].ToString());
-			maxLevel = int.Parse(array2[1].ToString());
+			List<object> levelRange = JsonUtil.getMiniObject(ConfigManager.getInstance().getMiniJson("team"), id + ".level") as List<object>;
+			minLevel = int.Parse(levelRange[0].ToString());
+			maxLevel = int.Parse(levelRange[1].ToString());
 		}
 		else
 		{
-			minLevel = PlayerData.getInstance().data.level - int.Parse(array[0].ToString());
-			maxLevel = PlayerData.getInstance().data.level + int.Parse(array[1].ToString());
+			minLevel = PlayerData.getInstance().data.level - int.Parse(dynamicLevels[0].ToString());
+			maxLevel = PlayerData.getInstance().data.level + int.Parse(dynamicLevels[1].ToString());
 		}
 		if (minLevel < 1)
 		{
