@@ -90,20 +90,20 @@ public class TeamroomPanel  : BasePanel {
 		dragList.depth = mdpanelpth;
 		Md = mdpanelpth;
 		List<object> list = new List<object> ();
-		List<object> list1=new List<object>();
+		List<object> leaders=new List<object>();
 		foreach (TeamMemVo item in TeamManager.GetInstance().MyTeamMes.mems) {
-			TeamMemVo tme = (TeamMemVo)item;
+			TeamMemVo tme = item;
 			if (tme.isLeader) {
-				list1.Add (tme as object);
+				leaders.Add (tme as object);
 			} else {
 				list.Add (tme as object);
 			}
 		}
-		list.InsertRange(0, list1);
+		list.InsertRange(0, leaders);
 		if (TeamManager.GetInstance ().MyTeamMes.isMatching) {
 			if (list.Count < TeamManager.maxcount) {
-				int num = list.Count;
-				for (int i = 0; i < TeamManager.maxcount - num; i++) {
+				int memberCount = list.Count;
+				for (int i = 0; i < TeamManager.maxcount - memberCount; i++) {
 					TeamMemVo tmpvo=new TeamMemVo();
 					list.Add (tmpvo as object);
 				}
@@ -413,20 +413,20 @@ public class TeamroomPanel  : BasePanel {
 
 	public void Updataroomshowdata(){
 		List<object> list = new List<object> ();
-		List<object> list1=new List<object>();
+		List<object> leaders=new List<object>();
 		foreach (TeamMemVo item in TeamManager.GetInstance().MyTeamMes.mems) {
-			TeamMemVo tme = (TeamMemVo)item;
+			TeamMemVo tme = item;
 			if (tme.isLeader) {
-				list1.Add (tme as object);
+				leaders.Add (tme as object);
 			} else {
 				list.Add (tme as object);
 			}
 		}
-		list.InsertRange(0, list1);
+		list.InsertRange(0, leaders);
 		if (TeamManager.GetInstance ().MyTeamMes.isMatching) {
 			if (list.Count < TeamManager.maxcount) {
-				int num = list.Count;
-				for (int i = 0; i < TeamManager.maxcount - num; i++) {
+				int memberCount = list.Count;
+				for (int i = 0; i < TeamManager.maxcount - memberCount; i++) {
 					TeamMemVo tmpvo=new TeamMemVo();
 					list.Add (tmpvo as object);
 				}
@@ -472,7 +472,7 @@ public class TeamroomPanel  : BasePanel {
 		int count = 1;
 		int tmpi = 0;
 		foreach (TeamMemVo item in TeamManager.GetInstance().MyTeamMes.mems) {
-			TeamMemVo tme = (TeamMemVo)item;
+			TeamMemVo tme = item;
 			TeamUIAtlasImage [tmpi].Url = UrlManager.ModuleAtlasPath ("Team", "icon_zudui1");
 			tmpi++;
 			if(tme.objId!=TeamManager.GetInstance().MyTeamMes.leaderId){
