@@ -32,9 +32,9 @@ public class ChoicEquipCell1 : DragListCell
 	}
 	private void onAllClick(GameObject go)
 	{
-		GameObject gameObject = CompoundCenter.nowredEquipToolImage.transform.GetChild(0).gameObject;
-		gameObject.name = Equipdata.uuid;
-		gameObject.SetActive(true);
+		GameObject firstChild = CompoundCenter.nowredEquipToolImage.transform.GetChild(0).gameObject;
+		firstChild.name = Equipdata.uuid;
+		firstChild.SetActive(true);
 		CompoundCenter.nowredEquipToolImage.Value = Equipdata;
 		CompoundCenter.nowredEquipToolImage.gameObject.SetActive(true);
 		CompoundCenter.nowredhaveChoiclist[Equipdata.uuid] = Equipdata;
@@ -80,17 +80,17 @@ public class EquipCompoundChoiceEquip : SubWindow
 		this.setSize(270, 306);
 		this.abt = LanUtil.getValue(262003);
 		this.updateReaderQ(3450);
-		UISprite uISprite = UICreate.createUISprite(this.content, "board2", 135f, -77f, null, null);
-		uISprite.SetDimensions(240, 285);
+		UISprite board = UICreate.createUISprite(this.content, "board2", 135f, -77f, null, null);
+		board.SetDimensions(240, 285);
 		Hashtable dataProvides = PackListUtil.getInstance().getDataProvides(1);
 		List<object> equipOnPack = PackListUtil.getInstance().GetEquipOnPack();
-		List<object> list = new List<object>();
+		List<object> choosableEquips = new List<object>();
 		CompoundCenter.nowredCanChoiclist.Clear();
-		foreach (object current in equipOnPack)
+		foreach (object packItem in equipOnPack)
 		{
-			if (current is EquipVO)
+			if (packItem is EquipVO)
 			{
-				EquipVO equipVO = current as EquipVO;
+				EquipVO equipVO = packItem as EquipVO;
 				int equipsPart = ToolUtil.getEquipsPart(equipVO.id);
 				if (equipsPart != ToolUtil.PART_WING && equipsPart != ToolUtil.PART_CUFF && equipsPart != ToolUtil.PART_NECKLACE && equipsPart != ToolUtil.PART_RING1 && equipsPart != ToolUtil.PART_RING2 && ToolUtil.getEquipsquality(equipVO.id) == CompoundCenter.nowgrada && equipVO.star == CompoundCenter.nowstar && equipVO.color == CompoundCenter.nowcolor && ToolUtil.getItemCareer(equipVO.id) == CompoundCenter.nowocc && equipsPart != ToolUtil.PART_FOOT)
 				{
@@ -98,25 +98,22 @@ public class EquipCompoundChoiceEquip : SubWindow
 				}
 			}
 		}
-		foreach (string current2 in CompoundCenter.nowredhaveChoiclist.Keys)
+		foreach (string uuid in CompoundCenter.nowredhaveChoiclist.Keys)
 		{
-			string uuid = current2;
 			CompoundCenter.nowredCanChoiclist.Remove(uuid);
 		}
-		foreach (string current3 in CompoundCenter.nowredCanChoiclist.Keys)
+		foreach (string uuid in CompoundCenter.nowredCanChoiclist.Keys)
 		{
-			string uuid2 = current3;
-			list.Add(CompoundCenter.nowredCanChoiclist[uuid2]);
+			choosableEquips.Add(CompoundCenter.nowredCanChoiclist[uuid]);
 		}
 		this.dragList = new DragList(this.content, new Vector4(0f, -99f, 260f, 296f), DragList.Horizontal, "dragList");
 		this.dragList.setCell<ChoicEquipCell1>(100, 260, 1, 1, 0f, 0);
 		this.dragList.setLocation(134, 17, 0);
 		this.dragList.setBarVisible(false);
 		this.dragList.dragable(true);
-		int num = this.getParentDepth() + 1;
-		this.dragList.depth = num;
-		this.dragList.setListData(list);
-		if (list.Count == 0)
+		this.dragList.depth = this.getParentDepth() + 1;
+		this.dragList.setListData(choosableEquips);
+		if (choosableEquips.Count == 0)
 		{
 			UICreate.createLabelType(this.content, LanUtil.getValue(""), 101024, 135, -48, 1, 1, 20);
 		}
