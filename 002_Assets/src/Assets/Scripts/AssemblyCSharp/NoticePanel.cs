@@ -65,11 +65,11 @@ public class NoticePanel : MonoBehaviour
 	{
 		base.name = "NoticePanel";
 		Parent = base.gameObject.transform;
-		UIPanel uIPanel = base.gameObject.AddComponent<UIPanel>();
-		uIPanel.depth = m_depth;
-		uIPanel.renderQueue = UIPanel.RenderQueue.StartAt;
-		uIPanel.startingRenderQueue = 6000;
-		uIPanel.sortingOrder = 0;
+		UIPanel panel = base.gameObject.AddComponent<UIPanel>();
+		panel.depth = m_depth;
+		panel.renderQueue = UIPanel.RenderQueue.StartAt;
+		panel.startingRenderQueue = 6000;
+		panel.sortingOrder = 0;
 		BoxCollider boxCollider = base.gameObject.AddComponent<BoxCollider>();
 		boxCollider.size = new Vector3((float)Screen.width, (float)Screen.height, 1f);
 		dialogBg = UICreate.createUISprite(base.gameObject, "window_bg3", 0f, 0f, null, MyUISettings.atlas4);
@@ -79,19 +79,19 @@ public class NoticePanel : MonoBehaviour
 		((UIWidget)titleBg).SetDimensions(980, 45);
 		((UIWidget)titleBg).depth = 0;
 		((Component)titleBg).transform.localPosition = new Vector3(0f, 275f, 0f);
-		UISprite uISprite = UICreate.createUISprite(((Component)titleBg).gameObject, "window_title1_1", 0f, 2f, null, MyUISettings.atlas4);
-		((UIWidget)uISprite).SetDimensions(472, 40);
-		((UIWidget)uISprite).depth = 3;
-		UISprite uISprite2 = UICreate.createUISprite(((Component)titleBg).gameObject, "window_tittle_left", -435f, -135f, null, MyUISettings.atlas4);
-		((UIWidget)uISprite2).SetDimensions(45, 280);
-		((UIWidget)uISprite2).depth = 5;
-		UISprite uISprite3 = UICreate.createUISprite(((Component)titleBg).gameObject, "window_tittle_right", 435f, -62f, null, MyUISettings.atlas4);
-		((UIWidget)uISprite3).SetDimensions(11, 122);
-		((UIWidget)uISprite3).depth = 6;
-		UISprite uISprite4 = UICreate.createUISprite(((Component)titleBg).gameObject, "window_title2", 0f, -567f, null, MyUISettings.atlas4);
-		((UIWidget)uISprite4).SetDimensions(870, 20);
-		((UIWidget)uISprite4).depth = 7;
-		titleLab = UICreate.createLabel(((Component)uISprite).gameObject, "[3c646e]" + LanUtil.getValue(107215), 0, 0, 100, 30, 20);
+		UISprite titleLabBg = UICreate.createUISprite(((Component)titleBg).gameObject, "window_title1_1", 0f, 2f, null, MyUISettings.atlas4);
+		((UIWidget)titleLabBg).SetDimensions(472, 40);
+		((UIWidget)titleLabBg).depth = 3;
+		UISprite titleLeftSprite = UICreate.createUISprite(((Component)titleBg).gameObject, "window_tittle_left", -435f, -135f, null, MyUISettings.atlas4);
+		((UIWidget)titleLeftSprite).SetDimensions(45, 280);
+		((UIWidget)titleLeftSprite).depth = 5;
+		UISprite titleRightSprite = UICreate.createUISprite(((Component)titleBg).gameObject, "window_tittle_right", 435f, -62f, null, MyUISettings.atlas4);
+		((UIWidget)titleRightSprite).SetDimensions(11, 122);
+		((UIWidget)titleRightSprite).depth = 6;
+		UISprite bottomSprite = UICreate.createUISprite(((Component)titleBg).gameObject, "window_title2", 0f, -567f, null, MyUISettings.atlas4);
+		((UIWidget)bottomSprite).SetDimensions(870, 20);
+		((UIWidget)bottomSprite).depth = 7;
+		titleLab = UICreate.createLabel(((Component)titleLabBg).gameObject, "[3c646e]" + LanUtil.getValue(107215), 0, 0, 100, 30, 20);
 		((UIWidget)titleLab).depth = 10;
 		titleLab.fontSize = 28;
 		((UIWidget)titleLab).pivot = UIWidget.Pivot.Center;
@@ -153,21 +153,21 @@ public class NoticePanel : MonoBehaviour
 			}
 			buttonGameobject = UICreate.createGameObject(base.gameObject, -398f, 185f, 0f);
 		}
-		UIGrid uIGrid = buttonGameobject.AddComponent<UIGrid>();
-		uIGrid.maxPerLine = 1;
-		uIGrid.cellWidth = 280f;
-		uIGrid.cellHeight = 78f;
+		UIGrid grid = buttonGameobject.AddComponent<UIGrid>();
+		grid.maxPerLine = 1;
+		grid.cellWidth = 280f;
+		grid.cellHeight = 78f;
 		serverContainer.content.clipOffset = new Vector2(-5f, -34f);
 		serverContainer.content.clipRange = new Vector4(58f, -221f, 228f, 526f);
 		((Component)serverContainer.dragPanel).transform.localPosition = new Vector3(0f, 0f, 0f);
 		((Collider)((Component)serverContainer.content).GetComponent<BoxCollider>()).enabled = false;
 		buttonGameobject.GetComponent<UIGrid>().repositionNow = true;
 		bool b;
-		string text = (!PlayerPrefs.HasKey("selectZone")) ? string.Empty : PlayerPrefs.GetString("selectZone");
-		if (text == "0")
+		string selectedZone = (!PlayerPrefs.HasKey("selectZone")) ? string.Empty : PlayerPrefs.GetString("selectZone");
+		if (selectedZone == "0")
 		{
 			b = false;
-			text = string.Empty;
+			selectedZone = string.Empty;
 		}
 		zoneLabel.Clear();
 		zoneBg.Clear();
@@ -178,21 +178,21 @@ public class NoticePanel : MonoBehaviour
 		{
 			for (int i = 0; i < noticetitle.Count; i++)
 			{
-				UISprite uISprite = UICreate.createUISprite(buttonGameobject, "btn8", -100f, 0f, onSelect, MyUISettings.atlas);
-				((Object)((Component)uISprite).gameObject).name = i.ToString();
-				((UIWidget)uISprite).SetDimensions(226, 75);
-				((UIWidget)uISprite).pivot = UIWidget.Pivot.Left;
-				((Component)uISprite).GetComponent<BoxCollider>().center = new Vector2(100f, 0f);
-				((Component)uISprite).gameObject.AddComponent<UIDragPanelContents>();
-				((UIWidget)uISprite).depth = 4;
-				UILabel uILabel = UICreate.createNormalLabel(((Component)uISprite).gameObject, noticetitle[i].ToString(), 0, 0, 209, 55, 24);
-				uILabel.effectStyle = UILabel.Effect.None;
-				((UIWidget)uILabel).pivot = UIWidget.Pivot.Center;
-				((Component)uILabel).transform.localPosition = new Vector3(100f, 0f, 0f);
-				((UIWidget)uILabel).color = new Color(60f / 255f, 100f / 255f, 110f / 255f);
-				((UIWidget)uILabel).depth = 5;
-				zoneBg.Add(uISprite);
-				zoneLabel.Add(uILabel);
+				UISprite tabBg = UICreate.createUISprite(buttonGameobject, "btn8", -100f, 0f, onSelect, MyUISettings.atlas);
+				((Object)((Component)tabBg).gameObject).name = i.ToString();
+				((UIWidget)tabBg).SetDimensions(226, 75);
+				((UIWidget)tabBg).pivot = UIWidget.Pivot.Left;
+				((Component)tabBg).GetComponent<BoxCollider>().center = new Vector2(100f, 0f);
+				((Component)tabBg).gameObject.AddComponent<UIDragPanelContents>();
+				((UIWidget)tabBg).depth = 4;
+				UILabel tabLabel = UICreate.createNormalLabel(((Component)tabBg).gameObject, noticetitle[i].ToString(), 0, 0, 209, 55, 24);
+				tabLabel.effectStyle = UILabel.Effect.None;
+				((UIWidget)tabLabel).pivot = UIWidget.Pivot.Center;
+				((Component)tabLabel).transform.localPosition = new Vector3(100f, 0f, 0f);
+				((UIWidget)tabLabel).color = new Color(60f / 255f, 100f / 255f, 110f / 255f);
+				((UIWidget)tabLabel).depth = 5;
+				zoneBg.Add(tabBg);
+				zoneLabel.Add(tabLabel);
 			}
 			zoneBg[0].spriteName = "btn7";
 			((UIWidget)zoneLabel[0]).color = new Color(0.50980395f, 70f / 255f, 10f / 255f);
@@ -236,7 +236,7 @@ public class NoticePanel : MonoBehaviour
 		}
 	}
 
-	private void onBtnClick(GameObject gameObject)
+	private void onBtnClick(GameObject go)
 	{
 		destory();
 	}
@@ -253,17 +253,17 @@ public class NoticePanel : MonoBehaviour
 
 	public GameObject initsjContent(Transform parent)
 	{
-		GameObject gameObject = new GameObject();
-		((Object)gameObject).name = "sjgo";
-		gameObject.transform.parent = parent;
-		gameObject.transform.localScale = Vector3.one;
-		gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
-		GameObject gameObject2 = UICreate.createGameObject(gameObject, 0f, 0f, 0f);
-		myScrollView = NGUITools.AddChild<UIScrollView>(gameObject2.gameObject);
-		UIPanel component = ((Component)myScrollView).GetComponent<UIPanel>();
-		component.depth = 1401;
-		component.clipping = UIDrawCall.Clipping.SoftClip;
-		component.baseClipRegion = new Vector4(93f, -24f, 592f, 488f);
+		GameObject contentRoot = new GameObject();
+		((Object)contentRoot).name = "sjgo";
+		contentRoot.transform.parent = parent;
+		contentRoot.transform.localScale = Vector3.one;
+		contentRoot.transform.localPosition = new Vector3(0f, 0f, 0f);
+		GameObject scrollRoot = UICreate.createGameObject(contentRoot, 0f, 0f, 0f);
+		myScrollView = NGUITools.AddChild<UIScrollView>(scrollRoot.gameObject);
+		UIPanel scrollPanel = ((Component)myScrollView).GetComponent<UIPanel>();
+		scrollPanel.depth = 1401;
+		scrollPanel.clipping = UIDrawCall.Clipping.SoftClip;
+		scrollPanel.baseClipRegion = new Vector4(93f, -24f, 592f, 488f);
 		myScrollView.movement = UIScrollView.Movement.Vertical;
 		widget = UICreate.createGameObject(((Component)myScrollView).gameObject, 0f, 0f, 0f);
 		contentTxt = UICreate.createLabel(widget.gameObject, ContentStr, 0, 0, 100, 30, 20);
@@ -290,6 +290,6 @@ public class NoticePanel : MonoBehaviour
 		{
 			((Collider)widgetCollider).enabled = false;
 		}
-		return gameObject;
+		return contentRoot;
 	}
 }
