@@ -72,14 +72,14 @@ public class RoleChoose : MonoBehaviour
 		m_itemListBtn = new List<ButtonChooseItem>();
 		for (int i = 1; i <= 3; i++)
 		{
-			GameObject gameObject = UICreate.createGameObject(base.gameObject, 0f, 0f, 0f);
-			gameObject.transform.localPosition = new Vector3(left + 112f, (float)(170 - (i - 1) * 120), 0f);
-			ButtonChooseItem careerEvent = gameObject.AddComponent<ButtonChooseItem>();
+			GameObject itemGo = UICreate.createGameObject(base.gameObject, 0f, 0f, 0f);
+			itemGo.transform.localPosition = new Vector3(left + 112f, (float)(170 - (i - 1) * 120), 0f);
+			ButtonChooseItem careerEvent = itemGo.AddComponent<ButtonChooseItem>();
 			careerEvent.onSelected = careerChange;
 			m_itemListBtn.Add(careerEvent);
 		}
-		UISprite uISprite = UICreate.createUISprite(base.gameObject, "WindowBtn_fanhui", left + 112f, -260f, onBack, atlas);
-		uISprite.depth = 1;
+		UISprite backBtn = UICreate.createUISprite(base.gameObject, "WindowBtn_fanhui", left + 112f, -260f, onBack, atlas);
+		backBtn.depth = 1;
 		setRoleList(m_proxyS);
 	}
 
@@ -103,18 +103,18 @@ public class RoleChoose : MonoBehaviour
 		CreateRole.modelList.Clear();
 		for (int i = 1; i <= roleCount; i++)
 		{
-			GameObject gameObject = CreateRole.avatar.transform.FindChild("cj_u" + i).gameObject;
-			CreateRole.modelList.Add(gameObject);
+			GameObject model = CreateRole.avatar.transform.FindChild("cj_u" + i).gameObject;
+			CreateRole.modelList.Add(model);
 		}
 		try
 		{
 			CreateRole.daiModelList.Clear();
 			for (int i = 1; i <= roleCount; i++)
 			{
-				GameObject gameObject = CreateRole.avatar.transform.FindChild("cj_d" + i).gameObject;
-				if (gameObject != null)
+				GameObject daiModel = CreateRole.avatar.transform.FindChild("cj_d" + i).gameObject;
+				if (daiModel != null)
 				{
-					CreateRole.daiModelList.Add(gameObject);
+					CreateRole.daiModelList.Add(daiModel);
 				}
 			}
 			CreateRole.effevtGo = CreateRole.avatar.transform.FindChild("feizou").gameObject;
@@ -170,10 +170,10 @@ public class RoleChoose : MonoBehaviour
 		ConfigManager.getInstance().init();
 		if (PlayerPrefs.HasKey("playObjId"))
 		{
-			int num = ReturnCurrentId();
-			if (num >= 0)
+			int currentIndex = ReturnCurrentId();
+			if (currentIndex >= 0)
 			{
-				careerChange(m_itemListBtn[num].gameObject);
+				careerChange(m_itemListBtn[currentIndex].gameObject);
 			}
 			else
 			{
@@ -197,12 +197,12 @@ public class RoleChoose : MonoBehaviour
 	private int ReturnCurrentId()
 	{
 		int result = -1;
-		string text = PlayerPrefs.GetString("playObjId");
-		double result2 = 0.0;
-		double.TryParse(text, out result2);
+		string objIdText = PlayerPrefs.GetString("playObjId");
+		double savedObjId = 0.0;
+		double.TryParse(objIdText, out savedObjId);
 		for (int i = 0; i < m_roleList.Count; i++)
 		{
-			if (m_roleList[i].objId == result2)
+			if (m_roleList[i].objId == savedObjId)
 			{
 				result = i;
 			}
@@ -266,18 +266,18 @@ public class RoleChoose : MonoBehaviour
 			{
 				for (int i = 0; i < roleCount; i++)
 				{
-					GameObject gameObject = CreateRole.modelList[i];
-					if (gameObject == null)
+					GameObject model = CreateRole.modelList[i];
+					if (model == null)
 					{
 						return;
 					}
-					if (i == (int)(info.occ / 100 - 1))
+					if (i == info.occ / 100 - 1)
 					{
-						gameObject.SetActive(true);
+						model.SetActive(true);
 					}
 					else
 					{
-						gameObject.SetActive(false);
+						model.SetActive(false);
 					}
 				}
 			}
@@ -285,7 +285,7 @@ public class RoleChoose : MonoBehaviour
 			{
 				for (int i = 0; i < roleCount; i++)
 				{
-					if (i == (int)(info.occ / 100 - 1))
+					if (i == info.occ / 100 - 1)
 					{
 						CreateRole.daiModelList[i].SetActive(false);
 					}
@@ -300,9 +300,7 @@ public class RoleChoose : MonoBehaviour
 				PlayMusic();
 				return;
 			}
-			int occ = info.occ;
-			int occ2 = old_info.occ;
-			if (occ2 / 100 != occ / 100)
+			if (old_info.occ / 100 != info.occ / 100)
 			{
 				PlayMusic();
 			}
@@ -311,14 +309,14 @@ public class RoleChoose : MonoBehaviour
 
 	private void PlayMusic()
 	{
-		int num = info.occ / 100 - 1;
-		string[] array = new string[3]
+		int careerIndex = info.occ / 100 - 1;
+		string[] musicNames = new string[3]
 		{
 			"nb_86",
 			"nb_87",
 			"nb_87"
 		};
-		AudioManager.playBeginMusic(array[num], AudioUtil.LEVEL_NEWBIE);
+		AudioManager.playBeginMusic(musicNames[careerIndex], AudioUtil.LEVEL_NEWBIE);
 	}
 
 	public void onStart(GameObject g)
@@ -345,12 +343,12 @@ public class RoleChoose : MonoBehaviour
 		base.gameObject.SetActive(false);
 		if ((bool)CreateRole.avatar)
 			CreateRole.avatar.SetActive(false);
-		ServerList component = m_proxyS.serverlistPanel.GetComponent<ServerList>();
-		if ((bool)component)
+		ServerList serverList = m_proxyS.serverlistPanel.GetComponent<ServerList>();
+		if ((bool)serverList)
 		{
-			if ((bool)component.mloginPanel)
+			if ((bool)serverList.mloginPanel)
 			{
-				component.mloginPanel.SetActive(true);
+				serverList.mloginPanel.SetActive(true);
 			}
 		}
 		m_proxyS.serverlistPanel.SetActive(true);
