@@ -71,24 +71,24 @@ public class DramaExeDrawMap
         y = (int.Parse(y)).ToString();
         x = (int.Parse(x)).ToString();
 
-        GameObject map1 = GameObject.CreatePrimitive(PrimitiveType.Quad);
-        map1.name = y + "_" + x;
-        map1.transform.Rotate(new Vector3(0, 180, 180));
-        map1.transform.localScale = new Vector3(512.0f, 512.0f, 512.0f);
-        map1.transform.position = new Vector3(System.Single.Parse((int.Parse(x) * 512 + 256).ToString()), System.Single.Parse((int.Parse(y) * 512 + 256).ToString()), 1);
-        map1.layer = 2;
-        map1.renderer.material.mainTexture = param.texture2d;
-        map1.renderer.material.mainTexture.wrapMode = TextureWrapMode.Clamp;
+        GameObject tile = GameObject.CreatePrimitive(PrimitiveType.Quad);
+        tile.name = y + "_" + x;
+        tile.transform.Rotate(new Vector3(0, 180, 180));
+        tile.transform.localScale = new Vector3(512.0f, 512.0f, 512.0f);
+        tile.transform.position = new Vector3(System.Single.Parse((int.Parse(x) * 512 + 256).ToString()), System.Single.Parse((int.Parse(y) * 512 + 256).ToString()), 1);
+        tile.layer = 2;
+        tile.renderer.material.mainTexture = param.texture2d;
+        tile.renderer.material.mainTexture.wrapMode = TextureWrapMode.Clamp;
 
         // 设置透明
-        map1.renderer.material.shader = Shader.Find("ty/TransparentCullBack");
+        tile.renderer.material.shader = Shader.Find("ty/TransparentCullBack");
 
-        if (param.url.IndexOf("_a") > 0) this.map1.Add(map1);
+        if (param.url.IndexOf("_a") > 0) this.map1.Add(tile);
         else
         {
-            map1.SetActive(false);
+            tile.SetActive(false);
 
-            this.map2.Add(map1);
+            this.map2.Add(tile);
         }
     }
 
