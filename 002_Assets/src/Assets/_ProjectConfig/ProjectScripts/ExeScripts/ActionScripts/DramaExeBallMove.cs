@@ -55,16 +55,16 @@ public class DramaExeBallMove
 			}
 			this.nextPoint = this.list[0];
 			this.list.RemoveAt(0);
-			int num = (int)(UnityEngine.Mathf.Max(DataUtils.absFloat(this.nextPoint.x - this.curPoint.x), DataUtils.absFloat(this.nextPoint.y - this.curPoint.y)) / (float) this.data.step);
-			if (num < 1) num = -num;
-			if (num == 0)
+			int stepCount = (int)(UnityEngine.Mathf.Max(DataUtils.absFloat(this.nextPoint.x - this.curPoint.x), DataUtils.absFloat(this.nextPoint.y - this.curPoint.y)) / (float) this.data.step);
+			if (stepCount < 1) stepCount = -stepCount;
+			if (stepCount == 0)
 			{
 				this._x = this._y = 0f;
 			}
 			else
 			{
-				this._x = (this.nextPoint.x - this.curPoint.x) / (float)num;
-				this._y = (this.nextPoint.y - this.curPoint.y) / (float)num;
+				this._x = (this.nextPoint.x - this.curPoint.x) / (float)stepCount;
+				this._y = (this.nextPoint.y - this.curPoint.y) / (float)stepCount;
 			}
 		}
 		this.curPoint.x += this._x;
