@@ -40,9 +40,9 @@ public class SkillActiveWindow : SkillWindow
 
 	private void InitItemBg()
 	{
-		UISprite uISprite = UICreate.createUISprite(this.imageContain, "window_board", 503f, -310f, null, null);
-		uISprite.SetDimensions(962, 450);
-		uISprite.depth = -2;
+		UISprite itemBg = UICreate.createUISprite(this.imageContain, "window_board", 503f, -310f, null, null);
+		itemBg.SetDimensions(962, 450);
+		itemBg.depth = -2;
 	}
 
 	public override void destroy()
@@ -78,8 +78,7 @@ public class SkillActiveWindow : SkillWindow
 		{
 			return;
 		}
-		int num = this.skillScheme.Length;
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < this.skillScheme.Length; i++)
 		{
 			SkillListCell skillListCell = this.skillScheme[i];
 			if (skillListCell.skillID == skillID)
