@@ -448,20 +448,20 @@ public class FindDifferentWindow : Window
         }
     }
     //创建随机数
-    int findNum(int num)
+    int findNum(int index)
     {
-        int rad = 0;
+        int cutIndex = 0;
         System.Random rand = new System.Random();
-        if (FM.createCutPicIndex.Contains(num))
+        if (FM.createCutPicIndex.Contains(index))
         {
-            rad = rand.Next(0, cutlist.Count);
-            findNum(rad);
+            cutIndex = rand.Next(0, cutlist.Count);
+            findNum(cutIndex);
         }
         else
         {
-            rad = num;
+            cutIndex = index;
         }
-        return rad;
+        return cutIndex;
     }
 
     //确保产生cut时有相同的cut
@@ -473,29 +473,29 @@ public class FindDifferentWindow : Window
         for (int i = 0; i < cutdata.Count; i++)
         {
             //获取对的位置信息
-            List<object> list = getCutxy(cutlist[i].ToString());
+            List<object> cutPos = getCutxy(cutlist[i].ToString());
             //左边cut图生成
-            zhiktms1[i] = UICreate.createUISprite(zhutu1.gameObject, cutlist[i].ToString(), Convert.ToInt32(list[0]), Convert.ToInt32(list[1]), OncutClick, this.uiAtlas);
+            zhiktms1[i] = UICreate.createUISprite(zhutu1.gameObject, cutlist[i].ToString(), Convert.ToInt32(cutPos[0]), Convert.ToInt32(cutPos[1]), OncutClick, this.uiAtlas);
             zhiktms1[i].depth = 2;
             //当点中对点以后显示上红色圈圈
             if (FM.findCutPic.Contains(cutlist[i].ToString()))
             {
-                List<object> list1 = getCutxy(cutlist[i].ToString());
-                quan1 = UICreate.createUISprite(zhutu1.gameObject, "zc-hongquan", Convert.ToInt32(list1[0]), Convert.ToInt32(list1[1]), null, this.uiAtlas);
+                List<object> circlePos = getCutxy(cutlist[i].ToString());
+                quan1 = UICreate.createUISprite(zhutu1.gameObject, "zc-hongquan", Convert.ToInt32(circlePos[0]), Convert.ToInt32(circlePos[1]), null, this.uiAtlas);
                 quan1.depth = 3;
             }
         }
         for (int i = 0; i < cutdata.Count; i++)
         {
-            List<object> list = getCutxy(cutlist[i].ToString());
+            List<object> cutPos = getCutxy(cutlist[i].ToString());
             //右边的cut图显示
-            zhiktms2[i] = UICreate.createUISprite(zhutu2.gameObject, cutlist[i].ToString(), Convert.ToInt32(list[0]), Convert.ToInt32(list[1]), OncutClick, this.uiAtlas);
+            zhiktms2[i] = UICreate.createUISprite(zhutu2.gameObject, cutlist[i].ToString(), Convert.ToInt32(cutPos[0]), Convert.ToInt32(cutPos[1]), OncutClick, this.uiAtlas);
             zhiktms2[i].depth = 2;
             //当点中对点以后显示上红色圈圈
             if (FM.findCutPic.Contains(cutlist[i].ToString()))
             {
-                List<object> list1 = getCutxy(cutlist[i].ToString());
-                quan2 = UICreate.createUISprite(zhutu2.gameObject, "zc-hongquan", Convert.ToInt32(list1[0]), Convert.ToInt32(list1[1]), null, this.uiAtlas);
+                List<object> circlePos = getCutxy(cutlist[i].ToString());
+                quan2 = UICreate.createUISprite(zhutu2.gameObject, "zc-hongquan", Convert.ToInt32(circlePos[0]), Convert.ToInt32(circlePos[1]), null, this.uiAtlas);
                 quan2.depth = 3;
             }
         }
@@ -527,12 +527,12 @@ public class FindDifferentWindow : Window
                     //如果随机到了左边图上，则把左边的对点透明死循环，右边的一直显示没有变化
                     if (cutlist[create].ToString() == zhiktms1[create].name)
                     {
-                        List<object> dd = getCutxy(cutlist[create].ToString());
+                        List<object> cutPos = getCutxy(cutlist[create].ToString());
                         if (zhiktms1[create] != null)
                         {
                             //全部置空
                             zhiktms1[create].spriteName = "";
-                            zhiktms1[create] = UICreate.createUISprite(zhutu1.gameObject, cutlist[create].ToString(), Convert.ToInt32(dd[0]), Convert.ToInt32(dd[1]), OncutClick, this.uiAtlas);
+                            zhiktms1[create] = UICreate.createUISprite(zhutu1.gameObject, cutlist[create].ToString(), Convert.ToInt32(cutPos[0]), Convert.ToInt32(cutPos[1]), OncutClick, this.uiAtlas);
                             //显示左边的对点
                             zhiktms1[create].depth = 2;
                             //设置透明显示
@@ -545,14 +545,14 @@ public class FindDifferentWindow : Window
                     //如果随机到了右边图上，则把右边的对点透明死循环，左边的一直显示没有变化
                     if (cutlist[create].ToString() == zhiktms1[create].name)
                     {
-                        List<object> dd = getCutxy(cutlist[create].ToString());
+                        List<object> cutPos = getCutxy(cutlist[create].ToString());
                         if (zhiktms2[create] != null)
                         {
                             //全部置空
                             zhiktms2[create].spriteName = "";
                             zhiktms2[create] =
                                 UICreate.createUISprite(zhutu2.gameObject, cutlist[create].ToString(),
-                                    Convert.ToInt32(dd[0]), Convert.ToInt32(dd[1]), OncutClick, this.uiAtlas);
+                                    Convert.ToInt32(cutPos[0]), Convert.ToInt32(cutPos[1]), OncutClick, this.uiAtlas);
                             //显示右边的对点
                             zhiktms2[create].depth = 2;
                             //设置透明显示
@@ -575,13 +575,13 @@ public class FindDifferentWindow : Window
                 //若随机在左边
                 if (chooseZuoyou == 1)
                 {
-                    List<object> dd = getCutxy(cutlist[create].ToString());
+                    List<object> cutPos = getCutxy(cutlist[create].ToString());
                     if (zhiktms1[create] != null)
                     {
                         //把左边透明显示
                         zhiktms1[create].spriteName = "";
                         zhiktms1[create] = UICreate.createUISprite(zhutu1.gameObject, cutlist[create].ToString(),
-                                                Convert.ToInt32(dd[0]), Convert.ToInt32(dd[1]), OncutClick, this.uiAtlas);
+                                                Convert.ToInt32(cutPos[0]), Convert.ToInt32(cutPos[1]), OncutClick, this.uiAtlas);
                         zhiktms1[create].depth = 2;
                         zhiktms1[create].alpha = 0.01f;
                     }
@@ -589,14 +589,14 @@ public class FindDifferentWindow : Window
                 //若随机在右边
                 else if (chooseZuoyou == 2)
                 {
-                    List<object> dd = getCutxy(cutlist[FM.createCutPicIndex[i]].ToString());
+                    List<object> cutPos = getCutxy(cutlist[FM.createCutPicIndex[i]].ToString());
                     if (zhiktms2[create] != null)
                     {
                         //把右边透明显示
                         zhiktms2[create].spriteName = "";
                         zhiktms2[create] =
                             UICreate.createUISprite(zhutu2.gameObject, cutlist[create].ToString(),
-                                Convert.ToInt32(dd[0]), Convert.ToInt32(dd[1]), OncutClick, this.uiAtlas);
+                                Convert.ToInt32(cutPos[0]), Convert.ToInt32(cutPos[1]), OncutClick, this.uiAtlas);
                         zhiktms2[create].depth = 2;
                         zhiktms2[create].alpha = 0.01f;
                     }
@@ -610,26 +610,22 @@ public class FindDifferentWindow : Window
     //得到对应对点的信息：x坐标，y坐标
     List<object> getCutxy(string name)
     {
-        List<object> xy = cutdata[name] as List<object>;
-        return xy;
+        return cutdata[name] as List<object>;
     }
     //得到每一轮体力配置信息列表
     List<object> getpower()
     {
-        List<object> xyz = diffconfig["powerList"] as List<object>;
-        return xyz;
+        return diffconfig["powerList"] as List<object>;
     }
     //得到每一轮需要剪切对点数目的配置信息列表
     List<object> getfindDiffNumber()
     {
-        List<object> xyzz = diffconfig["findDiffNumber"] as List<object>;
-        return xyzz;
+        return diffconfig["findDiffNumber"] as List<object>;
     }
     //得到每一轮疲劳消耗代币的配置信息
     List<object> getbuyPower()
     {
-        List<object> xyzzz = diffconfig["buyPower"] as List<object>;
-        return xyzzz;
+        return diffconfig["buyPower"] as List<object>;
     }
     //每一轮答题剩余时间的显示
     public void Gettime()
@@ -912,12 +908,12 @@ public class FindDifferentWindow : Window
 
                             FM.findCutPic.Add(cutlist[i].ToString());
                             //画红线圈
-                            List<object> dd = getCutxy(cutlist[i].ToString());
-                            quan1 = UICreate.createUISprite(zhutu1.gameObject, "zc-hongquan", Convert.ToInt32(dd[0]), Convert.ToInt32(dd[1]), null, this.uiAtlas);
+                            List<object> cutPos = getCutxy(cutlist[i].ToString());
+                            quan1 = UICreate.createUISprite(zhutu1.gameObject, "zc-hongquan", Convert.ToInt32(cutPos[0]), Convert.ToInt32(cutPos[1]), null, this.uiAtlas);
                             quan1.depth = 3;
                             quan2 =
-                                UICreate.createUISprite(zhutu2.gameObject, "zc-hongquan", Convert.ToInt32(dd[0]),
-                                    Convert.ToInt32(dd[1]), null, this.uiAtlas);
+                                UICreate.createUISprite(zhutu2.gameObject, "zc-hongquan", Convert.ToInt32(cutPos[0]),
+                                    Convert.ToInt32(cutPos[1]), null, this.uiAtlas);
                             quan2.depth = 3;
                             AssemblyCSharp.AppFacade.getInstance().SendNotification("sendAnswerDiff");
                         }
@@ -1001,8 +997,8 @@ public class FindDifferentWindow : Window
         expIcon.setLocation(endexp.localSize.x + 50, 0, 0);
 
         //文字获得奖励的描绘
-        string sss = JsonUtil.getString(diffconfig, "rate." + (rightCount + 1) + ".desc");
-        endtips.text = string.Format(sss, rightCount, 10);
+        string descFormat = JsonUtil.getString(diffconfig, "rate." + (rightCount + 1) + ".desc");
+        endtips.text = string.Format(descFormat, rightCount, 10);
     }
     public void onUpdateInfo()
     {
