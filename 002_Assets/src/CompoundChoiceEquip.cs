@@ -33,10 +33,10 @@ public class CompoundChoiceEquip : SubWindow
         CompoundCenter.nowCanChoiclist.Clear();
         
 
-        List<object> list = PackListUtil.getInstance().GetEquipOnPack();
-        List<object> list1 = new List<object>();
+        List<object> equipOnPack = PackListUtil.getInstance().GetEquipOnPack();
+        List<object> choosableEquips = new List<object>();
 
-        foreach (object item in list)
+        foreach (object item in equipOnPack)
         {
             if (item is EquipVO)
             {
@@ -50,16 +50,14 @@ public class CompoundChoiceEquip : SubWindow
             }
           
         }
-        foreach (string item in CompoundCenter.nowhaveChoiclist.Keys)
+        foreach (string key in CompoundCenter.nowhaveChoiclist.Keys)
         {
-            string key = item;
             CompoundCenter.nowCanChoiclist.Remove(key);
         }
 
-        foreach (string item in CompoundCenter.nowCanChoiclist.Keys)
+        foreach (string key in CompoundCenter.nowCanChoiclist.Keys)
         {
-            string key = item;
-            list1.Add(CompoundCenter.nowCanChoiclist[key]);
+            choosableEquips.Add(CompoundCenter.nowCanChoiclist[key]);
         }
 
         dragList = new DragList(content, new Vector4(0, -99, 260, 296), DragList.Horizontal, "dragList");
@@ -67,13 +65,12 @@ public class CompoundChoiceEquip : SubWindow
         dragList.setLocation(134, 17, 0);
         dragList.setBarVisible(false);
         dragList.dragable(true);
-        int depth = getParentDepth() + 1;
-        dragList.depth = depth;
+        dragList.depth = getParentDepth() + 1;
 
-        dragList.setListData(list1);
+        dragList.setListData(choosableEquips);
 
 
-        if (list1.Count == 0)
+        if (choosableEquips.Count == 0)
         {
 
             UILabel nolist = UICreate.createLabelType(content, LanUtil.getValue(262004), 101024, 135, -48, 1, 1, 20);
