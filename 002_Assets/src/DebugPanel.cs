@@ -23,54 +23,54 @@ public class DebugPanel : MonoBehaviour, ITabbed
 		input = UICreate.createInput(base.gameObject, 0, 0, 100, 30);
 		input.setSize(250, 25);
 		input.setLocation(-40, 0, 0);
-		Button button = UICreate.createButton(base.gameObject, "", 0, 0, 100, 50, 28);
-		button.setText(LanUtil.getValue(310787));
-		button.setLocation(270, -17, -10);
-		button.onClick = onBtnClick;
-		GameObject gameObject = UICreate.createGameObject(base.gameObject, 12f, -70f, 0f);
-		UIGrid uIGrid = gameObject.AddComponent<UIGrid>();
-		uIGrid.cellWidth = 130f;
-		uIGrid.cellHeight = 60f;
-		uIGrid.maxPerLine = 3;
-		Button button2 = UICreate.createButton(gameObject, "", 0, 0, 110, 50, 28);
-		button2.setText(LanUtil.getValue(310788));
-		button2.onClick = playEffect;
-		Button button3 = UICreate.createButton(gameObject, "", 0, 0, 110, 50, 28);
-		button3.setText("GC");
-		button3.onClick = onTest2Click;
-		button3 = UICreate.createButton(gameObject, "", 0, 0, 110, 50, 28);
-		button3.setText(LanUtil.getValue(310789));
-		button3.onClick = onTest3Click;
-		button3 = UICreate.createButton(gameObject, "", 0, 0, 110, 50, 28);
-		button3.setText("wxd");
-		button3.onClick = onTest4Click;
-		Button button4 = UICreate.createButton(gameObject, "", 0, 0, 110, 50, 28);
-		button4.setText(LanUtil.getValue(310790));
-		button4.onClick = onTest5Click;
-		Button button5 = UICreate.createButton(gameObject, "", 0, 0, 110, 50, 28);
-		button5.setText(LanUtil.getValue(310791));
-		button5.onClick = onTest6Click;
-		Button button6 = UICreate.createButton(gameObject, "", 0, 0, 110, 50, 28);
-		button6.setText(LanUtil.getValue(310792));
-		button6.onClick = onTest7Click;
-		Button button7 = UICreate.createButton(gameObject, "", 0, 0, 110, 50, 28);
-		button7.setText(LanUtil.getValue(310793));
-		button7.onClick = onTest10Click;
-		Button button8 = UICreate.createButton(gameObject, "", 0, 0, 110, 50, 28);
-		button8.setText(LanUtil.getValue(310794));
-		button8.onClick = onTest9Click;
-		Button button9 = UICreate.createButton(gameObject, "", 0, 0, 110, 50, 28);
-		button9.setText(LanUtil.getValue(310795));
-		button9.onClick = onTest11Click;
-		Button button10 = UICreate.createButton(gameObject, "", 0, 0, 110, 50, 28);
-		button10.setText(LanUtil.getValue(310796));
-		button10.onClick = onTest12Click;
-		Button button11 = UICreate.createButton(gameObject, "", 0, 0, 110, 50, 28);
-		button11.setText((SceneData.assembly != null) ? "use DLL" : LanUtil.getValue(310797));
-		button11.onClick = onTest8Click;
-		Button button12 = UICreate.createButton(gameObject, "", 0, 0, 110, 50, 28);
-		button12.setText((SceneData.assembly != null) ? "use DLL" : LanUtil.getValue(310798));
-		button12.onClick = onTest13Click;
+		Button commandBtn = UICreate.createButton(base.gameObject, "", 0, 0, 100, 50, 28);
+		commandBtn.setText(LanUtil.getValue(310787));
+		commandBtn.setLocation(270, -17, -10);
+		commandBtn.onClick = onBtnClick;
+		GameObject gridGo = UICreate.createGameObject(base.gameObject, 12f, -70f, 0f);
+		UIGrid grid = gridGo.AddComponent<UIGrid>();
+		grid.cellWidth = 130f;
+		grid.cellHeight = 60f;
+		grid.maxPerLine = 3;
+		Button effectBtn = UICreate.createButton(gridGo, "", 0, 0, 110, 50, 28);
+		effectBtn.setText(LanUtil.getValue(310788));
+		effectBtn.onClick = playEffect;
+		Button testBtn = UICreate.createButton(gridGo, "", 0, 0, 110, 50, 28);
+		testBtn.setText("GC");
+		testBtn.onClick = onTest2Click;
+		testBtn = UICreate.createButton(gridGo, "", 0, 0, 110, 50, 28);
+		testBtn.setText(LanUtil.getValue(310789));
+		testBtn.onClick = onTest3Click;
+		testBtn = UICreate.createButton(gridGo, "", 0, 0, 110, 50, 28);
+		testBtn.setText("wxd");
+		testBtn.onClick = onTest4Click;
+		Button performance1Btn = UICreate.createButton(gridGo, "", 0, 0, 110, 50, 28);
+		performance1Btn.setText(LanUtil.getValue(310790));
+		performance1Btn.onClick = onTest5Click;
+		Button performance2Btn = UICreate.createButton(gridGo, "", 0, 0, 110, 50, 28);
+		performance2Btn.setText(LanUtil.getValue(310791));
+		performance2Btn.onClick = onTest6Click;
+		Button rankBtn = UICreate.createButton(gridGo, "", 0, 0, 110, 50, 28);
+		rankBtn.setText(LanUtil.getValue(310792));
+		rankBtn.onClick = onTest7Click;
+		Button strongerBtn = UICreate.createButton(gridGo, "", 0, 0, 110, 50, 28);
+		strongerBtn.setText(LanUtil.getValue(310793));
+		strongerBtn.onClick = onTest10Click;
+		Button vipExpiryBtn = UICreate.createButton(gridGo, "", 0, 0, 110, 50, 28);
+		vipExpiryBtn.setText(LanUtil.getValue(310794));
+		vipExpiryBtn.onClick = onTest9Click;
+		Button arenaBtn = UICreate.createButton(gridGo, "", 0, 0, 110, 50, 28);
+		arenaBtn.setText(LanUtil.getValue(310795));
+		arenaBtn.onClick = onTest11Click;
+		Button romanceBtn = UICreate.createButton(gridGo, "", 0, 0, 110, 50, 28);
+		romanceBtn.setText(LanUtil.getValue(310796));
+		romanceBtn.onClick = onTest12Click;
+		Button openAllBtn = UICreate.createButton(gridGo, "", 0, 0, 110, 50, 28);
+		openAllBtn.setText((SceneData.assembly != null) ? "use DLL" : LanUtil.getValue(310797));
+		openAllBtn.onClick = onTest8Click;
+		Button curveBtn = UICreate.createButton(gridGo, "", 0, 0, 110, 50, 28);
+		curveBtn.setText((SceneData.assembly != null) ? "use DLL" : LanUtil.getValue(310798));
+		curveBtn.onClick = onTest13Click;
 	}
 
 	private void onTest13Click(GameObject go)
@@ -103,75 +103,75 @@ public class DebugPanel : MonoBehaviour, ITabbed
 		AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("VipGuoQiMsgWindow"));
 	}
 
-	private void onBtnClick(GameObject gameObject)
+	private void onBtnClick(GameObject go)
 	{
-		Proto11499999 proto11499999 = new Proto11499999();
-		string text = input.getText();
-		if (text == "newbie area")
+		Proto11499999 gmCommand = new Proto11499999();
+		string commandText = input.getText();
+		if (commandText == "newbie area")
 		{
 			MainWinUtil.OpenFunction("area", true);
 		}
 		else
 		{
-			if (text == "")
+			if (commandText == "")
 			{
 				return;
 			}
-			string[] array = text.Split(' ');
-			proto11499999.cmd_name = array[0];
-			if (array.Length > 1)
+			string[] parts = commandText.Split(' ');
+			gmCommand.cmd_name = parts[0];
+			if (parts.Length > 1)
 			{
-				proto11499999.param1 = int.Parse(array[1]);
+				gmCommand.param1 = int.Parse(parts[1]);
 			}
-			if (array.Length > 2)
+			if (parts.Length > 2)
 			{
-				proto11499999.param2 = int.Parse(array[2]);
+				gmCommand.param2 = int.Parse(parts[2]);
 			}
-			if (array.Length > 3)
+			if (parts.Length > 3)
 			{
-				proto11499999.param3 = int.Parse(array[3]);
+				gmCommand.param3 = int.Parse(parts[3]);
 			}
-			ConnectionManager.getConnection("default").sendMsg(proto11499999);
+			ConnectionManager.getConnection("default").sendMsg(gmCommand);
 		}
 	}
 
-	private void playEffect(GameObject gameObject)
+	private void playEffect(GameObject go)
 	{
 		AttackVO attack = new AttackVO();
-		string text = input.getText();
-		SkillEffect skillEffect = EffectManager.getInstance().createSkillEffect(text, 0, attack);
+		string effectName = input.getText();
+		SkillEffect skillEffect = EffectManager.getInstance().createSkillEffect(effectName, 0, attack);
 		skillEffect.play(GlobalVar.player, 1f, null, 0f);
 		AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("test"));
 	}
 
-	private void onTestClick(GameObject gameObject)
+	private void onTestClick(GameObject go)
 	{
 		Test.addMonster();
 	}
 
-	private void onTest2Click(GameObject gameObject)
+	private void onTest2Click(GameObject go)
 	{
 		GC.Collect();
 	}
 
-	private void onTest3Click(GameObject gameObject)
+	private void onTest3Click(GameObject go)
 	{
 		PlayerDeadPopup.getInstance().showWindow(PlayerDeadPopup.showType.yewai, null);
 	}
 
-	private void onTest4Click(GameObject gameObject)
+	private void onTest4Click(GameObject go)
 	{
 		(ThingUtil.getThingById(810010002L) as AnimalPlayer).setBubble(LanUtil.getValue(310799), 300);
-		string text = input.getText();
+		string inputText = input.getText();
 		GlobalVar.player.setBubble(LanUtil.getValue(310800), 300);
 	}
 
-	private void onTest5Click(GameObject gameObject)
+	private void onTest5Click(GameObject go)
 	{
 		SettingControl.getInstance().perpormance_level = 1;
 	}
 
-	private void onTest6Click(GameObject gameObject)
+	private void onTest6Click(GameObject go)
 	{
 		SettingControl.getInstance().perpormance_level = 2;
 	}
@@ -180,11 +180,11 @@ public class DebugPanel : MonoBehaviour, ITabbed
 
 	private long monsterId = 50001L;
 
-	private void onTest7Click(GameObject gameObject)
+	private void onTest7Click(GameObject go)
 	{
 		FactionExpressUtil.lastRankList.Clear();
-		int num = 20;
-		for (int j = 0; j < num; j++)
+		int rankCount = 20;
+		for (int j = 0; j < rankCount; j++)
 		{
 			FubenRankVo fubenRankVo = new FubenRankVo();
 			fubenRankVo.index = j;
@@ -196,7 +196,7 @@ public class DebugPanel : MonoBehaviour, ITabbed
 		AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("factionExpressRankWindow"));
 	}
 
-	private void onTest8Click(GameObject gameObject)
+	private void onTest8Click(GameObject go)
 	{
 		MainWinUtil.isFirstInit = true;
 		MainWinUtil.openAllModule();
