@@ -154,9 +154,9 @@ public class DramaControl {
 				DramaExeDrawMap.instance.destroy();
 				next();
 			}else if (data.exeType == "task") {
-				TaskID task3 = new TaskID ();
-				task3.taskId = data.talkId;
-				AppFacade.getInstance ().SendNotification("sCommitTask", task3);
+				TaskID commitTask = new TaskID ();
+				commitTask.taskId = data.talkId;
+				AppFacade.getInstance ().SendNotification("sCommitTask", commitTask);
 				onOver(null);
 			}else if (data.exeType == "monsterMove") {
 				DramaExeMonsterMove d = new DramaExeMonsterMove();
@@ -358,26 +358,26 @@ public class DramaControl {
 	}
 
 	private void generateMonster() {
-		List<Vector3> list = new List<Vector3>() {
+		List<Vector3> points = new List<Vector3>() {
             new Vector3(405, 2407, 0),
             new Vector3(640, 2657, 0),
             new Vector3(1182, 2676, 0),
             new Vector3(1323, 2314, 0)
         };
 
-		List<int> list2 = new List<int>() {
+		List<int> dirs = new List<int>() {
             45,
             -45,
             -150,
             135
         };
-		for (int i = 0; i < list.Count; i++) {
+		for (int i = 0; i < points.Count; i++) {
 			DramaExeVO data = new DramaExeVO ();
 			data.exeType = "generateMonster";
 			data.thingId = 50001 + i;
 			data.cid = "506010004";
-			data.dir = list2 [i];
-			data.point = list [i];
+			data.dir = dirs [i];
+			data.point = points [i];
 			lstExe.Add (data);
 		}
 	}
