@@ -106,9 +106,9 @@ public class HellYingZhaoDescPanel : BasePanel {
 		color = vo.costCur[1]>vo.levelUpItems[1] ? "[e61e1e]":"[007819]";
 		labCost2.text = color + vo.levelUpItems[1] + "[-]/" + vo.costCur[1];
 
-		var list2 = vo.skillList;
-		for(int i = 0; i < list2.Count; i++) {
-			skillList[i].UpdateData(list2[i]);
+		var skillVOs = vo.skillList;
+		for(int i = 0; i < skillVOs.Count; i++) {
+			skillList[i].UpdateData(skillVOs[i]);
 		}
 		
 		if(vo.costCur[0] == 0 && vo.costCur[1] == 0) {
