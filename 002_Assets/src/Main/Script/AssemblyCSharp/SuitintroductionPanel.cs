@@ -26,15 +26,15 @@ public class SuitintroductionPanel : SubWindow
         button.setDepth(2);
         button.setSize(150, 50);
         button.onClick = new UIEventListener.VoidDelegate(this.OnBtnClick);
-        UISprite uISprite = UICreate.createUISprite(content, "board10", 246f, -46f, null, null);
-        uISprite.SetDimensions(460, 195);
-        UILabel uILabel = UICreate.createLabelType(base.gameObject, "", 101020, 20, -24, 450, 24, 20);
-        uILabel.pivot = UIWidget.Pivot.TopLeft;
-        uILabel.overflowMethod = UILabel.Overflow.ResizeHeight;
-        uILabel.transform.localPosition = new Vector3(20f, -24f);
-        uILabel.depth = 2;
-        uILabel.spacingY = 7;
-        uILabel.text = LanUtil.getValue(310303);
+        UISprite board = UICreate.createUISprite(content, "board10", 246f, -46f, null, null);
+        board.SetDimensions(460, 195);
+        UILabel introLabel = UICreate.createLabelType(base.gameObject, "", 101020, 20, -24, 450, 24, 20);
+        introLabel.pivot = UIWidget.Pivot.TopLeft;
+        introLabel.overflowMethod = UILabel.Overflow.ResizeHeight;
+        introLabel.transform.localPosition = new Vector3(20f, -24f);
+        introLabel.depth = 2;
+        introLabel.spacingY = 7;
+        introLabel.text = LanUtil.getValue(310303);
     }
 
     private void OnBtnClick(GameObject go)
