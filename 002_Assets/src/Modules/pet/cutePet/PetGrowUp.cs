@@ -135,13 +135,13 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 	{
 		growData = MountEvolutionConfig.getGrowUpConfig();
 		content = UICreate.createGameObject(gameObject, 0f, 0f, 0f);
-		UIPanel uIPanel = content.AddComponent<UIPanel>();
-		uIPanel.depth = CutePetWindow.depth;
+		UIPanel contentPanel = content.AddComponent<UIPanel>();
+		contentPanel.depth = CutePetWindow.depth;
 		content.transform.localPosition = new Vector3(0f, 10.6f, 0f);
 		
 		imgConteng = UICreate.createGameObject(gameObject, 0f, 0f, 0f);
-		UIPanel uIPanel2 = imgConteng.AddComponent<UIPanel>();
-		uIPanel2.depth = CutePetWindow.depth;
+		UIPanel imgPanel = imgConteng.AddComponent<UIPanel>();
+		imgPanel.depth = CutePetWindow.depth;
 		imgConteng.transform.localPosition = new Vector3(0f, 0f, 0.1f);
 		growUpBtn = UICreate.createButton(content, LanUtil.getValue("105429"), 620, -280, 154, 56, 28);
 		growUpBtn.setSize(104, 52);
@@ -241,8 +241,8 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 	
 	private void onLeftMove(int step)
 	{
-		int num = (int)(dragList.uiPanel.baseClipRegion.x + dragList.uiPanel.clipOffset.x);
-		if (num - 290 >= 144)
+		int clipX = (int)(dragList.uiPanel.baseClipRegion.x + dragList.uiPanel.clipOffset.x);
+		if (clipX - 290 >= 144)
 		{
 			dragList.uiPanel.baseClipRegion = new Vector4(dragList.uiPanel.baseClipRegion.x - (float)(290 * step), 0f, 575f, 100f);
 			Transform scrollTransform = dragList.myDragScrollList.transform;
@@ -264,8 +264,8 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 	
 	private void onRightMove(int step)
 	{
-		int num = (int)(dragList.uiPanel.baseClipRegion.x + dragList.uiPanel.clipOffset.x);
-		if (num + 290 <= 724)
+		int clipX = (int)(dragList.uiPanel.baseClipRegion.x + dragList.uiPanel.clipOffset.x);
+		if (clipX + 290 <= 724)
 		{
 			dragList.uiPanel.baseClipRegion = new Vector4(dragList.uiPanel.baseClipRegion.x + (float)(290 * step), 0f, 575f, 100f);
 			Transform scrollTransform = dragList.myDragScrollList.transform;
@@ -297,9 +297,9 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 		petModel.SetActive(false);
 		if (petModel != null)
 		{
-			Animator component = petModel.GetComponent<Animator>();
-			component.SetInteger("action", 0);
-			component.speed = 0.8f;
+			Animator animator = petModel.GetComponent<Animator>();
+			animator.SetInteger("action", 0);
+			animator.speed = 0.8f;
 		}
 		AssemblyCSharp.LoadManager.getInstance().removeResource(param.url);
 		AssemblyCSharp.LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath("GUI_chengHao_ani", "effects/petMount"), chengHaoAniComplete, null, null, null, 2);
@@ -446,14 +446,14 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 		this.growupButtonEffectGo.transform.localScale = new Vector3(0.75f, 1f, 1f);
 		this.growupButtonEffectGo.transform.eulerAngles = new Vector3(45f, 180f, 180f);
 		this.growupButtonEffectGo.transform.localPosition = new Vector3(0f, 2f, 0f);
-		Transform transform = this.growupButtonEffectGo.transform.Find("plane 1");
-		if (transform != null)
+		Transform planeTransform = this.growupButtonEffectGo.transform.Find("plane 1");
+		if (planeTransform != null)
 		{
-			GameObject gameObject = transform.gameObject;
-			MeshRenderer meshRenderer = gameObject.GetComponent<MeshRenderer>();
+			GameObject planeGo = planeTransform.gameObject;
+			MeshRenderer meshRenderer = planeGo.GetComponent<MeshRenderer>();
 			if (meshRenderer == null)
 			{
-				meshRenderer = gameObject.AddComponent<MeshRenderer>();
+				meshRenderer = planeGo.AddComponent<MeshRenderer>();
 			}
 			meshRenderer.renderer.material.shader = Shader.Find("Custom/Particles/Alpha Blended_4k");
 		}
@@ -698,13 +698,13 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 		if (JsonUtil.getInt(MountEvolutionConfig.getGrowUpConfig(), "maxLvl") == vo.growth_level)
 		{
 			this.growUpBtn.enable = false;
-			int growthLevelMaxValueForBar2 = JsonUtil.getInt(this.growData, currentVO.growth_level + ".needGrowUpValue");
-			int growth_value2 = JsonUtil.getInt(this.growData, currentVO.growth_level + ".needGrowUpValue");
-			this.growUpProgress.setMax((long)growthLevelMaxValueForBar2);
-			this.growUpProgress.setValue((long)growth_value2);
-			this.growUpProgress.setText(growth_value2 + "/" + growthLevelMaxValueForBar2);
+			int maxLevelBarMax = JsonUtil.getInt(this.growData, currentVO.growth_level + ".needGrowUpValue");
+			int maxLevelBarValue = JsonUtil.getInt(this.growData, currentVO.growth_level + ".needGrowUpValue");
+			this.growUpProgress.setMax((long)maxLevelBarMax);
+			this.growUpProgress.setValue((long)maxLevelBarValue);
+			this.growUpProgress.setText(maxLevelBarValue + "/" + maxLevelBarMax);
 			if (this.progressLoadingUpGo != null)
-				this.progressLoadingUpGo.transform.localPosition = new Vector3(3f + (float)growth_value2 * 1f / (float)growthLevelMaxValueForBar2 * (this.growUpProgress.bg.width - 7), 0f, 0f);
+				this.progressLoadingUpGo.transform.localPosition = new Vector3(3f + (float)maxLevelBarValue * 1f / (float)maxLevelBarMax * (this.growUpProgress.bg.width - 7), 0f, 0f);
 			if (this.chengzhangEffectGo != null && this.isGrowUpButtonClick)
 			{
 				this.isGrowUpButtonClick = false;
