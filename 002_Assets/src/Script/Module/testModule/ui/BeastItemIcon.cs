@@ -57,8 +57,8 @@ public class BeastItemIcon : MonoBehaviour
 		{
 			BoxCollider boxCollider = UICreate.createGameObject(base.gameObject, 0f, 0f, 0f).AddComponent<BoxCollider>();
 			boxCollider.size = new Vector3(80f, 80f, 0f);
-			UIWidget uIWidget2 = boxCollider.gameObject.AddComponent<UIWidget>();
-			uIWidget2.SetDimensions(60, 60);
+			UIWidget widget = boxCollider.gameObject.AddComponent<UIWidget>();
+			widget.SetDimensions(60, 60);
 			this.m_evenListen = boxCollider.gameObject.AddComponent<UIEventListener>();
 			this.m_evenListen.onClick = new UIEventListener.VoidDelegate(this.onTClick);
 		}
@@ -148,7 +148,7 @@ public class BeastItemIcon : MonoBehaviour
 		}
 		else
 		{
-			int num = Convert.ToInt32(this.m_id.Substring(2, 1));
+			int color = Convert.ToInt32(this.m_id.Substring(2, 1));
 			this.itemData = BeastManager.GetInstance().GetBeastItemInfo(this.m_id);
 			if (this.itemData != null)
 			{
@@ -165,7 +165,7 @@ public class BeastItemIcon : MonoBehaviour
 					this.m_iconSpr.setDepth(this.m_depth + 3);
 				}
 			}
-			if (num == 1)
+			if (color == 1)
 			{
 				if (this.m_iconBg != null)
 				{
@@ -174,12 +174,12 @@ public class BeastItemIcon : MonoBehaviour
 			}
 			else if (this.m_iconBg == null)
 			{
-				this.m_iconBg = UICreate.createUIAtlasSimpleBg(base.gameObject, UrlManager.ModuleAtlasPath("otherToolIcon", "toolBG_" + num), 0, 0, 90, 90, 0f);
+				this.m_iconBg = UICreate.createUIAtlasSimpleBg(base.gameObject, UrlManager.ModuleAtlasPath("otherToolIcon", "toolBG_" + color), 0, 0, 90, 90, 0f);
 				this.m_iconBg.setDepth(this.m_depth + 2);
 			}
 			else
 			{
-				this.m_iconBg.Url = UrlManager.ModuleAtlasPath("otherToolIcon", "toolBG_" + num);
+				this.m_iconBg.Url = UrlManager.ModuleAtlasPath("otherToolIcon", "toolBG_" + color);
 				this.m_iconBg.gameObject.SetActive(true);
 				this.m_iconBg.setDepth(this.m_depth + 2);
 			}
@@ -239,9 +239,9 @@ public class BeastItemIcon : MonoBehaviour
 			}
 			for (int i = this.childCount; i < starCount; i++)
 			{
-				UISprite uISprite = UICreate.createUISprite(this.m_gridList.gameObject, "xingji", (float)(i * 15), 0f, null, null);
-				uISprite.depth = this.m_depth + 4;
-				this.m_toolImage.Add(uISprite);
+				UISprite star = UICreate.createUISprite(this.m_gridList.gameObject, "xingji", (float)(i * 15), 0f, null, null);
+				star.depth = this.m_depth + 4;
+				this.m_toolImage.Add(star);
 			}
 		}
 		this.gridI.Reposition();
@@ -270,22 +270,22 @@ public class BeastItemIcon : MonoBehaviour
 				return;
 			}
 			BeastListInfo beastListInfo = BeastManager.GetInstance().GetBeastListInfo(this.m_index);
-			BSingleItem bSingleItem = beastListInfo.m_listFive[this.itemData.m_part - 1];
-			if (bSingleItem == null)
+			BSingleItem equippedItem = beastListInfo.m_listFive[this.itemData.m_part - 1];
+			if (equippedItem == null)
 			{
 				this.m_upOrDown.spriteName = "up_arrow";
 				this.m_upOrDown.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
 				this.m_upOrDown.gameObject.SetActive(true);
 			}
-			else if (bSingleItem != null && this.m_serverData != null && bSingleItem.uuid != this.m_serverData.uuid)
+			else if (equippedItem != null && this.m_serverData != null && equippedItem.uuid != this.m_serverData.uuid)
 			{
-				if (bSingleItem.iMsg.score > this.m_serverData.iMsg.score)
+				if (equippedItem.iMsg.score > this.m_serverData.iMsg.score)
 				{
 					this.m_upOrDown.spriteName = "hint_arrow";
 					this.m_upOrDown.transform.localRotation = new Quaternion(0f, 0f, -180f, 0f);
 					this.m_upOrDown.gameObject.SetActive(true);
 				}
-				else if (bSingleItem.iMsg.score < this.m_serverData.iMsg.score)
+				else if (equippedItem.iMsg.score < this.m_serverData.iMsg.score)
 				{
 					this.m_upOrDown.spriteName = "up_arrow";
 					this.m_upOrDown.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
@@ -345,21 +345,21 @@ public class BeastItemIcon : MonoBehaviour
 				{
 					return;
 				}
-				ToolVO toolVO3 = new ToolVO();
-				toolVO3.url = UrlManager.ModuleAtlasPath("beastItem", this.m_id);
-				toolVO3.type = 9004;
-				toolVO3.id = this.m_id;
-				toolVO3.uuid = this.m_uuid;
-				ItemDetailUtil.openDetail(PackConfig.cellClickType.DEFAULT, toolVO3);
+				ToolVO toolVO = new ToolVO();
+				toolVO.url = UrlManager.ModuleAtlasPath("beastItem", this.m_id);
+				toolVO.type = 9004;
+				toolVO.id = this.m_id;
+				toolVO.uuid = this.m_uuid;
+				ItemDetailUtil.openDetail(PackConfig.cellClickType.DEFAULT, toolVO);
 				return;
 			}
 			else
 			{
-				ToolVO toolVO4 = new ToolVO();
-				toolVO4.type = 9003;
-				toolVO4.id = this.m_id;
-				toolVO4.uuid = this.m_uuid;
-				ItemDetailUtil.openDetail(PackConfig.cellClickType.DEFAULT, toolVO4);
+				ToolVO toolVO = new ToolVO();
+				toolVO.type = 9003;
+				toolVO.id = this.m_id;
+				toolVO.uuid = this.m_uuid;
+				ItemDetailUtil.openDetail(PackConfig.cellClickType.DEFAULT, toolVO);
 				return;
 			}
 		}
