@@ -54,13 +54,13 @@ public class DramaExeShuimu
 	private void check()
 	{
 		ThingPlayer thing;
-		int index;
+		int thingId;
 		
 		for(int i=0;i<list.Count;i++)
 		{
-			index = 10050+i;
+			thingId = 10050+i;
 			
-			thing = ThingUtil.getThingById(index);
+			thing = ThingUtil.getThingById(thingId);
 			
 			if(thing != null && thing.avatar != null)
 			{
