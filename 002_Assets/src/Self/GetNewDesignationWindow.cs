@@ -52,46 +52,46 @@ public class GetNewDesignationWindow:SubWindow
 		{
 			return;
 		}
-		UISprite uISprite = NGUITools.AddWidget<UISprite>(base.gameObject);
-		uISprite.atlas = MyUISettings.atlas4;
-		uISprite.spriteName = JsonUtil.getString(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + _Designation.id + ".imageid");
-		uISprite.transform.localPosition = new Vector3(335f, -75f, 0f);
-		uISprite.depth = 3;
-		uISprite.SetDimensions(210, 50);
+		UISprite designationImage = NGUITools.AddWidget<UISprite>(base.gameObject);
+		designationImage.atlas = MyUISettings.atlas4;
+		designationImage.spriteName = JsonUtil.getString(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + _Designation.id + ".imageid");
+		designationImage.transform.localPosition = new Vector3(335f, -75f, 0f);
+		designationImage.depth = 3;
+		designationImage.SetDimensions(210, 50);
 		UICreate.createUISprite(base.gameObject, "dian_biaoshi1", 215f, -130f).depth = 3;
 		UICreate.createUISprite(base.gameObject, "dian_biaoshi1", 355f, -130f).depth = 3;
 		UICreate.createLabelType(base.gameObject, LanUtil.getValue(268017), 107024, 272, -129, 1, 1, 20).depth = 3;
 		UICreate.createLabelType(base.gameObject, LanUtil.getValue(268018), 107024, 412, -129, 1, 1, 20).depth = 3;
-		UILabel uILabel = UICreate.createLabelType(base.gameObject, LanUtil.getValue(268034) + JsonUtil.getString(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + _Designation.id + ".name") + LanUtil.getValue(268035), 101020, 335, -38, 1, 1, 20);
-		uILabel.depth = 3;
-		string text = "";
-		UILabel uILabel2 = UICreate.createLabelType(base.gameObject, "", 101024, 44, 50, 1, 1, 20);
-		uILabel2.depth = 3;
-		uILabel2.pivot = UIWidget.Pivot.TopLeft;
-		uILabel2.spacingY = 3;
-		uILabel2.transform.localPosition = new Vector3(365f, -153f);
-		List<object> list = JsonUtil.getMiniObject(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + _Designation.id + ".lightenAttr") as List<object>;
-		for (int i = 0; i < list.Count; i++)
+		UILabel nameLabel = UICreate.createLabelType(base.gameObject, LanUtil.getValue(268034) + JsonUtil.getString(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + _Designation.id + ".name") + LanUtil.getValue(268035), 101020, 335, -38, 1, 1, 20);
+		nameLabel.depth = 3;
+		string attrText = "";
+		UILabel lightenAttrLabel = UICreate.createLabelType(base.gameObject, "", 101024, 44, 50, 1, 1, 20);
+		lightenAttrLabel.depth = 3;
+		lightenAttrLabel.pivot = UIWidget.Pivot.TopLeft;
+		lightenAttrLabel.spacingY = 3;
+		lightenAttrLabel.transform.localPosition = new Vector3(365f, -153f);
+		List<object> lightenAttrs = JsonUtil.getMiniObject(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + _Designation.id + ".lightenAttr") as List<object>;
+		for (int i = 0; i < lightenAttrs.Count; i++)
 		{
-			text = text + "[ffe600]" + attrname[i] + "[-][41ff00]+" + list[i] + "[-]\n";
+			attrText = attrText + "[ffe600]" + attrname[i] + "[-][41ff00]+" + lightenAttrs[i] + "[-]\n";
 		}
-		uILabel2.text = text;
-		UILabel uILabel3 = UICreate.createLabelType(base.gameObject, "", 101024, -91, 50, 1, 1, 20);
-		uILabel3.depth = 3;
-		uILabel3.pivot = UIWidget.Pivot.TopLeft;
-		uILabel3.spacingY = 3;
-		uILabel3.transform.localPosition = new Vector3(225f, -153f);
-		text = "";
-		List<object> list2 = JsonUtil.getMiniObject(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + _Designation.id + ".adornAttr") as List<object>;
-		for (int j = 0; j < list2.Count; j++)
+		lightenAttrLabel.text = attrText;
+		UILabel adornAttrLabel = UICreate.createLabelType(base.gameObject, "", 101024, -91, 50, 1, 1, 20);
+		adornAttrLabel.depth = 3;
+		adornAttrLabel.pivot = UIWidget.Pivot.TopLeft;
+		adornAttrLabel.spacingY = 3;
+		adornAttrLabel.transform.localPosition = new Vector3(225f, -153f);
+		attrText = "";
+		List<object> adornAttrs = JsonUtil.getMiniObject(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + _Designation.id + ".adornAttr") as List<object>;
+		for (int j = 0; j < adornAttrs.Count; j++)
 		{
-			text = text + "[ffe600]" + attrname[j] + "[-][41ff00]+" + list2[j] + "[-]\n";
+			attrText = attrText + "[ffe600]" + attrname[j] + "[-][41ff00]+" + adornAttrs[j] + "[-]\n";
 		}
-		uILabel3.text = text;
-		UILabel uILabel4 = UICreate.createLabelType(base.gameObject, "", 107024, 335, -290, 1, 1, 20);
-		uILabel4.spacingY = 2;
-		uILabel4.depth = 3;
-		uILabel4.text = JsonUtil.getString(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + _Designation.id + ".info");
+		adornAttrLabel.text = attrText;
+		UILabel infoLabel = UICreate.createLabelType(base.gameObject, "", 107024, 335, -290, 1, 1, 20);
+		infoLabel.spacingY = 2;
+		infoLabel.depth = 3;
+		infoLabel.text = JsonUtil.getString(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + _Designation.id + ".info");
 	}
 
 	private void OnBtnClick(GameObject go)
