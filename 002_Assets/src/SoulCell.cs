@@ -71,7 +71,7 @@ public void Start () {
     {
         if (!isCreate)
             return;
-        UIEffect uIEffect = UICreate.createEffect(gameObject, UrlManager.ModelPath("GUI_unlock","effects/mainUI"), 0, 0, 0, null, true);
+        UICreate.createEffect(gameObject, UrlManager.ModelPath("GUI_unlock","effects/mainUI"), 0, 0, 0, null, true);
     }
 
     private Vector2 size = new Vector2(68, 68);
