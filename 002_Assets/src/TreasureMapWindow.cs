@@ -213,9 +213,9 @@ public class TreasureMapWindow : Window {
 		Image image=null;
 		int count=0;
 		for(int i=0;i<length;++i ) {
-			Vector2 vector2=getPosByIndex(i+1);
+			Vector2 slotPos=getPosByIndex(i+1);
 			image=imageList[i];
-			if((int)vector2.x==(int)image.transform.localPosition.x && (int)vector2.y==(int)image.transform.localPosition.y) {
+			if((int)slotPos.x==(int)image.transform.localPosition.x && (int)slotPos.y==(int)image.transform.localPosition.y) {
 				count++;
 			}else {
 				// 只要有一个不对，就是不对的.
@@ -253,10 +253,10 @@ public class TreasureMapWindow : Window {
     public static void callShow(Hashtable data)
     {
 		if(instance == null) {
-			GameObject obj = new GameObject();
-			instance = obj.AddComponent<TreasureMapWindow>();
-			obj.name = "TreasureMapWindow";
-			obj.transform.localPosition = new Vector3(0f, 0f, -5f);
+			GameObject windowObject = new GameObject();
+			instance = windowObject.AddComponent<TreasureMapWindow>();
+			windowObject.name = "TreasureMapWindow";
+			windowObject.transform.localPosition = new Vector3(0f, 0f, -5f);
 		}
 		instance.gameObject.SetActive(true);
         instance.show();
