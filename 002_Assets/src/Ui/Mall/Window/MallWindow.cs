@@ -216,9 +216,9 @@ public class MallWindow : ActvityBaseWindow
     public void CreateLabelMsg(string msg)
     {
         UILabel label = UICreate.createLabel(bg.gameObject, msg, 300, -505, 100, 30, 30);
-        TweenPosition myAlpha = label.gameObject.AddComponent<TweenPosition>();
-        myAlpha.from = label.transform.localPosition;
-        myAlpha.to = new Vector3(label.transform.localPosition.x, label.transform.localPosition.y + 30, label.transform.localPosition.z);
+        TweenPosition tween = label.gameObject.AddComponent<TweenPosition>();
+        tween.from = label.transform.localPosition;
+        tween.to = new Vector3(label.transform.localPosition.x, label.transform.localPosition.y + 30, label.transform.localPosition.z);
 
         label.gradientBottom = Color.cyan;
         label.applyGradient = true;
@@ -246,9 +246,9 @@ public class MallWindow : ActvityBaseWindow
         }
     }
 
-    public void setNumbuy(int num)
+    public void setNumbuy(int buyCount)
     {
-        buynum = num;
+        buynum = buyCount;
     }
 
     public void RefreshMallData(object data)
@@ -256,16 +256,16 @@ public class MallWindow : ActvityBaseWindow
         if (selectIndex == MallConfig.LIMIT)
         {
             mallDataOld = data as Hashtable;
-            List<MallItemVO> list1 = mallDataOld["mall_list"] as List<MallItemVO>;
-            for (int j = 0; j < list1.Count; j++)
+            List<MallItemVO> refreshedItems = mallDataOld["mall_list"] as List<MallItemVO>;
+            for (int j = 0; j < refreshedItems.Count; j++)
             {
                 for (int i = 0; i < dragList.getTileList.cellList.Count; i++)
                 {
                     MallItemVO vo = dragList.getTileList.cellList[i].data as MallItemVO;
-                    if (vo.id == list1[j].id)
+                    if (vo.id == refreshedItems[j].id)
                     {
-                        (dragList.getTileList.cellList[i] as MallItemCell).ChangeLimitCount((int)list1[j].left_num);
-                        vo.left_num = list1[j].left_num;
+                        (dragList.getTileList.cellList[i] as MallItemCell).ChangeLimitCount((int)refreshedItems[j].left_num);
+                        vo.left_num = refreshedItems[j].left_num;
                         break;
                     }
                 }
@@ -340,22 +340,22 @@ public class MallWindow : ActvityBaseWindow
         }
     }
 
-    public void setData(System.Object obj)
+    public void setData(System.Object mallData)
     {
         dragList.setListData(new List<System.Object>());
-        mallDataOld = obj as Hashtable;
+        mallDataOld = mallData as Hashtable;
 
         MallConfig.isActivity = (uint)mallDataOld["limitTimeType"] != 1;
         mallList = mallDataOld["mall_list"] as List<MallItemVO>;
 
-        List<System.Object> list = new List<System.Object>();
+        List<System.Object> items = new List<System.Object>();
         for (int i = 0; i < mallList.Count; i++)
         {
-            list.Add(mallList[i]);
+            items.Add(mallList[i]);
         }
-        if (list != null && list.Count >= 0)
+        if (items != null && items.Count >= 0)
         {
-            dragList.setListData(list);
+            dragList.setListData(items);
         }
         setMoney();
     }
@@ -363,10 +363,10 @@ public class MallWindow : ActvityBaseWindow
     /// <summary>
     /// 检测购买商品的信息
     /// </summary>
-    /// <param name="obj"></param>
-    public void setMallBuyItem(System.Object obj)
+    /// <param name="result"></param>
+    public void setMallBuyItem(System.Object result)
     {
-        msg.RetCode retMsg = (msg.RetCode)obj;
+        msg.RetCode retMsg = (msg.RetCode)result;
 
         if (retMsg.code == 0)
         {
