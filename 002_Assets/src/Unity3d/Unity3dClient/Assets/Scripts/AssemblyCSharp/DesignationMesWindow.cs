@@ -79,32 +79,32 @@ public class DesignationMesWindow : BlankWindow
 		desclabel2.depth = depth + 4;
 
 
-		string msg = "";
+		string attrText = "";
 		UILabel curDescLab = UICreate.createLabelType(gameObject, "", 101018, 41, 55, 1, 1, 20);
 		curDescLab.depth = depth + 4;
 		curDescLab.pivot = UIWidget.Pivot.TopLeft;
-		List<object> list = JsonUtil.getMiniObject(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + tempDesignation.id + ".lightenAttr") as List<object>;
+		List<object> lightenAttrs = JsonUtil.getMiniObject(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + tempDesignation.id + ".lightenAttr") as List<object>;
 		
-		for (int i = 0; i < list.Count; i++)
+		for (int i = 0; i < lightenAttrs.Count; i++)
 		{
-            msg += attrname[i] + list[i].ToString() + "\n";
+            attrText += attrname[i] + lightenAttrs[i].ToString() + "\n";
 		}
 		curDescLab.spacingY = 4;
 		curDescLab.effectStyle = UILabel.Effect.None;
-		curDescLab.text = msg;
+		curDescLab.text = attrText;
 
 		UILabel adoundescLab = UICreate.createLabelType(gameObject, "", 101018, -121, 55, 1, 1, 20);
 		adoundescLab.depth = depth + 4;
 		adoundescLab.pivot = UIWidget.Pivot.TopLeft;
 		adoundescLab.effectStyle = UILabel.Effect.None;
 		adoundescLab.spacingY = 4;
-		msg = "";
-		List<object> list1 = JsonUtil.getMiniObject(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + tempDesignation.id + ".adornAttr") as List<object>;
-		for (int i = 0; i < list1.Count; i++)
+		attrText = "";
+		List<object> adornAttrs = JsonUtil.getMiniObject(PlayerdesignationManager.GetInstance().GetPlayerdesignationconfig(), "designation." + tempDesignation.id + ".adornAttr") as List<object>;
+		for (int i = 0; i < adornAttrs.Count; i++)
 		{
-			msg += attrname[i] + list1[i].ToString() + "\n";
+			attrText += attrname[i] + adornAttrs[i].ToString() + "\n";
 		}
-		adoundescLab.text = msg;
+		adoundescLab.text = attrText;
 
 		UILabel attrDesLab = UICreate.createLabelType(gameObject, "", 101018, 44, 50, 260, 88, 20);
 		attrDesLab.pivot = UIWidget.Pivot.TopLeft;
