@@ -64,11 +64,11 @@ public class FactionShopWindow : Window
 		this.currType = "prop";
 		this.currentType = 0;
 		AppFacade.getInstance().SendNotification("sGetFactionShopInfo", this.currentType);
-		GameObject gameObject = new GameObject();
-		this.listContainer = gameObject.AddComponent<PackListContainer>();
-		gameObject.name = "listContainer";
-		gameObject.layer = this.content.layer;
-		gameObject.transform.parent = this.content.transform;
+		GameObject containerObject = new GameObject();
+		this.listContainer = containerObject.AddComponent<PackListContainer>();
+		containerObject.name = "listContainer";
+		containerObject.layer = this.content.layer;
+		containerObject.transform.parent = this.content.transform;
 		this.listContainer.gameObject.transform.localPosition = new Vector3(539f, -15f, 0f);
 		this.listContainer.StartPositionX = this.StartPositionX;
 		this.listContainer.EndPositionX = this.EndPositionX;
@@ -129,21 +129,21 @@ public class FactionShopWindow : Window
 	}
 
 
-	public void returnLeftCount(Hashtable obj)
+	public void returnLeftCount(Hashtable shopInfo)
 	{
-		if ((int)obj["type"] != this.currentType)
+		if ((int)shopInfo["type"] != this.currentType)
 		{
 			return;
 		}
-		this.currentContri = (int)obj["currentContri"];
-		this.currentContributionText.text = LanUtil.getValue(100658) + obj["currentContri"];
+		this.currentContri = (int)shopInfo["currentContri"];
+		this.currentContributionText.text = LanUtil.getValue(100658) + shopInfo["currentContri"];
 		this.currentContributionText.fontSize = 22;
-		List<ProtoLeagueShop> list = (List<ProtoLeagueShop>)obj["list"];
-		this.AllListleftCountData = list;
-		int count = list.Count;
+		List<ProtoLeagueShop> shopItems = (List<ProtoLeagueShop>)shopInfo["list"];
+		this.AllListleftCountData = shopItems;
+		int count = shopItems.Count;
 		for (int i = 0; i < count; i++)
 		{
-			ProtoLeagueShop proto = list[i];
+			ProtoLeagueShop proto = shopItems[i];
 			this.updateSingleItem(proto.item_id, proto.buy_num);
 		}
 	}
@@ -169,11 +169,11 @@ public class FactionShopWindow : Window
 
 	private void updateSingleItem(int id, int leftCounts)
 	{
-		List<ListCell> list = this.dragList.list.cellList;
+		List<ListCell> cells = this.dragList.list.cellList;
 		FactionShopListItem factionShopListItem = null;
-		for (int i = 0; i < list.Count; i++)
+		for (int i = 0; i < cells.Count; i++)
 		{
-			factionShopListItem = (list[i] as FactionShopListItem);
+			factionShopListItem = (cells[i] as FactionShopListItem);
 			if (factionShopListItem != null && factionShopListItem.isThisId(id.ToString()))
 			{
 				factionShopListItem.updateLeftCount(leftCounts);
@@ -185,54 +185,54 @@ public class FactionShopWindow : Window
 	public void setFactionShopType(string type)
 	{
 		this.currType = type;
-		List<object> list = new List<object>();
-		List<object> list2 = JsonUtil.getMiniObject(this.objData, this.currType + ".id") as List<object>;
-		if (list2 != null)
+		List<object> items = new List<object>();
+		List<object> itemIds = JsonUtil.getMiniObject(this.objData, this.currType + ".id") as List<object>;
+		if (itemIds != null)
 		{
-			for (int i = 0; i < list2.Count; i++)
+			for (int i = 0; i < itemIds.Count; i++)
 			{
-				Dictionary<string, object> dictionary = JsonUtil.getMiniObject(this.objData, this.currType + "." + list2[i].ToString()) as Dictionary<string, object>;
-				if (dictionary == null)
+				Dictionary<string, object> itemConfig = JsonUtil.getMiniObject(this.objData, this.currType + "." + itemIds[i].ToString()) as Dictionary<string, object>;
+				if (itemConfig == null)
 				{
 					continue;
 				}
 				FactionShopListVO factionShopListVO = new FactionShopListVO();
-				factionShopListVO.materialType = Convert.ToInt32(dictionary["materialType"]);
-				factionShopListVO.lvl = Convert.ToInt32(dictionary["lvl"]);
-				factionShopListVO.bind = Convert.ToInt32(dictionary["bind"]);
-				factionShopListVO.id = list2[i].ToString();
+				factionShopListVO.materialType = Convert.ToInt32(itemConfig["materialType"]);
+				factionShopListVO.lvl = Convert.ToInt32(itemConfig["lvl"]);
+				factionShopListVO.bind = Convert.ToInt32(itemConfig["bind"]);
+				factionShopListVO.id = itemIds[i].ToString();
 				factionShopListVO.shopType = Convert.ToInt32(JsonUtil.getMiniObject(this.objData, this.currType + ".type"));
 				if (factionShopListVO.materialType == 4)
 				{
-					factionShopListVO.donateCost = Convert.ToInt32((!dictionary.ContainsKey("donateCost")) ? "0" : dictionary["donateCost"]);
+					factionShopListVO.donateCost = Convert.ToInt32((!itemConfig.ContainsKey("donateCost")) ? "0" : itemConfig["donateCost"]);
 				}
 				else if (factionShopListVO.materialType == 5)
 				{
-					List<object> list3 = dictionary["material"] as List<object>;
+					List<object> materials = itemConfig["material"] as List<object>;
 					
-					System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
+					System.Collections.ArrayList materialArr = new System.Collections.ArrayList();
 
-					for (int m=0;m<list3.Count;m++)
+					for (int m=0;m<materials.Count;m++)
 					{
-						List<object> list4 = list3[m] as List<object>;
-						System.Collections.ArrayList arrayList2 = new System.Collections.ArrayList();
-						for (int n = 0; n < list4.Count;n++)
+						List<object> material = materials[m] as List<object>;
+						System.Collections.ArrayList materialCopy = new System.Collections.ArrayList();
+						for (int n = 0; n < material.Count;n++)
 						{
-							arrayList2.Add(list4[n]);
+							materialCopy.Add(material[n]);
 						}
-						arrayList.Add(arrayList2);
+						materialArr.Add(materialCopy);
 					}
-					factionShopListVO.materialArr = arrayList;
+					factionShopListVO.materialArr = materialArr;
 				}
 				else
 				{
-					factionShopListVO.price = Convert.ToInt32(dictionary["price"]);
+					factionShopListVO.price = Convert.ToInt32(itemConfig["price"]);
 				}
-				factionShopListVO.times = Convert.ToInt32(dictionary["max_number"]);
-				list.Add(factionShopListVO);
+				factionShopListVO.times = Convert.ToInt32(itemConfig["max_number"]);
+				items.Add(factionShopListVO);
 			}
 		}
-		this.dragList.setListData(list);
+		this.dragList.setListData(items);
 		this.currentType = Convert.ToInt32(JsonUtil.getMiniObject(this.objData, this.currType + ".type"));
 		base.Invoke("reqData", 0.3f);
 	}
