@@ -136,9 +136,9 @@ public class ZhaoyaoListPanel : MonoBehaviour
         }
     }
     private List<object> listData;
-    public void setListData(List<object> list)
+    public void setListData(List<object> data)
     {
-        listData = list;
+        listData = data;
     }
     public object getSelectData()
     {
@@ -176,11 +176,11 @@ public class ZhaoyaoListPanel : MonoBehaviour
             {
 
                 if (Math.Abs(Input.mousePosition.x - x0) < 10) return;
-                float offsetx = Input.GetAxis("Mouse X");
-                if (offsetx > 0) offsetX = 1;
-                else if (offsetx < 0) offsetX = -1;
+                float mouseDeltaX = Input.GetAxis("Mouse X");
+                if (mouseDeltaX > 0) offsetX = 1;
+                else if (mouseDeltaX < 0) offsetX = -1;
 
-                if (offsetx == 0) return;
+                if (mouseDeltaX == 0) return;
                 isPress = true;
                 slide();
             }
@@ -230,10 +230,10 @@ class BookCell : MonoBehaviour
 
         passImg = UICreate.createUIAtlasSimpleBg(this.gameObject, UrlManager.ModuleAtlasPath("zhanyao", "pass"), 0, startY2, 1, 1);
 
-        BoxCollider c = this.gameObject.AddComponent<BoxCollider>();
-        c.size = new Vector3(115f, 320f, 0);
-        UIEventListener l = UIEventListener.Get(this.gameObject);
-        l.onClick = onClick;
+        BoxCollider box = this.gameObject.AddComponent<BoxCollider>();
+        box.size = new Vector3(115f, 320f, 0);
+        UIEventListener listener = UIEventListener.Get(this.gameObject);
+        listener.onClick = onClick;
         if (data != null)
             showStar();
 
@@ -248,27 +248,27 @@ class BookCell : MonoBehaviour
         startY = y;
         startY2 = z;
     }
-    public void setSelected(bool s)
+    public void setSelected(bool selected)
     {
-        if (s)
+        if (selected)
             bg.alpha = 1;
         else bg.alpha = 0.1f;
     }
-    public void setData(object obj)
+    public void setData(object cellData)
     {
-        data = obj;
+        data = cellData;
 
         if (isCreate == true)
             showStar();
     }
     private void showStar()
     {
-        Dictionary<string, object> d = data as Dictionary<string, object>;
-        if (d.ContainsKey("start_level"))
+        Dictionary<string, object> info = data as Dictionary<string, object>;
+        if (info.ContainsKey("start_level"))
         {
-            star1.gameObject.SetActive(Convert.ToInt32(d["start_level"]) > 0);
-            star2.gameObject.SetActive(Convert.ToInt32(d["start_level"]) > 1);
-            star3.gameObject.SetActive(Convert.ToInt32(d["start_level"]) > 2);
+            star1.gameObject.SetActive(Convert.ToInt32(info["start_level"]) > 0);
+            star2.gameObject.SetActive(Convert.ToInt32(info["start_level"]) > 1);
+            star3.gameObject.SetActive(Convert.ToInt32(info["start_level"]) > 2);
         }
         else
         {
@@ -277,8 +277,8 @@ class BookCell : MonoBehaviour
             star3.gameObject.SetActive(false);
         }
 
-        if (d.ContainsKey("is_passed"))
-            passImg.gameObject.SetActive(Convert.ToInt32(d["is_passed"]) == 1);
+        if (info.ContainsKey("is_passed"))
+            passImg.gameObject.SetActive(Convert.ToInt32(info["is_passed"]) == 1);
         else passImg.gameObject.SetActive(false);
     }
 }
