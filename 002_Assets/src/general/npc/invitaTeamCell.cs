@@ -41,8 +41,8 @@ public class invitaTeamCell : DragListCell
 		LvLabel.name = "LvLabel";
 		LvLabel.depth = 2;
 		LvLabel.effectStyle = UILabel.Effect.None;
-		UILabel uILabel = UICreate.createLabelType(base.gameObject, LanUtil.getValue(281016), 107022, -5, 4, 1, 1, 20);
-		uILabel.depth = 2;
+		UILabel inviteLabel = UICreate.createLabelType(base.gameObject, LanUtil.getValue(281016), 107022, -5, 4, 1, 1, 20);
+		inviteLabel.depth = 2;
 		AgreeBtn = UICreate.createButton(boadSprite.gameObject, LanUtil.getValue(281000), 220, 4, 90, 45, 28);
 		AgreeBtn.name = "AgreeBtn";
 		AgreeBtn.styleName = "ButtonOrange";
@@ -86,12 +86,12 @@ public class invitaTeamCell : DragListCell
 
 	private void onClickHandler(GameObject go)
 	{
-		if (((UnityEngine.Object)go).name == "AgreeBtn")
+		if (go.name == "AgreeBtn")
 		{
 			AppFacade.getInstance().SendNotification("SacceptAskteam", teamId);
 			UICreate.createLabelType(base.gameObject, LanUtil.getValue(281002), 107028, 130, 0, 1, 1, 20);
 		}
-		else if (((UnityEngine.Object)go).name == "refuseBtn")
+		else if (go.name == "refuseBtn")
 		{
 			AppFacade.getInstance().SendNotification("SrefusedAskeam", teamId);
 			UICreate.createLabelType(base.gameObject, LanUtil.getValue(281003), 107028, 130, 0, 1, 1, 20);
