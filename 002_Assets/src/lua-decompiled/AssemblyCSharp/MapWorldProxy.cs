@@ -109,19 +109,19 @@ namespace AssemblyCSharp
 			if (FuBenUtil.getInstance().LastFubenID < 20000)
 			{
 				RoleData data = PlayerData.getInstance().data;
-				Dictionary<string, object> dictionary = MapUtil.getNpcs(data.sceneId) as Dictionary<string, object>;
-				if (dictionary != null && WorldMapUtil.endPoint != null)
+				Dictionary<string, object> npcs = MapUtil.getNpcs(data.sceneId) as Dictionary<string, object>;
+				if (npcs != null && WorldMapUtil.endPoint != null)
 				{
-					foreach (string item in dictionary.Keys)
+					foreach (string npcId in npcs.Keys)
 					{
-						Dictionary<string, object> dictionary2 = dictionary[item] as Dictionary<string, object>;
+						Dictionary<string, object> npc = npcs[npcId] as Dictionary<string, object>;
 						AnData anData = new AnData();
-						anData.px = int.Parse(dictionary2["posX"].ToString());
-						anData.py = int.Parse(dictionary2["posY"].ToString());
+						anData.px = int.Parse(npc["posX"].ToString());
+						anData.py = int.Parse(npc["posY"].ToString());
 						if (Math.Abs(data.px - anData.px) < 100 && Math.Abs(data.py - anData.py) < 100)
 						{
-							NpcTalkConfig.selectNpcId = int.Parse(item);
-							if ((long)NpcTalkConfig.selectNpcId != 801040012 && (long)NpcTalkConfig.selectNpcId != 801040022)
+							NpcTalkConfig.selectNpcId = int.Parse(npcId);
+							if (NpcTalkConfig.selectNpcId != 801040012 && NpcTalkConfig.selectNpcId != 801040022)
 								AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("npcTalk", 1, 0));
 						}
 					}
@@ -198,11 +198,11 @@ namespace AssemblyCSharp
 			RPCC2mScene.getSceneBranch_async(10);
 		}
 
-		internal void sChangeBranch(int p)
+		internal void sChangeBranch(int sceneId)
 		{
-			msg.Int @int = new msg.Int();
-			@int.val = p;
-			RPCC2mScene.switchSceneBranch_async(@int, 10);
+			msg.Int request = new msg.Int();
+			request.val = sceneId;
+			RPCC2mScene.switchSceneBranch_async(request, 10);
 		}
 
 		internal void sChangeSceneOfFree(BaseVo vo)
