@@ -124,8 +124,8 @@ public class TigerPowerCell : DragListCell
 
         Dictionary<string, object> robot = ConfigManager.getInstance().getMiniJson("robot") as Dictionary<string, object>;
         YulingNode = data as msg.YulingNode;
-        string ss = JsonUtil.getString(ActivityManager.GetInstance().GetActivityconfig(), "100000002.TigetPower." + YulingNode.id + ".condition");
-        MesLabel.text = ss;
+        string condition = JsonUtil.getString(ActivityManager.GetInstance().GetActivityconfig(), "100000002.TigetPower." + YulingNode.id + ".condition");
+        MesLabel.text = condition;
 
         awardlabel.transform.localPosition = new Vector3(MesLabel.width +42, 0, 0);
 
@@ -144,29 +144,29 @@ public class TigerPowerCell : DragListCell
 
         fayin.transform.localPosition = new Vector3(MesLabel.width+20, 0, 0);
 
-        object list = JsonUtil.getMiniObject(ActivityManager.GetInstance().GetActivityconfig(), "100000002.TigetPower." + YulingNode.id + ".Recommend") as List<object>;
-        if (list != null)
+        object recommends = JsonUtil.getMiniObject(ActivityManager.GetInstance().GetActivityconfig(), "100000002.TigetPower." + YulingNode.id + ".Recommend") as List<object>;
+        if (recommends != null)
         {
-            List<object> tempList = (list as List<object>)[PlayerData.getInstance().data.career - 1] as List<object>;
-            if (tempList != null)
+            List<object> recommendIds = (recommends as List<object>)[PlayerData.getInstance().data.career - 1] as List<object>;
+            if (recommendIds != null)
             {
                 
 
-                for (int i = 0; i < tempList.Count; i++)
+                for (int i = 0; i < recommendIds.Count; i++)
                 {
-                    Image im = UICreate.createImage(gameObject, UrlManager.GetImagesPath("icon/headIcon/" + LuaUtil.getString(robot[tempList[i].ToString()], "jid") + ".png"), -310 + i * 100, -25,75,75);
-                    im.name = tempList[i].ToString();
-                    im.setDepth(10);
-                    im.onClick = onTipClick;
-                    bool b = ActivityManager.GetInstance ().bosIsActive (double.Parse (tempList [i].ToString ()),YulingNode);
+                    Image icon = UICreate.createImage(gameObject, UrlManager.GetImagesPath("icon/headIcon/" + LuaUtil.getString(robot[recommendIds[i].ToString()], "jid") + ".png"), -310 + i * 100, -25,75,75);
+                    icon.name = recommendIds[i].ToString();
+                    icon.setDepth(10);
+                    icon.onClick = onTipClick;
+                    bool isBossActive = ActivityManager.GetInstance ().bosIsActive (double.Parse (recommendIds [i].ToString ()),YulingNode);
 
-                    im.setGray (b);
+                    icon.setGray (isBossActive);
 
-					UISprite g = UICreate.createUISprite (im.gameObject, "CheckBox_selectedImage", 0, 0);
-					g.depth = 22;
-					g.gameObject.SetActive (b);
+					UISprite selectedMark = UICreate.createUISprite (icon.gameObject, "CheckBox_selectedImage", 0, 0);
+					selectedMark.depth = 22;
+					selectedMark.gameObject.SetActive (isBossActive);
 
-                    iconlist.Add(im);
+                    iconlist.Add(icon);
                 }
             }
         }
@@ -256,20 +256,20 @@ public class TigerPowerPanel : ActvityBaseWindow
 
         myWight = UICreate.createGameObject(gameObject, -500, 225);
 
-        GameObject btnlist = new GameObject("ButtonList");
-        buttonList = btnlist.AddComponent<LuaActvityButtonList>();
-        btnlist.name = "ButtonList";
-        btnlist.layer = this.content.layer;
-        btnlist.transform.parent = myWight.transform;
+        GameObject buttonListObject = new GameObject("ButtonList");
+        buttonList = buttonListObject.AddComponent<LuaActvityButtonList>();
+        buttonListObject.name = "ButtonList";
+        buttonListObject.layer = this.content.layer;
+        buttonListObject.transform.parent = myWight.transform;
         buttonList.setType(4, "TigerPowerPanel", "ButtonSwitch", 22, 0);
         buttonList.setLocation(-23, 23, 0);
         UISprite background = UICreate.createUISprite(myWight, "board2", 500, -235);
         background.SetDimensions(980, 440);
         background.depth = -2;
-		Image tempImge = UICreate.createImage(myWight, UrlManager.GetImagesPath("activity/kf_bg1.png"),206, -268
+		Image bgImage = UICreate.createImage(myWight, UrlManager.GetImagesPath("activity/kf_bg1.png"),206, -268
 			,396,512);
-		tempImge.setEnable (false);
-		tempImge.setGray (false);
+		bgImage.setEnable (false);
+		bgImage.setGray (false);
         dragList = new DragList(myWight, new Vector4(7, -140, 784, 442), DragList.Horizontal, "dragList");
         dragList.setCell<TigerPowerCell>(162, 760, 1, 1, 0, 0);
         dragList.setLocation(596, -95, 0);
@@ -337,10 +337,10 @@ public class TigerPowerPanel : ActvityBaseWindow
         myMarryValue.depth = tips.depth + 1;
 
 
-        UISprite tishi1 = UICreate.createUISprite(myMarryWiget.gameObject, "black_bg", 0, 0, closeTipInfo);
-        tishi1.depth = 0;
-        tishi1.SetDimensions(1236, 740);
-        tishi1.color = new Color32(3, 3, 3, 90);
+        UISprite mask = UICreate.createUISprite(myMarryWiget.gameObject, "black_bg", 0, 0, closeTipInfo);
+        mask.depth = 0;
+        mask.SetDimensions(1236, 740);
+        mask.color = new Color32(3, 3, 3, 90);
 
         myMarryWiget.gameObject.SetActive(false);
         Initdata();
@@ -357,39 +357,39 @@ public class TigerPowerPanel : ActvityBaseWindow
 
         if (ActivityManager.GetInstance().YulingList == null || dragList == null)
             return;
-        List<msg.YulingNode> li = new List<msg.YulingNode>(ActivityManager.GetInstance().YulingList.whiteTiger);
-        for (int i = 0; i < li.Count; i++)
+        List<msg.YulingNode> nodes = new List<msg.YulingNode>(ActivityManager.GetInstance().YulingList.whiteTiger);
+        for (int i = 0; i < nodes.Count; i++)
         {
-            if (!config.ContainsKey(li[i].id.ToString()))
+            if (!config.ContainsKey(nodes[i].id.ToString()))
             {
-                ActivityManager.GetInstance().setNowId(li[i].id);
-                li.Remove(li[i]);
+                ActivityManager.GetInstance().setNowId(nodes[i].id);
+                nodes.Remove(nodes[i]);
             }
         }
 
-        List<object> list1 = new List<object>();
-        List<object> list2 = new List<object>();
-        if (li.Count == 0 || li == null)
+        List<object> finishedNodes = new List<object>();
+        List<object> sortedNodes = new List<object>();
+        if (nodes.Count == 0 || nodes == null)
         {
             return;
         }
         else 
         {
-            foreach (var item in li)
+            foreach (var node in nodes)
             {
-                if (item.state == 2)
+                if (node.state == 2)
                 {
-                    list1.Add(item);
+                    finishedNodes.Add(node);
                 }
                 else {
-                    list2.Add(item);
+                    sortedNodes.Add(node);
                 }
 
             }
-            list1.Sort(idSort);
-            list2.Sort(idSort);
-            list2.AddRange(list1);
-            dragList.setListData (list2);
+            finishedNodes.Sort(idSort);
+            sortedNodes.Sort(idSort);
+            sortedNodes.AddRange(finishedNodes);
+            dragList.setListData (sortedNodes);
 
             if (ActivityManager.GetInstance().GetisGettigerPower() == 0)
             {
