@@ -43,21 +43,21 @@ public class TipsData
     /// <param name="body"></param>
     public void Setdata(object body)
     {
-        DailyInfo res = body as DailyInfo;
+        DailyInfo dailyInfo = body as DailyInfo;
         GetWayData data = null;
-        for (int i = 0; i < res.dailyTask.Count; i++)
+        for (int i = 0; i < dailyInfo.dailyTask.Count; i++)
         {
-            int key = returnIntKet(res.dailyTask[i].key);
+            int key = returnIntKet(dailyInfo.dailyTask[i].key);
             if (key == 0)
             {
                 continue;
             }
 
             data = new GetWayData();
-            object one = JsonUtil.getMiniObject(config, "daily." + res.dailyTask[i].key);
-            data.m_allCount = JsonUtil.getInt(one, "number");
-            data.m_plusCount = data.m_allCount - res.dailyTask[i].useTimes;
-            data.key = res.dailyTask[i].key;
+            object taskConfig = JsonUtil.getMiniObject(config, "daily." + dailyInfo.dailyTask[i].key);
+            data.m_allCount = JsonUtil.getInt(taskConfig, "number");
+            data.m_plusCount = data.m_allCount - dailyInfo.dailyTask[i].useTimes;
+            data.key = dailyInfo.dailyTask[i].key;
             if (!m_getWayDic.ContainsKey(key))
             {
                 m_getWayDic.Add(key, data);
@@ -124,10 +124,10 @@ public class TipsData
                 {
                     List<object> attr = JsonUtil.getMiniObject(legendAttr[i], "Attr") as List<object>;
                     string key = attr[0].ToString();
-                    string[] array2 = new string[2];
-                    array2[0] = attr[1].ToString();
-                    array2[1] = attr[2].ToString();
-                    legendAttrData.Add(key, array2);
+                    string[] attrValues = new string[2];
+                    attrValues[0] = attr[1].ToString();
+                    attrValues[1] = attr[2].ToString();
+                    legendAttrData.Add(key, attrValues);
                 }
             }
         }
