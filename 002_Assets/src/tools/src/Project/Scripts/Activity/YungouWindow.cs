@@ -48,8 +48,8 @@ public class YungouWindow : Window {
         widget.depth = 2;
         BoxCollider box = widget.gameObject.AddComponent<BoxCollider>();
         box.size = new Vector3(1286, 780, 0);
-        UIEventListener UIEventListenerskill = widget.gameObject.AddComponent<UIEventListener>();
-        UIEventListenerskill.onClick = OnBtnClick;
+        UIEventListener listener = widget.gameObject.AddComponent<UIEventListener>();
+        listener.onClick = OnBtnClick;
         Image boad = UICreate.createImage(content, UrlManager.GetImagesPath("bg/yungou_bg1.png"), -42, 0, 765, 404);
         boad.setEnable(false);
         boad.setGray(false);
@@ -79,11 +79,11 @@ public class YungouWindow : Window {
         Drawwinners.pivot = UIWidget.Pivot.Left;
         Drawwinners.depth = 3;
         Drawwinners.transform.localPosition = new Vector3(-153, 115, 0);
-        UISprite linesprite = UICreate.createUISprite(content, "Line3", -200, 0);
-        linesprite.depth = 3;
-        UISprite linesprite2 = UICreate.createUISprite(content, "Line3", -18, 0);
-        linesprite2.depth = 3;
-        linesprite2.transform.localEulerAngles = new Vector3(0, -180, 0);
+        UISprite leftLine = UICreate.createUISprite(content, "Line3", -200, 0);
+        leftLine.depth = 3;
+        UISprite rightLine = UICreate.createUISprite(content, "Line3", -18, 0);
+        rightLine.depth = 3;
+        rightLine.transform.localEulerAngles = new Vector3(0, -180, 0);
         UILabel Statepast = UICreate.createLabelType(content, LanUtil.getValue(310170), 127022, -108, 0, 1, 1, 20);
         statelabel = UICreate.createLabelType(content, "", 124024, -153, 82, 1, 1, 20);
         statelabel.pivot = UIWidget.Pivot.Left;
@@ -91,9 +91,9 @@ public class YungouWindow : Window {
         statelabel.transform.localPosition = new Vector3(-153, 82, 0);
         Timelabel = UICreate.createLabelType(content, "", 124022,-120, -120, 1, 1, 20);
         Timelabel.depth = 3;
-        UILabel UILabeltodaynum = UICreate.createLabelType(content, LanUtil.getValue(310171), 127022, 163, 112, 1, 1, 20);
-        UILabeltodaynum.pivot = UIWidget.Pivot.Center;
-        UILabeltodaynum.depth = 3;
+        UILabel todayNumLabel = UICreate.createLabelType(content, LanUtil.getValue(310171), 127022, 163, 112, 1, 1, 20);
+        todayNumLabel.pivot = UIWidget.Pivot.Center;
+        todayNumLabel.depth = 3;
         UILabel Prompt = UICreate.createLabelType(content, "", 124022, -220, -165, 1, 1, 20);
         Prompt.pivot = UIWidget.Pivot.Left;
         Prompt.depth = 3;
@@ -192,19 +192,19 @@ public class YungouWindow : Window {
                         _downList = _ActivityYungou.prizeList.award_1;
                         break;
                 }
-                List<object> list = new List<object>();
+                List<object> prizes = new List<object>();
                 foreach (msg.ActivityAward a in _downList.awardList)
                 {
-                    list.Add(a);
+                    prizes.Add(a);
                 }
-                itemdragList.setListData(list);
+                itemdragList.setListData(prizes);
                 //底部名单
-                List<object> list2 = new List<object>();
+                List<object> winners = new List<object>();
                 foreach (msg.TopPrizeValue a in _ActivityYungouValue.topPrizeValue)
                 {
-                    list2.Add(a);
+                    winners.Add(a);
                 }
-                if (list2.Count > 0)
+                if (winners.Count > 0)
                 {
                     tipsLabel.gameObject.SetActive(false);
                 }
@@ -212,7 +212,7 @@ public class YungouWindow : Window {
                 {
                     tipsLabel.gameObject.SetActive(true);
                 }
-                NamedragList.setListData(list2);
+                NamedragList.setListData(winners);
                 setBtn(_ActivityYungouValue, _ActivityYungou);
                 CancelInvoke("Gettime");
                 time = _ActivityYungou.baseInfo.closeTm - TimeUtil.getNowTick() / 1000;
