@@ -18,8 +18,8 @@ namespace AssemblyCSharp
 		protected override void createChildren()
 		{
 			base.createChildren();
-			UISprite uISprite = UICreate.createUISprite(base.gameObject, "cutoffRule", 0f, -33f, null, null);
-			uISprite.SetDimensions(875, 2);
+			UISprite cutoffLine = UICreate.createUISprite(base.gameObject, "cutoffRule", 0f, -33f, null, null);
+			cutoffLine.SetDimensions(875, 2);
 			this.lblNo = UICreate.createNormalLabel(base.gameObject, "1", -341, 7, 100, 30, 20);
 			this.lblName = UICreate.createNormalLabel(base.gameObject, LanUtil.getValue(107489), 0, 0, 200, 30, 20);
 			this.lblName.pivot = UIWidget.Pivot.Center;
@@ -46,7 +46,7 @@ namespace AssemblyCSharp
 			this.lblBattle.text = string.Concat(protoLeagueItem.league_force);
 			if (protoLeagueItem.league_index == PlayerData.getInstance().data.factionVo.index)
 			{
-				Color color = this.lblNo.color = (this.lblName.color = (this.lblLvl.color = (this.lblBattle.color = Color.green)));
+				this.lblNo.color = (this.lblName.color = (this.lblLvl.color = (this.lblBattle.color = Color.green)));
 			}
 		}
 	}
