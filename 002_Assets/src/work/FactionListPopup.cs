@@ -25,16 +25,16 @@ public class FactionListPopup : Window
 	private void initUI()
 	{
 		this.content.transform.localPosition = new Vector3(178f, -121f, 0f);
-		UISprite uISprite = UICreate.createUISprite(this.content, "defaultBaseboard2", 319f, -205f, null, null);
-		uISprite.SetDimensions(920, 475);
-		UISprite uISprite2 = UICreate.createUISprite(this.content, "titleBg4", 323f, 6f, null, null);
-		uISprite2.SetDimensions(845, 36);
-		uISprite2.depth = 2;
-		UILabel uILabel = UICreate.createLabel(this.content, LanUtil.getValue(110267), -32, 7, 100, 30, 20);
-		uILabel.depth = 3;
-		UISprite uISprite3 = UICreate.createUISprite(this.content, "defaultBaseboard6", 318f, -220f, null, null);
-		uISprite3.SetDimensions(885, 409);
-		uISprite3.depth = 2;
+		UISprite board = UICreate.createUISprite(this.content, "defaultBaseboard2", 319f, -205f, null, null);
+		board.SetDimensions(920, 475);
+		UISprite headerBg = UICreate.createUISprite(this.content, "titleBg4", 323f, 6f, null, null);
+		headerBg.SetDimensions(845, 36);
+		headerBg.depth = 2;
+		UILabel headerLabel = UICreate.createLabel(this.content, LanUtil.getValue(110267), -32, 7, 100, 30, 20);
+		headerLabel.depth = 3;
+		UISprite innerBoard = UICreate.createUISprite(this.content, "defaultBaseboard6", 318f, -220f, null, null);
+		innerBoard.SetDimensions(885, 409);
+		innerBoard.depth = 2;
 		this.lstFaction = new DragList(base.gameObject, new Vector4(0f, -188f, 862f, 440f), DragList.Horizontal, "dragList");
 		this.lstFaction.setCell<FactionLisCell>(70, 580, 1, 1, 0f, 0);
 		this.lstFaction.setLocation(497, -169, 0);
@@ -68,19 +68,19 @@ public class FactionListPopup : Window
 	{
 		this.currentPageIndex = data.page_index;
 		this.totalPage = data.total_page;
-		List<object> list = new List<object>();
+		List<object> leagues = new List<object>();
 		for (int i = 0; i < data.league_set.Count; i++)
 		{
-			list.Add(data.league_set[i]);
+			leagues.Add(data.league_set[i]);
 		}
 		if (this.currentPageIndex == 1)
 		{
-			this.lstFaction.setListData(list);
+			this.lstFaction.setListData(leagues);
 			this.lstFaction.dragable(this.totalPage > 1);
 		}
 		else
 		{
-			this.lstFaction.addNewData(list);
+			this.lstFaction.addNewData(leagues);
 		}
 		this.lstFaction.refresh();
 	}
