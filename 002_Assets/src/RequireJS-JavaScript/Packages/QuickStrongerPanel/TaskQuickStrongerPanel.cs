@@ -36,41 +36,41 @@ public class TaskQuickStrongerPanel : BasePanel
 	public void Start()
 	{
 		TaskQuickStrongerManager.GetInstance().isShowPanel = true;
-		bg = UICreate.createSimpleBg(((Component)this).gameObject, UrlManager.GetImagesPath("bg/bgfb_tanchuang3.png"), 0, 0, 179, 277, 0f);
+		bg = UICreate.createSimpleBg(this.gameObject, UrlManager.GetImagesPath("bg/bgfb_tanchuang3.png"), 0, 0, 179, 277, 0f);
 		bg.depth = depth;
-		UISprite btnClose = UICreate.createUISprite(((Component)bg).gameObject, "bg_huodongqipao_3", 73f, 119f, OnClickBtn, null);
-		((Object)btnClose).name = "BtnClose";
-		((UIWidget)btnClose).depth = bg.depth + 2;
-		((Component)btnClose).transform.localPosition = new Vector3(73f, 119f, -30f);
-		btnEnter = UICreate.createButton(((Component)this).gameObject, "", 0, -75, 115, 44, 28);
+		UISprite btnClose = UICreate.createUISprite(bg.gameObject, "bg_huodongqipao_3", 73f, 119f, OnClickBtn, null);
+		btnClose.name = "BtnClose";
+		btnClose.depth = bg.depth + 2;
+		btnClose.transform.localPosition = new Vector3(73f, 119f, -30f);
+		btnEnter = UICreate.createButton(this.gameObject, "", 0, -75, 115, 44, 28);
 		btnEnter.setDepth(bg.depth + 2);
-		((Object)btnEnter).name = "BtnEnter";
+		btnEnter.name = "BtnEnter";
 		btnEnter.styleName = "ButtonOrange";
 		btnEnter.FontSize = 22;
 		btnEnter.onClick = OnClickBtn;
-		labDesc = UICreate.createLabelType(((Component)this).gameObject, "", 101, 0, 80, 1, 1, 20);
-		((Component)labDesc).transform.localEulerAngles = new Vector3(0f, 0f, 5f);
-		labCost = UICreate.createLabelType(((Component)this).gameObject, "", 101, 0, -40, 200, 30, 20);
-		((Object)labCost).name = "labCost";
-		((UIWidget)labCost).depth = depth + 1;
-		CheckBox checkBox = UICreate.createCheckBox(((Component)bg).gameObject, LanUtil.getValue(LanUtil.getValue(310577)), -60, -115);
+		labDesc = UICreate.createLabelType(this.gameObject, "", 101, 0, 80, 1, 1, 20);
+		labDesc.transform.localEulerAngles = new Vector3(0f, 0f, 5f);
+		labCost = UICreate.createLabelType(this.gameObject, "", 101, 0, -40, 200, 30, 20);
+		labCost.name = "labCost";
+		labCost.depth = depth + 1;
+		CheckBox checkBox = UICreate.createCheckBox(bg.gameObject, LanUtil.getValue(LanUtil.getValue(310577)), -60, -115);
 		checkBox.onStateChange = ChangeState;
 		checkBox.setDepth(12);
 		checkBox.ChangeStyleName("CheckBox1");
 		checkBox.setFonsize(18);
-		sprCost = UICreate.createUISprite(((Component)this).gameObject, "money_1", -25f, -40f, null, null);
-		((UIWidget)sprCost).SetDimensions(33, 26);
-		((UIWidget)sprCost).depth = depth + 1;
-		labCost1 = UICreate.createLabelType(((Component)this).gameObject, "", 101, 0, -40, 1, 1, 20);
-		((UIWidget)labCost1).depth = depth + 1;
-		icon = UICreate.create<PackImage>(((Component)bg).gameObject, 0f, 0f, 0f);
-		((Object)((Component)icon).transform).name = "icon";
+		sprCost = UICreate.createUISprite(this.gameObject, "money_1", -25f, -40f, null, null);
+		sprCost.SetDimensions(33, 26);
+		sprCost.depth = depth + 1;
+		labCost1 = UICreate.createLabelType(this.gameObject, "", 101, 0, -40, 1, 1, 20);
+		labCost1.depth = depth + 1;
+		icon = UICreate.create<PackImage>(bg.gameObject, 0f, 0f, 0f);
+		icon.transform.name = "icon";
 		icon.setLocation(0f, 20f, -1.5f);
 		icon.cellType = PackConfig.cellClickType.DEFAULT;
 		icon.setPackImageDepth(bg.depth + 2);
 		icon.showItemCount = false;
 		isCreated = true;
-		iconFayin = UICreate.create<FayinItem>(((Component)this).gameObject, 0f, 20f, 0f);
+		iconFayin = UICreate.create<FayinItem>(this.gameObject, 0f, 20f, 0f);
 		iconFayin.isShowEffevct = false;
 		iconFayin.depth = depth + 2;
 		iconFayin.clickFayin = toViewInfo;
@@ -99,23 +99,23 @@ public class TaskQuickStrongerPanel : BasePanel
 
 	private void toViewInfo(GameObject go)
 	{
-		ToolVO toolVOByID = FayinManager.GetInstance().getToolVOByID(int.Parse(((Object)go).name));
-		toolVOByID.id = ((Object)go).name;
+		ToolVO toolVOByID = FayinManager.GetInstance().getToolVOByID(int.Parse(go.name));
+		toolVOByID.id = go.name;
 		if (string.IsNullOrEmpty(toolVOByID.url))
 		{
-			toolVOByID.url = UrlManager.ModuleAtlasPath("fayin", ((Object)go).name);
+			toolVOByID.url = UrlManager.ModuleAtlasPath("fayin", go.name);
 		}
 		ItemDetailUtil.openDetail(PackConfig.cellClickType.GETURL, toolVOByID);
 	}
 
 	private void OnClickBtn(GameObject go)
 	{
-		string name = ((Object)go).name;
+		string name = go.name;
 		if (!(name == "BtnEnter"))
 		{
 			if (name == "BtnClose")
 			{
-				Object.Destroy((Object)((Component)this).gameObject);
+				Object.Destroy(gameObject);
 			}
 		}
 		else
@@ -148,7 +148,7 @@ public class TaskQuickStrongerPanel : BasePanel
 			{
 				FunctionManager.GetInstance().DoFunction(strongerVO.functionOpen, null);
 			}
-			Object.Destroy((Object)((Component)this).gameObject);
+			Object.Destroy(gameObject);
 		}
 	}
 
@@ -159,7 +159,7 @@ public class TaskQuickStrongerPanel : BasePanel
 
 	public static TaskQuickStrongerPanel GetInstance()
 	{
-		if ((Object)(object)instance == (Object)null)
+		if ((Object)(object)instance == null)
 		{
 			Vector3 skillPanelPos = DataUtils.GetSkillPanelPos();
 			instance = UICreate.create<TaskQuickStrongerPanel>(DataUtils.getMainPanelGo, 0f, 0f, 0f);
@@ -175,9 +175,9 @@ public class TaskQuickStrongerPanel : BasePanel
 			return;
 		}
 		string path = string.Format("bg/{0}.png", strongerVO.pic);
-		if ((Object)(object)pic == (Object)null)
+		if ((Object)(object)pic == null)
 		{
-			pic = UICreate.createImage(((Component)this).gameObject, UrlManager.GetImagesPath(path), 0, 95, 160, 65);
+			pic = UICreate.createImage(this.gameObject, UrlManager.GetImagesPath(path), 0, 95, 160, 65);
 			pic.setDepth(depth + 2);
 		}
 		else
@@ -187,18 +187,18 @@ public class TaskQuickStrongerPanel : BasePanel
 		bool hasEffect = !string.IsNullOrEmpty(strongerVO.itemEffect);
 		if (hasEffect)
 		{
-			if ((Object)(object)effIcon == (Object)null)
+			if ((Object)(object)effIcon == null)
 			{
-				effIcon = UICreate.createEffect(((Component)icon).gameObject, UrlManager.ModelPath(strongerVO.itemEffect, "effects/mainUI"), -180f, -155f, 0f, null, true);
+				effIcon = UICreate.createEffect(icon.gameObject, UrlManager.ModelPath(strongerVO.itemEffect, "effects/mainUI"), -180f, -155f, 0f, null, true);
 			}
 			else
 			{
 				effIcon.url = UrlManager.ModelPath(strongerVO.itemEffect, "effects/mainUI");
 			}
 		}
-		if ((Object)(object)effIcon != (Object)null)
+		if ((Object)(object)effIcon != null)
 		{
-			((Component)effIcon).gameObject.SetActive(hasEffect);
+			effIcon.gameObject.SetActive(hasEffect);
 		}
 		pic.setEnable(false);
 		pic.setGray(false);
@@ -208,11 +208,11 @@ public class TaskQuickStrongerPanel : BasePanel
 		{
 			labCost.text = "";
 			labCost1.text = costValue;
-			((Component)sprCost).gameObject.SetActive(false);
+			sprCost.gameObject.SetActive(false);
 		}
 		else
 		{
-			((Component)sprCost).gameObject.SetActive(true);
+			sprCost.gameObject.SetActive(true);
 			labCost.text = costValue;
 			labCost1.text = "";
 			string costIcon = "money_" + costType;
@@ -224,15 +224,15 @@ public class TaskQuickStrongerPanel : BasePanel
 		if (strongerVO.idType == 0)
 		{
 			icon.Value = MoreUtil.getVoById(strongerVO.itemID);
-			((Component)icon).gameObject.SetActive(true);
-			((Component)iconFayin).gameObject.SetActive(false);
+			icon.gameObject.SetActive(true);
+			iconFayin.gameObject.SetActive(false);
 			icon.showItemCount = false;
 		}
 		else if (strongerVO.idType == 1)
 		{
 			iconFayin.fayinID = int.Parse(strongerVO.itemID);
-			((Component)icon).gameObject.SetActive(false);
-			((Component)iconFayin).gameObject.SetActive(true);
+			icon.gameObject.SetActive(false);
+			iconFayin.gameObject.SetActive(true);
 		}
 		if (strongerVO.id.StartsWith("FristPay"))
 		{
@@ -261,11 +261,11 @@ public class TaskQuickStrongerPanel : BasePanel
 	{
 		if (isShow)
 		{
-			GameObject panelGo = ((Component)this).gameObject;
+			GameObject panelGo = this.gameObject;
 			object[] args = new object[8]
 			{
 				"position",
-				new Vector3((float)base.px, (float)base.py, (float)base.pz),
+				new Vector3(px, py, pz),
 				"time",
 				MainWinUtil.flashShowTime,
 				"islocal",
@@ -277,11 +277,11 @@ public class TaskQuickStrongerPanel : BasePanel
 		}
 		else
 		{
-			GameObject panelGo = ((Component)this).gameObject;
+			GameObject panelGo = this.gameObject;
 			object[] args = new object[8]
 			{
 				"position",
-				new Vector3((float)base.px + 500f, (float)base.py - 450f, (float)base.pz),
+				new Vector3(px + 500f, py - 450f, pz),
 				"time",
 				MainWinUtil.flashHideTime,
 				"islocal",

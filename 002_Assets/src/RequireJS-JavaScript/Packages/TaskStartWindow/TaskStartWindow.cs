@@ -34,7 +34,7 @@ public class TaskStartWindow : HintWindow
 
 	private void InitUI()
 	{
-		if (!((Object)(object)uiatlas == (Object)null))
+		if (!((Object)(object)uiatlas == null))
 		{
 			GameObject panelGo = UICreate.createGameObject(content, 0f, 0f, 0f);
 			UIPanel panel = panelGo.AddComponent<UIPanel>();
@@ -42,17 +42,17 @@ public class TaskStartWindow : HintWindow
 			panel.renderQueue = UIPanel.RenderQueue.StartAt;
 			panel.startingRenderQueue = 3450;
 			UISprite btnStart = UICreate.createUISprite(panelGo, "btn3", 32f, -122f, OnClickStart, null);
-			((UIWidget)btnStart).SetDimensions(155, 53);
-			((UIWidget)btnStart).depth = getParentDepth() + 1;
-			UILabel label = UICreate.createLabelType(((Component)btnStart).gameObject, LanUtil.getValue(310762), 106024, 0, 0, 1, 1, 20);
+			btnStart.SetDimensions(155, 53);
+			btnStart.depth = getParentDepth() + 1;
+			UILabel label = UICreate.createLabelType(btnStart.gameObject, LanUtil.getValue(310762), 106024, 0, 0, 1, 1, 20);
 			UICreate.createEffect(content, UrlManager.ModelPath("JMqicheng01", "effects/mainUI"), 0f, 0f, 0f, LoadFinish, true);
-			UICreate.createEffect(((Component)btnStart).gameObject, UrlManager.ModelPath("huanying_guangquan", "effects/mainUI"), 0f, 0f, 0f, LoadFinish2, true);
-			UICreate.createEffect(((Component)btnStart).gameObject, UrlManager.ModelPath("huanying_anniu", "effects/mainUI"), 0f, 0f, 0f, LoadFinish2, true);
-			UICreate.createEffect(((Component)btnStart).gameObject, UrlManager.ModelPath("GUI_xinshou_zhiyin", "effects"), 0f, 0f, 0f, LoadFinish2, true);
+			UICreate.createEffect(btnStart.gameObject, UrlManager.ModelPath("huanying_guangquan", "effects/mainUI"), 0f, 0f, 0f, LoadFinish2, true);
+			UICreate.createEffect(btnStart.gameObject, UrlManager.ModelPath("huanying_anniu", "effects/mainUI"), 0f, 0f, 0f, LoadFinish2, true);
+			UICreate.createEffect(btnStart.gameObject, UrlManager.ModelPath("GUI_xinshou_zhiyin", "effects"), 0f, 0f, 0f, LoadFinish2, true);
 			BoxCollider collider = NGUITools.AddChild<BoxCollider>(content);
 			collider.size = new Vector3(GlobalVar.fullScreenWidth / GlobalVar.winScale, GlobalVar.fullScreenHeight / GlobalVar.winScale, 0f);
-			UIEventListener.Get(((Component)collider).gameObject).onClick = OnClickStart;
-			((Component)collider).gameObject.AddComponent<UIWidget>();
+			UIEventListener.Get(collider.gameObject).onClick = OnClickStart;
+			collider.gameObject.AddComponent<UIWidget>();
 			uiatlas = null;
 			AudioManager.play("nb_73", false);
 		}

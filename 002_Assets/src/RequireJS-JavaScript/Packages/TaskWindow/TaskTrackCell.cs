@@ -35,7 +35,7 @@ public class TaskTrackCell : DragListCell
 
 	protected override void createChildren()
 	{
-		((Component)this).transform.localScale = Vector3.one;
+		this.transform.localScale = Vector3.one;
 		onClick = OnClickTask;
 		base.createChildren();
 		InitUI();
@@ -43,18 +43,18 @@ public class TaskTrackCell : DragListCell
 
 	public void InitUI()
 	{
-		content = UICreate.createGameObject(((Component)this).gameObject, 0f, 0f, 0f);
+		content = UICreate.createGameObject(this.gameObject, 0f, 0f, 0f);
 		bgCell = UICreate.createUISprite(content, "renwulan_bg2", -20f, 0f, null, null);
-		((UIWidget)bgCell).SetDimensions(250, 55);
-		((UIWidget)bgCell).depth = -1;
+		bgCell.SetDimensions(250, 55);
+		bgCell.depth = -1;
 		sprType = UICreate.createUISprite(content, "z_rwltb1", -125f, 9.5f, null, null);
 		labTitle = UICreate.createLabel(content, "", -111, 11, 200, 30, 17);
 		labTitle.effectStyle = UILabel.Effect.None;
 		labDesc = UICreate.createLabel(content, "", (int)descPos.x, (int)descPos.y, 200, 30, 15);
 		labDesc.effectStyle = UILabel.Effect.None;
-		UIPanel panel = ((Component)((Component)this).transform.parent.parent).GetComponent<UIPanel>();
-		Vector3 bottomLeft = ((UIRect)panel).worldCorners[0];
-		Vector3 topRight = ((UIRect)panel).worldCorners[2];
+		UIPanel panel = transform.parent.parent.GetComponent<UIPanel>();
+		Vector3 bottomLeft = panel.worldCorners[0];
+		Vector3 topRight = panel.worldCorners[2];
 		clipArea = new Vector4(-1000f, bottomLeft.y, 1000f, topRight.y);
 		isCreated = true;
 		Refresh();
@@ -62,14 +62,14 @@ public class TaskTrackCell : DragListCell
 
 	private void LoadedMouse(LoadParam param)
 	{
-		if (!((Object)(object)this == (Object)null) && isCreated)
+		if (!((Object)(object)this == null) && isCreated)
 		{
-			if ((Object)(object)mouse == (Object)null)
+			if ((Object)(object)mouse == null)
 			{
 				mouse = Object.Instantiate(param.assetbundle.Load("GUI_xinshou_zhiyin")) as GameObject;
 			}
-			mouse.transform.parent = ((Component)this).gameObject.transform;
-			((Object)mouse).name = "direction";
+			mouse.transform.parent = this.gameObject.transform;
+			mouse.name = "direction";
 			mouse.transform.localScale = Vector3.one;
 			SetClip(mouse);
 			EffectUtil.resetShader(mouse.transform, false, true);
@@ -87,13 +87,13 @@ public class TaskTrackCell : DragListCell
 		ParticleSystem[] componentsInChildren = mouse.GetComponentsInChildren<ParticleSystem>();
 		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
-			Transform transform = ((Component)componentsInChildren[i]).transform;
-			if ((Object)(object)((Component)transform).renderer != (Object)null && (Object)(object)((Component)transform).renderer.material != (Object)null)
+			Transform transform = componentsInChildren[i].transform;
+			if ((Object)(object)transform.renderer != null && (Object)(object)transform.renderer.material != null)
 			{
-				for (int j = 0; j < ((Component)transform).renderer.materials.Length; j++)
+				for (int j = 0; j < transform.renderer.materials.Length; j++)
 				{
-					((Component)transform).renderer.materials[j].shader = shader;
-					((Component)transform).renderer.materials[j].SetVector("_Area", clipArea);
+					transform.renderer.materials[j].shader = shader;
+					transform.renderer.materials[j].SetVector("_Area", clipArea);
 				}
 			}
 		}
@@ -101,14 +101,14 @@ public class TaskTrackCell : DragListCell
 		MeshRenderer[] componentsInChildren2 = mouse.GetComponentsInChildren<MeshRenderer>();
 		for (int i = 0; i < componentsInChildren2.Length; i++)
 		{
-			Transform transform = ((Component)componentsInChildren2[i]).transform;
-			if ((Object)(object)((Component)transform).renderer != (Object)null && (Object)(object)((Component)transform).renderer.material != (Object)null)
+			Transform transform = componentsInChildren2[i].transform;
+			if ((Object)(object)transform.renderer != null && (Object)(object)transform.renderer.material != null)
 			{
-				for (int j = 0; j < ((Component)transform).renderer.materials.Length; j++)
+				for (int j = 0; j < transform.renderer.materials.Length; j++)
 				{
-					((Component)transform).renderer.materials[j].shader = shader;
-					((Component)transform).renderer.materials[j].SetVector("_TintColor", new Color(1f, 1f, 1f, 1f));
-					((Component)transform).renderer.materials[j].SetVector("_Area", clipArea);
+					transform.renderer.materials[j].shader = shader;
+					transform.renderer.materials[j].SetVector("_TintColor", new Color(1f, 1f, 1f, 1f));
+					transform.renderer.materials[j].SetVector("_Area", clipArea);
 				}
 			}
 		}
@@ -127,7 +127,7 @@ public class TaskTrackCell : DragListCell
 		{
 			WarmTip.GetInstance().yunSpriteState = false;
 		}
-		if ((Object)(object)mouse != (Object)null)
+		if ((Object)(object)mouse != null)
 		{
 			mouse.gameObject.SetActive(false);
 			TaskManager.GetInstance().isshowFinger = false;
@@ -169,7 +169,7 @@ public class TaskTrackCell : DragListCell
 		}
 		if (OnSelectCell != null)
 		{
-			OnSelectCell(((Component)this).gameObject, true);
+			OnSelectCell(this.gameObject, true);
 		}
 	}
 
@@ -181,7 +181,7 @@ public class TaskTrackCell : DragListCell
 
 	private void UpdateMouseEffect(bool isShowMouse)
 	{
-		if ((Object)(object)mouse == (Object)null)
+		if ((Object)(object)mouse == null)
 		{
 			if (taskVO.fingerType != TaskFingerType.None && isShowMouse)
 			{
@@ -204,9 +204,9 @@ public class TaskTrackCell : DragListCell
 			}
 			UpdateMousePos();
 		}
-		if (!TaskManager.GetInstance().isshowFinger && (Object)(object)mouse != (Object)null)
+		if (!TaskManager.GetInstance().isshowFinger && (Object)(object)mouse != null)
 		{
-			((Component)mouse.transform.FindChild("plane 1")).gameObject.SetActive(false);
+			mouse.transform.FindChild("plane 1").gameObject.SetActive(false);
 		}
 	}
 
@@ -214,7 +214,7 @@ public class TaskTrackCell : DragListCell
 	{
 		if (!string.IsNullOrEmpty(TaskManager.GetInstance().waitDoMainID) && TaskManager.GetInstance().waitDoMainID == taskVO.id)
 		{
-			if ((Object)(object)mouse == (Object)null)
+			if ((Object)(object)mouse == null)
 			{
 				if (isShow)
 				{
@@ -226,9 +226,9 @@ public class TaskTrackCell : DragListCell
 				mouse.gameObject.SetActive(isShow);
 				UpdateMousePos();
 			}
-			if (!TaskManager.GetInstance().isshowFinger && (Object)(object)mouse != (Object)null)
+			if (!TaskManager.GetInstance().isshowFinger && (Object)(object)mouse != null)
 			{
-				((Component)mouse.transform.FindChild("plane 1")).gameObject.SetActive(false);
+				mouse.transform.FindChild("plane 1").gameObject.SetActive(false);
 			}
 		}
 	}
@@ -247,39 +247,39 @@ public class TaskTrackCell : DragListCell
 			{
 				oneKeyState = 1;
 			}
-			if (hasSteps && (Object)(object)sprOneKey == (Object)null)
+			if (hasSteps && (Object)(object)sprOneKey == null)
 			{
 				sprOneKey = UICreate.createUISprite(content, "renwulan_yijianwancheng", 90f, 0f, FinishTask, null);
-				((UIWidget)sprOneKey).SetDimensions(48, 48);
-				UILabel label = UICreate.createLabelType(((Component)sprOneKey).gameObject, LanUtil.getValue(310763), 106015, -16, 0, 40, 40, 20);
+				sprOneKey.SetDimensions(48, 48);
+				UILabel label = UICreate.createLabelType(sprOneKey.gameObject, LanUtil.getValue(310763), 106015, -16, 0, 40, 40, 20);
 			}
-			if ((Object)(object)sprOneKey != (Object)null)
+			if ((Object)(object)sprOneKey != null)
 			{
 				if (oneKeyState == 1)
 				{
-					((Component)sprOneKey).gameObject.SetActive(false);
+					sprOneKey.gameObject.SetActive(false);
 				}
 				else
 				{
-					((Component)sprOneKey).gameObject.SetActive(true);
+					sprOneKey.gameObject.SetActive(true);
 				}
 				if (oneKeyState == 0)
 				{
-					((UIWidget)sprOneKey).color = Color.white;
+					sprOneKey.color = Color.white;
 				}
 			}
 		}
-		else if ((Object)(object)sprOneKey != (Object)null)
+		else if ((Object)(object)sprOneKey != null)
 		{
-			((Component)sprOneKey).gameObject.SetActive(false);
+			sprOneKey.gameObject.SetActive(false);
 		}
 	}
 
 	public bool GetOneKeyState()
 	{
-		if ((Object)(object)sprOneKey != (Object)null)
+		if ((Object)(object)sprOneKey != null)
 		{
-			return ((Component)sprOneKey).gameObject.activeSelf;
+			return sprOneKey.gameObject.activeSelf;
 		}
 		return false;
 	}
@@ -315,21 +315,21 @@ public class TaskTrackCell : DragListCell
 		labDesc.fontSize = 15;
 		if (isAcceptBranch())
 		{
-			((Component)sprType).gameObject.SetActive(false);
-			((Component)labTitle).gameObject.SetActive(false);
-			((Component)labDesc).transform.localPosition = new Vector3(-105f, 0f, descPos.z);
+			sprType.gameObject.SetActive(false);
+			labTitle.gameObject.SetActive(false);
+			labDesc.transform.localPosition = new Vector3(-105f, 0f, descPos.z);
 			labDesc.text = labDesc.text.Replace("[41ff00]", "[ffffff]");
 			labDesc.fontSize = 17;
 			bgCell.spriteName = "z_rwldt1";
-			((UIWidget)bgCell).SetDimensions(250, 45);
+			bgCell.SetDimensions(250, 45);
 		}
 		else
 		{
-			((Component)sprType).gameObject.SetActive(true);
-			((Component)labTitle).gameObject.SetActive(true);
-			((Component)labDesc).transform.localPosition = descPos;
+			sprType.gameObject.SetActive(true);
+			labTitle.gameObject.SetActive(true);
+			labDesc.transform.localPosition = descPos;
 			bgCell.spriteName = "renwulan_bg2";
-			((UIWidget)bgCell).SetDimensions(250, 55);
+			bgCell.SetDimensions(250, 55);
 		}
 		if (taskVO.type == TaskType.BRANCH && taskVO.state == TaskState.PROCESSING)
 		{
@@ -348,7 +348,7 @@ public class TaskTrackCell : DragListCell
 		bool isLastTracked = !string.IsNullOrEmpty(TaskManager.GetInstance().lastTrackTaskID) && TaskManager.GetInstance().lastTrackTaskID == taskVO.id;
 		if (OnSelectCell != null && isLastTracked)
 		{
-			OnSelectCell(((Component)this).gameObject, false);
+			OnSelectCell(this.gameObject, false);
 		}
 	}
 
@@ -368,7 +368,7 @@ public class TaskTrackCell : DragListCell
 
 	private void UpdateMousePos()
 	{
-		if (taskVO != null && !((Object)(object)mouse == (Object)null))
+		if (taskVO != null && !((Object)(object)mouse == null))
 		{
 			if (taskVO.fingerType == TaskFingerType.QuickReach)
 			{
@@ -385,7 +385,7 @@ public class TaskTrackCell : DragListCell
 	{
 		if (OnDelCell != null)
 		{
-			OnDelCell(((Component)this).gameObject);
+			OnDelCell(this.gameObject);
 		}
 		isCreated = false;
 	}
@@ -397,7 +397,7 @@ public class TaskTrackCell : DragListCell
 
 	public void SetMouseState(bool isShow)
 	{
-		if ((Object)(object)mouse == (Object)null)
+		if ((Object)(object)mouse == null)
 		{
 			return;
 		}
@@ -412,9 +412,9 @@ public class TaskTrackCell : DragListCell
 			{
 				mouse.gameObject.SetActive(true);
 			}
-			if (!TaskManager.GetInstance().isshowFinger && (Object)(object)mouse != (Object)null)
+			if (!TaskManager.GetInstance().isshowFinger && (Object)(object)mouse != null)
 			{
-				((Component)mouse.transform.FindChild("plane 1")).gameObject.SetActive(false);
+				mouse.transform.FindChild("plane 1").gameObject.SetActive(false);
 			}
 		}
 	}
