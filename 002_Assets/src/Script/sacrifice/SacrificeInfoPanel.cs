@@ -81,7 +81,7 @@ public class SacrificeInfoPanel : MonoBehaviour {
         UILabel nButtonLabel = UICreate.createLabel(nButton.gameObject, "[b]" +  LanUtil.getValue(102203) + "[-]",-40, 0, 100, 30, 20);
         nButtonLabel.color = new Color32(255, 235, 4, 255);
         nButtonLabel.effectStyle = UILabel.Effect.Outline;
-        nButtonLabel.depth = ((UIWidget)nButton).depth + 1;
+        nButtonLabel.depth = nButton.depth + 1;
 
         //创建高级祭祀按钮
         aButton = UICreate.createAtlasBtn(bgSprite.gameObject, UrlManager.ModuleAtlasPath("vip", "vip_normal"), LanUtil.getValue(102204), 265, -172, 125, 60);

@@ -98,7 +98,7 @@ public class TeamtargetPanel : SubWindow
 		maxinput.isShownumTxt = false;
 		maxinput.isShownumBg = false;
 		Button button = UICreate.createButton(base.gameObject, LanUtil.getValue(281037), 463, -341, 154, 56, 28);
-		((UnityEngine.Object)button).name = "OKBtn";
+		button.name = "OKBtn";
 		button.styleName = "ButtonOrange";
 		button.setDepth(2);
 		button.onClick = onClickHandler;
@@ -118,7 +118,7 @@ public class TeamtargetPanel : SubWindow
 	{
 		if (!exceedrange)
 		{
-			if (mininput.text < (long)minLevel)
+			if (mininput.text < minLevel)
 			{
 				mininput.text = minLevel;
 			}
@@ -139,7 +139,7 @@ public class TeamtargetPanel : SubWindow
 	{
 		if (!exceedrange)
 		{
-			if (maxinput.text > (long)maxLevel)
+			if (maxinput.text > maxLevel)
 			{
 				maxinput.text = maxLevel;
 			}

@@ -722,7 +722,7 @@ public class CustomInlayButton : ActivityIcon
 	public void setSpriteZ (float z)
 	{
         if (uiSprite != null)
-            ((Component)uiSprite).transform.localPosition = new Vector3(0, 0, z);
+            uiSprite.transform.localPosition = new Vector3(0, 0, z);
 
 
 	}
