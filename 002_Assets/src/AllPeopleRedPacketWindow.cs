@@ -63,9 +63,9 @@ public class AllPeopleRedPacketWindow : ActvityBaseWindow
         UIAtlasImage box_pos = UICreate.createUIAtlasImage(content, UrlManager.ModuleAtlasPath("league", "xmhb_bg3"), 15, 40, 306, 454);
         box_pos.setDepth(2);
 
-        UIScrollView contentss = UICreate.create<UIScrollView>(this.bgCurrent.gameObject, 0, 0, 0);
-        contentss.panel.baseClipRegion = new Vector4(-318, -47, 252, 420);
-        contentss.panel.clipping = UIDrawCall.Clipping.SoftClip;
+        UIScrollView scrollView = UICreate.create<UIScrollView>(this.bgCurrent.gameObject, 0, 0, 0);
+        scrollView.panel.baseClipRegion = new Vector4(-318, -47, 252, 420);
+        scrollView.panel.clipping = UIDrawCall.Clipping.SoftClip;
         totalGold = UICreate.createLabel(this.bgCurrent.gameObject, string.Format(LanUtil.getValue(294006), "xxx"), -120, 75, 100, 30, 20);
         totalGold.depth = 2;
         totalGold.fontSize = 24;
@@ -141,8 +141,8 @@ public class AllPeopleRedPacketWindow : ActvityBaseWindow
         openRankTxt.text = "[u]" + LanUtil.getValue(294015) + "[-]";
         openRankTxt.fontSize = 22;
         openRankTxt.depth = 6;
-        UIEventListener paim = openRankTxt.gameObject.AddComponent<UIEventListener>();
-        paim.onClick = openSh;
+        UIEventListener rankListener = openRankTxt.gameObject.AddComponent<UIEventListener>();
+        rankListener.onClick = openSh;
         BoxCollider shBox = openRankTxt.gameObject.AddComponent<BoxCollider>();
         shBox.size = new Vector3(openRankTxt.width, openRankTxt.height, 0);
 
@@ -254,9 +254,9 @@ public class AllPeopleRedPacketWindow : ActvityBaseWindow
             Effect1.gameObject.SetActive(true);
         }
     }
-    void updatepos(UISprite moneyk, UILabel lab)
+    void updatepos(UISprite moneyIcon, UILabel label)
     {
-        moneyk.transform.localPosition = new Vector3((lab.width + 3), 0, 0);
+        moneyIcon.transform.localPosition = new Vector3((label.width + 3), 0, 0);
     }
     public void broadContent()
     {
@@ -331,11 +331,11 @@ public class AllPeopleRedPacketWindow : ActvityBaseWindow
         this.role.SetVisible(true);
     }
 
-    public void rUpdateRoleShow(bool b)
+    public void rUpdateRoleShow(bool visible)
     {
         if (this.role != null)
         {
-            this.role.SetVisible(b);
+            this.role.SetVisible(visible);
         }
     }
     public void showOpenEff(object count)
