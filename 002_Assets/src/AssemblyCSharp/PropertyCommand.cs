@@ -18,15 +18,14 @@ namespace AssemblyCSharp
 
         public override void Execute(INotification notification)
         {
-            System.Object obj = notification.Body;
-            string name = notification.Name;
-            switch (name)
+            System.Object body = notification.Body;
+            switch (notification.Name)
             {
                 case "roleAttrFreeToRoleAttr":
 
-                    int[] aaa = (int[])obj; //这个结果 就是 通知发过来的 消息
+                    int[] attrPoints = (int[])body; //这个结果 就是 通知发过来的 消息
 
-                    proxy.sRoleAttrFreeToRoleAttr(aaa[0], aaa[1], aaa[2], aaa[3]);
+                    proxy.sRoleAttrFreeToRoleAttr(attrPoints[0], attrPoints[1], attrPoints[2], attrPoints[3]);
 
                     break;
        
