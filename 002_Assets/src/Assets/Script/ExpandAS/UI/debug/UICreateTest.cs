@@ -43,8 +43,8 @@ public class UICreateTest : MonoBehaviour
         if (Time.realtimeSinceStartup - t > 5)
         {
             float a = (Time.realtimeSinceStartup - t) % 5;
-            float c = Time.realtimeSinceStartup - t;
-            if (c > 5) { 
+            float elapsed = Time.realtimeSinceStartup - t;
+            if (elapsed > 5) { 
                 t = Time.realtimeSinceStartup + 10000;
             }
         }
