@@ -106,28 +106,28 @@ public class VIPSprite : MonoBehaviour
             }
             else
             {
-                string temp = vipType.ToString()[0].ToString();
-                string temp2 = vipType.ToString()[1].ToString();
+                string tensDigit = vipType.ToString()[0].ToString();
+                string onesDigit = vipType.ToString()[1].ToString();
 
                 if (VIPNumber == null)
                 {
-                    VIPNumber = UICreate.createUISprite(vipSprite.gameObject, "VIP_txt" + temp, 15, -15, null, MyUISettings.number);
+                    VIPNumber = UICreate.createUISprite(vipSprite.gameObject, "VIP_txt" + tensDigit, 15, -15, null, MyUISettings.number);
                     VIPNumber.SetDimensions(16, 21);
                     VIPNumber.depth = 4;
                 }
                 else
                 {
-                    VIPNumber.spriteName = "VIP_txt" + temp;
+                    VIPNumber.spriteName = "VIP_txt" + tensDigit;
                 }
                 if (VIPNumber2 == null)
                 {
-                    VIPNumber2 = UICreate.createUISprite(vipSprite.gameObject, "VIP_txt" + temp2, 25, -15, null, MyUISettings.number);
+                    VIPNumber2 = UICreate.createUISprite(vipSprite.gameObject, "VIP_txt" + onesDigit, 25, -15, null, MyUISettings.number);
                     VIPNumber2.SetDimensions(16, 21);
                     VIPNumber2.depth = 4;
                 }
                 else
                 {
-                    VIPNumber2.spriteName = "VIP_txt" + temp2;
+                    VIPNumber2.spriteName = "VIP_txt" + onesDigit;
                 }
             }
         }
