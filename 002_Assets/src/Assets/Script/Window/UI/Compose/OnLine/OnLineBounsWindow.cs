@@ -139,8 +139,8 @@ public class OnLineBounsWindow : Window
     private void CreateUIDate()
     {
         sortData = new List<OnlineBonusVo>();
-        List<OnlineBonusVo> a = new List<OnlineBonusVo>();
-        List<OnlineBonusVo> c = new List<OnlineBonusVo>();
+        List<OnlineBonusVo> unreachedList = new List<OnlineBonusVo>();
+        List<OnlineBonusVo> receivedList = new List<OnlineBonusVo>();
         //排序
         for (int i = 0; i < configList.Count; i++)
         {
@@ -149,38 +149,38 @@ public class OnLineBounsWindow : Window
                 sortData.Add(configList[i]);
             }else if (configList[i].state == 0)
             {
-                a.Add(configList[i]);
+                unreachedList.Add(configList[i]);
             }else if (configList[i].state == 2)
             {
-                c.Add(configList[i]);
+                receivedList.Add(configList[i]);
             }
         }
-        for (int i = 0; i < a.Count; i++)
+        for (int i = 0; i < unreachedList.Count; i++)
         {
-            for (int j = i + 1; j < a.Count; j++)
+            for (int j = i + 1; j < unreachedList.Count; j++)
             {
-                if (a[i].awardID > a[j].awardID)
+                if (unreachedList[i].awardID > unreachedList[j].awardID)
                 {
-                    OnlineBonusVo cc = a[i];
-                    a[i] = a[j];
-                    a[j] = cc;
+                    OnlineBonusVo swap = unreachedList[i];
+                    unreachedList[i] = unreachedList[j];
+                    unreachedList[j] = swap;
                 }
             }
         }
-        for (int i = 0; i < c.Count; i++)
+        for (int i = 0; i < receivedList.Count; i++)
         {
-            for (int j = i + 1; j < c.Count; j++)
+            for (int j = i + 1; j < receivedList.Count; j++)
             {
-                if (c[i].awardID > c[j].awardID)
+                if (receivedList[i].awardID > receivedList[j].awardID)
                 {
-                    OnlineBonusVo dd = c[i];
-                    c[i] = c[j];
-                    c[j] = dd;
+                    OnlineBonusVo swap = receivedList[i];
+                    receivedList[i] = receivedList[j];
+                    receivedList[j] = swap;
                 }
             }
         }
-        sortData.AddRange(a);
-        sortData.AddRange(c);
+        sortData.AddRange(unreachedList);
+        sortData.AddRange(receivedList);
         UpdateUIData(sortData);//刷新UI
         isCreate = true;
     }
@@ -190,9 +190,9 @@ public class OnLineBounsWindow : Window
     {
         if (isCreate)
         {
-            foreach(OnlineUnitUI obj in onLineAwardList)
+            foreach(OnlineUnitUI awardUI in onLineAwardList)
             {
-                Destroy(obj.gameObject);
+                Destroy(awardUI.gameObject);
             }
             onLineAwardList.Clear();
 
