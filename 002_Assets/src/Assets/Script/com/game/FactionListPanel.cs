@@ -19,8 +19,8 @@ public class FactionListPanel:BasePanel
 	}
 	private void OnInitUI(){
 		
-		UISprite m_board1= UICreate.createUISprite(gameObject, "board2", 440, -228, null, null);
-		m_board1.SetDimensions(835, 440);
+		UISprite board= UICreate.createUISprite(gameObject, "board2", 440, -228, null, null);
+		board.SetDimensions(835, 440);
 
 		ApplyBtn = UICreate.createButton(gameObject, LanUtil.getValue("108104"), 780, -485,153,54, 28);
 		ApplyBtn.name = "ApplyBtn";
@@ -36,8 +36,8 @@ public class FactionListPanel:BasePanel
 		AllApplyBtn.styleName = "ButtonSure";
 		AllApplyBtn.effectStyle(UILabel.Effect.None, Color.white);
 
-		RedPoint m_allApplyBtn=UICreate.createRedPoint(AllApplyBtn.gameObject,"AllApplyBtn",70,22);
-		m_allApplyBtn.depth=5;
+		RedPoint allApplyRedPoint=UICreate.createRedPoint(AllApplyBtn.gameObject,"AllApplyBtn",70,22);
+		allApplyRedPoint.depth=5;
 		
 		CreatFaction = UICreate.createButton(gameObject, LanUtil.getValue("108106"), 448, -485,154,56, 28);
 		CreatFaction.name = "CreatFaction";
@@ -73,8 +73,7 @@ public class FactionListPanel:BasePanel
 		dragList.getTileList.sorting = UIGrid.Sorting.Horizontal;
 		dragList.setBarVisible(false);
 		dragList.dragable(true);
-		int _parentDepth = gameObject.transform.parent.parent.GetComponent<Window>().getParentDepth()+1;
-		dragList.depth = _parentDepth;
+		dragList.depth = gameObject.transform.parent.parent.GetComponent<Window>().getParentDepth()+1;
 
 		UISprite topBtn= UICreate.createUISprite(gameObject,"btnsou",296,-481,onClickHandler,null);
 		topBtn.SetDimensions(44,45);
@@ -106,13 +105,13 @@ public class FactionListPanel:BasePanel
 			AppFacade.getInstance().SendNotification("sJoinInALLFaction");
 			RedPointManager.GetInstance().SetState(147,false);
 		}else if(go.name =="findbtn"){
-			string ok=FactionInput.Value;
-			if(ok =="")
+			string factionName=FactionInput.Value;
+			if(factionName =="")
 			{
 				FloatTextControl.addCenterMulti(LanUtil.getValue(108175));
 				return;
 			}
-			FindToSetlistData(ok);
+			FindToSetlistData(factionName);
 			
 		}
 	}
@@ -180,29 +179,29 @@ public class FactionListPanel:BasePanel
 	}
 	private int Sort(object a, object b)
 	{
-		FactionIntroduce aa = a as FactionIntroduce;
-		FactionIntroduce bb = b as FactionIntroduce;
-		if (aa.star > bb.star)
+		FactionIntroduce factionA = a as FactionIntroduce;
+		FactionIntroduce factionB = b as FactionIntroduce;
+		if (factionA.star > factionB.star)
 		{
 			return -1;
 		}
-		else if (aa.star == bb.star)
+		else if (factionA.star == factionB.star)
 		{
 			//星级相同且大于0时，按照rank排序
-			if (aa.star > 0)
+			if (factionA.star > 0)
 			{
-				if (aa.rank > bb.rank)
+				if (factionA.rank > factionB.rank)
 					return 1;
-				else if (aa.rank == bb.rank)
+				else if (factionA.rank == factionB.rank)
 					return 0;
 				else
 					return -1;
 			}
 			//星级为0时，按照force排序
 			else {
-				if (aa.force > bb.force)
+				if (factionA.force > factionB.force)
 					return -1;
-				else if (aa.force == bb.force)
+				else if (factionA.force == factionB.force)
 					return 0;
 				else
 					return 1;
