@@ -46,14 +46,14 @@ public class SpanManager
 	{
 			if (mWorldServer != null) {
 					for (int i = 0; i < data.robList.Count; i++) {
-							msg.MineralsRob mupdata =data.robList[i];
+							msg.MineralsRob rob =data.robList[i];
 							msg.SingleServer server;
-							server = mWorldServer.list.Find (f => f.psId == mupdata.psId);
+							server = mWorldServer.list.Find (f => f.psId == rob.psId);
 							if (server != null) {
-								server.boom=mupdata.boom;
-								server.income=mupdata.income;
-								server.superStock=mupdata.superStock;
-								server.index=mupdata.index;
+								server.boom=rob.boom;
+								server.income=rob.income;
+								server.superStock=rob.superStock;
+								server.index=rob.index;
 							}
 							for(int ii=0;ii<mWorldServer.list.Count;ii++)
 							{
@@ -95,11 +95,11 @@ public class SpanManager
 			return;
 		}
 
-		Dictionary<string, object> wjson = JsonUtil.getMiniObject (SkyStairConfig.getInvadeConfig(), "Submitreward." + (PlayerData.getInstance ().data.level >= 390 ? "H" : "L")) as  Dictionary<string, object>;
+		Dictionary<string, object> rewardConfig = JsonUtil.getMiniObject (SkyStairConfig.getInvadeConfig(), "Submitreward." + (PlayerData.getInstance ().data.level >= 390 ? "H" : "L")) as  Dictionary<string, object>;
 		string strprompt = LanUtil.getValue(288045);
-		strprompt += string.Format(LanUtil.getValue(288046),string.Format("{0:N0}",(GetInstance().mWorldServer.state == 2?int.Parse(wjson["income"].ToString())*2*mPersionalRob.rewardPer:int.Parse(wjson["income"].ToString())*mPersionalRob.rewardPer))
+		strprompt += string.Format(LanUtil.getValue(288046),string.Format("{0:N0}",(GetInstance().mWorldServer.state == 2?int.Parse(rewardConfig["income"].ToString())*2*mPersionalRob.rewardPer:int.Parse(rewardConfig["income"].ToString())*mPersionalRob.rewardPer))
 		                        );
-		List<object> lsItem = wjson ["itemList"] as List<object>;
+		List<object> lsItem = rewardConfig ["itemList"] as List<object>;
 		for (int i = 0; i < lsItem.Count; i++) {
 			
 			List<object> wItem = (List<object>)lsItem[i];
@@ -123,11 +123,10 @@ public class SpanManager
 	public string transtime1(double sec, string type = "MM-dd")
 	{
 		DateTime start = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-		long t = (long)(sec * TimeSpan.TicksPerSecond); //set to 100 nano seconds
-		TimeSpan toNow = new System.TimeSpan(t); 
+		long ticks = (long)(sec * TimeSpan.TicksPerSecond); //set to 100 nano seconds
+		TimeSpan toNow = new System.TimeSpan(ticks); 
 		DateTime newdate = start.Add(toNow);
-		string dateStr =newdate.ToString(type);
-		return dateStr;
+		return newdate.ToString(type);
 	}
 
 }
