@@ -55,13 +55,13 @@ public class TotalRechargeWindow : HoliDayBasePanel {
         dragList.depth = BaseHoliDayWindow.instance.getParentDepth() + 1;
 
 
-        Button Cbtn = UICreate.createButton(gameObject, LanUtil.getValue(266030), 900, -86, 154, 56, 28);
-        Cbtn.transform.localPosition = new Vector3(900, -480);
-        Cbtn.name = "Cbtn";
-        Cbtn.setDepth(3);
-        Cbtn.onClick = onClickHandler;
-        Cbtn.setSize(155, 55);
-        Cbtn.styleName = "ButtonOrange";
+        Button chargeBtn = UICreate.createButton(gameObject, LanUtil.getValue(266030), 900, -86, 154, 56, 28);
+        chargeBtn.transform.localPosition = new Vector3(900, -480);
+        chargeBtn.name = "Cbtn";
+        chargeBtn.setDepth(3);
+        chargeBtn.onClick = onClickHandler;
+        chargeBtn.setSize(155, 55);
+        chargeBtn.styleName = "ButtonOrange";
 
         Initdata();
 
@@ -83,7 +83,7 @@ public class TotalRechargeWindow : HoliDayBasePanel {
         List<object> cydata = new List<object>();
         List<object> list = new List<object>();
         List<object> noCandata = new List<object>();
-        List<object> data2 = new List<object>();
+        List<object> canGetData = new List<object>();
         foreach (msg.ActivityRechargeItem rechargeItem in ActivityManager.GetInstance().TotalActivityRecharge.itemList)
         {
   
@@ -94,19 +94,19 @@ public class TotalRechargeWindow : HoliDayBasePanel {
                 if (ActivityManager.GetInstance().CheckiscanGet(rechargeItem.index).value == 0)
                      noCandata.Add(rechargeItem);
                 else if (ActivityManager.GetInstance().CheckiscanGet(rechargeItem.index).value == 1)
-                    data2.Add(rechargeItem);
+                    canGetData.Add(rechargeItem);
                 else
                     cydata.Add(rechargeItem);
             }  
         }
 
-        data2.Sort(GradeSort);
+        canGetData.Sort(GradeSort);
         noCandata.Sort(GradeSort);
         cydata.Sort(GradeSort);
         noCandata.AddRange(cydata);
 
-        data2.AddRange(noCandata);
-        dragList.setListData(data2);
+        canGetData.AddRange(noCandata);
+        dragList.setListData(canGetData);
 
         Timelabel.text = LanUtil.getValue(266032) + Gettime(ActivityManager.GetInstance().TotalActivityRecharge.baseInfo.startTm) + " - " + Gettime(ActivityManager.GetInstance().TotalActivityRecharge.baseInfo.closeTm);
     }
@@ -118,11 +118,10 @@ public class TotalRechargeWindow : HoliDayBasePanel {
 
     public string Gettime(int time)
     {
-        DateTime kk_original_dayStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-        long helloValue = long.Parse(time + "0000000");
-        TimeSpan kk_gregorian_daySart = new TimeSpan(helloValue);
-        DateTime kk_convert_time = kk_original_dayStart.Add(kk_gregorian_daySart);
-        return kk_convert_time.ToString("MM-dd HH:mm");
+        DateTime epochStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+        long ticks = long.Parse(time + "0000000");
+        TimeSpan sinceEpoch = new TimeSpan(ticks);
+        return epochStart.Add(sinceEpoch).ToString("MM-dd HH:mm");
     }
 
     public void destroy()
