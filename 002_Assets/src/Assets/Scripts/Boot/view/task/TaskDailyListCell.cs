@@ -27,10 +27,10 @@ public class TaskDailyListCell : MonoBehaviour
         BG.SetDimensions(402, 106);
         BG.gameObject.AddComponent<UIDragScrollView>().scrollView = uiSv;
 
-        UILabel labelType = UICreate.createLabelType(BG.gameObject, JsonUtil.getString(config, "name"), 107, 0, 0, 1, 1, 24);
-        labelType.pivot = UIWidget.Pivot.Left;
-        labelType.effectStyle = UILabel.Effect.Outline;
-        labelType.transform.localPosition = new Vector3(-105,31);
+        UILabel nameLabel = UICreate.createLabelType(BG.gameObject, JsonUtil.getString(config, "name"), 107, 0, 0, 1, 1, 24);
+        nameLabel.pivot = UIWidget.Pivot.Left;
+        nameLabel.effectStyle = UILabel.Effect.Outline;
+        nameLabel.transform.localPosition = new Vector3(-105,31);
 
         lockStr = UICreate.createLabelType(BG.gameObject, JsonUtil.getString(config, "lockStr"), 104, 0, 0, 1, 1, 20);
         lockStr.pivot = UIWidget.Pivot.Right;
@@ -70,19 +70,19 @@ public class TaskDailyListCell : MonoBehaviour
         tipsIcon.gameObject.SetActive(false);
         
         //领取按钮容器
-        GameObject goBtn0 = UICreate.createGameObject(BG.gameObject, 130, 0, 0);
+        GameObject btnContainer = UICreate.createGameObject(BG.gameObject, 130, 0, 0);
         string goButtonName = JsonUtil.getString(config, "buttonName");
         if (goButtonName == "")
         {
-            goBtn0.name = "aaa";
+            btnContainer.name = "aaa";
         }
         else
         {
-            goBtn0.name = goButtonName;
+            btnContainer.name = goButtonName;
         }
         if (JsonUtil.getInt(config, "openLevel") > PlayerData.getInstance().data.level)
         {
-            goBtn = UICreate.createButton(goBtn0, LanUtil.getValue(102114), 0, 0, 116, 50, 28);
+            goBtn = UICreate.createButton(btnContainer, LanUtil.getValue(102114), 0, 0, 116, 50, 28);
             goBtn.setDepth(2);
             goBtn.styleName = "MiniButton2";      
             goBtn.onClick = onTaskBtn;
@@ -90,7 +90,7 @@ public class TaskDailyListCell : MonoBehaviour
         }
         else
         {
-            goBtn = UICreate.createButton(goBtn0, LanUtil.getValue(102114), 0, 0, 116, 50, 28);
+            goBtn = UICreate.createButton(btnContainer, LanUtil.getValue(102114), 0, 0, 116, 50, 28);
             goBtn.setDepth(2);
             goBtn.styleName = "MiniButton2";
             goBtn.onClick = onTaskBtn;
@@ -361,10 +361,10 @@ public class TaskDailyListCell : MonoBehaviour
             }
         }
 
-        long times = (long)dailyTask.cdTm;
-        if (times > 0)
+        long cdEndTime = (long)dailyTask.cdTm;
+        if (cdEndTime > 0)
         {
-            long seconds = times - TimeUtil.getNowTick() / 1000;
+            long seconds = cdEndTime - TimeUtil.getNowTick() / 1000;
             if (seconds > 0)
             {
                 m_leng = UICreate.createLabelType(BG.gameObject, LanUtil.getValue(102159), 105, 69, 37, 1, 1, 20);
