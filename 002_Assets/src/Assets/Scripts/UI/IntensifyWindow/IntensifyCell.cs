@@ -110,9 +110,9 @@ public class IntensifyCell:DragListCell
 
     public void checkred()
     {
-        msg.RedPointEquip bbbb = RedPointDataManager.GetInstance().GetEquipdatabyindex(Equipdata.index);
+        msg.RedPointEquip equipRedPoint = RedPointDataManager.GetInstance().GetEquipdatabyindex(Equipdata.index);
        
-        if (bbbb.curLevel < bbbb.maxLevel && MoneyConfig.isEnoughMoney(bbbb.money, 1))
+        if (equipRedPoint.curLevel < equipRedPoint.maxLevel && MoneyConfig.isEnoughMoney(equipRedPoint.money, 1))
         {
             tipsIcon.gameObject.SetActive(true);
         }
@@ -130,12 +130,12 @@ public class IntensifyCell:DragListCell
 		int currLevel=(int)IntensifyData.ServerGoldStrongData[Equipdata.index-1].curLevel;
 		strongLabel.text = "+" + (equip.Intensify != null && currLevel >= equip.Intensify.maxLevel ? equip.Intensify.maxLevel : currLevel);
 
-        msg.RedPointEquip bbb = RedPointDataManager.GetInstance().GetEquipdatabyindex(Equipdata.index);
-        if (bbb.curLevel != IntensifyData.ServerGoldStrongData[Equipdata.index - 1].curLevel)
+        msg.RedPointEquip equipRedPoint = RedPointDataManager.GetInstance().GetEquipdatabyindex(Equipdata.index);
+        if (equipRedPoint.curLevel != IntensifyData.ServerGoldStrongData[Equipdata.index - 1].curLevel)
         {
-            bbb.curLevel = IntensifyData.ServerGoldStrongData[Equipdata.index - 1].curLevel;
-            bbb.money = IntensifyData.ServerGoldStrongData[Equipdata.index - 1].money;
-        RedPointDataManager.GetInstance().SetEquipdataby(bbb);
+            equipRedPoint.curLevel = IntensifyData.ServerGoldStrongData[Equipdata.index - 1].curLevel;
+            equipRedPoint.money = IntensifyData.ServerGoldStrongData[Equipdata.index - 1].money;
+        RedPointDataManager.GetInstance().SetEquipdataby(equipRedPoint);
             checkred();
         }
 	}
