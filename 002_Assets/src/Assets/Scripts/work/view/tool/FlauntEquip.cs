@@ -273,7 +273,7 @@ public class FlauntEquip : BasePanel
 	public void setDatas(FlauntVO data, FlauntWindow fw)
 	{
 		//如果没有数据则直接返回
-		FlauntVO vo = data as FlauntVO;
+		FlauntVO vo = data;
 		if (vo == null) return;
 		thisvo = vo;
 		flawin = fw;
@@ -283,24 +283,24 @@ public class FlauntEquip : BasePanel
 			containMAXHeight -= startY;
 		
 			//开始设置装备界面
-			Proto10001 p = MsgUtil.unSerialize(vo.msg, typeof(Proto10001)) as Proto10001;
+			Proto10001 equipProto = MsgUtil.unSerialize(vo.msg, typeof(Proto10001)) as Proto10001;
 	
-			ToolVO temp = new ToolVO();
+			ToolVO equip = new ToolVO();
 			////获取装备的基本信息
-			temp = MoreUtil.equip((p.item_id).ToString());
-			temp.bind = p.bind_status;
-			(temp as EquipVO).intensifyLevel = p.refine_level;
-			SetEquipWashInfo(temp as EquipVO, p);
-			itemImage.Value = temp;
-			itemCareerLabel.text = LanUtil.StringProfile(LanUtil.getValue(100585), ToolUtil.career[(temp as EquipVO).career]);
-			itemPartText.text = LanUtil.StringProfile(LanUtil.getValue(100557), ToolUtil.partLabel[( temp as EquipVO).part]);
-			itemNameText.text = ToolUtil.getEquipItemName(temp as EquipVO, "");
-			itemLvlText.text = LanUtil.getValue("100546") + temp.use_lvl;
+			equip = MoreUtil.equip((equipProto.item_id).ToString());
+			equip.bind = equipProto.bind_status;
+			(equip as EquipVO).intensifyLevel = equipProto.refine_level;
+			SetEquipWashInfo(equip as EquipVO, equipProto);
+			itemImage.Value = equip;
+			itemCareerLabel.text = LanUtil.StringProfile(LanUtil.getValue(100585), ToolUtil.career[(equip as EquipVO).career]);
+			itemPartText.text = LanUtil.StringProfile(LanUtil.getValue(100557), ToolUtil.partLabel[( equip as EquipVO).part]);
+			itemNameText.text = ToolUtil.getEquipItemName(equip as EquipVO, "");
+			itemLvlText.text = LanUtil.getValue("100546") + equip.use_lvl;
 
 			//设置装备品阶位置
 			itemGradeText.transform.localPosition = new Vector3(30, containMAXHeight);
 
-			int part = ToolUtil.getEquipsPart(temp.id);
+			int part = ToolUtil.getEquipsPart(equip.id);
 			EquipVO targetEquip = null;
 			double playerEquipScore = 0;
 			//获取比较装备评分
@@ -308,7 +308,7 @@ public class FlauntEquip : BasePanel
 			{
 				playerEquipScore = IntensifyUtil.GetForce(targetEquip);
 			}
-			equipScore = IntensifyUtil.GetForce(temp);
+			equipScore = IntensifyUtil.GetForce(equip);
 			if (targetEquip != null)
 			{
 				if (equipScore > playerEquipScore)
@@ -321,7 +321,7 @@ public class FlauntEquip : BasePanel
 			}
 			else itemGradeText.text = LanUtil.StringProfile("[044d83]", LanUtil.getValue(105452), "[-][ff00ff]", ((int)equipScore).ToString(), "[-]");
 
-			if (part == ToolUtil.PART_WEAPON_1)itemGradeText.text += "\n" + LanUtil.getValue(107034) + p.luck_value;
+			if (part == ToolUtil.PART_WEAPON_1)itemGradeText.text += "\n" + LanUtil.getValue(107034) + equipProto.luck_value;
 			containMAXHeight -= (int)itemGradeText.printedSize.y + 3;
 			//设置分割线2位置
 			separatorSprite2.transform.localPosition = new Vector3(175, containMAXHeight);
@@ -329,9 +329,9 @@ public class FlauntEquip : BasePanel
 			//设置装备属性
 			containMAXHeight -= 5;
 			itemProText.text = LanUtil.getValue(107029) + "\n";
-			if ((temp as EquipVO).hp > 0)
-				itemProText.text += HtmlUtil.Color(IntensifyUtil.switchProStringToName("health") + "：", "00ff00") + get3LengthStrByStr((temp as EquipVO).hp.ToString())
-						+ equipDetail(temp, "health") + "\n";
+			if ((equip as EquipVO).hp > 0)
+				itemProText.text += HtmlUtil.Color(IntensifyUtil.switchProStringToName("health") + "：", "00ff00") + get3LengthStrByStr((equip as EquipVO).hp.ToString())
+						+ equipDetail(equip, "health") + "\n";
 			//设置属性位置
 			itemProText.transform.localPosition = new Vector3(30, containMAXHeight);
 			//开启分割线3
@@ -343,19 +343,19 @@ public class FlauntEquip : BasePanel
 
 			//设置超凡装备属性
 			containMAXHeight -= 5;
-			if ((temp as EquipVO).superInfo.Count > 0 && (temp as EquipVO).superInfo[0].currPro != 0)
+			if ((equip as EquipVO).superInfo.Count > 0 && (equip as EquipVO).superInfo[0].currPro != 0)
 			{
 				itemSuperProText.gameObject.SetActive(true);
 				itemSuperProText.text = LanUtil.getValue(107030) + "\n";
 				//开启分割线6
 				separatorSprite6.gameObject.SetActive(true);
-				EquipWashGroupVO temp1 = null;
-				for (int i = 0; i < (temp as EquipVO).superInfo.Count; i++)
+				EquipWashGroupVO superAttr = null;
+				for (int i = 0; i < (equip as EquipVO).superInfo.Count; i++)
 				{
-					temp1 = (temp as EquipVO).superInfo[i] as EquipWashGroupVO;
-					itemSuperProText.text += HtmlUtil.Color(IntensifyUtil.switchProStringToName(temp1.attribute_type) + ":", "00ff00")
-						+ "" + temp1.currPro + "（" + temp1.minPro + "-" + temp1.maxPro + "）";
-					if (i < (temp as EquipVO).superInfo.Count - 1) itemSuperProText.text += "\n";
+					superAttr = (equip as EquipVO).superInfo[i];
+					itemSuperProText.text += HtmlUtil.Color(IntensifyUtil.switchProStringToName(superAttr.attribute_type) + ":", "00ff00")
+						+ "" + superAttr.currPro + "（" + superAttr.minPro + "-" + superAttr.maxPro + "）";
+					if (i < (equip as EquipVO).superInfo.Count - 1) itemSuperProText.text += "\n";
 				}
 				//设置属性位置
 				itemSuperProText.transform.localPosition = new Vector3(30, containMAXHeight);
@@ -366,22 +366,22 @@ public class FlauntEquip : BasePanel
 			}
 
 			//洗练属性
-			if ((temp as EquipVO).isWashed())
+			if ((equip as EquipVO).isWashed())
 			{
 				itemWashLabel.gameObject.SetActive(true);
 				itemWashLabel.transform.localPosition = new Vector3(30, containMAXHeight);
 				itemWashLabel.text = LanUtil.getValue(107031) + "\n";
-				for (int i = 0; i < (temp as EquipVO).washInfo.currWashInfo.Count; i++)
+				for (int i = 0; i < (equip as EquipVO).washInfo.currWashInfo.Count; i++)
 				{
-					if ((temp as EquipVO).washInfo.currWashInfo[i].currPro <= 0) continue;
-					itemWashLabel.text += HtmlUtil.Color(IntensifyUtil.switchProStringToName((temp as EquipVO).washInfo.currWashInfo[i].attribute_type)
-						+ ":" + (temp as EquipVO).washInfo.currWashInfo[i].currPro, ToolUtil.QuasInt[(temp as EquipVO).washInfo.currWashInfo[i].color]);
+					if ((equip as EquipVO).washInfo.currWashInfo[i].currPro <= 0) continue;
+					itemWashLabel.text += HtmlUtil.Color(IntensifyUtil.switchProStringToName((equip as EquipVO).washInfo.currWashInfo[i].attribute_type)
+						+ ":" + (equip as EquipVO).washInfo.currWashInfo[i].currPro, ToolUtil.QuasInt[(equip as EquipVO).washInfo.currWashInfo[i].color]);
 					if (i % 2 != 0)
 						itemWashLabel.text += "\n";
 					else
-						itemWashLabel.text += getSpaceByStr((temp as EquipVO).washInfo.currWashInfo[i].currPro.ToString());
+						itemWashLabel.text += getSpaceByStr((equip as EquipVO).washInfo.currWashInfo[i].currPro.ToString());
 				}
-				if ((temp as EquipVO).washInfo.currWashInfo.Count % 2 == 0) containMAXHeight -= ((int)itemWashLabel.printedSize.y - 17);
+				if ((equip as EquipVO).washInfo.currWashInfo.Count % 2 == 0) containMAXHeight -= ((int)itemWashLabel.printedSize.y - 17);
 				else containMAXHeight -= (int)itemWashLabel.printedSize.y;
 				//开启分割线4
 				separatorSprite4.gameObject.SetActive(true);
@@ -389,22 +389,22 @@ public class FlauntEquip : BasePanel
 			}
 
 			//装备镶嵌属性
-			if ((temp as EquipVO).jewel_list.Count > 0)
+			if ((equip as EquipVO).jewel_list.Count > 0)
 			{
 				containMAXHeight -= 5;
 				itemInlayLabel.gameObject.SetActive(true);
 				itemInlayLabel.transform.localPosition = new Vector3(30, containMAXHeight);
 				itemInlayLabel.text = LanUtil.getValue(107032) + "\n";
 				ToolVO jewel;
-				for (int i = 0; i < (temp as EquipVO).jewel_list.Count; i++)
+				for (int i = 0; i < (equip as EquipVO).jewel_list.Count; i++)
 				{
-					jewel = MoreUtil.getVoById(((temp as EquipVO).jewel_list[i] as JewelVO).id.ToString());
+					jewel = MoreUtil.getVoById(((equip as EquipVO).jewel_list[i] as JewelVO).id.ToString());
 					itemInlayLabel.text += jewel.name + "     ";
-					List<object> str;
+					List<object> jewelPro;
 					for (int j = 0; j < jewel.proList.Count; j++)
 					{
-						str = jewel.proList[j] as List<object>;
-						itemInlayLabel.text += IntensifyUtil.switchProStringToName(str[0].ToString()) + "：" + str[1];
+						jewelPro = jewel.proList[j] as List<object>;
+						itemInlayLabel.text += IntensifyUtil.switchProStringToName(jewelPro[0].ToString()) + "：" + jewelPro[1];
 					}
 					itemInlayLabel.text += "\n";
 				}
@@ -429,7 +429,7 @@ public class FlauntEquip : BasePanel
 				int height = Mathf.Abs(containMAXHeight) - startY;
 
 				int width = fw.w;
-				bc = uiPanel.gameObject.AddComponent<BoxCollider>() as BoxCollider;
+				bc = uiPanel.gameObject.AddComponent<BoxCollider>();
 				bc.center = new Vector3(centerX, centerY);
 				bc.size = new Vector3(width, height);
 
@@ -458,10 +458,10 @@ public class FlauntEquip : BasePanel
 			downBtn.setLocation(270, containMAXHeight - 10, -10);
 			upBtn.setLocation(305, containMAXHeight - 10, -10);
 			//设置价格
-			if ((temp as EquipVO).price > 0)
+			if ((equip as EquipVO).price > 0)
 			{
-				itemPriceText.text = LanUtil.getValue(105501) + "    " + (temp as EquipVO).price;
-				moneySprite.spriteName = "money_" + (temp as EquipVO).sellMoneyType;
+				itemPriceText.text = LanUtil.getValue(105501) + "    " + (equip as EquipVO).price;
+				moneySprite.spriteName = "money_" + (equip as EquipVO).sellMoneyType;
 				moneySprite.transform.localPosition = new Vector3(97, containMAXHeight - 10, 0);
 				moneySprite.gameObject.SetActive(true);
 			}
@@ -479,7 +479,7 @@ public class FlauntEquip : BasePanel
 			flawin = null;
 			thisvo = null;
 
-			int intensifyLevel = (temp as EquipVO).intensifyLevel;
+			int intensifyLevel = (equip as EquipVO).intensifyLevel;
 			for (int i = 0; i < 10; i++)
 			{
 				if (i < (intensifyLevel % 10))
@@ -498,28 +498,28 @@ public class FlauntEquip : BasePanel
 	private string equipDetail(ToolVO tempVO, string pro)
 	{
 		EquipVO tempEquip = (tempVO as EquipVO);
-		Dictionary<string, object> tempResult;
+		Dictionary<string, object> refineConfig;
 		string s = "";
 		//装备精炼配置信息
 		if (IntensifyConfig.getConfig() != null)
 		{
 			IntensifyUtil.getProString();                        //属性字符的数组类型
 																 //道具配置
-			tempResult = JsonUtil.getMiniObject(IntensifyConfig.getConfig(), "1") as Dictionary<string, object>;
-			for (int j = (JsonUtil.getMiniObject(tempResult, "refine_result") as List<object>).Count,
+			refineConfig = JsonUtil.getMiniObject(IntensifyConfig.getConfig(), "1") as Dictionary<string, object>;
+			for (int j = (JsonUtil.getMiniObject(refineConfig, "refine_result") as List<object>).Count,
 				i = 0; i < j; i++)
 			{                               //装备的配置
-				if (JsonUtil.getInt(tempResult, "refine_result." + i + ".equip_part") == tempEquip.part)
+				if (JsonUtil.getInt(refineConfig, "refine_result." + i + ".equip_part") == tempEquip.part)
 				{
-					Dictionary<string, object> temp = JsonUtil.getMiniObject(tempResult, "refine_result." + i) as Dictionary<string, object>;
+					Dictionary<string, object> partConfig = JsonUtil.getMiniObject(refineConfig, "refine_result." + i) as Dictionary<string, object>;
 					List<string> arr = IntensifyUtil.intensifyProArray[tempEquip.part - 1];      //装备对应的精炼属性
 					int before;                //精炼前属性
 					int end;                   //精炼后的属性
 					for (int k = 0; k < arr.Count; k++)
 					{
-						if (tempEquip.intensifyLevel != 0) before = JsonUtil.getInt(temp, arr[k] + "." + (tempEquip.intensifyLevel - 1) + ".0");
+						if (tempEquip.intensifyLevel != 0) before = JsonUtil.getInt(partConfig, arr[k] + "." + (tempEquip.intensifyLevel - 1) + ".0");
 						else before = 0;
-						if (tempEquip.intensifyLevel != 0) end = JsonUtil.getInt(temp, arr[k] + "." + (tempEquip.intensifyLevel - 1) + ".1");
+						if (tempEquip.intensifyLevel != 0) end = JsonUtil.getInt(partConfig, arr[k] + "." + (tempEquip.intensifyLevel - 1) + ".1");
 						else end = 0;
 						if (arr[k] == pro)
 						{
@@ -624,25 +624,25 @@ public class FlauntEquip : BasePanel
 		//当前洗练属性
 		for (int i = 0; i < data.base_polish.cur_polish_info.equip_polish_info.Count; i++)
 		{
-			EquipWashGroupVO p = new EquipWashGroupVO();
-			p.attribute_type = data.base_polish.cur_polish_info.equip_polish_info[i].attr_type;
-			p.color = data.base_polish.cur_polish_info.equip_polish_info[i].color;
-			p.currPro = data.base_polish.cur_polish_info.equip_polish_info[i].cur_value;
-			p.index = data.base_polish.cur_polish_info.equip_polish_info[i].lock_index;
-			p.maxPro = data.base_polish.cur_polish_info.equip_polish_info[i].max_value;
-			equip.washInfo.currWashInfo.Add(p);
+			EquipWashGroupVO washGroup = new EquipWashGroupVO();
+			washGroup.attribute_type = data.base_polish.cur_polish_info.equip_polish_info[i].attr_type;
+			washGroup.color = data.base_polish.cur_polish_info.equip_polish_info[i].color;
+			washGroup.currPro = data.base_polish.cur_polish_info.equip_polish_info[i].cur_value;
+			washGroup.index = data.base_polish.cur_polish_info.equip_polish_info[i].lock_index;
+			washGroup.maxPro = data.base_polish.cur_polish_info.equip_polish_info[i].max_value;
+			equip.washInfo.currWashInfo.Add(washGroup);
 		}
 
 		//单次洗练属性
 		for (int i = 0; i < data.base_polish.single_polish_info.equip_polish_info.Count; i++)
 		{
-			EquipWashGroupVO p = new EquipWashGroupVO();
-			p.attribute_type = data.base_polish.single_polish_info.equip_polish_info[i].attr_type;
-			p.color = data.base_polish.single_polish_info.equip_polish_info[i].color;
-			p.currPro = data.base_polish.single_polish_info.equip_polish_info[i].cur_value;
-			p.index = data.base_polish.single_polish_info.equip_polish_info[i].lock_index;
-			p.maxPro = data.base_polish.single_polish_info.equip_polish_info[i].max_value;
-			equip.washInfo.singleWashInfo.Add(p);
+			EquipWashGroupVO washGroup = new EquipWashGroupVO();
+			washGroup.attribute_type = data.base_polish.single_polish_info.equip_polish_info[i].attr_type;
+			washGroup.color = data.base_polish.single_polish_info.equip_polish_info[i].color;
+			washGroup.currPro = data.base_polish.single_polish_info.equip_polish_info[i].cur_value;
+			washGroup.index = data.base_polish.single_polish_info.equip_polish_info[i].lock_index;
+			washGroup.maxPro = data.base_polish.single_polish_info.equip_polish_info[i].max_value;
+			equip.washInfo.singleWashInfo.Add(washGroup);
 		}
 		//批量洗练属性
 		for (int i = 0; i < data.base_polish.batch_polish_info.Count; i++)
@@ -650,13 +650,13 @@ public class FlauntEquip : BasePanel
 			List<EquipWashGroupVO> list = new List<EquipWashGroupVO>();
 			for (int j = 0; j < data.base_polish.batch_polish_info[i].equip_polish_info.Count; j++)
 			{
-				EquipWashGroupVO p = new EquipWashGroupVO();
-				p.attribute_type = data.base_polish.batch_polish_info[i].equip_polish_info[j].attr_type;
-				p.color = data.base_polish.batch_polish_info[i].equip_polish_info[j].color;
-				p.currPro = data.base_polish.batch_polish_info[i].equip_polish_info[j].cur_value;
-				p.index = data.base_polish.batch_polish_info[i].equip_polish_info[j].lock_index;
-				p.maxPro = data.base_polish.batch_polish_info[i].equip_polish_info[j].max_value;
-				list.Add(p);
+				EquipWashGroupVO washGroup = new EquipWashGroupVO();
+				washGroup.attribute_type = data.base_polish.batch_polish_info[i].equip_polish_info[j].attr_type;
+				washGroup.color = data.base_polish.batch_polish_info[i].equip_polish_info[j].color;
+				washGroup.currPro = data.base_polish.batch_polish_info[i].equip_polish_info[j].cur_value;
+				washGroup.index = data.base_polish.batch_polish_info[i].equip_polish_info[j].lock_index;
+				washGroup.maxPro = data.base_polish.batch_polish_info[i].equip_polish_info[j].max_value;
+				list.Add(washGroup);
 			}
 			equip.washInfo.batchWashInfo.Add(list);
 		}
@@ -665,18 +665,18 @@ public class FlauntEquip : BasePanel
 		equip.superInfo = new List<EquipWashGroupVO>();
 		for (int i = 0; i < data.extras_attr.equip_polish_info.Count; i++)
 		{
-			EquipWashGroupVO p = new EquipWashGroupVO();
-			p.attribute_type = data.extras_attr.equip_polish_info[i].attr_type;
-			p.color = data.extras_attr.equip_polish_info[i].color;
-			p.currPro = data.extras_attr.equip_polish_info[i].cur_value;
-			p.index = data.extras_attr.equip_polish_info[i].lock_index;
-			List<object> list = JsonUtil.getMiniObject(IntensifyConfig.getConfig(), "13.ex_proper_data." + p.attribute_type) as List<object>;
+			EquipWashGroupVO washGroup = new EquipWashGroupVO();
+			washGroup.attribute_type = data.extras_attr.equip_polish_info[i].attr_type;
+			washGroup.color = data.extras_attr.equip_polish_info[i].color;
+			washGroup.currPro = data.extras_attr.equip_polish_info[i].cur_value;
+			washGroup.index = data.extras_attr.equip_polish_info[i].lock_index;
+			List<object> list = JsonUtil.getMiniObject(IntensifyConfig.getConfig(), "13.ex_proper_data." + washGroup.attribute_type) as List<object>;
 			if (list != null)
 			{
-				p.minPro = Convert.ToInt32(list[0]);
-				p.maxPro = Convert.ToInt32(list[1]);
+				washGroup.minPro = Convert.ToInt32(list[0]);
+				washGroup.maxPro = Convert.ToInt32(list[1]);
 			}
-			equip.superInfo.Add(p);
+			equip.superInfo.Add(washGroup);
 		}
 	}
 }
