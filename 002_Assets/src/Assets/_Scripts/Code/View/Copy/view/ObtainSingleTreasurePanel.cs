@@ -358,21 +358,21 @@ public class ObtainSingleTreasurePanel : ObtainTreasureBasePanel {
 			}
           
             
-			UIEffect heroHeadIcon = UICreate.createEffect(packImage.gameObject, UrlManager.ModelPath(eff[1].ToString(), "effects/mainUI"), 0, 0, -500,SetQueue);
+			UIEffect itemEffect = UICreate.createEffect(packImage.gameObject, UrlManager.ModelPath(eff[1].ToString(), "effects/mainUI"), 0, 0, -500,SetQueue);
 
 			if (lsFirstKill != null && i < lsFirstKill.Count) {
 
 				if (int.Parse(lsFirstKill[i].ToString()) == ObtainTreasureConst.TYPE_FIRST_KILL)
 				{
-					UISprite kiSprite = UICreate.createUISprite(packImage.gameObject, "tab_bq1", -11, 8, null, MyUISettings.atlas);
-                    kiSprite.transform.localEulerAngles=new Vector3(0,0,90);
-					kiSprite.SetDimensions(64, 64);
-                    UILabel label = UICreate.createLabel(kiSprite.gameObject, LanUtil.getValue(310610), -10, 28, 100, 30, 20);
+					UISprite tagSprite = UICreate.createUISprite(packImage.gameObject, "tab_bq1", -11, 8, null, MyUISettings.atlas);
+                    tagSprite.transform.localEulerAngles=new Vector3(0,0,90);
+					tagSprite.SetDimensions(64, 64);
+                    UILabel label = UICreate.createLabel(tagSprite.gameObject, LanUtil.getValue(310610), -10, 28, 100, 30, 20);
 					label.effectStyle = UILabel.Effect.None;
 					label.fontSize = 18;
 					label.transform.localEulerAngles = new Vector3(0, 0, -45);
 					label.depth = 12;
-					lsSpFlag.Add(kiSprite);//装到list中
+					lsSpFlag.Add(tagSprite);//装到list中
 					lsSpFlag[lsSpFlag.Count - 1].depth = 8;
 					//被第一个击杀
 					if (GameCopyManager.getInstance().getSingleFirstKillerID(curSelectIndex) != 0) {
@@ -399,15 +399,15 @@ public class ObtainSingleTreasurePanel : ObtainTreasureBasePanel {
 						lblPaoPao.transform.localPosition = new Vector3(-100,8);
                     }
 				} else if (int.Parse(lsFirstKill[i].ToString()) == ObtainTreasureConst.TYPE_FIRST_PASS) {
-					UISprite kiSprite = UICreate.createUISprite(packImage.gameObject, "tab_bq2", -11, 8, null, MyUISettings.atlas);
-					kiSprite.SetDimensions(64, 64);
-					kiSprite.transform.localEulerAngles = new Vector3(0, 0, 90);
-					UILabel label = UICreate.createLabel(kiSprite.gameObject, LanUtil.getValue(310623), -10 , 28, 100, 30, 20);
+					UISprite tagSprite = UICreate.createUISprite(packImage.gameObject, "tab_bq2", -11, 8, null, MyUISettings.atlas);
+					tagSprite.SetDimensions(64, 64);
+					tagSprite.transform.localEulerAngles = new Vector3(0, 0, 90);
+					UILabel label = UICreate.createLabel(tagSprite.gameObject, LanUtil.getValue(310623), -10 , 28, 100, 30, 20);
 					label.effectStyle = UILabel.Effect.None;
 					label.fontSize = 18;
 					label.transform.localEulerAngles = new Vector3(0, 0, -45);
 					label.depth = 12;
-					lsSpFlag.Add(kiSprite);//装到list中
+					lsSpFlag.Add(tagSprite);//装到list中
 					lsSpFlag[lsSpFlag.Count - 1].depth = 8;
 
 					if (GameCopyManager.getInstance().isSinglePass(curSelectIndex)) {
@@ -453,10 +453,10 @@ public class ObtainSingleTreasurePanel : ObtainTreasureBasePanel {
 
 		img.setDepth(2);
 		img.name = i.ToString();
-		UISprite sp = UICreate.createUISprite(img.gameObject, "board4_1");
-		sp.SetDimensions(326, 110);
-		sp.depth = 1;
-		sp.name = "btnImageBg";
+		UISprite btnBg = UICreate.createUISprite(img.gameObject, "board4_1");
+		btnBg.SetDimensions(326, 110);
+		btnBg.depth = 1;
+		btnBg.name = "btnImageBg";
 
 		UIScrollView scroll = objItemList.GetComponent<UIScrollView>();
 		scroll.restrictWithinPanel = true;
@@ -466,13 +466,13 @@ public class ObtainSingleTreasurePanel : ObtainTreasureBasePanel {
 		img.setSize(326, 110);
 		img.onClick = onTabChange;
 		lsImageBtns.Add(img);
-        UISprite s = UICreate.createUISprite(img.gameObject, "yqs_jianbian", 78, 36);
-        s.SetDimensions(175, 34);
-        s.depth = img.depth + 1;
+        UISprite titleBg = UICreate.createUISprite(img.gameObject, "yqs_jianbian", 78, 36);
+        titleBg.SetDimensions(175, 34);
+        titleBg.depth = img.depth + 1;
 
 		//关卡名字
 		createSpAndLebel(img.gameObject, i, info["titleName"].ToString(),
-			132, 78, 36, LanUtil.getValue(310624), atlas, null, 0, false, s.depth + 1);
+			132, 78, 36, LanUtil.getValue(310624), atlas, null, 0, false, titleBg.depth + 1);
 		//第一
 		createSpAndLebel(img.gameObject, i, LanUtil.getValue(115065), 101,
 			78, -5, LanUtil.getValue(310625), atlas, lsFirstKill);
@@ -480,19 +480,19 @@ public class ObtainSingleTreasurePanel : ObtainTreasureBasePanel {
 		createSpAndLebel(img.gameObject, i, "", 108, 78, -30,
 			LanUtil.getValue(310626), MyUISettings.number, null, int.Parse(info["power"].ToString()));
 
-		FinishLabel lbtn = UICreate.createfinishlabel(img.gameObject, 15, -30, 0, 0);
-		lbtn.name = i + "";
-        lbtn.setDepth(12);
-		finishlist.Add(lbtn);
+		FinishLabel finishLabel = UICreate.createfinishlabel(img.gameObject, 15, -30, 0, 0);
+		finishLabel.name = i + "";
+        finishLabel.setDepth(12);
+		finishlist.Add(finishLabel);
 	}
 
-	private void createSpAndLebel(GameObject parentGo, int index, string labelText, int lblType, int spX, int spY, string spName, UIAtlas a, List<UILabel> ls = null, int power = 0, bool islab = true, int depth = 4) {
+	private void createSpAndLebel(GameObject parentGo, int index, string labelText, int lblType, int spX, int spY, string spName, UIAtlas spAtlas, List<UILabel> ls = null, int power = 0, bool islab = true, int depth = 4) {
 		GameObject go = UICreate.createGameObject(parentGo, spX, spY);
 
 		if (islab) {
-			UILabel lblTT = UICreate.createLabel(go,  spName + ":", -80, 0, 100, 30, 20);
-			lblTT.depth = depth;
-			lblTT.effectStyle = UILabel.Effect.None;
+			UILabel titleLabel = UICreate.createLabel(go,  spName + ":", -80, 0, 100, 30, 20);
+			titleLabel.depth = depth;
+			titleLabel.effectStyle = UILabel.Effect.None;
 		}
 
 		if (string.IsNullOrEmpty(labelText)) {
@@ -506,7 +506,7 @@ public class ObtainSingleTreasurePanel : ObtainTreasureBasePanel {
 			lblPower.pivot = UIWidget.Pivot.Left;
 			lblPower.transform.localPosition = new Vector3(-13, 0, 0);
 			if (isWan) {
-				UISprite spWan = UICreate.createUISprite(go, "f_wan", (int)lblPower.width, 0, null, MyUISettings.number);
+				UISprite spWan = UICreate.createUISprite(go, "f_wan", lblPower.width, 0, null, MyUISettings.number);
 				spWan.depth = 4;
 			}
 
