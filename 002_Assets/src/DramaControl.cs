@@ -42,34 +42,34 @@ public class DramaControl {
 			if (data.stageId != 0)
 				sendPhp(data.stageId);
 			if (data.exeType == "black_screen") {
-				DramaExeBlackScreen d = new DramaExeBlackScreen();
-				d.data = data;
-				d.start(true);
-				d.onOver = onOver;
+				DramaExeBlackScreen exe = new DramaExeBlackScreen();
+				exe.data = data;
+				exe.start(true);
+				exe.onOver = onOver;
 			}else if (data.exeType == "fall") {
-				DramaExeFall d = new DramaExeFall();
-				d.data = data;
-				d.onOver = onOver;
-				d.start();
+				DramaExeFall exe = new DramaExeFall();
+				exe.data = data;
+				exe.onOver = onOver;
+				exe.start();
 				ShakeUtil.endShake();
 			}else if (data.exeType == "checkCloud") {
-                DramaExeCheckCloud d = new DramaExeCheckCloud();
-                d.data = data;
-                d.onOver = onOver;
-                d.start();
+                DramaExeCheckCloud exe = new DramaExeCheckCloud();
+                exe.data = data;
+                exe.onOver = onOver;
+                exe.start();
 			}else if (data.exeType == "diagram") {
-				DramaExeDiagram d = new DramaExeDiagram();
-				d.start();
-				d.onOver = onOver;
+				DramaExeDiagram exe = new DramaExeDiagram();
+				exe.start();
+				exe.onOver = onOver;
 			}else if (data.exeType == "talk") {
 				DramaPopup.play(data.talkId);
 				DramaPopup.instance.onPlayEnd = onOver;
                 DramaPopup.instance.isShowUI = data.isShow;
 			}else if (data.exeType == "action") {
-				DramaExeAction d = new DramaExeAction();
-				d.data = data;
-				d.onOver = onOver;
-				d.start();
+				DramaExeAction exe = new DramaExeAction();
+				exe.data = data;
+				exe.onOver = onOver;
+				exe.start();
                 if (data.thingId == 1002)
                 {
                     LoadingScreen.isChangeScene = true;
@@ -101,9 +101,9 @@ public class DramaControl {
 				AppFacade.getInstance().SendNotification("sTransferNewBie", vo);
 				next();
 			}else if (data.exeType == "showMonster") {
-				DramaExeHideMonster d = new DramaExeHideMonster();
-				d.data = data;
-				d.onOver = onOver;
+				DramaExeHideMonster exe = new DramaExeHideMonster();
+				exe.data = data;
+				exe.onOver = onOver;
 				if (data.id == 1002 && ThingUtil.getThingById(data.id) != null)
                 {
 					ThingUtil.getThingById(data.id).avatar.SetActive(data.isShow);
@@ -112,29 +112,29 @@ public class DramaControl {
 					else
 						ThingUtil.getThingById(data.id).setTilePoint(3915, 1232);
 				}else{
-					d.start();
+					exe.start();
 				}
 				
 				onOver(null);
 			}else if (data.exeType == "checkWalk") {
-				DramaExeWalk d = new DramaExeWalk();
-				d.data = data;
-				d.onOver = onOver;
-				d.start();
+				DramaExeWalk exe = new DramaExeWalk();
+				exe.data = data;
+				exe.onOver = onOver;
+				exe.start();
 			}else if (data.exeType == "checkWalk2") {
-				DramaExeCheckWalk d = new DramaExeCheckWalk();
-				d.data = data;
-				d.onOver = onOver;
-				d.start();
+				DramaExeCheckWalk exe = new DramaExeCheckWalk();
+				exe.data = data;
+				exe.onOver = onOver;
+				exe.start();
 			}else if (data.exeType == "showShimu") {
-				DramaExeShuimu d = new DramaExeShuimu();
-				d.start((int)data.thingId);
+				DramaExeShuimu exe = new DramaExeShuimu();
+				exe.start((int)data.thingId);
 				next();
 			}else if (data.exeType == "buble_effect") {
-				DramaExeAddEffect d = new DramaExeAddEffect();
-				d.data = data;
-				d.onOver = onOver;
-				d.start();
+				DramaExeAddEffect exe = new DramaExeAddEffect();
+				exe.data = data;
+				exe.onOver = onOver;
+				exe.start();
 			}else if (data.exeType == "buble_hide") {
 				if (data.cid != null)
 					GameObject.Destroy(GameObject.Find(data.cid));
@@ -142,8 +142,8 @@ public class DramaControl {
 					GameObject.Destroy(GameObject.Find("ball"));
 				onOver(null);
 			}else if (data.exeType == "drawMap") {
-				DramaExeDrawMap d = new DramaExeDrawMap();
-				d.start();
+				DramaExeDrawMap exe = new DramaExeDrawMap();
+				exe.start();
 				onOver(null);
 			}else if (data.exeType == "DragonBall") {
 				next();
@@ -159,111 +159,111 @@ public class DramaControl {
 				AppFacade.getInstance ().SendNotification("sCommitTask", commitTask);
 				onOver(null);
 			}else if (data.exeType == "monsterMove") {
-				DramaExeMonsterMove d = new DramaExeMonsterMove();
-				d.data = data;
-				d.onOver = onOver;
-				d.start();
+				DramaExeMonsterMove exe = new DramaExeMonsterMove();
+				exe.data = data;
+				exe.onOver = onOver;
+				exe.start();
 			}else if (data.exeType == "playerPosition") {
 				GlobalVar.player.stopWalking();
-				ThingPlayer p = GlobalVar.player;
+				ThingPlayer player = GlobalVar.player;
 				if (data.thingId != 0)
-					p = ThingUtil.getThingById(data.thingId);
-				p.data.px = (int)data.point.x;
-				p.data.py = (int)data.point.y;
+					player = ThingUtil.getThingById(data.thingId);
+				player.data.px = (int)data.point.x;
+				player.data.py = (int)data.point.y;
 				if (data.dir != 0)
-					p.direction = data.dir;
-				if (p.avatar != null) {
-					p._currentPoint = new Vector2((float)((int)data.point.x), (float)((int)data.point.y));
-					p.avatar.transform.localPosition = new Vector3(data.point.x, data.point.y, data.point.z);
-					p.avatar.animation.cullingType = AnimationCullingType.AlwaysAnimate;
+					player.direction = data.dir;
+				if (player.avatar != null) {
+					player._currentPoint = new Vector2((int)data.point.x, (int)data.point.y);
+					player.avatar.transform.localPosition = new Vector3(data.point.x, data.point.y, data.point.z);
+					player.avatar.animation.cullingType = AnimationCullingType.AlwaysAnimate;
 					if (data.scale != Vector3.zero)
-						p.avatar.transform.localScale = data.scale;
+						player.avatar.transform.localScale = data.scale;
 				}
 				next();
 			}else if (data.exeType == "effectMove") {
-				DramaExeEffectMove d = new DramaExeEffectMove();
-				d.data = data;
-				d.onOver = onOver;
-				d.start();
+				DramaExeEffectMove exe = new DramaExeEffectMove();
+				exe.data = data;
+				exe.onOver = onOver;
+				exe.start();
 				if (data.cid == "monkey_show")
 					ShakeUtil.beginShake(5, 3, 0, 0);
 			}else if (data.exeType == "scale") {
-				DramaExeScale d = new DramaExeScale();
-				d.data = data;
-				d.onOver = onOver;
-				d.start();
+				DramaExeScale exe = new DramaExeScale();
+				exe.data = data;
+				exe.onOver = onOver;
+				exe.start();
 			}else if (data.exeType == "generateMonster") {
-				DramaExeGenerateMonster d = new DramaExeGenerateMonster();
-				d.data = data;
-				d.onOver = onOver;
-				d.start();
+				DramaExeGenerateMonster exe = new DramaExeGenerateMonster();
+				exe.data = data;
+				exe.onOver = onOver;
+				exe.start();
 			}else if (data.exeType == "fly") {
 				next();
 			}else if (data.exeType == "kill") {
-				DramaExeKill d = new DramaExeKill();
-				d.data = data;
-				d.start();
-				d.onOver = onOver;
+				DramaExeKill exe = new DramaExeKill();
+				exe.data = data;
+				exe.start();
+				exe.onOver = onOver;
 				ArrowControl.getInstance().skill1();
 			}else if (data.exeType == "kill2") {
-				DramaExeKill d = new DramaExeKill();
-				d.data = data;
-				d.start();
-				d.onOver = onOver;
+				DramaExeKill exe = new DramaExeKill();
+				exe.data = data;
+				exe.start();
+				exe.onOver = onOver;
 				ArrowControl.getInstance().skill2();
 			}else if (data.exeType == "server_step") {
 				AppFacade.getInstance().SendNotification("sFubenNewbie", data.step);
 				next();
 			}else if (data.exeType == "route") {
-				DramaCheckRoute d = new DramaCheckRoute();
-				d.data = data;
-				d.start();
-				d.onOver = onOver;
+				DramaCheckRoute exe = new DramaCheckRoute();
+				exe.data = data;
+				exe.start();
+				exe.onOver = onOver;
 			}else if (data.exeType == "mask") {
-				DramaExeMask d = new DramaExeMask();
-				d.data = data;
-				d.onOver = onOver;
-				d.start();
+				DramaExeMask exe = new DramaExeMask();
+				exe.data = data;
+				exe.onOver = onOver;
+				exe.start();
 				if (data.step == 1)
 				{
-					DramaExeImageAlert d2 = new DramaExeImageAlert ();
-					d2.start ();
+					DramaExeImageAlert imageAlert = new DramaExeImageAlert ();
+					imageAlert.start ();
 				}
 			}else if (data.exeType == "skill") {
 				initSkill();
 				onOver(null);
 			}else if (data.exeType == "checkBlood") {
-				DramaExeCheckBlood d = new DramaExeCheckBlood();
-				d.data = data;
-				d.onOver = onOver;
-				d.start();
+				DramaExeCheckBlood exe = new DramaExeCheckBlood();
+				exe.data = data;
+				exe.onOver = onOver;
+				exe.start();
 				canSkill = true;
 			}else if (data.exeType == "removeMonster") {
 				ThingUtil.removeThing(data.thingId);
 				onOver(null);
 			}else if (data.exeType == "intoSceneEffect") {
-				DramaExeIntoSceneEffect dd = new DramaExeIntoSceneEffect();
-				dd.onOver = onOver;
-				dd.start();
+				DramaExeIntoSceneEffect exe = new DramaExeIntoSceneEffect();
+				exe.onOver = onOver;
+				exe.start();
 			}else if (data.exeType == "cloud") {
-                DramaExeCloud dd = new DramaExeCloud();
-                dd.data = data;
-				dd.start();
+                DramaExeCloud exe = new DramaExeCloud();
+                exe.data = data;
+				exe.start();
                 next();
 			}else if (data.exeType == "skillList") {
 				DramaCheckRoute.getInstance().end();
 				initSkill();
 				next();
 			}else if (data.exeType == "loadCloud") {
-                DramaExeLoadCloud dd = new DramaExeLoadCloud();
-                dd.data = data;
-                dd.onOver = onOver;
-				dd.start();
+                DramaExeLoadCloud exe = new DramaExeLoadCloud();
+                exe.data = data;
+                exe.onOver = onOver;
+				exe.start();
 			}else if (data.exeType == "camera") {
-                DramaExeCamera dd = new DramaExeCamera();
-                dd.data = data;
-                dd.onOver = onOver;
-				dd.start();
+                DramaExeCamera exe = new DramaExeCamera();
+                exe.data = data;
+                exe.onOver = onOver;
+				exe.start();
 			}else if (data.exeType == "canMove") {
 				canMove = data.canMove;
 				next();
@@ -382,12 +382,12 @@ public class DramaControl {
 		}
 	}
 
-	private void uiVisible(bool b) {
-		topRightPanel.SetActive(b);
-		leftArrows.SetActive(b);
-		team.SetActive(b);
-		team_bg.SetActive(b);
-		fuben.SetActive(b);
+	private void uiVisible(bool visible) {
+		topRightPanel.SetActive(visible);
+		leftArrows.SetActive(visible);
+		team.SetActive(visible);
+		team_bg.SetActive(visible);
+		fuben.SetActive(visible);
 	}
 
 	public static void clear() {
