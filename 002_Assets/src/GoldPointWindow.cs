@@ -147,13 +147,13 @@ public class GoldPointWindow : ActvityBaseWindow
         m_historyBtn = UICreate.createUISprite(m_rightTwoGo, "iconb_jilu", 755f, -345f, OnBtnClick);
         m_historyBtn.depth = iDepth + 2;
         m_historyBtn.name = "historyBtn";
-        UILabel ll = UICreate.createLabelType(m_historyBtn.gameObject, LanUtil.getValue(221004), 101, 0, -19, 1, 1);
-        ll.depth = iDepth + 3;
+        UILabel historyLabel = UICreate.createLabelType(m_historyBtn.gameObject, LanUtil.getValue(221004), 101, 0, -19, 1, 1);
+        historyLabel.depth = iDepth + 3;
 
         GameObject moneyGo = UICreate.createGameObject(m_rightTwoGo, 634, -300, 0);
         moneyGo.name = "moneyGo";
-        UILabel il = UICreate.createLabelType(moneyGo, LanUtil.getValue(221003), 101024, -164, 0, 1, 1, 20);
-        il.depth = iDepth + 2;
+        UILabel moneyTitleLabel = UICreate.createLabelType(moneyGo, LanUtil.getValue(221003), 101024, -164, 0, 1, 1, 20);
+        moneyTitleLabel.depth = iDepth + 2;
         m_money = UICreate.createLabelType(moneyGo, "", 101, -89, 0, 1, 1, 20);
         m_money.pivot = UIWidget.Pivot.Left;
         m_money.transform.localPosition = new Vector3(-85, 0, 0);
@@ -285,24 +285,24 @@ public class GoldPointWindow : ActvityBaseWindow
             {
                 if (m_chooseList.Count > 0)
                 {
-                    List<int> lishi = new List<int>();
-                    List<int> cc = new List<int>(m_chooseList);
+                    List<int> toRemove = new List<int>();
+                    List<int> oldChoices = new List<int>(m_chooseList);
                     if (!m_chooseList.Contains(occo))
                     {
                         m_chooseList.Add(occo);
                     }
 
-                    for (int i = 0; i < cc.Count; i++)
+                    for (int i = 0; i < oldChoices.Count; i++)
                     {
-                        if (cc[i] != occo)
+                        if (oldChoices[i] != occo)
                         {
-                            lishi.Add(cc[i]);
-                            int z = dragList.getTileList.cellList.Count;
+                            toRemove.Add(oldChoices[i]);
+                            int cellCount = dragList.getTileList.cellList.Count;
 
-                            for (int j = 0; j < z; j++)
+                            for (int j = 0; j < cellCount; j++)
                             {
                                 cell = dragList.getTileList.cellList[j] as GoldPoinButtonCell;
-                                if (cell.gameObject.name == (cc[i] + ""))
+                                if (cell.gameObject.name == (oldChoices[i] + ""))
                                 {
                                     cell.selected(false);
                                 }
@@ -310,9 +310,9 @@ public class GoldPointWindow : ActvityBaseWindow
                         }
                     }
 
-                    for (int i = 0; i < lishi.Count; i++)
+                    for (int i = 0; i < toRemove.Count; i++)
                     {
-                        m_chooseList.Remove(lishi[i]);
+                        m_chooseList.Remove(toRemove[i]);
                     }
                 }
                 else
@@ -443,17 +443,17 @@ public class GoldPointWindow : ActvityBaseWindow
         m_part.m_part = data.m_typeId;
 
         SetShowFalse(false);
-        List<GoldData> cj = m_manager.GetGoldDataList(m_part);
-        if (cj != null)
+        List<GoldData> goldDataList = m_manager.GetGoldDataList(m_part);
+        if (goldDataList != null)
         {
-            cj = ListRandom(cj);
+            goldDataList = ListRandom(goldDataList);
 
             for (int i = 0; i < m_itemList.Count; i++)
             {
-                if (cj.Count > i)
+                if (goldDataList.Count > i)
                 {
-                    m_itemList[i].updataNow(cj[i]);
-                    if (cj[i].m_effect)
+                    m_itemList[i].updataNow(goldDataList[i]);
+                    if (goldDataList[i].m_effect)
                     {
                         m_cooseIndex = i;
                         m_chooseSpri.transform.localPosition = m_itemLocation[i];
@@ -467,15 +467,15 @@ public class GoldPointWindow : ActvityBaseWindow
     {
         System.Random ran = new System.Random();
         int index = 0;
-        GoldData temp = null;
+        GoldData swap = null;
         for (int i = 0; i < myList.Count; i++)
         {
             index = ran.Next(0, myList.Count - 1);
             if (index != i)
             {
-                temp = myList[i];
+                swap = myList[i];
                 myList[i] = myList[index];
-                myList[index] = temp;
+                myList[index] = swap;
             }
         }
         return myList;
@@ -652,8 +652,7 @@ public class GoldPointWindow : ActvityBaseWindow
     {
         if (m_centerGame != null)
         {
-            ToolVO v = MoreUtil.PackVo(m_itemList[Stop].m_data.m_itemId);
-            m_centerGame.Value = v;
+            m_centerGame.Value = MoreUtil.PackVo(m_itemList[Stop].m_data.m_itemId);
             m_centerGame.gameObject.SetActive(true);
         }
         else
@@ -664,8 +663,7 @@ public class GoldPointWindow : ActvityBaseWindow
             m_centerGame.gameObject.AddComponent<UIPanel>().depth = ReTurnDeth() + 1;
             m_centerGame.onClick = OnBtnClick;
             m_centerGame.transform.localPosition = new Vector3(285, -127);
-            ToolVO v = MoreUtil.PackVo(m_itemList[Stop].m_data.m_itemId);
-            m_centerGame.Value = v;
+            m_centerGame.Value = MoreUtil.PackVo(m_itemList[Stop].m_data.m_itemId);
         }
         ItemDetailUtil.openDetail(PackConfig.cellClickType.DEFAULT, MoreUtil.getVoById(m_itemList[Stop].m_data.m_itemId));
         m_cooseIndex = Stop;
