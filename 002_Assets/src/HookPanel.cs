@@ -75,73 +75,73 @@ public class HookPanel : BasePanel
         tittleGuajiBG_1.SetDimensions(830, 1011);
         tittleGuajiBG_1.pivot = UIWidget.Pivot.TopLeft;
         tittleGuajiBG_1.transform.localPosition = new Vector2(-470, 57);
-        UILabel lab71 = UICreate.createLabel(tittleGuajiBG_1.gameObject, LanUtil.getValue(107102), 56, -30, 100, 30, 22);
-        lab71.color = color1;
-        UISprite jtuG01 = UICreate.createUISprite(lab71.gameObject, "dian_biaoshi1", -16, 0);
+        UILabel lifeTitle = UICreate.createLabel(tittleGuajiBG_1.gameObject, LanUtil.getValue(107102), 56, -30, 100, 30, 22);
+        lifeTitle.color = color1;
+        UISprite jtuG01 = UICreate.createUISprite(lifeTitle.gameObject, "dian_biaoshi1", -16, 0);
         jtuG01.SetDimensions(20, 20);
-        lab71.effectStyle = UILabel.Effect.None;
-        UISprite jindulan = UICreate.createUISprite(lab71.gameObject, "iconx_kuang", 126, 0);
-        jindulan.height = 42;
-        jindulan.width = 100;
+        lifeTitle.effectStyle = UILabel.Effect.None;
+        UISprite lifeValueBg = UICreate.createUISprite(lifeTitle.gameObject, "iconx_kuang", 126, 0);
+        lifeValueBg.height = 42;
+        lifeValueBg.width = 100;
 
-        jinDuTxt_Life = UICreate.createLabel(jindulan.gameObject, "[3c646e]" + HookUtil.lifeAndMagic[0] + "%[-]", -25, 0, 100, 30, 24);
+        jinDuTxt_Life = UICreate.createLabel(lifeValueBg.gameObject, "[3c646e]" + HookUtil.lifeAndMagic[0] + "%[-]", -25, 0, 100, 30, 24);
         jinDuTxt_Life.effectStyle = UILabel.Effect.None;
-        UISprite mtl1 = UICreate.createUISprite(tittleGuajiBG_1.gameObject, "jinducao", 588, -30);
-        mtl1.SetDimensions(450, 22);
-        mtl1.depth = tittleGuajiBG_1.depth + 1;
+        UISprite lifeSliderBg = UICreate.createUISprite(tittleGuajiBG_1.gameObject, "jinducao", 588, -30);
+        lifeSliderBg.SetDimensions(450, 22);
+        lifeSliderBg.depth = tittleGuajiBG_1.depth + 1;
 
-        UISlicedSprite jtG1 = UICreate.createSlicedSprite(mtl1.gameObject, "Set_jindutiao1", MyUISettings.atlas, 0, 0);
-        jtG1.SetDimensions(450, 17);
-        jtG1.depth = mtl1.depth + 1;
-        UISprite jtt1 = UICreate.createUISprite(jtG1.gameObject, "Set_jindutiao2", 0, 0);
-        jtt1.width = 35;
-        jtt1.height = 45;
-        jtt1.depth = jtG1.depth + 1;
-        sliderLife = jtG1.gameObject.AddComponent<UISlider>();
+        UISlicedSprite lifeSliderFg = UICreate.createSlicedSprite(lifeSliderBg.gameObject, "Set_jindutiao1", MyUISettings.atlas, 0, 0);
+        lifeSliderFg.SetDimensions(450, 17);
+        lifeSliderFg.depth = lifeSliderBg.depth + 1;
+        UISprite lifeThumb = UICreate.createUISprite(lifeSliderFg.gameObject, "Set_jindutiao2", 0, 0);
+        lifeThumb.width = 35;
+        lifeThumb.height = 45;
+        lifeThumb.depth = lifeSliderFg.depth + 1;
+        sliderLife = lifeSliderFg.gameObject.AddComponent<UISlider>();
         sliderLife.value = (float)HookUtil.lifeAndMagic[0] / 100;
-        BoxCollider bc1 = jtG1.gameObject.AddComponent<BoxCollider>();
-        bc1.size = new Vector2(jtG1.width, jtG1.height);
-        bc1.isTrigger = true;
+        BoxCollider lifeCollider = lifeSliderFg.gameObject.AddComponent<BoxCollider>();
+        lifeCollider.size = new Vector2(lifeSliderFg.width, lifeSliderFg.height);
+        lifeCollider.isTrigger = true;
 
-        sliderLife.foregroundWidget = jtG1;
-        sliderLife.backgroundWidget = mtl1;
-        sliderLife.thumb = jtt1.transform;
+        sliderLife.foregroundWidget = lifeSliderFg;
+        sliderLife.backgroundWidget = lifeSliderBg;
+        sliderLife.thumb = lifeThumb.transform;
         sliderLife.onChange = AddLife();
 
         sliderLife.onDragFinished = SavaAddHP();
 
-        UILabel lab61 = UICreate.createLabel(tittleGuajiBG_1.gameObject, LanUtil.getValue(107103), 56, -95, 100, 30, 22);
-        lab61.effectStyle = UILabel.Effect.None;
-        lab61.color = color1;
-        UISprite jtuG02 = UICreate.createUISprite(lab61.gameObject, "dian_biaoshi1", -16, 0);
+        UILabel magicTitle = UICreate.createLabel(tittleGuajiBG_1.gameObject, LanUtil.getValue(107103), 56, -95, 100, 30, 22);
+        magicTitle.effectStyle = UILabel.Effect.None;
+        magicTitle.color = color1;
+        UISprite jtuG02 = UICreate.createUISprite(magicTitle.gameObject, "dian_biaoshi1", -16, 0);
         jtuG02.SetDimensions(20, 20);
 
-        UISprite jindulan1 = UICreate.createUISprite(lab61.gameObject, "iconx_kuang", 126, 0);
-        jindulan1.height = 42;
-        jindulan1.width = 100;
-        jinDuTxt_Magic = UICreate.createLabel(jindulan1.gameObject, "[3c646e]" + HookUtil.lifeAndMagic[1] + "%[-]", -25, 0, 100, 30, 25);
+        UISprite magicValueBg = UICreate.createUISprite(magicTitle.gameObject, "iconx_kuang", 126, 0);
+        magicValueBg.height = 42;
+        magicValueBg.width = 100;
+        jinDuTxt_Magic = UICreate.createLabel(magicValueBg.gameObject, "[3c646e]" + HookUtil.lifeAndMagic[1] + "%[-]", -25, 0, 100, 30, 25);
         jinDuTxt_Magic.effectStyle = UILabel.Effect.None;
-        UISprite mtl2 = UICreate.createUISprite(tittleGuajiBG_1.gameObject, "jinducao", 588, -95);
-        mtl2.SetDimensions(450, 22);
-        mtl2.depth = tittleGuajiBG_1.depth + 1;
+        UISprite magicSliderBg = UICreate.createUISprite(tittleGuajiBG_1.gameObject, "jinducao", 588, -95);
+        magicSliderBg.SetDimensions(450, 22);
+        magicSliderBg.depth = tittleGuajiBG_1.depth + 1;
 
-        UISlicedSprite jtG2 = UICreate.createSlicedSprite(mtl2.gameObject, "Set_jindutiao1", MyUISettings.atlas, 0, 0);
-        jtG2.SetDimensions(450, 17);
-        jtG2.depth = mtl2.depth + 1;
-        UISprite jtt2 = UICreate.createUISprite(jtG2.gameObject, "Set_jindutiao2", 0, 0);
-        jtt2.width = 35;
-        jtt2.height = 45;
-        jtt2.depth = jtG2.depth + 1;
+        UISlicedSprite magicSliderFg = UICreate.createSlicedSprite(magicSliderBg.gameObject, "Set_jindutiao1", MyUISettings.atlas, 0, 0);
+        magicSliderFg.SetDimensions(450, 17);
+        magicSliderFg.depth = magicSliderBg.depth + 1;
+        UISprite magicThumb = UICreate.createUISprite(magicSliderFg.gameObject, "Set_jindutiao2", 0, 0);
+        magicThumb.width = 35;
+        magicThumb.height = 45;
+        magicThumb.depth = magicSliderFg.depth + 1;
 
-        sliderMagic = jtG2.gameObject.AddComponent<UISlider>();
+        sliderMagic = magicSliderFg.gameObject.AddComponent<UISlider>();
         sliderMagic.value = (float)HookUtil.lifeAndMagic[1] / 100;
-        BoxCollider bc2 = jtG2.gameObject.AddComponent<BoxCollider>();
-        bc2.size = new Vector2(jtG2.width, jtG2.height);
-        bc2.isTrigger = true;
+        BoxCollider magicCollider = magicSliderFg.gameObject.AddComponent<BoxCollider>();
+        magicCollider.size = new Vector2(magicSliderFg.width, magicSliderFg.height);
+        magicCollider.isTrigger = true;
 
-        sliderMagic.foregroundWidget = jtG2;
-        sliderMagic.backgroundWidget = mtl2;
-        sliderMagic.thumb = jtt2.transform;
+        sliderMagic.foregroundWidget = magicSliderFg;
+        sliderMagic.backgroundWidget = magicSliderBg;
+        sliderMagic.thumb = magicThumb.transform;
         sliderMagic.onChange = AddMagic();
         sliderMagic.onDragFinished = SaveMagicData();
 
@@ -281,38 +281,38 @@ public class HookPanel : BasePanel
         line7.SetDimensions(840, 6);
         SettingControl.getInstance().AddDragDropContaier(tittleGuajiBG_1.gameObject, tittleGuajiBG_1.width, tittleGuajiBG_1.height);
 
-        UISprite huoBg10 = UICreate.createUISprite(gameObject, "board1", 436, -30);
-        huoBg10.depth = tittleGuajiBG_1.depth + 1;
-        huoBg10.SetDimensions(830, 45);
-        UILabel lab01 = UICreate.createLabel(huoBg10.gameObject, LanUtil.getValue(107125), -396, 0, 100, 30, 24);
-        lab01.effectStyle = UILabel.Effect.None;
-        lab01.depth = 2;
-        UISprite jindulan3 = UICreate.createUISprite(huoBg10.gameObject, "iconx_kuang", -65, 0);
-        jindulan3.width = 190;
-        jindulan3.height = 42;
-        jindulan3.depth = huoBg10.depth + 1;
-        UILabel lab7001 = UICreate.createLabel(jindulan3.gameObject, LanUtil.getValue(310729), 0, 0, 100, 30, 20);
-        lab7001.pivot = UIWidget.Pivot.Center;
-        lab7001.effectStyle = UILabel.Effect.None;
-        lab7001.transform.localPosition = Vector2.zero;
-        lab7001.fontSize = 24;
+        UISprite timeHeaderBg = UICreate.createUISprite(gameObject, "board1", 436, -30);
+        timeHeaderBg.depth = tittleGuajiBG_1.depth + 1;
+        timeHeaderBg.SetDimensions(830, 45);
+        UILabel timeTitle = UICreate.createLabel(timeHeaderBg.gameObject, LanUtil.getValue(107125), -396, 0, 100, 30, 24);
+        timeTitle.effectStyle = UILabel.Effect.None;
+        timeTitle.depth = 2;
+        UISprite hookTimeBg = UICreate.createUISprite(timeHeaderBg.gameObject, "iconx_kuang", -65, 0);
+        hookTimeBg.width = 190;
+        hookTimeBg.height = 42;
+        hookTimeBg.depth = timeHeaderBg.depth + 1;
+        UILabel hookTimeLabel = UICreate.createLabel(hookTimeBg.gameObject, LanUtil.getValue(310729), 0, 0, 100, 30, 20);
+        hookTimeLabel.pivot = UIWidget.Pivot.Center;
+        hookTimeLabel.effectStyle = UILabel.Effect.None;
+        hookTimeLabel.transform.localPosition = Vector2.zero;
+        hookTimeLabel.fontSize = 24;
 
 
         if (FunctionManager.GetInstance().IsOpenedFunction("OfflineHook"))
         {//由能否打开离线挂机开关功能来决定是否显示挂机时间
-            lab7001.text = "[ffffff]" + OffLineHookData.getInstances().remainHookTimer + "[-]";
+            hookTimeLabel.text = "[ffffff]" + OffLineHookData.getInstances().remainHookTimer + "[-]";
         }
         else
         {
-            lab7001.text = LanUtil.getValue(310730);
+            hookTimeLabel.text = LanUtil.getValue(310730);
         }
 
-        lab7001.depth = jindulan3.depth + 1;
+        hookTimeLabel.depth = hookTimeBg.depth + 1;
 
 
-        CustomInlayButton btnTime = UICreate.createCustomInlayButton(huoBg10.gameObject, "AddTime", "btnsmall_add", "btnsmall_add", "", 54, 0, AddHookTime.AddTimeClick);
+        CustomInlayButton btnTime = UICreate.createCustomInlayButton(timeHeaderBg.gameObject, "AddTime", "btnsmall_add", "btnsmall_add", "", 54, 0, AddHookTime.AddTimeClick);
         btnTime.onPress = BtnPress;
-        btnTime.depth = huoBg10.depth + 1;
+        btnTime.depth = timeHeaderBg.depth + 1;
        
         UILabel lab3 = UICreate.createLabel(gameObject, LanUtil.getValue(107126), 25, -480, 100, 30, 22);
         lab3.effectStyle = UILabel.Effect.None;
@@ -423,10 +423,9 @@ public class HookPanel : BasePanel
 
     private List<EventDelegate> AddLife()
     {
-        List<EventDelegate> listEe = new List<EventDelegate>();
-        EventDelegate ee = new EventDelegate(SliderLifeEvent_1);
-        listEe.Add(ee);
-        return listEe;
+        List<EventDelegate> onChangeList = new List<EventDelegate>();
+        onChangeList.Add(new EventDelegate(SliderLifeEvent_1));
+        return onChangeList;
     }
 
     private void SliderLifeEvent_1()
@@ -466,10 +465,9 @@ public class HookPanel : BasePanel
 
     private List<EventDelegate>  AddMagic()
     {
-        List<EventDelegate> listEe = new List<EventDelegate>();
-        EventDelegate ee = new EventDelegate(SliderMagicEvent_1);
-        listEe.Add(ee);
-        return listEe;
+        List<EventDelegate> onChangeList = new List<EventDelegate>();
+        onChangeList.Add(new EventDelegate(SliderMagicEvent_1));
+        return onChangeList;
     }
 
 
