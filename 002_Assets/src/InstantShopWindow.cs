@@ -17,10 +17,10 @@ public class InstantShopCommand : PureMVC.Patterns.SimpleCommand
 		public override void Execute (PureMVC.Interfaces.INotification notification)
 		{
 				string notifyName = notification.Name;
-				object obj = notification.Body;
+				object body = notification.Body;
 				switch (notifyName) {
 				case "sBuyDrag":
-						proxy.sBuyPotion (obj);
+						proxy.sBuyPotion (body);
 						break;
 				}
 		}
@@ -94,8 +94,8 @@ public class InstantShopWindow : Window
 				//bb背景
 				UISprite sprite = UICreate.createUISprite (content, "board2", 500, -231);
 				sprite.SetDimensions (970, 440);
-				SimpleBg bb = UICreate.createSimpleBg (content, UrlManager.GetImagesPath ("bg/Bag_npc.png"), 120, -263, 410, 530);
-				bb.depth = 2;
+				SimpleBg npcBg = UICreate.createSimpleBg (content, UrlManager.GetImagesPath ("bg/Bag_npc.png"), 120, -263, 410, 530);
+				npcBg.depth = 2;
 				//DragList
 				DragList dragList = new DragList (sprite.gameObject, new Vector4 (190f, -160f, 780f, 440), DragList.Horizontal, "shopDraglist");
 				dragList.depth = getParentDepth () + 1;
@@ -132,15 +132,15 @@ public class InstantShopWindow : Window
 						}
 						ToolVO tool = MoreUtil.getVoById (toolID);
 						GameObject imageObj = UICreate.createGameObject (fragment.gameObject, -132f, 0, 0);
-						ToolImage image_0 = imageObj.AddComponent<ToolImage> ();
-						image_0.setPackImageDepth (1);//缩略图装饰类型层级
-						image_0.showBind = true;
-						image_0.showItemCount = false;
-						image_0.Value = tool;
+						ToolImage toolImage = imageObj.AddComponent<ToolImage> ();
+						toolImage.setPackImageDepth (1);//缩略图装饰类型层级
+						toolImage.showBind = true;
+						toolImage.showItemCount = false;
+						toolImage.Value = tool;
 						//物品名字
-						UILabel txt_0 = UICreate.createLabelType (fragment.gameObject, tool.name, 124, -42, 25, 1, 1, 20);
-						txt_0.depth = 1;
-						txt_0.fontSize = 25;
+						UILabel nameLabel = UICreate.createLabelType (fragment.gameObject, tool.name, 124, -42, 25, 1, 1, 20);
+						nameLabel.depth = 1;
+						nameLabel.fontSize = 25;
 						//价格
 						UILabel priceTxt = UICreate.createLabel (fragment.gameObject, "[1e1e1e]" + (tool.price * 300).ToString (), 
 					                                         -82, -11, 100, 30, 20);
@@ -148,13 +148,12 @@ public class InstantShopWindow : Window
 
 						priceTxt.effectStyle = UILabel.Effect.None;
 						priceTxt.fontSize = 20;
-						UISprite moneyIcon = UICreate.createUISprite (priceTxt.gameObject, "money_1");
-						moneyIcon.pivot = UIWidget.Pivot.TopRight;
-						moneyIcon.depth = 1;
-						moneyIcon.transform.localPosition = new Vector3 (priceTxt.width - 2, 0, 0);
+						UISprite priceIcon = UICreate.createUISprite (priceTxt.gameObject, "money_1");
+						priceIcon.pivot = UIWidget.Pivot.TopRight;
+						priceIcon.depth = 1;
+						priceIcon.transform.localPosition = new Vector3 (priceTxt.width - 2, 0, 0);
 						//按钮
-						string btn_0_label = LanUtil.getValue (105208);
-						Button btn = UICreate.createButton (fragment.gameObject, btn_0_label, 102, -14, 154, 56, 28);
+						Button btn = UICreate.createButton (fragment.gameObject, LanUtil.getValue (105208), 102, -14, 154, 56, 28);
 						btn.setSize (154, 55);
 						btn.setDepth (1);
 						btn.name = "Btn" + i;
