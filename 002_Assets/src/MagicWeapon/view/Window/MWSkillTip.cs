@@ -33,10 +33,10 @@ public class MWSkillTip : BlankWindow
         Skilllevel = skilllevel;
         if (instance == null)
         {
-            var obj = UICreate.createGameObject(GameObject.Find("UI Root (2D)/Camera/Anchor/window"), 0, 0, 0);
-            instance = obj.AddComponent<MWSkillTip>();
-            panel = obj.AddComponent<UIPanel>();
-            obj.name = "ItemDetail";
+            var tipGo = UICreate.createGameObject(GameObject.Find("UI Root (2D)/Camera/Anchor/window"), 0, 0, 0);
+            instance = tipGo.AddComponent<MWSkillTip>();
+            panel = tipGo.AddComponent<UIPanel>();
+            tipGo.name = "ItemDetail";
             
         }
         return instance;
@@ -85,14 +85,14 @@ public class MWSkillTip : BlankWindow
         UISprite sp = UICreate.createUISprite(viewBorder.gameObject, "tipsj", 0, -86, null);
 
         sp.depth = depth + 3;
-        UIAtlasImage img = UICreate.createUIAtlasImage(viewBorder.gameObject, UrlManager.ModuleAtlasPath("skill", "activeSkillBg"), -88, -50, 76, 76);
+        UIAtlasImage iconBg = UICreate.createUIAtlasImage(viewBorder.gameObject, UrlManager.ModuleAtlasPath("skill", "activeSkillBg"), -88, -50, 76, 76);
         
-        img.setDepth(depth + 4);
+        iconBg.setDepth(depth + 4);
         
 
-        UIAtlasImage art=UICreate.createUIAtlasImage(viewBorder.gameObject, UrlManager.ModuleAtlasPath("skill", JsonUtil.getString(MountEvolutionConfig.getPetConfig(),Skillid+ ".icoid")), -88, -50, 76, 76);
+        UIAtlasImage skillIcon=UICreate.createUIAtlasImage(viewBorder.gameObject, UrlManager.ModuleAtlasPath("skill", JsonUtil.getString(MountEvolutionConfig.getPetConfig(),Skillid+ ".icoid")), -88, -50, 76, 76);
 
-        art.setDepth(depth + 4);
+        skillIcon.setDepth(depth + 4);
         UILabel nameLabel = UICreate.createLabelType(viewBorder.gameObject, "", 101020, 44, 50, 1, 1, 20);
         nameLabel.depth = depth + 4;
         nameLabel.pivot = UIWidget.Pivot.TopLeft; //文本从左开始矫正
@@ -104,66 +104,66 @@ public class MWSkillTip : BlankWindow
         descLabel.spacingY = 10;
         descLabel.overflowMethod = UILabel.Overflow.ResizeHeight; //自动调整高度
         descLabel.transform.localPosition = new Vector3(-133, -126, 0);
-        var ishvel = JsonUtil.getString(MountEvolutionConfig.getPetConfig(), Skillid + ".ishavelevel");
+        var hasLevel = JsonUtil.getString(MountEvolutionConfig.getPetConfig(), Skillid + ".ishavelevel");
         string str = "";
-        var sss = JsonUtil.getString(MountEvolutionConfig.getPetConfig(), Skillid + ".Info");
-        if (ishvel == "true")
+        var skillInfo = JsonUtil.getString(MountEvolutionConfig.getPetConfig(), Skillid + ".Info");
+        if (hasLevel == "true")
         {
-            var tempinfostrarr=sss.Split('/');
-            var tempinfodata = JsonUtil.getMiniObject(MountEvolutionConfig.getPetConfig(), Skillid + ".Infodata") as List<object>;
-            var templist = tempinfodata[Skilllevel - 1] as List<object>;
-            for (int i = 0; i < tempinfostrarr.Length; i++)
+            var infoParts=skillInfo.Split('/');
+            var infoDataList = JsonUtil.getMiniObject(MountEvolutionConfig.getPetConfig(), Skillid + ".Infodata") as List<object>;
+            var levelInfoData = infoDataList[Skilllevel - 1] as List<object>;
+            for (int i = 0; i < infoParts.Length; i++)
             {
-                if (i < tempinfostrarr.Length - 1)
+                if (i < infoParts.Length - 1)
                 {
-                    str += string.Format(tempinfostrarr[i], templist[i].ToString());
+                    str += string.Format(infoParts[i], levelInfoData[i].ToString());
                 }
                 else
                 {
-                    str += tempinfostrarr[i] + "\n";
+                    str += infoParts[i] + "\n";
                 }
               
             }
-            var templvlist = JsonUtil.getMiniObject(MountEvolutionConfig.getPetConfig(), Skillid + ".Mes") as List<object>;
+            var levelMesList = JsonUtil.getMiniObject(MountEvolutionConfig.getPetConfig(), Skillid + ".Mes") as List<object>;
 
-            str += "[00bef0]" + templvlist[Skilllevel - 1].ToString() + "[-]\n";
+            str += "[00bef0]" + levelMesList[Skilllevel - 1].ToString() + "[-]\n";
             nameLabel.text = JsonUtil.getString(MountEvolutionConfig.getPetConfig(), Skillid + ".name") + Lvmes[Skilllevel] + "\n[b4c8d2]" + LanUtil.getValue(264018) + JsonUtil.getString(MountEvolutionConfig.getPetConfig(), Skillid + ".CD")+LanUtil.getValue(264019);
         }
         else
         {
-            str += sss+"\n";
+            str += skillInfo+"\n";
             nameLabel.text = JsonUtil.getString(MountEvolutionConfig.getPetConfig(), Skillid + ".name") +"\n" + LanUtil.getValue(264020) + JsonUtil.getString(MountEvolutionConfig.getPetConfig(), Skillid + ".CD") + LanUtil.getValue(264021);
         }
-        var unlokcinfo = JsonUtil.getMiniObject(MountEvolutionConfig.getPetConfig(), Skillid + ".unlock") as List<object>;
-        var unlokcmes = unlokcinfo[Skilllevel - 1] as List<object>;
-        int petlevel = int.Parse(unlokcmes[0].ToString());
-        int starlevel = int.Parse(unlokcmes[1].ToString());
-        string mw = MountAndPetDataCenter.GetMWidbyGrade(petlevel);
-        string temsss = "";
+        var unlockInfo = JsonUtil.getMiniObject(MountEvolutionConfig.getPetConfig(), Skillid + ".unlock") as List<object>;
+        var unlockCondition = unlockInfo[Skilllevel - 1] as List<object>;
+        int petlevel = int.Parse(unlockCondition[0].ToString());
+        int starlevel = int.Parse(unlockCondition[1].ToString());
+        string mwId = MountAndPetDataCenter.GetMWidbyGrade(petlevel);
+        string unlockColor = "";
         if (MountAndPetDataCenter.MWServerData.grade > petlevel)
         {
-            temsss = "[41ff00]";
+            unlockColor = "[41ff00]";
            
         }
         else if (MountAndPetDataCenter.MWServerData.grade == petlevel)
         {
             if (MountAndPetDataCenter.MWServerData.star + 1 >= starlevel)
             {
-                temsss = "[41ff00]";
+                unlockColor = "[41ff00]";
              
             }
             else
             {
-                temsss = "[ff1400]";
+                unlockColor = "[ff1400]";
          
             }
         }
         else
         {
-            temsss = "[ff1400]";
+            unlockColor = "[ff1400]";
         }
 
-        str = "[b4c8d2]" + str + temsss+string.Format(JsonUtil.getString(MountEvolutionConfig.getPetConfig(), Skillid + ".unlockMes"), JsonUtil.getString(MountEvolutionConfig.getPetConfig(), mw + ".name"));
+        str = "[b4c8d2]" + str + unlockColor+string.Format(JsonUtil.getString(MountEvolutionConfig.getPetConfig(), Skillid + ".unlockMes"), JsonUtil.getString(MountEvolutionConfig.getPetConfig(), mwId + ".name"));
         descLabel.text = str;
 
         BlankWindow.bg.SetDimensions(298, 134 + descLabel.height);
