@@ -88,10 +88,10 @@ public class MailCell : DragListCell
 
             if (Emaildata.state==0)
             {
-                msg.Email emaildata = MailManager.GetInstance().GetEmailbyuuid(Emaildata.uuid);
-                if (emaildata.uuid!=null)
+                msg.Email mail = MailManager.GetInstance().GetEmailbyuuid(Emaildata.uuid);
+                if (mail.uuid!=null)
                 {
-                    emaildata.state = 1;
+                    mail.state = 1;
                 }
                 AppFacade.getInstance().SendNotification("sMailDetailInfo", Emaildata.uuid);   
             }
@@ -127,10 +127,10 @@ public class MailCell : DragListCell
 
         Tochesee.name = Emaildata.uuid;
 
-        System.DateTime currentTime = System.TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));  // 当地时区
-        long lTimes = long.Parse(Emaildata.createTm+"0000000" );
-        System.TimeSpan toNow = new System.TimeSpan(lTimes);
-        System.DateTime date = currentTime.Add(toNow);
+        System.DateTime epoch = System.TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));  // 当地时区
+        long ticks = long.Parse(Emaildata.createTm+"0000000" );
+        System.TimeSpan toNow = new System.TimeSpan(ticks);
+        System.DateTime date = epoch.Add(toNow);
         TimeLabel.text = date.ToString("yyyy-MM-dd　HH:mm");
         Selected(false);
         Tochesee.Selected = false;
