@@ -55,11 +55,11 @@ public class MaterialCompoundWindow : BaseCompoundWindow
 
         //封装一个创建按钮列表的方法
         GameObject buttonList = new GameObject();
-        LuaButtonList lbl = buttonList.AddComponent<LuaButtonList>();
+        LuaButtonList luaButtonList = buttonList.AddComponent<LuaButtonList>();
         buttonList.name = "ButtonList";
         buttonList.layer = content.layer;
         buttonList.transform.parent = content.transform;
-        lbl.setType(17, "MaterialCompoundWindow", "ButtonSwitch");
+        luaButtonList.setType(17, "MaterialCompoundWindow", "ButtonSwitch");
 
         Endicon = UICreate.createGameObject(roundBG.gameObject, 0, 0, 0).AddComponent<RoundToolImage>();
         Endicon.cellType = PackConfig.cellClickType.DEFAULT;
@@ -97,17 +97,16 @@ public class MaterialCompoundWindow : BaseCompoundWindow
         }
 
 
-        List<object> tempList = JsonUtil.getMiniObject(CompoundConfig.getConfig(), "allmaterial") as List<object>;
+        List<object> materialList = JsonUtil.getMiniObject(CompoundConfig.getConfig(), "allmaterial") as List<object>;
 
         dragList = new DragList(content, new Vector4(-5f, -175f, 235f, 428f),
              DragList.Horizontal, "dragList");
         dragList.setCell<CompoundWithSubCell>(75, 235, 1, 1, 0, 0);
         dragList.setLocation(145, -53, 0);
         dragList.setBarVisible(false);
-        int temp1 = getParentDepth() + 1;
-        dragList.depth = temp1;
+        dragList.depth = getParentDepth() + 1;
         CompoundCenter.CompoundWithSubCelllist.Clear();
-        dragList.setListData(tempList);
+        dragList.setListData(materialList);
 
         UICreate.createEffect(content, UrlManager.ModelPath("GUI_CLhechengliuti", "effects/mainUI"), 495, -234, 0, null,
                             true);
@@ -159,10 +158,10 @@ public class MaterialCompoundWindow : BaseCompoundWindow
         
         for (int i = 0; i < ItemneedList.Count; i++)
         {
-            List<object> temp = ItemneedList[i] as List<object>;
-            ToolVO needvo = PackListUtil.getInstance().getVoInBag(temp[0].ToString(),false);
+            List<object> needItem = ItemneedList[i] as List<object>;
+            ToolVO needvo = PackListUtil.getInstance().getVoInBag(needItem[0].ToString(),false);
 
-            int ItemneedCount = int.Parse(temp[1].ToString());
+            int ItemneedCount = int.Parse(needItem[1].ToString());
             needbtn[i].Value = needvo;
             needbtn[i].setPackImageDepth(getParentDepth() + 1);
             needbtn[i].SetNeedCount(needvo.counts,ItemneedCount);
@@ -170,8 +169,7 @@ public class MaterialCompoundWindow : BaseCompoundWindow
             needbtn[i].gameObject.SetActive(true);
             Lockicon[i].gameObject.SetActive(false);
         }
-        ToolVO endvo = PackListUtil.getInstance().getVoInBag(JsonUtil.getString(CompoundConfig.getConfig(), NowCompoundID + ".CompoundID"),false);
-        Endicon.Value = endvo;
+        Endicon.Value = PackListUtil.getInstance().getVoInBag(JsonUtil.getString(CompoundConfig.getConfig(), NowCompoundID + ".CompoundID"),false);
         Endicon.setPackImageDepth(getParentDepth() + 1);
         if (CompoundCenter.CompoundWithSubCelllist != null)
         {
