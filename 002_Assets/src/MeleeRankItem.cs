@@ -29,13 +29,13 @@ public class MeleeRankItem : MonoBehaviour
         spBg.depth = 0;
         spBg.name = "x";
 
-        UISprite sp1 = UICreate.createUISprite(spBg.gameObject, "Line", 0, 0, null, MyUISettings.atlas);
-        sp1.SetDimensions(452, 6);
-        sp1.transform.localPosition = new Vector3(11, -25);
+        UISprite divider = UICreate.createUISprite(spBg.gameObject, "Line", 0, 0, null, MyUISettings.atlas);
+        divider.SetDimensions(452, 6);
+        divider.transform.localPosition = new Vector3(11, -25);
         
         lblRank = UICreate.createLabelType(spBg.gameObject, "1st", 107, -190, 0, 1, 1, 20);
         lblRole = UICreate.createLabelType(spBg.gameObject, LanUtil.getValue(310181), 107, -56, 0, 1, 1, 20);
-        BoxCollider bb = lblRole.gameObject.AddComponent<BoxCollider>();
+        BoxCollider roleCollider = lblRole.gameObject.AddComponent<BoxCollider>();
         lblRole.autoResizeBoxCollider = true;
         UIEventListener.Get(lblRole.gameObject).onClick = onRole;
        
@@ -49,8 +49,8 @@ public class MeleeRankItem : MonoBehaviour
         lblRank.pivot = lblRole.pivot = lblScore.pivot = lblKill.pivot = UIWidget.Pivot.Center;
         lblRank.effectStyle = lblRole.effectStyle = lblScore.effectStyle = lblKill.effectStyle = UILabel.Effect.None;
 
-        BoxCollider b1 = spBg.gameObject.AddComponent<BoxCollider>();
-        b1.size = new Vector2(spBg.width, spBg.height);
+        BoxCollider bgCollider = spBg.gameObject.AddComponent<BoxCollider>();
+        bgCollider.size = new Vector2(spBg.width, spBg.height);
 
         spBg.gameObject.AddComponent<UIDragScrollView>();
         
