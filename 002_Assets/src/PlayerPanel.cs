@@ -86,27 +86,27 @@ public class PlayerPanel : System.IDisposable
             //存这里为了不依赖于UnityEditor的场景编辑器
             playinfofabs = new GameObject();
 
-            UISprite uisprite = UICreate.createUISprite(playinfofabs, "user_bg", 0, 0, null, MyUISettings.atlas2);
-            uisprite.SetDimensions(266, 93);
-            uisprite.name = "bg";
-            uisprite.pivot = UIWidget.Pivot.Left;
-            uisprite.depth = -6;
-            uisprite.transform.localPosition = new Vector3(-2f, -69f, 1f);
+            UISprite bgSprite = UICreate.createUISprite(playinfofabs, "user_bg", 0, 0, null, MyUISettings.atlas2);
+            bgSprite.SetDimensions(266, 93);
+            bgSprite.name = "bg";
+            bgSprite.pivot = UIWidget.Pivot.Left;
+            bgSprite.depth = -6;
+            bgSprite.transform.localPosition = new Vector3(-2f, -69f, 1f);
 
-            UISprite pBtnLController = UICreate.createUISprite(playinfofabs, "user_bg_btn2", 133 + 55, -97, openworld);
-            pBtnLController.SetDimensions(73, 17);
+            UISprite worldLevelBtn = UICreate.createUISprite(playinfofabs, "user_bg_btn2", 133 + 55, -97, openworld);
+            worldLevelBtn.SetDimensions(73, 17);
 
-            UILabel pNameLabel = UICreate.createLabel(pBtnLController.gameObject, LanUtil.getValue(281128), -13, -2, 100, 30, 20);
-            pNameLabel.fontSize = 15;
+            UILabel worldLevelLabel = UICreate.createLabel(worldLevelBtn.gameObject, LanUtil.getValue(281128), -13, -2, 100, 30, 20);
+            worldLevelLabel.fontSize = 15;
 
 
-            UIFilledSprite uisprite3 = UICreate.createUIFilledSprite(playinfofabs, "playerBlood", 0, 0, null, MyUISettings.atlas2);
-            uisprite3.SetDimensions(142, 14);
-            uisprite3.name = "playerBlood";
-            uisprite3.pivot = UIWidget.Pivot.TopLeft;
-            uisprite3.transform.localPosition = new Vector3(95f, -56f, 1f);
-            uisprite3.type = UISprite.Type.Filled;
-            uisprite3.fillDirection = UISprite.FillDirection.Horizontal;
+            UIFilledSprite bloodBar = UICreate.createUIFilledSprite(playinfofabs, "playerBlood", 0, 0, null, MyUISettings.atlas2);
+            bloodBar.SetDimensions(142, 14);
+            bloodBar.name = "playerBlood";
+            bloodBar.pivot = UIWidget.Pivot.TopLeft;
+            bloodBar.transform.localPosition = new Vector3(95f, -56f, 1f);
+            bloodBar.type = UISprite.Type.Filled;
+            bloodBar.fillDirection = UISprite.FillDirection.Horizontal;
 
 
             Occmark = UICreate.createUISprite(playinfofabs, "icon_quan2", 100f, -39f, null, null);
@@ -179,9 +179,9 @@ public class PlayerPanel : System.IDisposable
             collider.center = Vector3.zero;
             UIEventListener listener = vipSprite.gameObject.AddComponent<UIEventListener>();
             listener.onClick = onVipClick;
-            RedPoint p = UICreate.createRedPoint(vipSprite.gameObject, "VIPGift", 13, 10);
-            p.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
-            p.depth = 5;
+            RedPoint vipRedPoint = UICreate.createRedPoint(vipSprite.gameObject, "VIPGift", 13, 10);
+            vipRedPoint.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
+            vipRedPoint.depth = 5;
             effect = UICreate.createEffect(vipSprite.gameObject, UrlManager.ModelPath("GUI_zjmSG", "effects/mainUI"), 0, 0, -500, SetQueue, true);
 
         }
@@ -267,9 +267,9 @@ public class PlayerPanel : System.IDisposable
             collider.center = Vector3.zero;
             UIEventListener listener = vipSprite.gameObject.AddComponent<UIEventListener>();
             listener.onClick = onVipClick;
-            RedPoint p = UICreate.createRedPoint(vipSprite.gameObject, "VIPGift", 7, 10);
-            p.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
-            p.depth = 5;
+            RedPoint vipRedPoint = UICreate.createRedPoint(vipSprite.gameObject, "VIPGift", 7, 10);
+            vipRedPoint.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
+            vipRedPoint.depth = 5;
 
         }
 
@@ -292,17 +292,17 @@ public class PlayerPanel : System.IDisposable
     private void OnBloodClick(GameObject go)
     {
         AudioUtil.biaoqianClickBtnSound();
-        string str = null;
+        string hpText = null;
         int money = 0;
         if (VipInfoVO.getInstance().vipLevel == 0)
         {
-            if (PlayerData.getInstance().data.currentHp > 10) str = DataUtils.ToMoneyForm(PlayerData.getInstance().data.currentHp) + " / " + DataUtils.ToMoneyForm(PlayerData.getInstance().data.MaxBloodCap);
-            else str = PlayerData.getInstance().data.currentHp + " / " + DataUtils.ToMoneyForm(PlayerData.getInstance().data.MaxBloodCap);
+            if (PlayerData.getInstance().data.currentHp > 10) hpText = DataUtils.ToMoneyForm(PlayerData.getInstance().data.currentHp) + " / " + DataUtils.ToMoneyForm(PlayerData.getInstance().data.MaxBloodCap);
+            else hpText = PlayerData.getInstance().data.currentHp + " / " + DataUtils.ToMoneyForm(PlayerData.getInstance().data.MaxBloodCap);
         }
-        else str = LanUtil.getValue(106402);
+        else hpText = LanUtil.getValue(106402);
         money = 500 + PlayerData.getInstance().data.lvl * 90;
-        string content = string.Format(LanUtil.getValue(106401), str, 10, money);
-        TipsPanel.getInstance().ShowWindow(content, LanUtil.getValue(106400), 350, 230, 20, 0, 0,true);
+        string tipText = string.Format(LanUtil.getValue(106401), hpText, 10, money);
+        TipsPanel.getInstance().ShowWindow(tipText, LanUtil.getValue(106400), 350, 230, 20, 0, 0,true);
     }
     private void onHeadImageClick(GameObject go)
     {
@@ -376,9 +376,9 @@ public class PlayerPanel : System.IDisposable
 		{		
 			playerInfoScript = playinfofabs.GetComponent<PlayerInfoPrefab>();
 		}
-        uint data = PlayerData.getInstance().data.mp;
-        playerInfoScript.SetEnergy(data, PlayerData.getInstance().data.maxMp);
-        if (energyLabel != null) energyLabel.text = data + "/" + PlayerData.getInstance().data.maxMp;
+        uint mp = PlayerData.getInstance().data.mp;
+        playerInfoScript.SetEnergy(mp, PlayerData.getInstance().data.maxMp);
+        if (energyLabel != null) energyLabel.text = mp + "/" + PlayerData.getInstance().data.maxMp;
 	}
 
     /// <summary>
@@ -512,18 +512,18 @@ public class PlayerPanel : System.IDisposable
     /// <param name="go"></param>
     private void onContractClick(GameObject go)
     {
-        System.DateTime start = System.TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
+        System.DateTime epoch = System.TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
 
-        long lTime = long.Parse(leftTicks + "0000000");
-        System.TimeSpan toNow = new System.TimeSpan(lTime);
+        long ticks = long.Parse(leftTicks + "0000000");
+        System.TimeSpan toNow = new System.TimeSpan(ticks);
 
-        System.DateTime targetTime = start.Add(toNow);
+        System.DateTime targetTime = epoch.Add(toNow);
         
-        string str = String.Format(LanUtil.getValue(10738), targetTime.ToString("yyyy/MM/dd"));
+        string dateText = String.Format(LanUtil.getValue(10738), targetTime.ToString("yyyy/MM/dd"));
 
-        string text = LanUtil.getValue(107538);
-        if (leftTicks <= 0) str = LanUtil.getValue(107539);
-        TipsPanel.getInstance().ShowWindow(string.Format(text, str), "", 510, 300, 20, 0, 0, true);
+        string tipFormat = LanUtil.getValue(107538);
+        if (leftTicks <= 0) dateText = LanUtil.getValue(107539);
+        TipsPanel.getInstance().ShowWindow(string.Format(tipFormat, dateText), "", 510, 300, 20, 0, 0, true);
     }
     public void setLocation(int x, int y, int z = 0)
     {
@@ -587,9 +587,9 @@ public class PlayerPanel : System.IDisposable
 
     
 
-    internal void SetWatchingStatue(bool p)
+    internal void SetWatchingStatue(bool isWatching)
     {
-        if(vipSprite!=null) vipSprite.gameObject.SetActive(!p);
+        if(vipSprite!=null) vipSprite.gameObject.SetActive(!isWatching);
     }
 
     public void ShowTips(bool show)
