@@ -109,12 +109,12 @@ public class CurrentMapPanel : BasePanel
 				rightTopSprite.SetDimensions(260, 436);
 				rightTopSprite.depth = 1;
 				rightTopSprite.name = "rightTopSprite";
-				UISprite rightTopSprite2 = UICreate.createUISprite(this.gameObject, "board1", 0, 0, null, null);
-				rightTopSprite2.depth = 1;
-				rightTopSprite2.SetDimensions(260, 40);
-				rightTopSprite2.transform.localPosition = new Vector3(149, -34);
-				UILabel QuestTitleLabel = UICreate.createLabelType(this.gameObject, LanUtil.getValue(116009), 109, 150, -35, 1, 1, 22);   //地图
-				QuestTitleLabel.depth = 2;
+				UISprite rightTitleBg = UICreate.createUISprite(this.gameObject, "board1", 0, 0, null, null);
+				rightTitleBg.depth = 1;
+				rightTitleBg.SetDimensions(260, 40);
+				rightTitleBg.transform.localPosition = new Vector3(149, -34);
+				UILabel mapTitleLabel = UICreate.createLabelType(this.gameObject, LanUtil.getValue(116009), 109, 150, -35, 1, 1, 22);   //地图
+				mapTitleLabel.depth = 2;
 				monsterDragPanel = initDragPanel(this.gameObject.transform, "123", 260, 396);
 				monsterDragPanel.name = "monsterDragPanel";
 				monsterDragPanel.transform.localPosition = new Vector3(149, -252);
@@ -156,11 +156,11 @@ public class CurrentMapPanel : BasePanel
 										effFinger=null;
 								}
 								int random = UnityEngine.Random.Range(-200, 200);
-								int num= UnityEngine.Random.Range(0,monsterVector3s.Count);
+								int pointIndex= UnityEngine.Random.Range(0,monsterVector3s.Count);
 						   		HookControl.Instance.Stop();
 								WorldMapUtil.endPoint = new AutoRouteVO(){
-										absolute = new UnityEngine.Vector2(monsterVector3s[num].x + random,
-										                                   monsterVector3s[num].y + random), 
+										absolute = new UnityEngine.Vector2(monsterVector3s[pointIndex].x + random,
+										                                   monsterVector3s[pointIndex].y + random), 
 										sceneId = infovo.sceneId,
 										action = RolePlayer.HOOK
 								};
@@ -228,9 +228,9 @@ public class CurrentMapPanel : BasePanel
 				LineDragPanel = initDragPanel(LineSprBtn.transform, "LineDragPanel",140,32);
 
 				this.LineButton = UICreate.createUISprite(LineObjBtn.gameObject, "up1", 79,-29, null, null);
-				BoxCollider m_Btn=LineButton.gameObject.AddComponent<BoxCollider>();
-				m_Btn.size=new Vector3(144,32);
-				m_Btn.center=new Vector3(-56,0);
+				BoxCollider lineBtnCollider=LineButton.gameObject.AddComponent<BoxCollider>();
+				lineBtnCollider.size=new Vector3(144,32);
+				lineBtnCollider.center=new Vector3(-56,0);
 				LineButton.gameObject.AddComponent<UIEventListener>().onClick=openLineList;
 				LineList.gameObject.SetActive(false);
 				//********************************************END*****************************************
@@ -281,18 +281,18 @@ public class CurrentMapPanel : BasePanel
 		
 		public Button CreateLineBtn(string LineNum,Vector3 pos)
 		{
-				Button mButton = UICreate.createButton (LineDragPanel, "", 0, 0, 115, 44,20);
-				mButton.transform.localPosition = pos;	
-				mButton.onClick=changeBranch;
-				mButton.styleName="ButtonQuitnew";
+				Button lineBtn = UICreate.createButton (LineDragPanel, "", 0, 0, 115, 44,20);
+				lineBtn.transform.localPosition = pos;	
+				lineBtn.onClick=changeBranch;
+				lineBtn.styleName="ButtonQuitnew";
 				
-				UILabel label = UICreate.createLabelType (mButton.gameObject, "[3c646e]"+LineNum, 101, 0, 0, 1, 1, 24);
+				UILabel label = UICreate.createLabelType (lineBtn.gameObject, "[3c646e]"+LineNum, 101, 0, 0, 1, 1, 24);
 				label.pivot = UIWidget.Pivot.TopLeft;
 				label.transform.localPosition = new Vector3 (-22, 10);
 				label.effectStyle = UILabel.Effect.None;
 
-				mButton.gameObject.AddComponent<UIDragScrollView>().scrollView = this.LineDragPanel.GetComponent<UIScrollView>();
-				return mButton;
+				lineBtn.gameObject.AddComponent<UIDragScrollView>().scrollView = this.LineDragPanel.GetComponent<UIScrollView>();
+				return lineBtn;
 		}
 		private void changeBranch(GameObject go){//点击后传消息及ID
 		        foreach (var pair in changeBranchDic) {
@@ -421,8 +421,8 @@ public class CurrentMapPanel : BasePanel
 							break;
 						}
 						if ("" != tmpTaskEffectName) {
-							UISprite acceptTask = UICreate.createUISprite(spRegion.gameObject, tmpTaskEffectName, -2, 30, null, null);
-							acceptTask.depth = 1;
+							UISprite taskMark = UICreate.createUISprite(spRegion.gameObject, tmpTaskEffectName, -2, 30, null, null);
+							taskMark.depth = 1;
 						}
 				}
 		}
@@ -441,12 +441,12 @@ public class CurrentMapPanel : BasePanel
 			}
 			lsSpRoute.Clear();
 
-			List<object> lshistory = MapUtil.getDaoBaoRoute(selectMapId);
-			if (null == lshistory) return;
-			for (int i = 0; i < lshistory.Count; i++) {
-				if (i < lshistory.Count - 1) {//画线
-					lsSpRoute.Add(createRoutePoint(new Vector2(float.Parse((lshistory[i] as List<object>)[0].ToString()), float.Parse((lshistory[i] as List<object>)[1].ToString())),
-					                               new Vector2(float.Parse((lshistory[i + 1] as List<object>)[0].ToString()), float.Parse((lshistory[i + 1] as List<object>)[1].ToString())),
+			List<object> routePoints = MapUtil.getDaoBaoRoute(selectMapId);
+			if (null == routePoints) return;
+			for (int i = 0; i < routePoints.Count; i++) {
+				if (i < routePoints.Count - 1) {//画线
+					lsSpRoute.Add(createRoutePoint(new Vector2(float.Parse((routePoints[i] as List<object>)[0].ToString()), float.Parse((routePoints[i] as List<object>)[1].ToString())),
+					                               new Vector2(float.Parse((routePoints[i + 1] as List<object>)[0].ToString()), float.Parse((routePoints[i + 1] as List<object>)[1].ToString())),
 					                               "line_green", 20));
 				}
 			}
@@ -483,13 +483,13 @@ public class CurrentMapPanel : BasePanel
 
 				foreach (KeyValuePair<string, object> kvp in monsters) {
 						Dictionary<string, object> monster = kvp.Value as Dictionary<string, object>;
-						List<object> temp = new List<object>();
+						List<object> monsterAttrs = new List<object>();
 						for (int j = 0; j < attrs.Length; j++) {
 								if (monster.ContainsKey(attrs[j])) {
-										temp.Add(monster[attrs[j]]);
+										monsterAttrs.Add(monster[attrs[j]]);
 								}
 						}
-						this.monsterData.Add(kvp.Key, temp);
+						this.monsterData.Add(kvp.Key, monsterAttrs);
 
 						string monsterSrcId = kvp.Key;
 						List<object> monsterPosX = monster["posX"] as List<object>; ;
@@ -573,27 +573,27 @@ public class CurrentMapPanel : BasePanel
 		}
 		// 设置拖拽列表的数据
 		void setDragListData(List<BaseVo> dragData) {
-				int a = 151;
+				int btnY = 151;
 
 				Dictionary<string, object> sceneconfig = MapUtil.getSceneConfig(selectMapId);
 				if (!sceneconfig.ContainsKey("monster")) {
 						return;
 				}
 				Dictionary<string, object> monster = sceneconfig["monster"] as Dictionary<string, object>;
-				string rh=WorldMapManager.GetInstance().GetRecommendMonster();
+				string recommendMonster=WorldMapManager.GetInstance().GetRecommendMonster();
 				for (int i = 0; i < dragData.Count; i++) {
 						BaseVo vo = dragData[i];
-						Button left = UICreate.createButton(this.monsterDragPanel,"", 0, a, 242, 72, 28);
-						left.name = vo.srcId;
-						left.styleName = "TabMapItem";
-						left.groupName = "mapMonsterBtn";
-						left.onClick = setMonsterTips;
-						a = a - 80;
-						left.gameObject.AddComponent<UIDragScrollView>().scrollView=this.monsterDragPanel.GetComponent<UIScrollView>();
+						Button itemBtn = UICreate.createButton(this.monsterDragPanel,"", 0, btnY, 242, 72, 28);
+						itemBtn.name = vo.srcId;
+						itemBtn.styleName = "TabMapItem";
+						itemBtn.groupName = "mapMonsterBtn";
+						itemBtn.onClick = setMonsterTips;
+						btnY = btnY - 80;
+						itemBtn.gameObject.AddComponent<UIDragScrollView>().scrollView=this.monsterDragPanel.GetComponent<UIScrollView>();
 
 						Dictionary<string, object> info = monster[vo.srcId] as Dictionary<string, object>;
 						string level = info["monsterLevel"].ToString();
-						UILabel labelName = UICreate.createLabelType(left.gameObject, "[" + ToolUtil.getColorString(info.ContainsKey("difficulty") ? int.Parse(info["difficulty"].ToString()) : 1) + "]" + vo.name + "[-]" + "\n" + "[3c646e]" + info["monsterLevel"].ToString()
+						UILabel labelName = UICreate.createLabelType(itemBtn.gameObject, "[" + ToolUtil.getColorString(info.ContainsKey("difficulty") ? int.Parse(info["difficulty"].ToString()) : 1) + "]" + vo.name + "[-]" + "\n" + "[3c646e]" + info["monsterLevel"].ToString()
 						                                             , 101,  -76, 12, 1, 1);
 						labelName.depth = 2;
 						labelName.pivot = UIWidget.Pivot.Left;
@@ -602,35 +602,35 @@ public class CurrentMapPanel : BasePanel
 						labelName.effectStyle = UILabel.Effect.None;
 
 						//**********************************飞行********************
-						UISprite self_model_sp = UICreate.createUISprite(left.gameObject, "iconx_yun", 78f, 5f, Delivery, null);
-						self_model_sp.SetDimensions(39, 44);    //发送按钮大小
-						self_model_sp.gameObject.AddComponent<BoxCollider>().size=self_model_sp.localSize;
-						self_model_sp.gameObject.AddComponent<UIEventListener>().onClick=onIconClick;
-						self_model_sp.depth = 2;
+						UISprite flyIcon = UICreate.createUISprite(itemBtn.gameObject, "iconx_yun", 78f, 5f, Delivery, null);
+						flyIcon.SetDimensions(39, 44);    //发送按钮大小
+						flyIcon.gameObject.AddComponent<BoxCollider>().size=flyIcon.localSize;
+						flyIcon.gameObject.AddComponent<UIEventListener>().onClick=onIconClick;
+						flyIcon.depth = 2;
 
 		                 bool isShowYunIcon = TaskManager.GetInstance().GetMainTaskState("m_0_40700") == TaskState.END;
 
-						self_model_sp.gameObject.SetActive (isShowYunIcon);
+						flyIcon.gameObject.SetActive (isShowYunIcon);
 				
-						TweenPosition twp = TweenPosition.Begin(self_model_sp.gameObject, 1f, new Vector3(78,-5,0));
-						twp.method = UITweener.Method.EaseInOut;
-						twp.style = UITweener.Style.PingPong;
+						TweenPosition tween = TweenPosition.Begin(flyIcon.gameObject, 1f, new Vector3(78,-5,0));
+						tween.method = UITweener.Method.EaseInOut;
+						tween.style = UITweener.Style.PingPong;
 
-						if (rh==vo.srcId) {
-								setMonsterTips(left.gameObject);
-								left.Selected=true;
-								if(a<-158){
-										int yDelta= a+158;
-										Vector3 temp = monsterDragPanel.transform.localPosition;
-										temp.y += Mathf.Abs(yDelta);
-										monsterDragPanel.transform.localPosition = temp;		
-										Vector2 temp2 = monsterDragPanel.GetComponent<UIPanel>().clipOffset;
-										temp2.y  = yDelta;
-										monsterDragPanel.GetComponent<UIPanel>().clipOffset = temp2;
+						if (recommendMonster==vo.srcId) {
+								setMonsterTips(itemBtn.gameObject);
+								itemBtn.Selected=true;
+								if(btnY<-158){
+										int yDelta= btnY+158;
+										Vector3 panelPos = monsterDragPanel.transform.localPosition;
+										panelPos.y += Mathf.Abs(yDelta);
+										monsterDragPanel.transform.localPosition = panelPos;		
+										Vector2 panelClipOffset = monsterDragPanel.GetComponent<UIPanel>().clipOffset;
+										panelClipOffset.y  = yDelta;
+										monsterDragPanel.GetComponent<UIPanel>().clipOffset = panelClipOffset;
 								}
 
 						}
-						monsterBtn.Add(left);
+						monsterBtn.Add(itemBtn);
 						//**********************************END********************
 
 				}
@@ -753,8 +753,8 @@ public class CurrentMapPanel : BasePanel
 				y -= 35;
 				if (equip != null) {                                          //掉落物品
 						for (int i = 0; i < equip.Count; i++) {
-								List<object> one = equip[i] as List<object>;
-								UILabel nameLabel = UICreate.createColorLabel(monsterTipsSd.gameObject, "[b4c8d2]" + one[0]+":", 101, int.Parse(y.ToString()), 100, 30, 20);
+								List<object> dropItem = equip[i] as List<object>;
+								UILabel nameLabel = UICreate.createColorLabel(monsterTipsSd.gameObject, "[b4c8d2]" + dropItem[0]+":", 101, int.Parse(y.ToString()), 100, 30, 20);
 								nameLabel.effectStyle = UILabel.Effect.None;
 								nameLabel.applyGradient = false;
 								nameLabel.pivot = UIWidget.Pivot.Left;
@@ -762,7 +762,7 @@ public class CurrentMapPanel : BasePanel
 								nameLabel.depth = 6;
 
 								UILabel exp_label = UICreate.createLabelType(monsterTipsSd.gameObject,
-										                             LanUtil.getValue("[00be00]" + one[2] + LanUtil.getValue(310594)), 101,
+										                             LanUtil.getValue("[00be00]" + dropItem[2] + LanUtil.getValue(310594)), 101,
 								                             0, int.Parse(y.ToString()), 1, 1);
 								exp_label.depth = 6;
 								exp_label.pivot = UIWidget.Pivot.Left;
@@ -854,8 +854,8 @@ public class CurrentMapPanel : BasePanel
 						}
 				}
 				//飞行负重功能
-				PackInfoVO vo1= PackListUtil.getInstance().getDragInfoVO(shoeID);
-				if (vo1.counts>0||VipInfoVO.getInstance().remainTime>0) {
+				PackInfoVO shoeInfo= PackListUtil.getInstance().getDragInfoVO(shoeID);
+				if (shoeInfo.counts>0||VipInfoVO.getInstance().remainTime>0) {
 						AppFacade.getInstance().SendNotification("sChangeSceneOfFree", infovo);
 				}else{
 						MyAlert.cancelEnable=true;
@@ -909,11 +909,11 @@ public class CurrentMapPanel : BasePanel
 						WorldMapUtil.move(vo);
 
 						//画点击小点
-						ArrayList lshistory;
-						lshistory = MoveUtil.gotoPoint(RolePlayer.getInstance().currentPoint, tempVec);
+						ArrayList path;
+						path = MoveUtil.gotoPoint(RolePlayer.getInstance().currentPoint, tempVec);
 
-						if (lshistory != null && lshistory.Count > 0) {
-								this.clickPoint = (Vector2)lshistory[lshistory.Count - 1];
+						if (path != null && path.Count > 0) {
+								this.clickPoint = (Vector2)path[path.Count - 1];
 								spClound.transform.localPosition =	WorldMapUtil.getSmallMapPointByWorldPoint(this.clickPoint, 
 								                               			new Vector2(originX, originY), selectMapId);
 								spClound.gameObject.SetActive(true);
@@ -924,15 +924,15 @@ public class CurrentMapPanel : BasePanel
 								this.lastWalkPoint = new Vector2(GlobalVar.player._currentPoint.x , GlobalVar.player._currentPoint.y);
 								clearWalkPoint();
 								
-								for (int i = 0; i < lshistory.Count - 1; i++) {
-										Vector2 crossVec1 = WorldMapUtil.getSmallMapPointByWorldPoint(lshistory[i], 
+								for (int i = 0; i < path.Count - 1; i++) {
+										Vector2 crossVec1 = WorldMapUtil.getSmallMapPointByWorldPoint(path[i], 
 										                                                             new Vector2(originX, originY), selectMapId);
-										Vector2 crossVec2 = WorldMapUtil.getSmallMapPointByWorldPoint(lshistory[i + 1], 
+										Vector2 crossVec2 = WorldMapUtil.getSmallMapPointByWorldPoint(path[i + 1], 
 										                                                              new Vector2(originX, originY), selectMapId);
-										int num = (int)(crossVec1 - crossVec2).magnitude / 12;
-										if (0 != num) {
-												for (int j = 0; j <= num; j++) {
-														Vector2 vec = Vector2.Lerp(crossVec1, crossVec2, (float)j / (float)num);
+										int dotCount = (int)(crossVec1 - crossVec2).magnitude / 12;
+										if (0 != dotCount) {
+												for (int j = 0; j <= dotCount; j++) {
+														Vector2 vec = Vector2.Lerp(crossVec1, crossVec2, (float)j / (float)dotCount);
 														lsSpWalkPoint.Add(UICreate.createUISprite(mapLayer,"wayPoint",vec.x,vec.y, null,null));
 														lsSpWalkPoint[lsSpWalkPoint.Count - 1].depth = 1;
 												}
@@ -1002,12 +1002,12 @@ public class CurrentMapPanel : BasePanel
 						OperateAlert.getInstance().show(LanUtil.getValue("105512"));
 						return;
 				}
-				BaseVo m_vo = new BaseVo();
-				m_vo.posX = (int)tempVec.x;
-				m_vo.posY = (int)tempVec.y;
-				m_vo.sceneId = selectMapId;
-				WorldMapUtil.endVo = m_vo;
-				WorldMapUtil.move(m_vo);
+				BaseVo targetVo = new BaseVo();
+				targetVo.posX = (int)tempVec.x;
+				targetVo.posY = (int)tempVec.y;
+				targetVo.sceneId = selectMapId;
+				WorldMapUtil.endVo = targetVo;
+				WorldMapUtil.move(targetVo);
 		}
 
 		void refreshLocation() {
@@ -1035,34 +1035,34 @@ public class CurrentMapPanel : BasePanel
 		
 		
 		public void removeIcon(long id){
-				Transform t  = userLayer.transform.Find(id.ToString());
-				if(t != null) GameObject.Destroy(t.gameObject);
+				Transform icon  = userLayer.transform.Find(id.ToString());
+				if(icon != null) GameObject.Destroy(icon.gameObject);
 		}
 
 		private void iconMove(UsData data, string iconName){
-				BaseVo m_vo=new BaseVo();
-				m_vo.posX = (int)data.px;
-				m_vo.posY = (int)data.py;
-				m_vo.sceneId = MapConfig.currSceneId;
-				Vector2 v = WorldMapUtil.getSmallMapPointByWorldPoint(new Vector2(data.px, data.py), new Vector2(originX, originY), selectMapId);
-				v.y = v.y;
+				BaseVo iconVo=new BaseVo();
+				iconVo.posX = data.px;
+				iconVo.posY = data.py;
+				iconVo.sceneId = MapConfig.currSceneId;
+				Vector2 mapPos = WorldMapUtil.getSmallMapPointByWorldPoint(new Vector2(data.px, data.py), new Vector2(originX, originY), selectMapId);
+				mapPos.y = mapPos.y;
 				
-				Transform tempIcon = userLayer.transform.Find(data.roleId.ToString());
-				if (tempIcon == null) {
-						tempIcon = UICreate.createCustomInlayButton(userLayer, data.roleId.ToString(), iconName, iconName,
-						                                                  "", (int)(v.x), (int)(v.y), null, "chat", false).transform;
-						tempIcon.GetComponent<CustomInlayButton>().depth = 1;
-						tempIcon.GetComponent<CustomInlayButton>().data=m_vo;
+				Transform icon = userLayer.transform.Find(data.roleId.ToString());
+				if (icon == null) {
+						icon = UICreate.createCustomInlayButton(userLayer, data.roleId.ToString(), iconName, iconName,
+						                                                  "", (int)(mapPos.x), (int)(mapPos.y), null, "chat", false).transform;
+						icon.GetComponent<CustomInlayButton>().depth = 1;
+						icon.GetComponent<CustomInlayButton>().data=iconVo;
 						if (data != usData) {
-								UILabel nameText = UICreate.createLabel(tempIcon.gameObject,data.nickname,0,0,100,30,20);
+								UILabel nameText = UICreate.createLabel(icon.gameObject,data.nickname,0,0,100,30,20);
 								nameText.pivot = UIWidget.Pivot.Center;
 								nameText.gameObject.transform.localPosition = new Vector3(0, -35, -4);
 						}
 				} else { 
-						tempIcon.localPosition = new Vector3(v.x*mapScaleMultiple, v.y*mapScaleMultiple);
-						if (tempIcon.GetComponent<CustomInlayButton>() != null) {
-								(tempIcon.GetComponent<CustomInlayButton>().data as BaseVo).posX = m_vo.posX;
-								(tempIcon.GetComponent<CustomInlayButton>().data as BaseVo).posY = m_vo.posY;
+						icon.localPosition = new Vector3(mapPos.x*mapScaleMultiple, mapPos.y*mapScaleMultiple);
+						if (icon.GetComponent<CustomInlayButton>() != null) {
+								(icon.GetComponent<CustomInlayButton>().data as BaseVo).posX = iconVo.posX;
+								(icon.GetComponent<CustomInlayButton>().data as BaseVo).posY = iconVo.posY;
 						}
 				}
 		}
@@ -1070,17 +1070,15 @@ public class CurrentMapPanel : BasePanel
 		
 		float RatioX{
 				get{
-						float temp = WorldMapUtil.miniMap.x / 
+						return WorldMapUtil.miniMap.x / 
 								JsonUtil.getInt(MapUtil.getSceneConfig(selectMapId), "size.width");
-						return temp;
 				}
 		}
 		
 		float RatioY {
 				get {
-						float temp = WorldMapUtil.miniMap.y / 
+						return WorldMapUtil.miniMap.y / 
 								JsonUtil.getInt(MapUtil.getSceneConfig(selectMapId), "size.height");
-						return temp;
 				}
 		}
 		
@@ -1128,8 +1126,7 @@ public class CurrentMapPanel : BasePanel
 		private void clearMonsterBtn() {
 			if (monsterBtn != null)	{
 				for (int i = 0; i < monsterBtn.Count; ++i) {
-					GameObject tmpGO = monsterBtn[i].gameObject;
-					GameObject.Destroy(tmpGO);
+					GameObject.Destroy(monsterBtn[i].gameObject);
 				}
 				monsterBtn.Clear();
 			}
@@ -1253,19 +1250,19 @@ public class CurrentMapPanel : BasePanel
 				if (v.y < 0 && h / 2 + v.y < clip.w / 2) v.y = y;
 				if (v.x > 0 && w / 2 - v.x < clip.z / 2) v.x = Math.Abs(x);
 				if (v.y > 0 && h / 2 - v.y < clip.w / 2) v.y = Math.Abs(y);
-				Vector4 temp = mapClip.clipRange;
-				temp.x = v.x;
-				temp.y = v.y;
+				Vector4 newClip = mapClip.clipRange;
+				newClip.x = v.x;
+				newClip.y = v.y;
 				mapLayer.transform.localPosition = mapOffset - new Vector3(v.x, v.y);
-				mapClip.clipRange = temp;
+				mapClip.clipRange = newClip;
 		}
 
 		internal void rMapLine (List<int> list)
 		{
 				for (int i = 0; i < list.Count; i++) {
-						Button one=CreateLineBtn(NumberUtil.NumberToChinese(list[i] % 100) + LanUtil.getValue(116006), new Vector3(0, i * 44 + 33));
+						Button lineBtn=CreateLineBtn(NumberUtil.NumberToChinese(list[i] % 100) + LanUtil.getValue(116006), new Vector3(0, i * 44 + 33));
 						lineBtnNum += 44;
-						changeBranchDic.Add(list[i].ToString(), one.gameObject);
+						changeBranchDic.Add(list[i].ToString(), lineBtn.gameObject);
 				}
 				LineSprBtn.SetDimensions(144,lineBtnNum + 32 >252? 252:lineBtnNum+21);
 				LineDragPanel.GetComponent<UIPanel>().clipRange=new Vector4(0,(lineBtnNum + 10>230 ? 230:lineBtnNum + 10)/2,140,lineBtnNum + 10>230 ? 230:lineBtnNum + 10);
@@ -1280,21 +1277,21 @@ public class CurrentMapPanel : BasePanel
 		#region 道宝功能块
 		internal void rUpdateDaoBaoInfo ()
 		{
-			List<object> lshistory = MapUtil.getDaoBaoRoute(selectMapId);
-			if (null != lshistory && ObtainTreasureManager.getinstance().isCurEntry())  {
+			List<object> routePoints = MapUtil.getDaoBaoRoute(selectMapId);
+			if (null != routePoints && ObtainTreasureManager.getinstance().isCurEntry())  {
 				if (spDaoBao == null) {
 					spDaoBao = UICreate.createUISprite(mapLayer, "mapRole_daobaoxiaoyao", 0, 0, null, null);
 					spDaoBao.depth = 6;
-					UISprite sBg = UICreate.createUISprite(spDaoBao.gameObject, "tips",  0, 0, null, null);
-					sBg.SetDimensions(304, 88);
-					sBg.transform.localPosition = new Vector3(-166, 72);
-					sBg.depth = 7;
-					lblDaoBaoPos = UICreate.createLabelType(sBg.gameObject, "",
+					UISprite tipsBg = UICreate.createUISprite(spDaoBao.gameObject, "tips",  0, 0, null, null);
+					tipsBg.SetDimensions(304, 88);
+					tipsBg.transform.localPosition = new Vector3(-166, 72);
+					tipsBg.depth = 7;
+					lblDaoBaoPos = UICreate.createLabelType(tipsBg.gameObject, "",
 					                                        101, -124, 16, 1, 1);
 					lblDaoBaoPos.pivot = UIWidget.Pivot.Left;
 					lblDaoBaoPos.transform.localPosition = new Vector3(-130, 18);
 
-					lblDaoBaoTimeLeft = UICreate.createLabelType(sBg.gameObject, "",
+					lblDaoBaoTimeLeft = UICreate.createLabelType(tipsBg.gameObject, "",
 					                                        101, 9, -30, 1, 1);
 					lblDaoBaoTimeLeft.pivot = UIWidget.Pivot.Left;
 					lblDaoBaoTimeLeft.transform.localPosition = new Vector3(-130, -16);
@@ -1302,7 +1299,7 @@ public class CurrentMapPanel : BasePanel
 					lblDaoBaoPos.effectStyle = lblDaoBaoTimeLeft.effectStyle = UILabel.Effect.None;
 					lblDaoBaoPos.effectColor = lblDaoBaoTimeLeft.effectColor = new Color(50f / 255, 50f / 255, 50f / 255);
 
-					UISprite spTrans = UICreate.createUISprite(sBg.gameObject, "iconx_yun", 120, 20, onTrans, null);
+					UISprite spTrans = UICreate.createUISprite(tipsBg.gameObject, "iconx_yun", 120, 20, onTrans, null);
 					spTrans.depth = 8;
 
 					InvokeRepeating("onLoop", 0f, 1f);
@@ -1310,7 +1307,7 @@ public class CurrentMapPanel : BasePanel
 
 				Vector2 daobaoPos = ObtainTreasureManager.getinstance().getDaoBaoState() != 0 ?
 							new Vector2(ObtainTreasureManager.getinstance().getDaoBaoPosX(), ObtainTreasureManager.getinstance().getDaoBaoPosY())
-							: new Vector2(float.Parse((lshistory[0] as List<object>)[0].ToString()), float.Parse((lshistory[0] as List<object>)[1].ToString()));
+							: new Vector2(float.Parse((routePoints[0] as List<object>)[0].ToString()), float.Parse((routePoints[0] as List<object>)[1].ToString()));
 				Vector2 tempPos = WorldMapUtil.getSmallMapPointByWorldPoint(daobaoPos,
 				                                             new Vector2(originX, originY), selectMapId);
 				spDaoBao.transform.localPosition = new Vector3(tempPos.x * mapScaleMultiple, tempPos.y * mapScaleMultiple);
