@@ -60,18 +60,18 @@ namespace AssemblyCSharp
 		}
 		
 		public bool ishavering(){
-			bool isCanMarry = false;
+			bool hasRing = false;
 			 
 			List<object> rings = CheckisSchannel()?JsonUtil.getMiniObject(GetInstance().GetMarryconfig(),"Srings") as List<object>:JsonUtil.getMiniObject(GetInstance().GetMarryconfig(),"rings") as List<object>;
 			for(int i = 0; i < rings.Count; i++){
 				List<object> ring = rings[i] as List<object>;
 				if(PackListUtil.getInstance().getDragInfoVO(ring[0].ToString(),true).counts>0){
-					isCanMarry = true;
+					hasRing = true;
 					break;
 				}
 			}
 			
-			return isCanMarry;
+			return hasRing;
 		}
 		
 		public Dictionary<string,object> GetMarryconfig(){
@@ -99,11 +99,11 @@ namespace AssemblyCSharp
 			AppFacade.getInstance().SendNotification("smarryPartyPanelOper",info);	
 		}
 		
-		public void Sendmarryopt(int opt,string v){
+		public void Sendmarryopt(int opt,string content){
 			msg.marryClientOperInfo info = new msg.marryClientOperInfo();
 			info.uuid = curuuid;
 			info.opt = opt;
-			info.content = v;
+			info.content = content;
 			AppFacade.getInstance().SendNotification("smarryPartyPanelOper",info);	
 		}
 		
@@ -175,7 +175,7 @@ namespace AssemblyCSharp
 		
 		public List<string> ReturnListBorad()
 		{
-			List<string> list = new List<string>();		
+			List<string> boardLines = new List<string>();		
 			if (RedGiftNoteList.list.Count >= 2) {	
 				
 				RedGiftNoteList.list.Sort((dataOne, dataTwo) => (int)(dataTwo.time - dataOne.time));
@@ -187,12 +187,11 @@ namespace AssemblyCSharp
 				msg.RedGiftNote info = RedGiftNoteList.list[i];
 				DateTime dt = TimeUtil.getNow(long.Parse(info.time.ToString() + "000"));
 				string time = dt.ToString("MM-dd　HH:mm");			
-				string str = string.Format(LanUtil.getValue(310596),time,info.name);
-				list.Add(str);				
+				boardLines.Add(string.Format(LanUtil.getValue(310596),time,info.name));				
 				
 			}
 							
-			return list;
+			return boardLines;
 		}
 		
 		public msg.RedGiftInfo ReturnRedPacketInfo(string id)
