@@ -12,27 +12,27 @@ public class RoleName
     private string[] woman_1 = new string[] {"伽","言","晴","鹰","色","心","飞","鸟","纹","芹","绾","荧","歌","曲","开","煌","蒽","川","苴","鱼","莹","雨","欢","弱","姆","惜","仁","凰","月","寡","太","演","妗","悲","郡","涟","悔","乐","眸","绝","五","庭","阑","芦","今","斓","凄","若","幽","芝","悦","冉","愈","莲","丹","岚","竹","琪","凡","青","白","秋","颜","愁","姑","男","妖","阴","冰","魔","珊","娆","丽","雪","血","一","音","茗","凤","蓉","柳","冥","姬","雁","君","英","云","兰","花","燕","嫣","然","荷","灵","清","连","春","烟","双","蓝","香","易","萱","霜","南","菱","翠","安","天","容","巧","卉","桃","绿","槐","枫","山","琴","海","芙","儿","蝶","文","梅","丝","菡","梦","波","玉","风","彤","冬","珍","瑶","旋","亦","夏","真","蕊","筠","曼","松","柔","露","之","柏","寒","阳","凝","蕾","萍"};   
     public string getRandomName(int sex)//随机取得一个姓名  
     {  
-        System.Random rd1 = new System.Random();  
-        String random_surname = surnameList[rd1.Next(0, surnameList.Length)];  
-        string[] temp1;
-        string[] temp2;
+        System.Random random = new System.Random();  
+        String random_surname = surnameList[random.Next(0, surnameList.Length)];  
+        string[] secondChars;
+        string[] thirdChars;
         if (sex == 1)
         {
-            temp1 = man_0;
-            temp2 = man_1;
+            secondChars = man_0;
+            thirdChars = man_1;
         }
         else
         {
-            temp1 = woman_0;
-            temp2 = woman_1;
+            secondChars = woman_0;
+            thirdChars = woman_1;
         }
         
         
         //随机挑选第二个字  
-        String random_secondname = temp1[rd1.Next(0, temp1.Length)];  
+        String random_secondname = secondChars[random.Next(0, secondChars.Length)];  
           
         //随机挑选第三个字  
-        String random_thirdname = temp2[rd1.Next(0, temp2.Length)];  
+        String random_thirdname = thirdChars[random.Next(0, thirdChars.Length)];  
           
         //随机出来的名字  
         return  random_surname +random_secondname+random_thirdname;  
