@@ -27,8 +27,8 @@ public class charexchangePanel : HoliDayBasePanel {
 	private void OnInitUI()
 	{
 		charexchangeManeger.getInstance().select=null;
-		SimpleBg bg132 = UICreate.createSimpleBg(base.gameObject,UrlManager.GetImagesPath("bg/xiaofeiduihuan_bj.png"),609,-74,737,126);
-		bg132.depth = 0;
+		SimpleBg bg = UICreate.createSimpleBg(base.gameObject,UrlManager.GetImagesPath("bg/xiaofeiduihuan_bj.png"),609,-74,737,126);
+		bg.depth = 0;
 		GroupdragList = new DragList(base.gameObject, new Vector4(226 , -40 , 640 , 306), DragList.Horizontal, "dragList");
 		GroupdragList.setCell<charexchangeItem>(240, 225, 3, 1, 0, 0);
 		GroupdragList.setLocation(376 , -248);
@@ -50,8 +50,8 @@ public class charexchangePanel : HoliDayBasePanel {
 	public string Gettime(int time)
 	{
 		System.DateTime dt = System.TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970,1,1));
-		long t = long.Parse(time+"0000000");
-		System.TimeSpan toNow = new System.TimeSpan(t);
+		long ticks = long.Parse(time+"0000000");
+		System.TimeSpan toNow = new System.TimeSpan(ticks);
 	
 		var timeGet=dt.Add(toNow);
 		return timeGet.ToString("MM-dd HH:mm");
