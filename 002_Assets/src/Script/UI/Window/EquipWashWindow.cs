@@ -141,11 +141,11 @@ public class EquipWashWindow : Window {
 
 	
 		
-		UISprite newSprite11 = UICreate.createUISprite (LeftPanel, "board2", 500, -230);
-		newSprite11.SetDimensions (952, 432);
-		UISprite ke = UICreate.createUISprite (LeftPanel, "window_jiange", 368, -228);
-		ke.SetDimensions (40, 428);
-		ke.transform.localEulerAngles = new Vector3 (0, 0, 180);
+		UISprite board = UICreate.createUISprite (LeftPanel, "board2", 500, -230);
+		board.SetDimensions (952, 432);
+		UISprite divider = UICreate.createUISprite (LeftPanel, "window_jiange", 368, -228);
+		divider.SetDimensions (40, 428);
+		divider.transform.localEulerAngles = new Vector3 (0, 0, 180);
 		UISprite zuobian = UICreate.createUISprite (LeftPanel, "qh_bg1", 661, -229, null, IntensifyAtlas);
 		zuobian.SetDimensions (628, 430);
 		UISprite ynaobao = UICreate.createUISprite (LeftPanel, "qh_bg3", 497, -168, null, IntensifyAtlas);
@@ -191,9 +191,9 @@ public class EquipWashWindow : Window {
 		icon.cellType = PackConfig.cellClickType.DEFAULT;
 		icon.showItemCount = false;
 
-		UISprite newSpritexx = UICreate.createUISprite (RightPanel, "qh_bg6", 490, -321, null, IntensifyAtlas);
-		newSpritexx.SetDimensions (128, 129);
-		newSpritexx.depth = getParentDepth();
+		UISprite materialBg = UICreate.createUISprite (RightPanel, "qh_bg6", 490, -321, null, IntensifyAtlas);
+		materialBg.SetDimensions (128, 129);
+		materialBg.depth = getParentDepth();
 		materialicon = UICreate.createGameObject (RightPanel, 490, -321).AddComponent<ToolImage>();
 		materialicon.setPackImageDepth (getParentDepth () + 1);
 		materialicon.cellType = PackConfig.cellClickType.GETURL;
@@ -239,11 +239,11 @@ public class EquipWashWindow : Window {
 
 	}
 	int LevelSort(object a,object b){
-		RedPointEquip aa= RedPointDataManager.GetInstance().GetEquipdatabyindex(int.Parse(a.ToString()));
-		RedPointEquip bb= RedPointDataManager.GetInstance().GetEquipdatabyindex(int.Parse(b.ToString()));
-		if (aa.xilianopenlv < bb.xilianopenlv) {
+		RedPointEquip equipA= RedPointDataManager.GetInstance().GetEquipdatabyindex(int.Parse(a.ToString()));
+		RedPointEquip equipB= RedPointDataManager.GetInstance().GetEquipdatabyindex(int.Parse(b.ToString()));
+		if (equipA.xilianopenlv < equipB.xilianopenlv) {
 			return 1;		
-		} else if (aa.xilianopenlv == bb.xilianopenlv) {
+		} else if (equipA.xilianopenlv == equipB.xilianopenlv) {
 			return 0;		
 		} else {
 			return -1;		
@@ -270,15 +270,15 @@ public class EquipWashWindow : Window {
 			return;
 		}
 	
-		msg.EquipXilian b=new msg.EquipXilian();
+		msg.EquipXilian request=new msg.EquipXilian();
 		if (isusedGem.Selected) {
-			b.useDiamond=1;
+			request.useDiamond=1;
 		} else {
-			b.useDiamond=0;
+			request.useDiamond=0;
 		}
-		b.number=(UInt32)EquipWashData.NowEquipWashCell.Equipdata.index;
-		b.iMsg=MiniJSON.Json.Serialize (lockattr.ToArray());
-		AppFacade.getInstance().SendNotification("sEquipWash",b);
+		request.number=(UInt32)EquipWashData.NowEquipWashCell.Equipdata.index;
+		request.iMsg=MiniJSON.Json.Serialize (lockattr.ToArray());
+		AppFacade.getInstance().SendNotification("sEquipWash",request);
 	}
 
 
@@ -375,13 +375,12 @@ public class EquipWashWindow : Window {
 								kaiqibtn.FontSize=22;
 							}
 							foreach (CheckBox cbox in AttributeCheckBox) {
-								CheckBox dis = cbox as CheckBox;
-								if (lockattr.Contains (dis.name)) {
-									dis.Selected = true;
-									dis.SetGray (false);
+								if (lockattr.Contains (cbox.name)) {
+									cbox.Selected = true;
+									cbox.SetGray (false);
 								} else {
 									if (lockattr.Count == nowcanwashnum - 1) {
-									dis.SetGray (true);
+									cbox.SetGray (true);
 									}
 								} 
 							}
@@ -493,15 +492,13 @@ public class EquipWashWindow : Window {
 		if (lockattr.Count >= nowcanwashnum - 1) {
 					
 			foreach (CheckBox cbox in AttributeCheckBox) {
-				CheckBox dis = cbox as CheckBox;
-				if (!lockattr.Contains (dis.name)) {
-					dis.SetGray(true);
+				if (!lockattr.Contains (cbox.name)) {
+					cbox.SetGray(true);
 				} 
 			}
 		} else {
 			foreach (CheckBox cbox in AttributeCheckBox) {
-				CheckBox dis = cbox as CheckBox;
-				dis.SetGray(false);
+				cbox.SetGray(false);
 			} 
 		}
 		EquipWashData.lockattr = lockattr;
@@ -598,11 +595,11 @@ public class EquipWashWindow : Window {
             {
                 if (i > EquipWashConfig.washNum - 1) continue;
                 if (i >= currWashData[0].equip_polish_info.Count) break;
-                ProtoEquipPolishAttrInfo temp = currWashData[0].equip_polish_info[i];
-                if (temp.color != 0 && temp.cur_value != 0)
+                ProtoEquipPolishAttrInfo polishInfo = currWashData[0].equip_polish_info[i];
+                if (polishInfo.color != 0 && polishInfo.cur_value != 0)
                 {
-                    currProList[i].color = ToolUtil.getPropsColor(temp.color);
-                    currProList[i].text = IntensifyUtil.switchProStringToName(temp.attr_type) + ": +" + temp.cur_value;
+                    currProList[i].color = ToolUtil.getPropsColor(polishInfo.color);
+                    currProList[i].text = IntensifyUtil.switchProStringToName(polishInfo.attr_type) + ": +" + polishInfo.cur_value;
                 }
             }
         }
@@ -614,13 +611,13 @@ public class EquipWashWindow : Window {
             for (int i = 0; i < currentVo.washInfo.currWashInfo.Count; i++)
             {
                 if (i > EquipWashConfig.washNum - 1) continue;
-                ProtoEquipPolishAttrInfo temp = new ProtoEquipPolishAttrInfo();
-                temp.color = currentVo.washInfo.currWashInfo[i].color;
-                temp.attr_type = currentVo.washInfo.currWashInfo[i].attribute_type;
-                temp.cur_value = currentVo.washInfo.currWashInfo[i].currPro;
-                temp.lock_index = currentVo.washInfo.currWashInfo[i].index;
-                temp.max_value = currentVo.washInfo.currWashInfo[i].maxPro;
-                currPro.equip_polish_info.Add(temp);
+                ProtoEquipPolishAttrInfo polishInfo = new ProtoEquipPolishAttrInfo();
+                polishInfo.color = currentVo.washInfo.currWashInfo[i].color;
+                polishInfo.attr_type = currentVo.washInfo.currWashInfo[i].attribute_type;
+                polishInfo.cur_value = currentVo.washInfo.currWashInfo[i].currPro;
+                polishInfo.lock_index = currentVo.washInfo.currWashInfo[i].index;
+                polishInfo.max_value = currentVo.washInfo.currWashInfo[i].maxPro;
+                currPro.equip_polish_info.Add(polishInfo);
                 if (currentVo.washInfo.currWashInfo[i].currPro > 0)
                 {
                     currProList[i].color = ToolUtil.getPropsColor(currentVo.washInfo.currWashInfo[i].color);
@@ -654,17 +651,17 @@ public class EquipWashWindow : Window {
         washPro = new ProtoEquipPolishStruct();
         for (int i = 0; i < currentVo.washInfo.singleWashInfo.Count; i ++ )
         {
-            EquipWashGroupVO temp = currentVo.washInfo.singleWashInfo[i];
+            EquipWashGroupVO washGroup = currentVo.washInfo.singleWashInfo[i];
             ProtoEquipPolishAttrInfo equipInfo = new ProtoEquipPolishAttrInfo();
-            if (temp.color != 0 && temp.currPro != 0)
+            if (washGroup.color != 0 && washGroup.currPro != 0)
             {
                 saveBtn.enable = true;
-                equipInfo.color = temp.color;
-                equipInfo.attr_type = temp.attribute_type;
-                equipInfo.cur_value = temp.currPro;
-                equipInfo.max_value = temp.maxPro;
-				washProList[i].color = ToolUtil.getPropsColor(temp.color);
-                washProList[i].text = IntensifyUtil.switchProStringToName(temp.attribute_type) + ": +" + temp.currPro;
+                equipInfo.color = washGroup.color;
+                equipInfo.attr_type = washGroup.attribute_type;
+                equipInfo.cur_value = washGroup.currPro;
+                equipInfo.max_value = washGroup.maxPro;
+				washProList[i].color = ToolUtil.getPropsColor(washGroup.color);
+                washProList[i].text = IntensifyUtil.switchProStringToName(washGroup.attribute_type) + ": +" + washGroup.currPro;
                 washPro.equip_polish_info.Add(equipInfo);
             }
         }
@@ -795,11 +792,11 @@ public class EquipWashWindow : Window {
 				for (int i = 0; i < count; i++ )
 				{
 					if (i > washProList.Count - 1) continue;
-					ProtoEquipPolishAttrInfo temp = washPro.equip_polish_info[i];
-					if (temp.color != 0 && temp.cur_value != 0)
+					ProtoEquipPolishAttrInfo polishInfo = washPro.equip_polish_info[i];
+					if (polishInfo.color != 0 && polishInfo.cur_value != 0)
 					{
-						washProList[i].color = ToolUtil.getPropsColor(temp.color);
-						washProList[i].text = IntensifyUtil.switchProStringToName(temp.attr_type) + ": +" + temp.cur_value;
+						washProList[i].color = ToolUtil.getPropsColor(polishInfo.color);
+						washProList[i].text = IntensifyUtil.switchProStringToName(polishInfo.attr_type) + ": +" + polishInfo.cur_value;
 					}
 				}
 			}
