@@ -70,7 +70,7 @@ namespace AssemblyCSharp
             getbtn.styleName = "ButtonCancel";
             gocharge.styleName = "ButtonOrange";
 
-            UISprite spr = UICreate.createUISprite(this.gameObject, "yiwen", 35, -480, showDesView, null);
+            UISprite helpIcon = UICreate.createUISprite(this.gameObject, "yiwen", 35, -480, showDesView, null);
             Updatelist();
             updateLabel();
         }
@@ -83,8 +83,8 @@ namespace AssemblyCSharp
         public string Gettime(int time)
         {
             DateTime dateTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 01, 01));
-            long longloc = long.Parse(time + "0000000");
-            TimeSpan toNow = new TimeSpan(longloc);
+            long ticks = long.Parse(time + "0000000");
+            TimeSpan toNow = new TimeSpan(ticks);
             DateTime resultdatatime = dateTime.Add(toNow);
             return resultdatatime.ToString("MM-dd HH:mm");
         }
@@ -102,12 +102,12 @@ namespace AssemblyCSharp
 
         private void Updatelist()
         {
-            List<object> list = new List<object>();
+            List<object> items = new List<object>();
             foreach (var item in CharChoseeManeger.getInstance().getitem())
             {
-                list.Add(item);
+                items.Add(item);
             }
-            GroupdragList.setListData(list);
+            GroupdragList.setListData(items);
         }
 
         private void clicknow(GameObject go)
