@@ -131,55 +131,55 @@ public class EquipVO : ToolVO
         vo.JieJI = int.Parse(id.Substring(6, 2));
         if (item != null)
         {
-            object temp;
-            if (item.TryGetValue("iconId", out temp))
+            object configValue;
+            if (item.TryGetValue("iconId", out configValue))
             {
-                vo.iconId = temp.ToString();
+                vo.iconId = configValue.ToString();
             }
-            if (item.TryGetValue("src_cid", out temp))
+            if (item.TryGetValue("src_cid", out configValue))
             {
-                vo.srcCid = temp.ToString();
+                vo.srcCid = configValue.ToString();
             }
 
-            if (item.TryGetValue("effects", out temp))
+            if (item.TryGetValue("effects", out configValue))
             {
-                vo.efffects = temp as Dictionary<string, object>;
+                vo.efffects = configValue as Dictionary<string, object>;
             }
-            if (item.TryGetValue("vipType", out temp))
+            if (item.TryGetValue("vipType", out configValue))
             {
-                vo.vipType = int.Parse(temp.ToString());
+                vo.vipType = int.Parse(configValue.ToString());
             }
-            if (item.TryGetValue("defence", out temp))
+            if (item.TryGetValue("defence", out configValue))
             {
-                vo.defence = int.Parse(temp.ToString());
+                vo.defence = int.Parse(configValue.ToString());
             }
-            if (item.TryGetValue("health", out temp))
+            if (item.TryGetValue("health", out configValue))
             {
-                vo.hp = int.Parse(temp.ToString());
+                vo.hp = int.Parse(configValue.ToString());
             }
-            if (item.TryGetValue("attackSpeed", out temp))
+            if (item.TryGetValue("attackSpeed", out configValue))
             {
-                vo.attackSpeed = float.Parse(temp.ToString());
+                vo.attackSpeed = float.Parse(configValue.ToString());
             }
-            if (item.TryGetValue("hit", out temp))
+            if (item.TryGetValue("hit", out configValue))
             {
-                vo.hit = int.Parse(temp.ToString());
+                vo.hit = int.Parse(configValue.ToString());
             }
-            if (item.TryGetValue("dodge", out temp))
+            if (item.TryGetValue("dodge", out configValue))
             {
-                vo.dodge = int.Parse(temp.ToString());
+                vo.dodge = int.Parse(configValue.ToString());
             }
-            if (item.TryGetValue("mp", out temp))
+            if (item.TryGetValue("mp", out configValue))
             {
-                vo.magic = int.Parse(temp.ToString());
+                vo.magic = int.Parse(configValue.ToString());
             }
-            if (item.TryGetValue("crit", out temp))
+            if (item.TryGetValue("crit", out configValue))
             {
-                vo.crit = int.Parse(temp.ToString());
+                vo.crit = int.Parse(configValue.ToString());
             }
-            if (item.TryGetValue("toughness", out temp))
+            if (item.TryGetValue("toughness", out configValue))
             {
-                vo.toughness = int.Parse(temp.ToString());
+                vo.toughness = int.Parse(configValue.ToString());
             }
 
             if (item.ContainsKey("kind"))
@@ -193,82 +193,82 @@ public class EquipVO : ToolVO
                 float expPer = JsonUtil.getFloat(item, "blueAttr.expPer");
                 if (expPer != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "expPer";
-                    temp2.value = expPer;
-                    vo.blueAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "expPer";
+                    attr.value = expPer;
+                    vo.blueAttr.Add(attr);
                 }
                 float hurtPet = JsonUtil.getFloat(item, "blueAttr.hurtPet");
                 if (hurtPet != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "hurtPet";
-                    temp2.value = hurtPet;
-                    vo.blueAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "hurtPet";
+                    attr.value = hurtPet;
+                    vo.blueAttr.Add(attr);
                 }
                 float mpRecoverKillMonsterPer = JsonUtil.getFloat(item, "blueAttr.mpRecoverKillMonsterPer");
                 if (mpRecoverKillMonsterPer != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "mpRecoverKillMonsterPer";
-                    temp2.value = mpRecoverKillMonsterPer;
-                    vo.blueAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "mpRecoverKillMonsterPer";
+                    attr.value = mpRecoverKillMonsterPer;
+                    vo.blueAttr.Add(attr);
                 }
                 float hurtRebound = JsonUtil.getFloat(item, "blueAttr.hurtRebound");
                 if (hurtRebound != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "hurtRebound";
-                    temp2.value = hurtRebound;
-                    vo.blueAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "hurtRebound";
+                    attr.value = hurtRebound;
+                    vo.blueAttr.Add(attr);
                 }
                 float equipDropPer = JsonUtil.getFloat(item, "blueAttr.equipDropPer");
                 if (equipDropPer != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "equipDropPer";
-                    temp2.value = equipDropPer;
-                    vo.blueAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "equipDropPer";
+                    attr.value = equipDropPer;
+                    vo.blueAttr.Add(attr);
                 }
                 float goldDropPer = JsonUtil.getFloat(item, "blueAttr.goldDropPer");
                 if (goldDropPer != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "goldDropPer";
-                    temp2.value = goldDropPer;
-                    vo.blueAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "goldDropPer";
+                    attr.value = goldDropPer;
+                    vo.blueAttr.Add(attr);
                 }
                 float dodgePer = JsonUtil.getFloat(item, "blueAttr.dodgePer");
                 if (dodgePer != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "dodgePer";
-                    temp2.value = dodgePer;
-                    vo.blueAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "dodgePer";
+                    attr.value = dodgePer;
+                    vo.blueAttr.Add(attr);
                 }
                 float force = JsonUtil.getFloat(item, "blueAttr.force");
                 if (force != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "force";
-                    temp2.value = force;
-                    vo.blueAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "force";
+                    attr.value = force;
+                    vo.blueAttr.Add(attr);
                 }
                 float attackThreeLevel = JsonUtil.getFloat(item, "blueAttr.attackThreeLevel");
                 if (attackThreeLevel != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "attackThreeLevel";
-                    temp2.value = attackThreeLevel;
-                    vo.blueAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "attackThreeLevel";
+                    attr.value = attackThreeLevel;
+                    vo.blueAttr.Add(attr);
                 }
                 float attackFiveLevel = JsonUtil.getFloat(item, "blueAttr.attackFiveLevel");
                 if (attackFiveLevel != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "attackFiveLevel";
-                    temp2.value = attackFiveLevel;
-                    vo.blueAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "attackFiveLevel";
+                    attr.value = attackFiveLevel;
+                    vo.blueAttr.Add(attr);
                 }
             }
 
@@ -278,50 +278,50 @@ public class EquipVO : ToolVO
                 float attackSpeed = JsonUtil.getFloat(item, "purpleAttr.attackSpeed");
                 if (attackSpeed != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "attackSpeed";
-                    temp2.value = attackSpeed;
-                    vo.purpleAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "attackSpeed";
+                    attr.value = attackSpeed;
+                    vo.purpleAttr.Add(attr);
                 }
                 float attackTotalPer = JsonUtil.getFloat(item, "purpleAttr.attackTotalPer");
                 if (attackTotalPer != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "attackTotalPer";
-                    temp2.value = attackTotalPer;
-                    vo.purpleAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "attackTotalPer";
+                    attr.value = attackTotalPer;
+                    vo.purpleAttr.Add(attr);
                 }
                 float hurtAttach = JsonUtil.getFloat(item, "purpleAttr.hurtAttach");
                 if (hurtAttach != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "hurtAttach";
-                    temp2.value = hurtAttach;
-                    vo.purpleAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "hurtAttach";
+                    attr.value = hurtAttach;
+                    vo.purpleAttr.Add(attr);
                 }
                 float hurtAvoid = JsonUtil.getFloat(item, "purpleAttr.hurtAvoid");
                 if (hurtAvoid != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "hurtAvoid";
-                    temp2.value = hurtAvoid;
-                    vo.purpleAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "hurtAvoid";
+                    attr.value = hurtAvoid;
+                    vo.purpleAttr.Add(attr);
                 }
                 float hpTotalPer = JsonUtil.getFloat(item, "purpleAttr.hpTotalPer");
                 if (hpTotalPer != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "hpTotalPer";
-                    temp2.value = hpTotalPer;
-                    vo.purpleAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "hpTotalPer";
+                    attr.value = hpTotalPer;
+                    vo.purpleAttr.Add(attr);
                 }
                 float defenseTotalPer = JsonUtil.getFloat(item, "purpleAttr.defenseTotalPer");
                 if (defenseTotalPer != 0)
                 {
-                    LegendAttr temp2 = new LegendAttr();
-                    temp2.key = "defenseTotalPer";
-                    temp2.value = defenseTotalPer;
-                    vo.purpleAttr.Add(temp2);
+                    LegendAttr attr = new LegendAttr();
+                    attr.key = "defenseTotalPer";
+                    attr.value = defenseTotalPer;
+                    vo.purpleAttr.Add(attr);
                 }
             }
             if (item.ContainsKey("score"))
@@ -350,9 +350,9 @@ public class EquipVO : ToolVO
             }
             if (item.ContainsKey("effValSrc"))
             {
-                List<object> s = JsonUtil.getMiniObject(item, "effValSrc") as List<object>;
-                vo.effTitleType = s[0].ToString();
-                vo.effTitleVal = s[1].ToString();
+                List<object> effValSrc = JsonUtil.getMiniObject(item, "effValSrc") as List<object>;
+                vo.effTitleType = effValSrc[0].ToString();
+                vo.effTitleVal = effValSrc[1].ToString();
             }
 
             vo.url = UrlManager.ModuleAtlasPath("toolIcon", vo.iconId == null ? id : vo.iconId);
@@ -379,18 +379,18 @@ public class EquipVO : ToolVO
             int i = 0;
             while (i < iMsg.equipAttr.gemListAttr.Count)
             {
-                GemAttr temp = iMsg.equipAttr.gemListAttr[i];
-                if (temp != null)
+                GemAttr gem = iMsg.equipAttr.gemListAttr[i];
+                if (gem != null)
                 {
                     JewelVO jewel = new JewelVO();
-                    jewel.index = temp.index;
-                    jewel.id = temp.itemId;
-                    jewel.attack = temp.attack;
-                    jewel.hp = temp.hp;
-                    jewel.defense = temp.defense;
-                    jewel.critHurt = temp.critHurt;
-                    jewel.crit = temp.crit;
-                    jewel.hurtAvoid = temp.hurtAvoid;
+                    jewel.index = gem.index;
+                    jewel.id = gem.itemId;
+                    jewel.attack = gem.attack;
+                    jewel.hp = gem.hp;
+                    jewel.defense = gem.defense;
+                    jewel.critHurt = gem.critHurt;
+                    jewel.crit = gem.crit;
+                    jewel.hurtAvoid = gem.hurtAvoid;
                     this.jewel_list.Add(jewel);
                 }
                 i++;
@@ -432,9 +432,7 @@ public class EquipVO : ToolVO
 
         for (int i = 0; i < 4; i++)
         {
-            ExtractUnit temp = new ExtractUnit();
-
-            extractList[i] = temp;
+            extractList[i] = new ExtractUnit();
             extractList[i].index = i + 1;
 
         }
@@ -471,10 +469,10 @@ public class EquipVO : ToolVO
                     extractList[j].occ = JsonUtil.getInt(ext, "occ");
                     extractList[j].color = JsonUtil.getInt(ext, "color");
 
-                    List<object> temp = JsonUtil.getMiniObject(ext, "name") as List<object>;
-                    extractList[j].name = temp[0].ToString();
+                    List<object> nameInfo = JsonUtil.getMiniObject(ext, "name") as List<object>;
+                    extractList[j].name = nameInfo[0].ToString();
 
-                    extractList[j].showPer = temp[1].ToString() == "%";
+                    extractList[j].showPer = nameInfo[1].ToString() == "%";
 
 
                     extractList[j].tackOutCopper = EquipExtractConfigData.getInstance().tackOutCopper[extractList[j].color];
@@ -482,19 +480,19 @@ public class EquipVO : ToolVO
 
 
 
-                    List<object> temp2 = JsonUtil.getMiniObject(ext, "value") as List<object>;
+                    List<object> valueBounds = JsonUtil.getMiniObject(ext, "value") as List<object>;
 
 
                     if (extractList[j].showPer)
                     {
-                        extractList[j].valueRange = "(" + System.Math.Round(float.Parse(temp2[0].ToString()) * 100, 1) + "%—" + System.Math.Round(float.Parse(temp2[1].ToString()) * 100, 1) + "%)";
+                        extractList[j].valueRange = "(" + System.Math.Round(float.Parse(valueBounds[0].ToString()) * 100, 1) + "%—" + System.Math.Round(float.Parse(valueBounds[1].ToString()) * 100, 1) + "%)";
 
                         extractList[j].value = (float)System.Math.Round(iMsg.jingcuiAttr[i].value * 100, 1);
 
                     }
                     else
                     {
-                        extractList[j].valueRange = "(" + float.Parse(temp2[0].ToString()) + "—" + float.Parse(temp2[1].ToString()) + ")";
+                        extractList[j].valueRange = "(" + float.Parse(valueBounds[0].ToString()) + "—" + float.Parse(valueBounds[1].ToString()) + ")";
                         extractList[j].value = (int)(iMsg.jingcuiAttr[i].value);
                     }
                     break;
