@@ -57,9 +57,9 @@ public class MarrymainWindow : Window
 		closebtn = UICreate.createUISprite (this.content, "yyc_close", 393,253, OnBtnClick, marryAtlas);
 		closebtn.depth = 3;
 		
-		UISprite state1 = UICreate.createUISprite (this.content, "yyc_kuang", 60, 85, null, marryAtlas);
-		state1.SetDimensions (608, 198);
-		state1.depth = 3;
+		UISprite frame = UICreate.createUISprite (this.content, "yyc_kuang", 60, 85, null, marryAtlas);
+		frame.SetDimensions (608, 198);
+		frame.depth = 3;
 		
 		UISprite Todayweddingbtn = UICreate.createUISprite (this.content, "yyc_Btn", 270, 25, OnBtnClick, marryAtlas);
 		Todayweddingbtn.name="Todayweddingbtn";
@@ -77,18 +77,18 @@ public class MarrymainWindow : Window
 		UICreate.createUISprite(content,"dian_biaoshi1",-206,80,null).depth=4;
 		UICreate.createUISprite(content,"dian_biaoshi1",-206,50,null).depth=4;
 		UICreate.createUISprite(content,"dian_biaoshi1",-206,20,null).depth=4;
-		UILabel  Notice1= UICreate.createLabelType(content, "", 101020, -192, 80, 1, 1, 20);
-		Notice1.depth=4;
-		Notice1.pivot=UIWidget.Pivot.Left;
-		Notice1.text=LanUtil.getValue(286062);
-		Notice1=UICreate.createLabelType(content, "", 101020, -192, 50, 1, 1, 20);
-		Notice1.depth=4;
-		Notice1.pivot=UIWidget.Pivot.Left;
-		Notice1.text=LanUtil.getValue(286063);
-		Notice1=UICreate.createLabelType(content, "", 101020, -192, 20, 1, 1, 20);
-		Notice1.depth=4;
-		Notice1.pivot=UIWidget.Pivot.Left;
-		Notice1.text=LanUtil.getValue(286064);
+		UILabel  bulletLabel= UICreate.createLabelType(content, "", 101020, -192, 80, 1, 1, 20);
+		bulletLabel.depth=4;
+		bulletLabel.pivot=UIWidget.Pivot.Left;
+		bulletLabel.text=LanUtil.getValue(286062);
+		bulletLabel=UICreate.createLabelType(content, "", 101020, -192, 50, 1, 1, 20);
+		bulletLabel.depth=4;
+		bulletLabel.pivot=UIWidget.Pivot.Left;
+		bulletLabel.text=LanUtil.getValue(286063);
+		bulletLabel=UICreate.createLabelType(content, "", 101020, -192, 20, 1, 1, 20);
+		bulletLabel.depth=4;
+		bulletLabel.pivot=UIWidget.Pivot.Left;
+		bulletLabel.text=LanUtil.getValue(286064);
 		
 		btnlist = new List<GameObject>();
 		for(int i=1;i<14;i++){
@@ -106,25 +106,25 @@ public class MarrymainWindow : Window
 	private void setbtnstate(int state){
 		if (btnlist == null)
 			return;
-		List<string> list;
+		List<string> shownNames;
 		switch (state){
 			case 0:
-				list=Nomaryylist;
+				shownNames=Nomaryylist;
 				break;
 			case 1:
-				list=Maryyinglist;
+				shownNames=Maryyinglist;
 				break;
 			case 2:
-				list=Havemaryyinglist;
+				shownNames=Havemaryyinglist;
 				break;
 			default:
-				list=divorcelist;
+				shownNames=divorcelist;
 				break;
 		}
 
 		int index = 0;
 		for (int i = 0; i < btnlist.Count; i++) {
-			if(list.Contains(btnlist[i].name)){
+			if(shownNames.Contains(btnlist[i].name)){
 				btnlist[i].SetActive(true);
 				btnlist[i].transform.localPosition= new Vector3(-180+index*128,-118,0);
 				index++;
@@ -149,10 +149,10 @@ public class MarrymainWindow : Window
 	public void initdata(int type=0){
 		if (MarryManager.GetInstance ().PersonMarryInfo == null)
 			return;
-		if ((int)MarryManager.GetInstance ().PersonMarryInfo.isMarry == 0) {
+		if (MarryManager.GetInstance ().PersonMarryInfo.isMarry == 0) {
 			marrystate=0;
 		} else {
-			if((int)MarryManager.GetInstance ().PersonMarryInfo.finishParty==0){
+			if(MarryManager.GetInstance ().PersonMarryInfo.finishParty==0){
 				marrystate=1;
 			}else{
 				marrystate=2;
@@ -290,17 +290,16 @@ public class MarrymainWindow : Window
 		DateTime dt = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
 		long lTime = (long)(sec * TimeSpan.TicksPerSecond);
 		TimeSpan toNow = new TimeSpan(lTime);
-		DateTime dt1  = dt.Add(toNow);
-		var time=dt1.ToString("MM-dd HH:mm");
-		return time;
+		DateTime date  = dt.Add(toNow);
+		return date.ToString("MM-dd HH:mm");
 	}
 	public void doCd(){
 		if(!MyAlert.getInstance().isShow){
 			FrameTimerManager.getTimer("default").remove(new FrameTimeItem.OnTick0(doCd));
 			return;
 		}
-		int secondsUntilLevelUnloaded = (int)(MarryManager.GetInstance ().PersonMarryInfo.cdTime-TimeUtil.getNowTick()/1000);
-		if (secondsUntilLevelUnloaded > 0){
+		int remainingSeconds = (int)(MarryManager.GetInstance ().PersonMarryInfo.cdTime-TimeUtil.getNowTick()/1000);
+		if (remainingSeconds > 0){
 			if(!MyAlert.getInstance().isShow)
 				return;
 			MyAlert.getInstance().setDesc(string.Format(LanUtil.getValue(286078), TimeTransform.getInstance().transSeconds1((int)(MarryManager.GetInstance ().PersonMarryInfo.cdTime-TimeUtil.getNowTick()/1000),true)));
