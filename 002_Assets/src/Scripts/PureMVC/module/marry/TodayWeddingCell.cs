@@ -68,13 +68,13 @@ public class TodayWeddingCell:DragListCell
 	}
 	private void onClickHandler(GameObject go)
 	{
-		long currenttime = (long)TimeUtil.getNowTick () / 1000;
+		long currenttime = TimeUtil.getNowTick () / 1000;
 		if (currenttime > (long)MarryParty.startTm && currenttime < (long)MarryParty.overTm) {
 			MarryManager.GetInstance ().Entryweed (MarryParty.uuid);
 		}else if(currenttime < (long)MarryParty.startTm){
-			MyString str=new MyString();
-			str.val=MarryParty.uuid;
-			AppFacade.getInstance().SendNotification("SgetTheMarryVideoBYID",str);
+			MyString partyId=new MyString();
+			partyId.val=MarryParty.uuid;
+			AppFacade.getInstance().SendNotification("SgetTheMarryVideoBYID",partyId);
 		}else if(currenttime > (long)MarryParty.overTm){
 			FloatTextControl.addCenterMulti(LanUtil.getValue (286046));
 		}
@@ -101,7 +101,7 @@ public class TodayWeddingCell:DragListCell
 		name1.text = MarryParty.groom;
 		name2.text = MarryParty.bride;
 		Weddingstate.Url = UrlManager.ModuleAtlasPath("marry", "Jiehun_txt"+(MarryParty.stage+1));
-		long currenttime = (long)TimeUtil.getNowTick () / 1000;
+		long currenttime = TimeUtil.getNowTick () / 1000;
 		Getordinarybtn.name=currenttime<MarryParty.startTm?"GetVideobtn":"Getordinarybtn";
 		Getordinarybtn.setText(currenttime<MarryParty.startTm?LanUtil.getValue (286026):LanUtil.getValue (286031));
 	}
@@ -111,9 +111,8 @@ public class TodayWeddingCell:DragListCell
 		DateTime dt = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
 		long lTime = (long)(sec * TimeSpan.TicksPerSecond);
 		TimeSpan toNow = new TimeSpan(lTime);
-		DateTime dt1  = dt.Add(toNow);
-		var time=dt1.ToString("HH:mm");
-		return time;
+		DateTime date  = dt.Add(toNow);
+		return date.ToString("HH:mm");
 	}
 
 	public string transtime1(double sec)
@@ -121,9 +120,8 @@ public class TodayWeddingCell:DragListCell
 		DateTime dt = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
 		long lTime = (long)(sec * TimeSpan.TicksPerSecond);
 		TimeSpan toNow = new TimeSpan(lTime);
-		DateTime dt1  = dt.Add(toNow);
-		var time=dt1.ToString("MM-dd");
-		return time;
+		DateTime date  = dt.Add(toNow);
+		return date.ToString("MM-dd");
 	}
 
 	public override void clean ()
