@@ -124,29 +124,29 @@ public class PetGrowUpItem : BasePanel
             petGrowUp.text = LanUtil.getValue("105445") + index;
         }
 
-        List<object> bb;
+        List<object> properties;
         if (objData.ContainsKey(index + ""))
         {
-            bb = JsonUtil.getMiniObject(objData, index + ".property") as List<object>;
+            properties = JsonUtil.getMiniObject(objData, index + ".property") as List<object>;
         }
         else
         {
             petGrowUp.text = LanUtil.getValue("105446");
-            bb = JsonUtil.getMiniObject(objData, (index - 1) + ".property") as List<object>;
+            properties = JsonUtil.getMiniObject(objData, (index - 1) + ".property") as List<object>;
         }
 
-        Proto.ProtoBaseBeastInfo bs = MountAndPetDataCenter._petDetailInfoDic[vo.petID];
+        Proto.ProtoBaseBeastInfo beastInfo = MountAndPetDataCenter._petDetailInfoDic[vo.petID];
 
         int needLvl = JsonUtil.getInt(MountEvolutionConfig.getPetConfig(), vo.petTypeID + ".growUpValue");
 
-        petName.text = nameColor[nameColorValue(bs.beast_growth)] + vo.petName + "[-]";
+        petName.text = nameColor[nameColorValue(beastInfo.beast_growth)] + vo.petName + "[-]";
 
         string imageUrl = JsonUtil.getString(MountEvolutionConfig.getPetConfig(), vo.petTypeID + ".headPortrait");
         petImage.Url = UrlManager.ModuleAtlasPath("petIcon", imageUrl);
 
-        gongjiLab.text = LanUtil.getValue("105438") + bb[0];
-        mingzhongLab.text = LanUtil.getValue("105439") + bb[1];
-        baojiLab.text = LanUtil.getValue("105440") + bb[2];
+        gongjiLab.text = LanUtil.getValue("105438") + properties[0];
+        mingzhongLab.text = LanUtil.getValue("105439") + properties[1];
+        baojiLab.text = LanUtil.getValue("105440") + properties[2];
     }
     private int nameColorValue(int lvl)
     {
