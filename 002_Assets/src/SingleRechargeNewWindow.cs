@@ -47,7 +47,7 @@ public class SingleRechargeNewWindow : HoliDayBasePanel
         dragList.setLocation(618, -99, 0);
         dragList.setBarVisible(false);
         dragList.depth = BaseHoliDayWindow.instance.getParentDepth() + 1;
-        SimpleBg tempbg = UICreate.createSimpleBg(base.gameObject, UrlManager.GetImagesPath("bg/bg_gangqi.png"), 558, -334, 590, 320, 0);
+        SimpleBg bg = UICreate.createSimpleBg(base.gameObject, UrlManager.GetImagesPath("bg/bg_gangqi.png"), 558, -334, 590, 320, 0);
         Initdata();
     }
 
@@ -71,10 +71,10 @@ public class SingleRechargeNewWindow : HoliDayBasePanel
         List<int> modesrot = ActivityManager.GetInstance().SingleActivityRechargenew.modesrot;
         if (int.Parse( modesres[2].ToString ()) == 1)
         {
-            UIEffect temp = UICreate.createEffect(base.gameObject, UrlManager.ModelPath (modesres[0],modesres [1]) , 0f, 0f, 0f, logfinish, true);
-            temp.transform.localPosition = new Vector3(modespos[0], modespos[1], modespos[2]);
-            temp.transform.localEulerAngles = new Vector3(modesrot[0], modesrot[1], modesrot[2]);
-            temp.transform.localScale = new Vector3((float)modessize, (float)modessize, (float)modessize);
+            UIEffect effect = UICreate.createEffect(base.gameObject, UrlManager.ModelPath (modesres[0],modesres [1]) , 0f, 0f, 0f, logfinish, true);
+            effect.transform.localPosition = new Vector3(modespos[0], modespos[1], modespos[2]);
+            effect.transform.localEulerAngles = new Vector3(modesrot[0], modesrot[1], modesrot[2]);
+            effect.transform.localScale = new Vector3((float)modessize, (float)modessize, (float)modessize);
         }
         else
         {
@@ -82,7 +82,7 @@ public class SingleRechargeNewWindow : HoliDayBasePanel
         }
     }
 
-    private void getmodel(string id,int type,float modscl,List<int> modespos)
+    private void getmodel(string id,int type,float scale,List<int> modespos)
     {
         UsData usedata = new UsData();
         usedata.fashionList = FashionManager.GetInstance().GetFashionList(id, type);
@@ -100,7 +100,7 @@ public class SingleRechargeNewWindow : HoliDayBasePanel
         usedata.GangGas = PlayerData.getInstance().data.GangGas;
         m_rotationPlayer = new RotationPlayer(modelContainer.GetContentGo(), "", usedata, null, null);
         m_rotationPlayer.setLocation(modespos[0], modespos[1], modespos[2]);
-        m_rotationPlayer.setLocalScale(modscl, modscl, modscl);
+        m_rotationPlayer.setLocalScale(scale, scale, scale);
         m_rotationPlayer.setColliderCenter(-15f, -1945f, 0f);
         m_rotationPlayer.setColliderSize(280f, 300f);
         m_rotationPlayer.avatar.transform.parent.localEulerAngles = new Vector3(0f, 0f, 0f);
