@@ -26,46 +26,46 @@ public class EquipWashData
         set
         {
             _xilianlist = value;
-            foreach (msg.Xilian f in _xilianlist.xilianList)
+            foreach (msg.Xilian xilian in _xilianlist.xilianList)
             {
-                EquipPartWashVO _EquipWashlist = new EquipPartWashVO();
-                _EquipWashlist.count = f.count;
-                _EquipWashlist.number = f.number;
-                _EquipWashlist.score = f.score;
-                _EquipWashlist.openLvl = f.openLvl;
-                if (f.iMsg != "")
+                EquipPartWashVO partWash = new EquipPartWashVO();
+                partWash.count = xilian.count;
+                partWash.number = xilian.number;
+                partWash.score = xilian.score;
+                partWash.openLvl = xilian.openLvl;
+                if (xilian.iMsg != "")
                 {
-                    List<object> objArr = MiniJSON.Json.Deserialize(f.iMsg) as List<object>;
+                    List<object> objArr = MiniJSON.Json.Deserialize(xilian.iMsg) as List<object>;
                     int i = 1;
-                    foreach (object obj in objArr)
+                    foreach (object attrObj in objArr)
                     {
-                        EquipWashVO s = new EquipWashVO();
+                        EquipWashVO washVo = new EquipWashVO();
 
-                        s.attribute_name = JsonUtil.getString(obj, "name");
+                        washVo.attribute_name = JsonUtil.getString(attrObj, "name");
 
-                        s.color = JsonUtil.getInt(obj, "color");
+                        washVo.color = JsonUtil.getInt(attrObj, "color");
 
-                        s.currPro = JsonUtil.getFloat(obj, "random");
+                        washVo.currPro = JsonUtil.getFloat(attrObj, "random");
 
-                        List<object> rangeList = JsonUtil.getMiniObject(obj, "range") as List<object>;
-                        s.minPro = float.Parse(rangeList[0].ToString());
+                        List<object> rangeList = JsonUtil.getMiniObject(attrObj, "range") as List<object>;
+                        washVo.minPro = float.Parse(rangeList[0].ToString());
 
-                        s.maxPro = float.Parse(rangeList[1].ToString());
+                        washVo.maxPro = float.Parse(rangeList[1].ToString());
 
-                        for (int ff = 0; ff < f.checks.Count; ff++)
+                        for (int j = 0; j < xilian.checks.Count; j++)
                         {
-                            XilianCheck a = f.checks[ff];
-                            if (a.name == s.attribute_name)
+                            XilianCheck check = xilian.checks[j];
+                            if (check.name == washVo.attribute_name)
                             {
-                                s.islock = a.check;
+                                washVo.islock = check.check;
                             }
                         }
                        
-                        _EquipWashlist.EquipWashlist[i] = s;
+                        partWash.EquipWashlist[i] = washVo;
                         i++;
                     }
                 }
-                EquipWashlist[(int)_EquipWashlist.number] = _EquipWashlist;
+                EquipWashlist[(int)partWash.number] = partWash;
             }
         }
     }
