@@ -200,41 +200,41 @@ class BuffManager
     private void updateRoleBuff(Dictionary<int, BuffVo> buffs)
     {
         Dictionary<int, BuffVo> newBuffs = new Dictionary<int, BuffVo>();
-        long max = 0;
+        long maxEndTime = 0;
         foreach (BuffVo vo in buffs.Values)
         {
-            BuffVo theme;
-            newBuffs.TryGetValue(vo.resId, out theme);
+            BuffVo merged;
+            newBuffs.TryGetValue(vo.resId, out merged);
             long end = vo.endTime;
-            if (end > max)
-                max = end;
-            if (theme == null)
+            if (end > maxEndTime)
+                maxEndTime = end;
+            if (merged == null)
             {
-                theme = new BuffVo();
-                theme.type = vo.type;
-                theme.childType = vo.childType;
-                theme.resId = vo.resId;
-                theme.name = vo.name;
-                theme.content = vo.content;
-                theme.pic = vo.pic;
-                theme.effect = vo.effect;
-                theme.endTime = vo.endTime;
-                theme.count = 1;
-                theme.args = vo.args;
-                newBuffs.Add(vo.resId, theme);
+                merged = new BuffVo();
+                merged.type = vo.type;
+                merged.childType = vo.childType;
+                merged.resId = vo.resId;
+                merged.name = vo.name;
+                merged.content = vo.content;
+                merged.pic = vo.pic;
+                merged.effect = vo.effect;
+                merged.endTime = vo.endTime;
+                merged.count = 1;
+                merged.args = vo.args;
+                newBuffs.Add(vo.resId, merged);
             }
             else
             {
-                theme.count++;
-                if (theme.endTime < end)
+                merged.count++;
+                if (merged.endTime < end)
                 {
-                    theme.endTime = end;
-                    theme.args = vo.args;
+                    merged.endTime = end;
+                    merged.args = vo.args;
                 }
             }
         }
         _roleBuff = newBuffs;
-        roleEndTime = max;
+        roleEndTime = maxEndTime;
         AppFacade.getInstance().SendNotification("buffRefresh");
     }
 
@@ -243,24 +243,24 @@ class BuffManager
         long id = (long)msg.objId;
         AnimalPlayer player = ThingUtil.getThingById(id) as AnimalPlayer;
         if (player == null) return;
-        Dictionary<int, BuffVo> dict = null;
+        Dictionary<int, BuffVo> buffs = null;
         int[] buffKeys = null;
-        HashSet<int> hs = new HashSet<int>();
+        HashSet<int> currentIds = new HashSet<int>();
         if (data.ContainsKey(id))
         {
-            dict = data[id] as Dictionary<int, BuffVo>;
-            buffKeys = new int[dict.Count];
-            dict.Keys.CopyTo(buffKeys, 0);
+            buffs = data[id] as Dictionary<int, BuffVo>;
+            buffKeys = new int[buffs.Count];
+            buffs.Keys.CopyTo(buffKeys, 0);
         }
         else
         {
-            dict = new Dictionary<int, BuffVo>();
+            buffs = new Dictionary<int, BuffVo>();
         }
         BuffVo vo;
         foreach (Effect effect in msg.effectList)
         {
-            hs.Add(effect.id);
-            dict.TryGetValue(effect.id, out vo);
+            currentIds.Add(effect.id);
+            buffs.TryGetValue(effect.id, out vo);
             if (vo == null)
             {
                 vo = new BuffVo();
@@ -276,7 +276,7 @@ class BuffManager
                 vo.endTime = (long)effect.restTime;
                 vo.count = 1;
                 vo.args = effect.args;
-                dict.Add(vo.id, vo);
+                buffs.Add(vo.id, vo);
                 addBuff(id, vo);
             }
             else
@@ -290,26 +290,26 @@ class BuffManager
             }
         }
 
-        if (dict.Count > 0)
+        if (buffs.Count > 0)
         {
-            data[id] = dict;
+            data[id] = buffs;
         }
         if (buffKeys != null)
         {
             foreach (int i in buffKeys)
             {
-                if (!hs.Contains(i))
+                if (!currentIds.Contains(i))
                 {
-                    vo = dict[i];
+                    vo = buffs[i];
                     removeBuff(id, vo);
-                    dict.Remove(i);
+                    buffs.Remove(i);
                 }
             }
         }
 
         if (player is RolePlayer)
         {
-            updateRoleBuff(dict);
+            updateRoleBuff(buffs);
         }
     }
 
