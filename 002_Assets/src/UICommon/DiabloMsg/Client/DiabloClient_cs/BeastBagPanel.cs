@@ -73,14 +73,14 @@ public class BeastBagPanel : SubWindow
         widgetpanel.SetDimensions(830, 500);
         widgetpanel.depth = -1;
 
-        UISprite boardq = UICreate.createUISprite(widgetpanel.gameObject, "board2", 0f, 0f);
-        boardq.SetDimensions(800, 430);
-        boardq.depth = widgetpanel.depth + 1;
+        UISprite board = UICreate.createUISprite(widgetpanel.gameObject, "board2", 0f, 0f);
+        board.SetDimensions(800, 430);
+        board.depth = widgetpanel.depth + 1;
 
 
-        UISprite boardM = UICreate.createUISprite(boardq.gameObject, "window_jiange", 0f + 60, 0f, null, null);
-        boardM.SetDimensions(40, 430);
-        boardM.depth = boardq.depth + 1;
+        UISprite divider = UICreate.createUISprite(board.gameObject, "window_jiange", 0f + 60, 0f, null, null);
+        divider.SetDimensions(40, 430);
+        divider.depth = board.depth + 1;
 
         //左边的go
         m_leftGo = UICreate.createGameObject(base.gameObject, 230f, -227f);
@@ -120,13 +120,13 @@ public class BeastBagPanel : SubWindow
 
         //筛选品质
         isCreat = true;
-        List<object> listOne = new List<object>();
-        listOne.Add(string.Format(LanUtil.getValue(280020), LanUtil.getValue(280036)));
-        listOne.Add(string.Format(LanUtil.getValue(280020), LanUtil.getValue(280035)));
-        listOne.Add(string.Format(LanUtil.getValue(280020), LanUtil.getValue(280034)));
-        listOne.Add(string.Format(LanUtil.getValue(280020), LanUtil.getValue(280033)));
-        listOne.Add(LanUtil.getValue(280019));
-        qualitypop = UICreate.CreatePopupList(base.gameObject, listOne, 0 + 558, 24 - 436, 10);
+        List<object> qualityOptions = new List<object>();
+        qualityOptions.Add(string.Format(LanUtil.getValue(280020), LanUtil.getValue(280036)));
+        qualityOptions.Add(string.Format(LanUtil.getValue(280020), LanUtil.getValue(280035)));
+        qualityOptions.Add(string.Format(LanUtil.getValue(280020), LanUtil.getValue(280034)));
+        qualityOptions.Add(string.Format(LanUtil.getValue(280020), LanUtil.getValue(280033)));
+        qualityOptions.Add(LanUtil.getValue(280019));
+        qualitypop = UICreate.CreatePopupList(base.gameObject, qualityOptions, 0 + 558, 24 - 436, 10);
         qualitypop.SetDepth(getParentDepth() + 4);
         qualitypop.name = "qualitypop";
         qualitypop.OnItemSelect += OnPopSelect;
@@ -134,12 +134,12 @@ public class BeastBagPanel : SubWindow
         qualitypop.Index = 4;
 
         //筛选星级
-        List<object> listTwo = new List<object>();
-        listTwo.Add(string.Format(LanUtil.getValue(280017), "3"));
-        listTwo.Add(string.Format(LanUtil.getValue(280017), "2"));
-        listTwo.Add(string.Format(LanUtil.getValue(280017), "1"));
-        listTwo.Add(LanUtil.getValue(280018));
-        starpop = UICreate.CreatePopupList(base.gameObject, listTwo, 0 + 713, 24 - 436, 10);
+        List<object> starOptions = new List<object>();
+        starOptions.Add(string.Format(LanUtil.getValue(280017), "3"));
+        starOptions.Add(string.Format(LanUtil.getValue(280017), "2"));
+        starOptions.Add(string.Format(LanUtil.getValue(280017), "1"));
+        starOptions.Add(LanUtil.getValue(280018));
+        starpop = UICreate.CreatePopupList(base.gameObject, starOptions, 0 + 713, 24 - 436, 10);
         starpop.SetDepth(getParentDepth() + 4);
         starpop.name = "starpop";
         starpop.OnItemSelect += OnPopSelect;
@@ -358,11 +358,11 @@ public class BeastBagPanel : SubWindow
             }
         }
 
-        int ALLCount = gridI.transform.childCount;
+        int cellCount = gridI.transform.childCount;
         int newCount = ShowList.Count;
-        if (ALLCount >= newCount)
+        if (cellCount >= newCount)
         {
-            for (int i = 0; i < ALLCount; i++)
+            for (int i = 0; i < cellCount; i++)
             {
                 m_bagEquipList[i].gameObject.SetActive(false);
             }
@@ -374,13 +374,13 @@ public class BeastBagPanel : SubWindow
         }
         else
         {
-            for (int i = 0; i < ALLCount; i++)
+            for (int i = 0; i < cellCount; i++)
             {
                 m_bagEquipList[i].Init(m_BeastListInfo.m_index, ShowList[i], oldPart);
                 m_bagEquipList[i].gameObject.SetActive(true);
             }
 
-            for (int i = ALLCount; i < newCount; i++)
+            for (int i = cellCount; i < newCount; i++)
             {
                 BeasteEquipCell itemCell = UICreate.create<BeasteEquipCell>(gridI.gameObject, 0, 0);
                 itemCell.gameObject.AddComponent<UIDragScrollView>().scrollView = m_draglist.GetComponent<UIScrollView>();
@@ -539,18 +539,17 @@ public class BeastBagPanel : SubWindow
     #region 点击Icon的操作
     public void SetPartInfo(int partNum)
     {
-        List<BSingleItem> listShow = GetShowList();
-        UpdataRight(listShow, partNum);
+        UpdataRight(GetShowList(), partNum);
 
-        int aaa = 0; 
+        int selectedCount = 0; 
         for (int i = 0; i < m_bagEquipList.Count; i++)
         {
             if (m_bagEquipList[i].m_isSelect)
             {
-                aaa++;
+                selectedCount++;
             }
         }
-        if (aaa <= 0)
+        if (selectedCount <= 0)
         {
             MyAlert.cancelEnable = true;
             MyAlert.OK_STR =LanUtil.getValue(280016);
