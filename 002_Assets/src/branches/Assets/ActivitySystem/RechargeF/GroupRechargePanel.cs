@@ -70,13 +70,13 @@ public class GroupRechargePanel : BasePanel
         dragList.setLocation(618, -165, 0);
         dragList.setBarVisible(false);
         dragList.depth = ActivityWindow.instance.getParentDepth() + 1;
-        Button Mbtn = UICreate.createButton(this.gameObject, LanUtil.getValue(266030), 900, -86, 154, 56, 28);
-        Mbtn.transform.localPosition = new Vector3(900f, -86f);
-        Mbtn.name = "Cbtn";
-        Mbtn.setDepth(3);
-        Mbtn.onClick = onClickHandler;
-        Mbtn.setSize(116, 45);
-        Mbtn.styleName = "ButtonOrange";
+        Button chargeBtn = UICreate.createButton(this.gameObject, LanUtil.getValue(266030), 900, -86, 154, 56, 28);
+        chargeBtn.transform.localPosition = new Vector3(900f, -86f);
+        chargeBtn.name = "Cbtn";
+        chargeBtn.setDepth(3);
+        chargeBtn.onClick = onClickHandler;
+        chargeBtn.setSize(116, 45);
+        chargeBtn.styleName = "ButtonOrange";
 
         GroupdragList = new DragList(this.gameObject, new Vector4(-1f, -220, 213, 490), DragList.Horizontal, "dragList");
         GroupdragList.setCell<GroupRechargeCell>(56, 200, 1, 1, 0, 0);
@@ -105,13 +105,13 @@ public class GroupRechargePanel : BasePanel
             Totallabel.text =  LanUtil.getValue(266031) + ActivityManager.GetInstance().ActivityRechargeFValue.objCount.ToString();
         }
 
-        List<object> mylist = new List<System.Object>();
-        foreach (ActivityRechargeFItemList temp in ActivityManager.GetInstance().ActivityRechargeF.list)
+        List<object> groups = new List<System.Object>();
+        foreach (ActivityRechargeFItemList itemGroup in ActivityManager.GetInstance().ActivityRechargeF.list)
         {
-            mylist.Add(temp);
+            groups.Add(itemGroup);
         }
-        mylist.Sort(GradeSort);
-        GroupdragList.setListData(mylist);
+        groups.Sort(GradeSort);
+        GroupdragList.setListData(groups);
         Timelabel.text =LanUtil.getValue( 266032)+ Gettime(ActivityManager.GetInstance().ActivityRechargeF.baseInfo.startTm) + " - " + Gettime(ActivityManager.GetInstance().ActivityRechargeF.baseInfo.closeTm);
     }
 
@@ -134,13 +134,13 @@ public class GroupRechargePanel : BasePanel
         {
             return;
         }
-        List<object> mylist = new List<System.Object>();
-        foreach (ActivityRechargeFItem temp in ActivityManager.GetInstance().GroupRechargeCell._ActivityRechargeFItemList.itemList)
+        List<object> items = new List<System.Object>();
+        foreach (ActivityRechargeFItem item in ActivityManager.GetInstance().GroupRechargeCell._ActivityRechargeFItemList.itemList)
         {
-            mylist.Add(temp);
+            items.Add(item);
         }
-        mylist.Sort(GradeSort1);
-        dragList.setListData(mylist);
+        items.Sort(GradeSort1);
+        dragList.setListData(items);
 
     }
 
@@ -165,9 +165,8 @@ public class GroupRechargePanel : BasePanel
     {
 
         DateTime dt = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-        string temp = time + "0000000";
 
-        long lTime = long.Parse(temp);
+        long lTime = long.Parse(time + "0000000");
         TimeSpan toNow = new TimeSpan(lTime);
         return dt.Add(toNow).ToString("MM-dd HH:mm");
     }
