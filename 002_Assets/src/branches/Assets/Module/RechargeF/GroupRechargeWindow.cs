@@ -58,13 +58,13 @@ public class GroupRechargeWindow : HoliDayBasePanel
         dragList.setLocation(608, -170, 0);
         dragList.setBarVisible(false);
         dragList.depth = BaseHoliDayWindow.instance.getParentDepth() + 2;
-        Button Mbtn = UICreate.createButton(this.gameObject, LanUtil.getValue(266030), 900, -86, 154, 56, 28);
-        Mbtn.transform.localPosition = new Vector3(900, -480);
-        Mbtn.name = "Cbtn";
-        Mbtn.setDepth(3);
-        Mbtn.onClick = onClickHandler;
-        Mbtn.setSize(155, 55);
-        Mbtn.styleName = "ButtonOrange";
+        Button chargeBtn = UICreate.createButton(this.gameObject, LanUtil.getValue(266030), 900, -86, 154, 56, 28);
+        chargeBtn.transform.localPosition = new Vector3(900, -480);
+        chargeBtn.name = "Cbtn";
+        chargeBtn.setDepth(3);
+        chargeBtn.onClick = onClickHandler;
+        chargeBtn.setSize(155, 55);
+        chargeBtn.styleName = "ButtonOrange";
 
         GroupdragList = new DragList(this.gameObject, new Vector4(189f, -5, 594, 60), DragList.Horizontal, "dragList");
         GroupdragList.setCell<GroupRechargeCell>(580, 132, 4, 1, 0, 0);
@@ -95,13 +95,13 @@ public class GroupRechargeWindow : HoliDayBasePanel
             Totallabel.text = LanUtil.getValue(266031) + ActivityManager.GetInstance().ActivityRechargeFValue.objCount.ToString();
         }
 
-        List<object> mylist = new List<object>();
-        foreach (ActivityRechargeFItemList temp in ActivityManager.GetInstance().ActivityRechargeF.list)
+        List<object> groups = new List<object>();
+        foreach (ActivityRechargeFItemList itemGroup in ActivityManager.GetInstance().ActivityRechargeF.list)
         {
-            mylist.Add(temp);
+            groups.Add(itemGroup);
         }
-        mylist.Sort(GradeSort);
-        GroupdragList.setListData(mylist);
+        groups.Sort(GradeSort);
+        GroupdragList.setListData(groups);
         Timelabel.text = LanUtil.getValue(266032) + Gettime(ActivityManager.GetInstance().ActivityRechargeF.baseInfo.startTm) + " -" + Gettime(ActivityManager.GetInstance().ActivityRechargeF.baseInfo.closeTm);
     }
 
@@ -124,13 +124,13 @@ public class GroupRechargeWindow : HoliDayBasePanel
         {
             return;
         }
-        List<object> mylist = new List<object>();
-        foreach (ActivityRechargeFItem temp in ActivityManager.GetInstance().GroupRechargeCell._ActivityRechargeFItemList.itemList)
+        List<object> items = new List<object>();
+        foreach (ActivityRechargeFItem item in ActivityManager.GetInstance().GroupRechargeCell._ActivityRechargeFItemList.itemList)
         {
-            mylist.Add(temp);
+            items.Add(item);
         }
-        mylist.Sort(GradeSort1);
-        dragList.setListData(mylist);
+        items.Sort(GradeSort1);
+        dragList.setListData(items);
 
     }
 
@@ -155,9 +155,8 @@ public class GroupRechargeWindow : HoliDayBasePanel
     {
 
         DateTime dt = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-        string temp = time + "0000000";
 
-        long lTime = long.Parse(temp);
+        long lTime = long.Parse(time + "0000000");
         TimeSpan toNow = new TimeSpan(lTime);
         return dt.Add(toNow).ToString("MM/dd HH:mm");
     }
