@@ -86,12 +86,12 @@ public class SkyStairMgr
     /** 获取任务数据 */
     public List<object> getMissionList()
     {
-        List<object> list = new List<object>();
+        List<object> missions = new List<object>();
         for (int i = 0; i < _missionInfo.Count; ++i)
         {
-            list.Add(_missionInfo[i]);
+            missions.Add(_missionInfo[i]);
         }
-        return list;
+        return missions;
     }
 
     /** 制作荣誉列表 */
@@ -129,12 +129,12 @@ public class SkyStairMgr
     /** 获取赛季前100列表 */
     public List<object> getSeasonTopList()
     {
-        List<object> list = new List<object>(); 
+        List<object> ranks = new List<object>(); 
         for (int i = 0; i < _seasonTopInfo.topList.Count; ++i)
         {
-            list.Add(_seasonTopInfo.topList[i]);
+            ranks.Add(_seasonTopInfo.topList[i]);
         }
-        return list;
+        return ranks;
     }
     /** 我的赛季前100排名 */
     public long mySeasonTopRank { get { return _seasonTopInfo.selfIndex; } }
