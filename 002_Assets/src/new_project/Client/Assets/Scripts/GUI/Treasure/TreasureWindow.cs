@@ -88,9 +88,9 @@ public class TreasureWindow : Window {
 		lblRecord.effectStyle = UILabel.Effect.None;
         lblRecord.depth = 1;
 		lblRecord.fontSize = 18;
-		BoxCollider BC = lblRecord.gameObject.AddComponent<BoxCollider>();
-		BC.size = new Vector3(lblRecord.width, lblRecord.height);
-		BC.center = new Vector3(lblRecord.width / 2f, lblRecord.height / -2f);
+		BoxCollider recordCollider = lblRecord.gameObject.AddComponent<BoxCollider>();
+		recordCollider.size = new Vector3(lblRecord.width, lblRecord.height);
+		recordCollider.center = new Vector3(lblRecord.width / 2f, lblRecord.height / -2f);
 		lblRecord.gameObject.AddComponent<chatLinkEvent>().parent = lblRecord.gameObject;
 
         lblTips = UICreate.createLabel(content, LanUtil.getValue(110054), 334, -514, 100, 30, 20);
@@ -183,9 +183,9 @@ public class TreasureWindow : Window {
 		                                          111, -513);
         preview.depth = 2;
 		preview.gameObject.AddComponent<UIButtonScale>();
-		BoxCollider test3 = preview.gameObject.AddComponent<BoxCollider>();
-		test3.size = new Vector3(84, 80);
-		UIEventListener.Get(test3.gameObject).onClick = delegate {
+		BoxCollider previewCollider = preview.gameObject.AddComponent<BoxCollider>();
+		previewCollider.size = new Vector3(84, 80);
+		UIEventListener.Get(previewCollider.gameObject).onClick = delegate {
 			AppFacade.getInstance ().SendNotification("menuOpen", new ModuleParam("TreasurePreview"));
 		};
         tempWareh = UICreate.createUIAtlasSimpleBg(imageContain,
@@ -203,9 +203,9 @@ public class TreasureWindow : Window {
 			else
 				showNewMark(false);
 		}
-		BoxCollider test4 = tempWareh.gameObject.AddComponent<BoxCollider>();
-		test4.size = new Vector3(85, 80);
-		UIEventListener.Get(test4.gameObject).onClick = delegate {
+		BoxCollider stockCollider = tempWareh.gameObject.AddComponent<BoxCollider>();
+		stockCollider.size = new Vector3(85, 80);
+		UIEventListener.Get(stockCollider.gameObject).onClick = delegate {
 			AppFacade.getInstance().SendNotification("menuOpen",new ModuleParam("TreasureStock"));
 		};
         cutoffline = UICreate.createUIAtlasSimpleBg(imageContain,
@@ -253,55 +253,55 @@ public class TreasureWindow : Window {
 		edges.name="edgeitems";
 		for(int i=0; i<edgList.Count && i<posArr.GetLength(0); i++)
 		{
-			ToolImage Image = null;
-			Image = UICreate.create<ToolImage>(edges, 0, 0, 0);
-			Image.name="itemImage"+i.ToString("D2");
-			Image.setSize(PackUtil.packImageWidth,PackUtil.packImageHeight);
-			Image.setLocation(posArr[i,0],posArr[i,1],0);
+			ToolImage itemImage = null;
+			itemImage = UICreate.create<ToolImage>(edges, 0, 0, 0);
+			itemImage.name="itemImage"+i.ToString("D2");
+			itemImage.setSize(PackUtil.packImageWidth,PackUtil.packImageHeight);
+			itemImage.setLocation(posArr[i,0],posArr[i,1],0);
 			
-			Image.ShowSingleGrid = false;
-			Image.showItemCount = false;
-			Image.cellType = PackConfig.cellClickType.DEFAULT;
-			Image.setPackImageDepth(2);
+			itemImage.ShowSingleGrid = false;
+			itemImage.showItemCount = false;
+			itemImage.cellType = PackConfig.cellClickType.DEFAULT;
+			itemImage.setPackImageDepth(2);
 
 			ToolVO vo = MoreUtil.getVoById(edgList[i].ToString());
-			Image.Value = vo;
+			itemImage.Value = vo;
 
-            UIAtlasSimpleBg simpleBG2 = UICreate.createUIAtlasSimpleBg(Image.gameObject, UrlManager.ModuleAtlasPath("treasure", "small_grid"), 0, 0);
-            simpleBG2.depth = 1;
-            cleanList.Add(simpleBG2);
+            UIAtlasSimpleBg gridBg = UICreate.createUIAtlasSimpleBg(itemImage.gameObject, UrlManager.ModuleAtlasPath("treasure", "small_grid"), 0, 0);
+            gridBg.depth = 1;
+            cleanList.Add(gridBg);
 		}
 
         //中央装备
         GameObject cors = UICreate.createGameObject(content, 0, 0, 0);
         cors.name="centeritems";
         for (int i = 0; i < 3; i++) {
-            ToolImage Image = null;
-            Image = UICreate.create<ToolImage>(cors, 0, 0, 0);
-			Image.name="itemImage"+i.ToString("D2");
-            Image.setSize(90, 90);
-            Image.setLocation(524 + 108 * i, -212, 0);
+            ToolImage itemImage = null;
+            itemImage = UICreate.create<ToolImage>(cors, 0, 0, 0);
+			itemImage.name="itemImage"+i.ToString("D2");
+            itemImage.setSize(90, 90);
+            itemImage.setLocation(524 + 108 * i, -212, 0);
 
-            Image.ShowSingleGrid = false;
-            Image.showItemCount = false;
-            Image.usePackSize = false;
-            Image.cellType = PackConfig.cellClickType.DEFAULT;
-            Image.setPackImageDepth(2);
+            itemImage.ShowSingleGrid = false;
+            itemImage.showItemCount = false;
+            itemImage.usePackSize = false;
+            itemImage.cellType = PackConfig.cellClickType.DEFAULT;
+            itemImage.setPackImageDepth(2);
 
-            Image.color = new Color32(0, 0, 0, 0);
+            itemImage.color = new Color32(0, 0, 0, 0);
 
-	        int index = ((i == 2) ? (i - 1 + (int)PlayerData.getInstance().data.career) : i);
+	        int index = ((i == 2) ? (i - 1 + PlayerData.getInstance().data.career) : i);
             ToolVO vo = MoreUtil.getVoById(corList[index].ToString());
-            Image.Value = vo;
-            UIAtlasSimpleBg simpleBG1 = UICreate.createUIAtlasSimpleBg(Image.gameObject,
+            itemImage.Value = vo;
+            UIAtlasSimpleBg itemMark = UICreate.createUIAtlasSimpleBg(itemImage.gameObject,
                                                                        UrlManager.ModuleAtlasPath("treasure", "item_" + index),
                                                                      0, 0, 85, 85);
-            simpleBG1.depth = 3;
-            UIAtlasSimpleBg simpleBG2 = UICreate.createUIAtlasSimpleBg(Image.gameObject,
+            itemMark.depth = 3;
+            UIAtlasSimpleBg gridBg = UICreate.createUIAtlasSimpleBg(itemImage.gameObject,
                                                                        UrlManager.ModuleAtlasPath("treasure", "big_grid"),
                                                                      0, 0);
-            simpleBG2.depth = 2;
-            cleanList.Add(simpleBG2);
+            gridBg.depth = 2;
+            cleanList.Add(gridBg);
         }
 	}
 	
@@ -365,14 +365,13 @@ public class TreasureWindow : Window {
 	{
 	
 		lblRecord.text = "";
-		string str = "";
+		string recordText = "";
 		list.Reverse();
 		for (int i = 0; i < list.Count ; i ++ )
 		{
-			string itemS =  TreasureUtil.record (list[i], i);
-			str = LanUtil.StringProfile(new string[] { str, itemS });
+			recordText = LanUtil.StringProfile(new string[] { recordText, TreasureUtil.record (list[i], i) });
 		}
-		lblRecord.text = str;
+		lblRecord.text = recordText;
 	}
 
 	public override void destroy()
