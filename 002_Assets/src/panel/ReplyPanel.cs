@@ -121,11 +121,11 @@ public class ReplyPanel : BasePanel, ITabbed
             contentUiP.clipping = UIDrawCall.Clipping.ConstrainButDontClip;
             contentUiP.baseClipRegion = new Vector4(290, -47, 594, 110);//左下角父坐标
             
-            UIDraggablePanel dp = contentLabel.gameObject.AddComponent<UIDraggablePanel>();
-            contentLabel.gameObject.AddComponent<UIDragPanelContents>().draggablePanel = dp;
+            UIDraggablePanel draggable = contentLabel.gameObject.AddComponent<UIDraggablePanel>();
+            contentLabel.gameObject.AddComponent<UIDragPanelContents>().draggablePanel = draggable;
 
-            dp.disableDragIfFits = true;
-            dp.scale = new Vector3(0, 1, 0);
+            draggable.disableDragIfFits = true;
+            draggable.scale = new Vector3(0, 1, 0);
 
             contentBc = contentLabel.gameObject.AddComponent<BoxCollider>();
             contentBc.size = new Vector2(600, 200);
@@ -161,11 +161,11 @@ public class ReplyPanel : BasePanel, ITabbed
             replyUiP.clipping = UIDrawCall.Clipping.ConstrainButDontClip;
             replyUiP.baseClipRegion = new Vector4(290, -47, 594, 110);//左下角父坐标
 
-            UIDraggablePanel dp = replyLabel.gameObject.AddComponent<UIDraggablePanel>();
-            replyLabel.gameObject.AddComponent<UIDragPanelContents>().draggablePanel = dp;
+            UIDraggablePanel draggable = replyLabel.gameObject.AddComponent<UIDraggablePanel>();
+            replyLabel.gameObject.AddComponent<UIDragPanelContents>().draggablePanel = draggable;
 
-            dp.scale = new Vector3(0, 1, 0);
-            dp.disableDragIfFits = true;
+            draggable.scale = new Vector3(0, 1, 0);
+            draggable.disableDragIfFits = true;
 
             replyBc = replyLabel.gameObject.AddComponent<BoxCollider>();
             replyBc.size = new Vector2(600, 110);
@@ -200,10 +200,10 @@ public class ReplyPanel : BasePanel, ITabbed
     /// <param name="go"></param>
     void OnCommitClick(GameObject go)
     {
-        Hashtable dic = new System.Collections.Hashtable();
-        dic["score"] = selectedDot;
-        dic["id"] = data.record_id;
-        AssemblyCSharp.AppFacade.getInstance().SendNotification("sAssess", dic);
+        Hashtable assess = new System.Collections.Hashtable();
+        assess["score"] = selectedDot;
+        assess["id"] = data.record_id;
+        AssemblyCSharp.AppFacade.getInstance().SendNotification("sAssess", assess);
     }
     /// <summary>
     ///   点击评价点
@@ -211,9 +211,9 @@ public class ReplyPanel : BasePanel, ITabbed
     /// <param name="go"></param>
     void OnDotClick(GameObject go)
     {
-        CheckDots cd = go.GetComponent<CheckDots>();
-        SetDotSelected(dotList.IndexOf(cd));
-        selectedDot = dotList.IndexOf(cd) + 1;
+        CheckDots dot = go.GetComponent<CheckDots>();
+        SetDotSelected(dotList.IndexOf(dot));
+        selectedDot = dotList.IndexOf(dot) + 1;
     }
     void SetDotSelected(int index)
     {
@@ -371,13 +371,13 @@ public class ReplyPanel : BasePanel, ITabbed
         }
         if (dotList != null && dotList.Count > 0)
         {
-            CheckDots cd;
+            CheckDots dot;
             int dotCount= dotList.Count;
             for (int i = 0; i < dotCount; i++)
             {
-                cd = dotList[i];
-                UnityEngine.Object.Destroy(cd.gameObject);
-                cd = null;
+                dot = dotList[i];
+                UnityEngine.Object.Destroy(dot.gameObject);
+                dot = null;
             }
             dotList.Clear();
             checkDot = null;
@@ -468,10 +468,10 @@ public class ReplyPanel : BasePanel, ITabbed
 
     internal void rAssess(object body)
     {
-        Hashtable asd = body as Hashtable;
+        Hashtable result = body as Hashtable;
         ReplyVO vo = new ReplyVO();
-        vo.id = Convert.ToInt64(asd["id"]); 
-        vo.score = Convert.ToInt32(asd["score"]);
+        vo.id = Convert.ToInt64(result["id"]); 
+        vo.score = Convert.ToInt32(result["score"]);
         Vo.Add(vo);
         if (commitBtn != null)
         {
