@@ -37,19 +37,19 @@ public class SpanMapWindow:Window
 	private void OnInitUI(LoadParam param)
 	{
 		atlas = param.uiatlas;
-		GameObject content2 = new GameObject ();
-		buttonList = content2.AddComponent<LuaButtonList>();
-		content2.name = "ButtonList";
-		content2.layer = content.layer;
-		content2.transform.parent = content.transform;
+		GameObject buttonListObj = new GameObject ();
+		buttonList = buttonListObj.AddComponent<LuaButtonList>();
+		buttonListObj.name = "ButtonList";
+		buttonListObj.layer = content.layer;
+		buttonListObj.transform.parent = content.transform;
 		buttonList.setType(30,"SpanMapWindow","ButtonSwitch");
 		
 		dragObj = initDragPanel (gameObject.transform);
 		
-		Image maptest = UICreate.create<Image>(dragObj,436f,-232f,0);
-		maptest.enable = false;
-		maptest.Url = UrlManager.GetImagesPath ("bg/sjf_bg.jpg");
-		maptest.gameObject.AddComponent<UIDragScrollView>().scrollView = uisv;
+		Image mapImage = UICreate.create<Image>(dragObj,436f,-232f,0);
+		mapImage.enable = false;
+		mapImage.Url = UrlManager.GetImagesPath ("bg/sjf_bg.jpg");
+		mapImage.gameObject.AddComponent<UIDragScrollView>().scrollView = uisv;
 
 		Mappoint = new List<SpanMapPiece>();
 		for (int i = 0; i < 9; i++) {
@@ -116,11 +116,11 @@ public class SpanMapWindow:Window
 	{
 		if(SpanManager.GetInstance().mWorldServer != null)
 		{
-			int tindex = 0;
+			int pieceIndex = 0;
 			for(int i = 0; i<  SpanManager.GetInstance().mWorldServer.list.Count; i++)
 			{
-				Mappoint[tindex].ToSetData(SpanManager.GetInstance().mWorldServer.list[i]);
-				tindex++;
+				Mappoint[pieceIndex].ToSetData(SpanManager.GetInstance().mWorldServer.list[i]);
+				pieceIndex++;
 			}
 		}
 		if(SpanManager.GetInstance().mWorldServer != null)
