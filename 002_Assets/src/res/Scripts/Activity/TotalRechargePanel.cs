@@ -39,9 +39,9 @@ public class TotalRechargePanel : BasePanel
         darkBG.SetDimensions(962, 500);
         darkBG.depth = -1;
 
-        Image mogu = UICreate.createImage(gameObject, UrlManager.GetImagesPath("bg/VIP_bg2.png"), 456, -260, 1048, 497);
-        mogu.setEnable(false);
-        mogu.setGray(false);
+        Image bg = UICreate.createImage(gameObject, UrlManager.GetImagesPath("bg/VIP_bg2.png"), 456, -260, 1048, 497);
+        bg.setEnable(false);
+        bg.setGray(false);
 
         UILabel Notice = UICreate.createLabelType(this.gameObject, "",
       101021, 22, -280, 700, 100, 20);
@@ -78,13 +78,13 @@ public class TotalRechargePanel : BasePanel
         dragList.depth = ActivityWindow.instance.getParentDepth() + 1;
 
 
-        Button Cbtn = UICreate.createButton(gameObject, LanUtil.getValue(266030), 900, -86, 154, 56, 28);
-        Cbtn.transform.localPosition = new Vector3(900, -86);
-        Cbtn.name = "Cbtn";
-        Cbtn.setDepth(3);
-        Cbtn.onClick = onClickHandler;
-        Cbtn.setSize(116, 45);
-        Cbtn.styleName = "ButtonOrange";
+        Button chargeBtn = UICreate.createButton(gameObject, LanUtil.getValue(266030), 900, -86, 154, 56, 28);
+        chargeBtn.transform.localPosition = new Vector3(900, -86);
+        chargeBtn.name = "Cbtn";
+        chargeBtn.setDepth(3);
+        chargeBtn.onClick = onClickHandler;
+        chargeBtn.setSize(116, 45);
+        chargeBtn.styleName = "ButtonOrange";
         Initdata();
 
     }
@@ -125,11 +125,11 @@ public class TotalRechargePanel : BasePanel
 
     public string Gettime(int time)
     {
-        DateTime kk_original_dayStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-        long helloValue = long.Parse(time + "0000000");
-        TimeSpan kk_gregorian_daySart = new TimeSpan(helloValue);
-        DateTime kk_convert_time = kk_original_dayStart.Add(kk_gregorian_daySart);
-        return kk_convert_time.ToString("MM-dd HH:mm");
+        DateTime epoch = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+        long ticks = long.Parse(time + "0000000");
+        TimeSpan toNow = new TimeSpan(ticks);
+        DateTime date = epoch.Add(toNow);
+        return date.ToString("MM-dd HH:mm");
     }
 
 
