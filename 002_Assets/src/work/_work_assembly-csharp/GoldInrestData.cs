@@ -117,41 +117,41 @@ public class GoldInrestData
     }
 
 	public void sortgold() {
-		List<GoldRebate_C> temp = new List<GoldRebate_C>();
-		List<GoldRebate_C> temp2 = new List<GoldRebate_C>();
+		List<GoldRebate_C> claimed = new List<GoldRebate_C>();
+		List<GoldRebate_C> unclaimed = new List<GoldRebate_C>();
 		foreach(var item in listGoldRebate) {
 			if(item.state == 2)
 			{
-				temp.Add(item);
+				claimed.Add(item);
 			}
 			else
 			{
-				temp2.Add(item);
+				unclaimed.Add(item);
 			}
 		}
-		temp.Sort(idSort);
-		temp2.Sort(idSort);
-		temp2.AddRange(temp);
-		listGoldRebate = temp2;
+		claimed.Sort(idSort);
+		unclaimed.Sort(idSort);
+		unclaimed.AddRange(claimed);
+		listGoldRebate = unclaimed;
 	}
 
 	public void sortmonth() {
-		List<GoldRebate_C> temp = new List<GoldRebate_C>();
-		List<GoldRebate_C> temp2 = new List<GoldRebate_C>();
+		List<GoldRebate_C> claimed = new List<GoldRebate_C>();
+		List<GoldRebate_C> unclaimed = new List<GoldRebate_C>();
 		foreach(var item in listMonthCard) {
 			if(item.state == 2)
 			{
-				temp.Add(item);
+				claimed.Add(item);
 			}
 			else
 			{
-				temp2.Add(item);
+				unclaimed.Add(item);
 			}
 		}
-		temp.Sort(idSort);
-		temp2.Sort(idSort);
-		temp2.AddRange(temp);
-		listMonthCard = temp2;
+		claimed.Sort(idSort);
+		unclaimed.Sort(idSort);
+		unclaimed.AddRange(claimed);
+		listMonthCard = unclaimed;
 	}
 	int idSort(System.Object a , System.Object b)
 	{
@@ -263,7 +263,7 @@ public class GoldInrestData
 		}
 		else
 		{
-			List<int> temp = new List<int>();
+			List<int> goldOptions = new List<int>();
 			int numbers;
 			if(option>0)
 			{
@@ -276,18 +276,18 @@ public class GoldInrestData
 
 			for(int i=0;i<goldRebate.Count;i++)
 			{
-				temp.Add(JsonUtil.getInt(goldRebate[i],"gold"));
+				goldOptions.Add(JsonUtil.getInt(goldRebate[i],"gold"));
 				inrestMsg.Add(JsonUtil.getString(goldRebate[i],"inrestMsg"));
 			}
 			rebateNumber = 0;
 			for(int i=0;i<option;i++)
 			{
-				temp.RemoveAt(0);
+				goldOptions.RemoveAt(0);
 				rebateNumber++;
 			}
-			for(int i=0;i<temp.Count;i++)
+			for(int i=0;i<goldOptions.Count;i++)
 			{
-				inrestOption.Add(temp[i]);
+				inrestOption.Add(goldOptions[i]);
 			}
 			inrestGold = JsonUtil.getInt(goldRebate[option],"gold");
 			index = option + 1;
