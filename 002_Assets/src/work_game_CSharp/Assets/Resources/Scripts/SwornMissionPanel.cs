@@ -46,9 +46,9 @@ public class SwornMissionPanel : MonoBehaviour, ITabbed
 		rule.depth = 1;
 		cleanList.Add(rule);
 
-		BoxCollider col = rule.gameObject.AddComponent<BoxCollider>();
-		col.size = new Vector3(rule.width, rule.height);
-		UIEventListener.Get(col.gameObject).onClick = delegate(GameObject go) {
+		BoxCollider boxCollider = rule.gameObject.AddComponent<BoxCollider>();
+		boxCollider.size = new Vector3(rule.width, rule.height);
+		UIEventListener.Get(boxCollider.gameObject).onClick = delegate(GameObject go) {
 			TipsPanel.getInstance().ShowWindow(LanUtil.getValue(110731), LanUtil.getValue(110733));
 		};
 
@@ -65,15 +65,15 @@ public class SwornMissionPanel : MonoBehaviour, ITabbed
 		cleanList.Add(triangle);
 
 		for (int i=0;i<3;i++) {
-			UIAtlasSimpleBg bb = UICreate.createUIAtlasSimpleBg(gameObject, UrlManager.ModuleAtlasPath("sworn", "bb" + (i+1)), 462, -68-106*i, 1, 1, 0);
-			bb.depth = 1;
-			cleanList.Add(bb);
+			UIAtlasSimpleBg missionBg = UICreate.createUIAtlasSimpleBg(gameObject, UrlManager.ModuleAtlasPath("sworn", "bb" + (i+1)), 462, -68-106*i, 1, 1, 0);
+			missionBg.depth = 1;
+			cleanList.Add(missionBg);
 
-			UISprite titleBG = UICreate.createUISprite(bb.gameObject, "titleBg4", -246, 0);
+			UISprite titleBG = UICreate.createUISprite(missionBg.gameObject, "titleBg4", -246, 0);
 			titleBG.depth = 2;
 			titleBG.SetDimensions(350, 33);
 
-			Mission mission = new Mission(bb.gameObject);
+			Mission mission = new Mission(missionBg.gameObject);
 			missionList.Add(mission);
 
 			UIAtlasSimpleBg chest = UICreate.createUIAtlasSimpleBg(bar.gameObject, UrlManager.ModuleAtlasPath("sworn", "chest_close"), 165+151*i, 3, 1, 1, 0);
@@ -82,9 +82,9 @@ public class SwornMissionPanel : MonoBehaviour, ITabbed
 			stars.gameObject.SetActive(false);
 			effectList.Add(stars);
 
-			col = chest.gameObject.AddComponent<BoxCollider>();
-			col.size = new Vector3(chest.width, chest.height);
-			UIEventListener.Get(col.gameObject).onClick = openChest;
+			boxCollider = chest.gameObject.AddComponent<BoxCollider>();
+			boxCollider.size = new Vector3(chest.width, chest.height);
+			UIEventListener.Get(boxCollider.gameObject).onClick = openChest;
 			cleanList.Add(chest);
 			chestList.Add(chest);
 
@@ -160,31 +160,31 @@ public class SwornMissionPanel : MonoBehaviour, ITabbed
 		private List<UIAtlasSimpleBg> cleanList = new List<UIAtlasSimpleBg>();
 		private UIAtlasSimpleBg missionComplete;
 		private Dictionary<string, object> config;
-		public Mission(GameObject p)
+		public Mission(GameObject parent)
 		{
-			lblMission = UICreate.createLabel(p, "", 0, 0);
+			lblMission = UICreate.createLabel(parent, "", 0, 0);
 			lblMission.depth = 3;
 			lblMission.name = "mission";
 			lblMission.effectStyle = UILabel.Effect.None;
 			lblMission.pivot = UIWidget.Pivot.Center;
 			lblMission.transform.localPosition = new Vector3(-248, -1);
 
-			btnGo = UICreate.createButton(p, LanUtil.getValue(110722), 25, 0, 154, 56);
+			btnGo = UICreate.createButton(parent, LanUtil.getValue(110722), 25, 0, 154, 56);
 			btnGo.setDepth(3);
 			btnGo.setSize(102, 48);
 			btnGo.onClick = move;
 
-			missionComplete = UICreate.createUIAtlasSimpleBg(p, UrlManager.ModuleAtlasPath("sworn", "mission_complete"), 187, 0, 1, 1, 0);
+			missionComplete = UICreate.createUIAtlasSimpleBg(parent, UrlManager.ModuleAtlasPath("sworn", "mission_complete"), 187, 0, 1, 1, 0);
 			missionComplete.depth = 3;
 			cleanList.Add(missionComplete);
 			missionComplete.gameObject.SetActive(false);
 			for (int i=0;i<3;i++) {
-				UIAtlasSimpleBg nike = UICreate.createUIAtlasSimpleBg(p, UrlManager.ModuleAtlasPath("sworn", "nike"), 290, 28-27*i, 1, 1, 0);
+				UIAtlasSimpleBg nike = UICreate.createUIAtlasSimpleBg(parent, UrlManager.ModuleAtlasPath("sworn", "nike"), 290, 28-27*i, 1, 1, 0);
 				nike.depth = 3;
 				nike.gameObject.SetActive(false);
 				nikes.Add(nike);
 				cleanList.Add(nike);
-				UILabel playerName = UICreate.createLabel(p, "", 306, 26-27*i);
+				UILabel playerName = UICreate.createLabel(parent, "", 306, 26-27*i);
 				playerName.name = "playerName";
 				playerName.depth = 3;
 				playerName.effectStyle = UILabel.Effect.None;
