@@ -66,28 +66,23 @@ namespace AssemblyCSharp
 			
 			foreach(personCommonInfo vo in FM._FriendPanelAllInfo.contactList)
 			{
-				personCommonInfo tempvo = vo;
-				FM.contactList.Add(tempvo.objId,tempvo);
+				FM.contactList.Add(vo.objId,vo);
 			}
 			foreach(personCommonInfo vo in FM._FriendPanelAllInfo.friendList)
 			{
-				personCommonInfo tempvo = vo;
-				FM.friendList.Add(tempvo.objId,tempvo);
+				FM.friendList.Add(vo.objId,vo);
 			}
 			foreach(personCommonInfo vo in FM._FriendPanelAllInfo.enemyList)
 			{
-				personCommonInfo tempvo = vo;
-				FM.enemyList.Add(tempvo.objId,tempvo);
+				FM.enemyList.Add(vo.objId,vo);
 			}
 			foreach(personCommonInfo vo in FM._FriendPanelAllInfo.blackList)
 			{
-				personCommonInfo tempvo = vo;
-				FM.blackList.Add(tempvo.objId,tempvo);
+				FM.blackList.Add(vo.objId,vo);
 			}
 			foreach(personCommonInfo vo in FM._FriendPanelAllInfo.strangerList)
 			{
-				personCommonInfo tempvo = vo;
-				FM.strangerList.Add(tempvo.objId,tempvo);
+				FM.strangerList.Add(vo.objId,vo);
 			}
 			
 		}
@@ -262,18 +257,15 @@ namespace AssemblyCSharp
 		}
 		public void confirmAddFriendresponse(msg.RetCode Data)
 		{
-			if(Data.code==(int)ErrorCode.Success)
+			if(Data.code==ErrorCode.Success)
 			{
 				if(ConfirmFriendInfo.opt==(int)ConfirmOperate.Confirm_AGREE||ConfirmFriendInfo.opt==(int)ConfirmOperate.Confirm_REFUSE)
 				{
-					List<double> boj = ConfirmFriendInfo.objIdList;
-					
-					foreach(double temp in boj)
+					foreach(double objId in ConfirmFriendInfo.objIdList)
 					{
-						double temp2 = temp;
-						if(FriendsManager.GetInstance()._InviteFriendlist.ContainsKey(temp2))
+						if(FriendsManager.GetInstance()._InviteFriendlist.ContainsKey(objId))
 						{
-							FriendsManager.GetInstance()._InviteFriendlist.Remove(temp2);
+							FriendsManager.GetInstance()._InviteFriendlist.Remove(objId);
 						}
 					}
 				}
@@ -343,11 +335,11 @@ namespace AssemblyCSharp
 
 		public void searchStranger(msg.Stranger msg)
 		{
-			if(msg.code == (int)ErrorCode.Success)
+			if(msg.code == ErrorCode.Success)
 			{
-				FriendsManager vo = FriendsManager.GetInstance();
-				vo.openListIndex =4;
-				if(vo.openListType==0)
+				FriendsManager manager = FriendsManager.GetInstance();
+				manager.openListIndex =4;
+				if(manager.openListType==0)
 				{
 					AppFacade.getInstance().SendNotification("menuOpen",new ModuleParam("friend",0,0));
 				}
@@ -356,7 +348,7 @@ namespace AssemblyCSharp
 					AppFacade.getInstance().SendNotification("menuOpen",new ModuleParam("recomfriendpanel",-1,0));
 					AppFacade.getInstance().SendNotification("rupdataSub",4);
 				}
-				vo.openListType =0;
+				manager.openListType =0;
 			}	
 		}
 		#endregion
@@ -379,95 +371,95 @@ namespace AssemblyCSharp
 		
 		public void upPushStrangerList(rpc.Context cont,StrangerPanel msg)
 		{
-			Dictionary<double,personCommonInfo> stlist = FM.strangerList;
+			Dictionary<double,personCommonInfo> strangers = FM.strangerList;
 			
-			foreach(personCommonInfo boj in msg.strangerList)
+			foreach(personCommonInfo person in msg.strangerList)
 			{
-				if(!stlist.ContainsKey(boj.objId))
+				if(!strangers.ContainsKey(person.objId))
 				{
-					stlist.Add(boj.objId,boj);
+					strangers.Add(person.objId,person);
 				}
 				else
 				{
-					stlist[boj.objId] = boj;
+					strangers[person.objId] = person;
 				}
 			}
 			
-			FM.strangerList = stlist;
+			FM.strangerList = strangers;
 			AppFacade.getInstance().SendNotification("rupdataSub",4);
 		}
 		
 		public void pushRecentContactList(rpc.Context cont,RecentContactPanel data)
 		{
-			Dictionary<double,personCommonInfo> cts = FM.contactList;
-			foreach(personCommonInfo boj in data.contactList)
+			Dictionary<double,personCommonInfo> contacts = FM.contactList;
+			foreach(personCommonInfo person in data.contactList)
 			{
-				if(!cts.ContainsKey(boj.objId))
+				if(!contacts.ContainsKey(person.objId))
 				{
-					cts.Add(boj.objId,boj);
+					contacts.Add(person.objId,person);
 				}
 				else
 				{
-					cts[boj.objId] = boj;
+					contacts[person.objId] = person;
 				}
 			}
 			
-			FM.contactList = cts;
+			FM.contactList = contacts;
 			AppFacade.getInstance().SendNotification("rupdataSub",0);
 		}
 		
 		public void pushFriendList(rpc.Context cont,FriendPanel data)
 		{
-			Dictionary<double,personCommonInfo> cts = FM.friendList;
-			foreach(personCommonInfo boj in data.friendList)
+			Dictionary<double,personCommonInfo> friends = FM.friendList;
+			foreach(personCommonInfo person in data.friendList)
 			{
-				if(!cts.ContainsKey(boj.objId))
+				if(!friends.ContainsKey(person.objId))
 				{
-					cts.Add(boj.objId,boj);
+					friends.Add(person.objId,person);
 				}
 				else
 				{
-					cts[boj.objId] = boj;
+					friends[person.objId] = person;
 				}
 			}
 			
-			FM.friendList = cts;
+			FM.friendList = friends;
 			AppFacade.getInstance().SendNotification("rupdataSub",1);
 		}
 		public void pushEnemyList(rpc.Context cont,EnemyPanel data)
 		{
-			Dictionary<double,personCommonInfo> cts = FM.enemyList;
-			foreach(personCommonInfo boj in data.enemyList)
+			Dictionary<double,personCommonInfo> enemies = FM.enemyList;
+			foreach(personCommonInfo person in data.enemyList)
 			{
-				if(!cts.ContainsKey(boj.objId))
+				if(!enemies.ContainsKey(person.objId))
 				{
-					cts.Add(boj.objId,boj);
+					enemies.Add(person.objId,person);
 				}
 				else
 				{
-					cts[boj.objId] = boj;
+					enemies[person.objId] = person;
 				}
 			}
 			
-			FM.enemyList = cts;
+			FM.enemyList = enemies;
 			AppFacade.getInstance().SendNotification("rupdataSub",2);
 		}
 		public void pushBlackList(rpc.Context cont,BlackPanel data)
 		{
-			Dictionary<double,personCommonInfo> cts = FM.blackList;
-			foreach(personCommonInfo boj in data.blackList)
+			Dictionary<double,personCommonInfo> blackList = FM.blackList;
+			foreach(personCommonInfo person in data.blackList)
 			{
-				if(!cts.ContainsKey(boj.objId))
+				if(!blackList.ContainsKey(person.objId))
 				{
-					cts.Add(boj.objId,boj);
+					blackList.Add(person.objId,person);
 				}
 				else
 				{
-					cts[boj.objId] = boj;
+					blackList[person.objId] = person;
 				}
 			}
 			
-			FM.blackList = cts;
+			FM.blackList = blackList;
 			AppFacade.getInstance().SendNotification("rupdataSub",3);
 		}
 		
@@ -556,11 +548,11 @@ namespace AssemblyCSharp
 		{
 			if(TeamManager.GetInstance().ishaveTeam())
 			{
-				foreach(TeamMemVo boj in TeamManager.GetInstance().MyTeamMes.mems)
+				foreach(TeamMemVo member in TeamManager.GetInstance().MyTeamMes.mems)
 				{
-					if(boj.objId != PlayerData.getInstance().data.roleId)
+					if(member.objId != PlayerData.getInstance().data.roleId)
 					{
-						if(!FM.friendList.ContainsKey(boj.objId)&&!FM.blackList.ContainsKey(boj.objId))
+						if(!FM.friendList.ContainsKey(member.objId)&&!FM.blackList.ContainsKey(member.objId))
 						{
 							FriendsManager.GetInstance().FriendsnotifyT = true;
 							
