@@ -40,14 +40,14 @@ namespace Game.Tests
             new MountProxy().sMountInfo();
             BinaryReader request = new BinaryReader(server);
             Assert.Equal(10, request.ReadInt32());          // length of what follows
-            Assert.Equal(-1, request.ReadInt16());          // ByteCode mark where rpc packets have their net number
+            Assert.Equal(ByteCodeFrame.NET_NUMBER, request.ReadInt16());   // ByteCode mark where rpc packets have their net number
             Assert.Equal(11400401, request.ReadInt32());    // type id
             Assert.Equal(0, request.ReadInt32());           // error code; BaseCmd: no body
 
             byte[] body = MsgUtil.serialize(new Proto51400401 { item_money = 5, mount_grade = 7, mount_prop = 11, mount_shape = 3 });
             BinaryWriter answer = new BinaryWriter(server);
             answer.Write(10 + body.Length);
-            answer.Write((short)-1);
+            answer.Write(ByteCodeFrame.NET_NUMBER);
             answer.Write(51400401);
             answer.Write(0);
             answer.Write(body);
