@@ -5,10 +5,10 @@ namespace Game.Tests
 {
     public class PackUpdatePoolTests
     {
-        static UpdateItemByUuid update(int optFlag, double itemId, int count)
+        static UpdateItemByUuid update(EquipUpdatePackType optFlag, double itemId, int count)
         {
             UpdateItemByUuid vo = new UpdateItemByUuid();
-            vo.optFlag = optFlag;
+            vo.optFlag = (int)optFlag;
             vo.item.itemId = itemId;
             vo.item.count = count;
             return vo;
@@ -20,12 +20,12 @@ namespace Game.Tests
         public void PendingPackUpdatesCountAnItemByTheirOperation()
         {
             PackUpdatePool.packUpdateList.Clear();
-            PackUpdatePool.packUpdateList.Add(update(1, 201, 5));
-            PackUpdatePool.packUpdateList.Add(update(4, 201, 3));
-            PackUpdatePool.packUpdateList.Add(update(2, 201, 2));
-            PackUpdatePool.packUpdateList.Add(update(5, 201, 1));
-            PackUpdatePool.packUpdateList.Add(update(3, 201, 100));
-            PackUpdatePool.packUpdateList.Add(update(1, 999, 7));
+            PackUpdatePool.packUpdateList.Add(update(EquipUpdatePackType.add, 201, 5));
+            PackUpdatePool.packUpdateList.Add(update(EquipUpdatePackType.chagenTotalCount, 201, 3));
+            PackUpdatePool.packUpdateList.Add(update(EquipUpdatePackType.remove, 201, 2));
+            PackUpdatePool.packUpdateList.Add(update(EquipUpdatePackType.destroy, 201, 1));
+            PackUpdatePool.packUpdateList.Add(update(EquipUpdatePackType.update, 201, 100));
+            PackUpdatePool.packUpdateList.Add(update(EquipUpdatePackType.add, 999, 7));
 
             Assert.Equal(5, PackUpdatePool.GetItemCount("201"));
             Assert.Equal(12, PackUpdatePool.GetItemsCount(new[] { "201", "999" }));
