@@ -32,7 +32,7 @@ namespace AssemblyCSharp
 			this.avatar.transform.localEulerAngles = Vector3.zero;
 			this.avatar.transform.localScale = new Vector3(scale, scale, scale);
 			this.avatar.SetActive(true);
-			FrameTimerManager.getInstance().add(this.recovery + (int)(add_time * 30), 0, disposeObject);
+			FrameTimerManager.getInstance().add(this.recovery + (int)(add_time * FrameTimer.DEFAULT_FRAME_RATE), 0, disposeObject);
 		}
 
 		public override void disposeObject()

@@ -30,7 +30,7 @@ namespace AssemblyCSharp
 			this.avatar.transform.localScale = Vector3.one;
 			this.avatar.SetActive(true);
 			if (data.disposeTime > 0)
-				FrameTimerManager.getInstance().add(data.disposeTime * 30, 0, disposeObject);
+				FrameTimerManager.getInstance().add(data.disposeTime * FrameTimer.DEFAULT_FRAME_RATE, 0, disposeObject);
 		}
 
 		public override void play(ThingPlayer self, float scale = 1f, object target = null, float add_time = 0)

@@ -41,7 +41,7 @@ namespace AssemblyCSharp
 			avatar.transform.localPosition = new Vector3(on.currentPoint.x, 0, on.currentPoint.y);
 			avatar.transform.localScale = new Vector3(scale, scale, scale);
 			avatar.SetActive(true);
-			FrameTimerManager.getInstance().add(recovery + (int)(add_time * 30), 0, disposeObject);
+			FrameTimerManager.getInstance().add(recovery + (int)(add_time * FrameTimer.DEFAULT_FRAME_RATE), 0, disposeObject);
 		}
 
 		public override void disposeObject()
