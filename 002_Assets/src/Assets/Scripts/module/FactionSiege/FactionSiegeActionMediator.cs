@@ -25,9 +25,8 @@ namespace AssemblyCSharp
 		}
 
 		public override void HandleNotification (PureMVC.Interfaces.INotification notification) {
-			string name = notification.Name;
 			object body = notification.Body;
-			switch (name) {
+			switch (notification.Name) {
 			case "rGetFactionSiegeActiveInfo":
 				getView().setData(body as Proto.Proto50101603);
 				break;
