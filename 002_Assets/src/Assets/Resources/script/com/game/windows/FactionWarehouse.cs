@@ -16,17 +16,17 @@ public class FactionWarehouse : Window
         setSize(1000, 530);
         gameObject.name = "FactionWarehouse";
 
-        GameObject gm = new GameObject("warehouse");
-        warehouse = gm.AddComponent<FactionWarehouseContainer>();
-        gm.layer = content.layer;
-        gm.transform.parent = content.transform;
+        GameObject warehouseObject = new GameObject("warehouse");
+        warehouse = warehouseObject.AddComponent<FactionWarehouseContainer>();
+        warehouseObject.layer = content.layer;
+        warehouseObject.transform.parent = content.transform;
         warehouse.transform.localPosition = new Vector3(83f, -103f, 0f);
         warehouse.setDepth(getParentDepth() + 2);
 
-        GameObject gm1 = new GameObject("packContainer");
-        packContainer = gm1.AddComponent<PackListContainer>();
-        gm1.layer = content.layer;
-        gm1.transform.parent = content.transform;
+        GameObject packObject = new GameObject("packContainer");
+        packContainer = packObject.AddComponent<PackListContainer>();
+        packObject.layer = content.layer;
+        packObject.transform.parent = content.transform;
         packContainer.transform.localPosition = new Vector3(554, -81f, 0);
         packContainer.setDepth(getParentDepth() + 2);
         packContainer.setPackItemsData(PackConfig.cellClickType.DOUBLE, 0, 0);
@@ -37,19 +37,19 @@ public class FactionWarehouse : Window
     }
 
     /// <summary>帮会仓库的物品和申请次数</summary>
-    internal void rGetFactionWarehouseInfo(Proto50100801 pp)
+    internal void rGetFactionWarehouseInfo(Proto50100801 info)
     {
-        if (pp == null) return;
-        FactionWarehouseUtil.leftTimes = pp.left_times;
-        FactionWarehouseUtil.totleTimes = pp.total_times;
-        FactionWarehouseUtil.packSize = pp.pack_size;
+        if (info == null) return;
+        FactionWarehouseUtil.leftTimes = info.left_times;
+        FactionWarehouseUtil.totleTimes = info.total_times;
+        FactionWarehouseUtil.packSize = info.pack_size;
         Hashtable hash = new Hashtable();
-        for (int i = 0; i < pp.item_list.Count; i++)
+        for (int i = 0; i < info.item_list.Count; i++)
         {
-            ToolVO vo = MoreUtil.getVoById(pp.item_list[i].id.ToString());
+            ToolVO vo = MoreUtil.getVoById(info.item_list[i].id.ToString());
             if (vo == null) continue;
-            vo.counts = pp.item_list[i].amount;
-            vo.index = pp.item_list[i].index;
+            vo.counts = info.item_list[i].amount;
+            vo.index = info.item_list[i].index;
             hash[hash.Count] = vo;
         }
         FactionWarehouseUtil.itemHash = hash;
