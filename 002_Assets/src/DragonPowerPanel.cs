@@ -29,10 +29,10 @@ public class DragonPowerPanel : ActvityBaseWindow
 	{
 		titleRes = LanUtil.getValue (266010);
 		myWight= UICreate.createGameObject(this.gameObject,-500,225,0);
-		GameObject tempObj = new GameObject ("ButtonList");
-		buttonList = tempObj.AddComponent<LuaActvityButtonList>();
-		tempObj.layer = content.layer;
-		tempObj.transform.parent = myWight.transform;
+		GameObject buttonListObject = new GameObject ("ButtonList");
+		buttonList = buttonListObject.AddComponent<LuaActvityButtonList>();
+		buttonListObject.layer = content.layer;
+		buttonListObject.transform.parent = myWight.transform;
 		buttonList.setType (4,"DragonPowerPanel","ButtonSwitch",22,0);
 		buttonList.setLocation (-23, 23, 0);
 
