@@ -77,10 +77,10 @@ public class TowardsWelkinWindow : Window
 
     private void onWatch(GameObject go)
     {
-        Hashtable fp = new Hashtable();
-        fp["id"] = TowardsWelkinVO.data.attackId;
-        fp["type"] = 1;
-        AppFacade.getInstance().SendNotification("s_AskWatch", fp);
+        Hashtable request = new Hashtable();
+        request["id"] = TowardsWelkinVO.data.attackId;
+        request["type"] = 1;
+        AppFacade.getInstance().SendNotification("s_AskWatch", request);
     }
 
     private void onRank(GameObject go)
