@@ -26,19 +26,19 @@ public class InnateConfig
 
     public void SetInnateSkillValue(InnateSkillVo vo)
     {
-        var dictionary = SkillConfig.getLevelConfig(int.Parse(vo.id));
+        var levelConfig = SkillConfig.getLevelConfig(int.Parse(vo.id));
         if (vo.currentLv > 0)
         {
-            vo.currentValue = float.Parse(dictionary[vo.currentLv.ToString()].ToString());
+            vo.currentValue = float.Parse(levelConfig[vo.currentLv.ToString()].ToString());
         }
         else
         {
-            vo.currentValue = float.Parse(dictionary["1"].ToString());
+            vo.currentValue = float.Parse(levelConfig["1"].ToString());
         }
 
         if (vo.currentLv < vo.maxLv)
         {
-            vo.nextValue = float.Parse(dictionary[(vo.currentLv + 1).ToString()].ToString());
+            vo.nextValue = float.Parse(levelConfig[(vo.currentLv + 1).ToString()].ToString());
         }
 
     }
