@@ -135,21 +135,21 @@ public class DailyTaskUtil
 		int count = list.Count;
 		for (int i = 0; i < count; i++)
 		{
-			Dictionary<string, object> dictionary = list[i] as Dictionary<string, object>;
+			Dictionary<string, object> taskConfig = list[i] as Dictionary<string, object>;
 			DailyTaskConfigObject dailyTaskConfigObject = new DailyTaskConfigObject();
-			dailyTaskConfigObject.id = JsonUtil.getInt(dictionary, "id");
-			dailyTaskConfigObject.type = JsonUtil.getInt(dictionary, "type");
-			dailyTaskConfigObject.title = JsonUtil.getString(dictionary, "title");
-			dailyTaskConfigObject.des = JsonUtil.getString(dictionary, "des");
+			dailyTaskConfigObject.id = JsonUtil.getInt(taskConfig, "id");
+			dailyTaskConfigObject.type = JsonUtil.getInt(taskConfig, "type");
+			dailyTaskConfigObject.title = JsonUtil.getString(taskConfig, "title");
+			dailyTaskConfigObject.des = JsonUtil.getString(taskConfig, "des");
 			dailyTaskConfigObject.rewardDict = new Dictionary<string, ToolVO>();
-			Dictionary<string, object> dictionary2 = JsonUtil.getMiniObject(dictionary, "rewards") as Dictionary<string, object>;
-			if (dictionary2 == null || dictionary2.Count < 0)
+			Dictionary<string, object> rewards = JsonUtil.getMiniObject(taskConfig, "rewards") as Dictionary<string, object>;
+			if (rewards == null || rewards.Count < 0)
 			{
-				dictionary2 = new Dictionary<string, object>();
+				rewards = new Dictionary<string, object>();
 			}
-			foreach (string current in dictionary2.Keys)
+			foreach (string current in rewards.Keys)
 			{
-				List<object> miniObject = JsonUtil.getMiniObject(dictionary2, current + ".0") as List<object>;
+				List<object> miniObject = JsonUtil.getMiniObject(rewards, current + ".0") as List<object>;
 				ToolVO voById = MoreUtil.getVoById(JsonUtil.getString(miniObject, "0"));
 				voById.counts = JsonUtil.getInt(miniObject, "1");
 				voById.bind = JsonUtil.getInt(miniObject, "2");
