@@ -642,116 +642,116 @@ public class TaskManager
 	private List<TaskVO> TaskTraceChangeSort(List<TaskVO> tasks, List<TaskVO> preTask)
 	{
 		Dictionary<string, List<TaskVO>> compareTaskList = GetCompareTaskList(tasks, preTask);
-		List<TaskVO> list = compareTaskList["add"];
-		List<TaskVO> list2 = compareTaskList["del"];
+		List<TaskVO> addedTasks = compareTaskList["add"];
+		List<TaskVO> removedTasks = compareTaskList["del"];
 		int num = 0;
-		TaskVO taskVO = tasks.Find((TaskVO t) => t.type == TaskType.BRANCH && t.state == TaskState.ACCEPT);
-		if (taskVO != null)
+		TaskVO acceptedBranchTask = tasks.Find((TaskVO t) => t.type == TaskType.BRANCH && t.state == TaskState.ACCEPT);
+		if (acceptedBranchTask != null)
 		{
-			tasks.Remove(taskVO);
+			tasks.Remove(acceptedBranchTask);
 		}
-		TaskVO taskVO2 = tasks.Find((TaskVO t) => t.type == TaskType.MAIN);
-		TaskVO taskVO3 = preTask.Find((TaskVO t) => t.type == TaskType.MAIN);
-		TaskVO taskVO4 = null;
-		if (taskVO2 != null)
+		TaskVO mainTask = tasks.Find((TaskVO t) => t.type == TaskType.MAIN);
+		TaskVO preMainTask = preTask.Find((TaskVO t) => t.type == TaskType.MAIN);
+		TaskVO changedMainTask = null;
+		if (mainTask != null)
 		{
-			if (taskVO2.isChange(taskVO3))
+			if (mainTask.isChange(preMainTask))
 			{
-				taskVO4 = taskVO2;
-				tasks.Remove(taskVO4);
-				list.Remove(taskVO4);
+				changedMainTask = mainTask;
+				tasks.Remove(changedMainTask);
+				addedTasks.Remove(changedMainTask);
 			}
 		}
-		List<TaskVO> list3 = new List<TaskVO>();
-		List<TaskVO> list4 = new List<TaskVO>();
-		List<TaskVO> list5 = new List<TaskVO>();
-		Dictionary<string, List<TaskVO>> dictionary = new Dictionary<string, List<TaskVO>>();
-		Dictionary<string, bool> dictionary2 = new Dictionary<string, bool>();
+		List<TaskVO> successorTasks = new List<TaskVO>();
+		List<TaskVO> newTasks = new List<TaskVO>();
+		List<TaskVO> changedTasks = new List<TaskVO>();
+		Dictionary<string, List<TaskVO>> tasksByTarget = new Dictionary<string, List<TaskVO>>();
+		Dictionary<string, bool> changedTargets = new Dictionary<string, bool>();
 		int preCount = preTask.Count;
 		int preIndex = 0;
 		while (preIndex < preCount)
 		{
 			TaskVO preTaskVO = preTask[preIndex];
-			TaskVO taskVO5 = list.Find((TaskVO t) => t.preID == preTaskVO.id);
-			if (taskVO5 != null)
+			TaskVO successorTask = addedTasks.Find((TaskVO t) => t.preID == preTaskVO.id);
+			if (successorTask != null)
 			{
-				list3.Add(taskVO5);
-				list5.Add(taskVO5);
-				tasks.Remove(taskVO5);
+				successorTasks.Add(successorTask);
+				changedTasks.Add(successorTask);
+				tasks.Remove(successorTask);
 			}
-			TaskVO taskVO6 = tasks.Find((TaskVO t) => t.id == preTaskVO.id);
-			if (taskVO6 != null)
+			TaskVO currentTask = tasks.Find((TaskVO t) => t.id == preTaskVO.id);
+			if (currentTask != null)
 			{
 				bool movedWithGroup = false;
 				if (preTaskVO.kind == TaskKind.KILL || preTaskVO.kind == TaskKind.COLLECT)
 				{
-					string targetId = JsonUtil.getString(taskVO6.value, "0");
-					if (!dictionary2.ContainsKey(targetId))
+					string targetId = JsonUtil.getString(currentTask.value, "0");
+					if (!changedTargets.ContainsKey(targetId))
 					{
-						if (!dictionary.ContainsKey(targetId))
+						if (!tasksByTarget.ContainsKey(targetId))
 						{
-							dictionary[targetId] = new List<TaskVO>();
+							tasksByTarget[targetId] = new List<TaskVO>();
 						}
-						dictionary[targetId].Add(taskVO6);
+						tasksByTarget[targetId].Add(currentTask);
 					}
 				}
-				if (taskVO6.isChange(preTaskVO))
+				if (currentTask.isChange(preTaskVO))
 				{
 					if (preTaskVO.kind == TaskKind.KILL || preTaskVO.kind == TaskKind.COLLECT)
 					{
-						string targetId = JsonUtil.getString(taskVO6.value, "0");
-						dictionary2[targetId] = true;
-						if (dictionary.ContainsKey(targetId))
+						string targetId = JsonUtil.getString(currentTask.value, "0");
+						changedTargets[targetId] = true;
+						if (tasksByTarget.ContainsKey(targetId))
 						{
-							List<TaskVO> list6 = dictionary[targetId];
-							list5.AddRange(list6);
+							List<TaskVO> targetGroup = tasksByTarget[targetId];
+							changedTasks.AddRange(targetGroup);
 							int groupIndex = 0;
-							while (groupIndex < list6.Count)
+							while (groupIndex < targetGroup.Count)
 							{
-								if (list6[groupIndex] == taskVO6)
+								if (targetGroup[groupIndex] == currentTask)
 								{
 									movedWithGroup = true;
 								}
-								tasks.Remove(list6[groupIndex]);
+								tasks.Remove(targetGroup[groupIndex]);
 								groupIndex++;
 							}
-							dictionary.Remove(targetId);
+							tasksByTarget.Remove(targetId);
 						}
 					}
 					if (!movedWithGroup)
 					{
-						list5.Add(taskVO6);
-						tasks.Remove(taskVO6);
+						changedTasks.Add(currentTask);
+						tasks.Remove(currentTask);
 					}
 				}
 			}
 			preIndex++;
 		}
-		int count = list.Count;
+		int count = addedTasks.Count;
 		int i = 0;
 		while (i < count)
 		{
-			TaskVO addTaskVO = list[i];
-			TaskVO taskVO7 = list3.Find((TaskVO t) => t.preID == addTaskVO.id);
-			if (taskVO7 == null)
+			TaskVO addTaskVO = addedTasks[i];
+			TaskVO successorOfAdded = successorTasks.Find((TaskVO t) => t.preID == addTaskVO.id);
+			if (successorOfAdded == null)
 			{
-				list4.Add(addTaskVO);
-				list5.Remove(addTaskVO);
+				newTasks.Add(addTaskVO);
+				changedTasks.Remove(addTaskVO);
 				tasks.Remove(addTaskVO);
 			}
 			i++;
 		}
-		List<TaskVO> list7 = new List<TaskVO>();
+		List<TaskVO> unchangedTasks = new List<TaskVO>();
 		count = preTask.Count;
 		int index = 0;
 		while (index < count)
 		{
 			TaskVO preTaskVO = preTask[index];
-			TaskVO taskVO9 = tasks.Find((TaskVO t) => t.id == preTaskVO.id);
-			if (taskVO9 != null)
+			TaskVO unchangedTask = tasks.Find((TaskVO t) => t.id == preTaskVO.id);
+			if (unchangedTask != null)
 			{
-				list7.Add(taskVO9);
-				tasks.Remove(taskVO9);
+				unchangedTasks.Add(unchangedTask);
+				tasks.Remove(unchangedTask);
 			}
 			index++;
 		}
@@ -761,27 +761,27 @@ public class TaskManager
 			index = 0;
 			while (index < tasks.Count)
 			{
-				TaskVO taskVO10 = tasks[index];
-				DebugManager.Log("任务：" + taskVO10.ToString());
+				TaskVO unsortedTask = tasks[index];
+				DebugManager.Log("任务：" + unsortedTask.ToString());
 				index++;
 			}
 		}
-		List<TaskVO> list8 = new List<TaskVO>();
-		if (taskVO != null)
+		List<TaskVO> sortedTasks = new List<TaskVO>();
+		if (acceptedBranchTask != null)
 		{
-			list8.Add(taskVO);
+			sortedTasks.Add(acceptedBranchTask);
 		}
-		if (taskVO4 != null)
+		if (changedMainTask != null)
 		{
-			list8.Add(taskVO4);
+			sortedTasks.Add(changedMainTask);
 		}
-		list8.AddRange(list5);
-		list8.AddRange(list4);
-		list8.AddRange(list7);
-		list8.AddRange(tasks);
-		if (list8.Count == 0)
+		sortedTasks.AddRange(changedTasks);
+		sortedTasks.AddRange(newTasks);
+		sortedTasks.AddRange(unchangedTasks);
+		sortedTasks.AddRange(tasks);
+		if (sortedTasks.Count == 0)
 		{
-			return list8;
+			return sortedTasks;
 		}
 		if (IsFromTaskTop)
 		{
@@ -789,54 +789,54 @@ public class TaskManager
 		}
 		else
 		{
-			TaskVO taskVO11 = list8[0];
-			if (taskVO11 == taskVO)
+			TaskVO firstTask = sortedTasks[0];
+			if (firstTask == acceptedBranchTask)
 			{
-				if (list8.Count == 1)
+				if (sortedTasks.Count == 1)
 				{
-					return list8;
+					return sortedTasks;
 				}
-				taskVO11 = list8[1];
+				firstTask = sortedTasks[1];
 			}
-			if (taskVO11.state == TaskState.UNACCEPT)
+			if (firstTask.state == TaskState.UNACCEPT)
 			{
-				TaskVO taskVO12 = null;
+				TaskVO promotedTask = null;
 				bool found = false;
 				if (!found)
 				{
-					taskVO12 = list8.Find((TaskVO t) => t.type == TaskType.MAIN && (t.state == TaskState.PROCESSING || t.state == TaskState.FINISH));
-					if (taskVO12 != null)
+					promotedTask = sortedTasks.Find((TaskVO t) => t.type == TaskType.MAIN && (t.state == TaskState.PROCESSING || t.state == TaskState.FINISH));
+					if (promotedTask != null)
 					{
 						found = true;
 					}
 				}
 				if (!found)
 				{
-					taskVO12 = list8.Find((TaskVO t) => t.type == TaskType.BOUNTY);
-					if (taskVO12 != null)
+					promotedTask = sortedTasks.Find((TaskVO t) => t.type == TaskType.BOUNTY);
+					if (promotedTask != null)
 					{
 						found = true;
 					}
 				}
 				if (!found)
 				{
-					taskVO12 = list8.Find((TaskVO t) => t.type == TaskType.GUILD);
-					if (taskVO12 != null)
+					promotedTask = sortedTasks.Find((TaskVO t) => t.type == TaskType.GUILD);
+					if (promotedTask != null)
 					{
 						found = true;
 					}
 				}
 				if (!found)
 				{
-					for (int j = 0; j < list8.Count; j++)
+					for (int j = 0; j < sortedTasks.Count; j++)
 					{
-						taskVO12 = list8[j];
-						if (taskVO != null && taskVO12.id == taskVO.id)
+						promotedTask = sortedTasks[j];
+						if (acceptedBranchTask != null && promotedTask.id == acceptedBranchTask.id)
 						{
 						}
 						else
 						{
-							if (taskVO12.state != TaskState.UNACCEPT)
+							if (promotedTask.state != TaskState.UNACCEPT)
 							{
 								found = true;
 								break;
@@ -846,19 +846,19 @@ public class TaskManager
 				}
 				if (found)
 				{
-					list8.Remove(taskVO12);
-					if (taskVO != null)
+					sortedTasks.Remove(promotedTask);
+					if (acceptedBranchTask != null)
 					{
-						list8.Insert(1, taskVO12);
+						sortedTasks.Insert(1, promotedTask);
 					}
 					else
 					{
-						list8.Insert(0, taskVO12);
+						sortedTasks.Insert(0, promotedTask);
 					}
 				}
 			}
 		}
-		return list8;
+		return sortedTasks;
 	}
 
 	private void PrintID(List<TaskVO> tasks)
@@ -936,27 +936,27 @@ public class TaskManager
 
 	public Dictionary<string, List<TaskVO>> GetCompareTaskList(List<TaskVO> newTaskList, List<TaskVO> oldTaskList)
 	{
-		Dictionary<string, List<TaskVO>> dictionary = new Dictionary<string, List<TaskVO>>();
-		dictionary["del"] = new List<TaskVO>();
-		List<TaskVO> list = newTaskList.GetRange(0, newTaskList.Count);
-		List<TaskVO> list2 = oldTaskList.GetRange(0, oldTaskList.Count);
+		Dictionary<string, List<TaskVO>> compareTaskList = new Dictionary<string, List<TaskVO>>();
+		compareTaskList["del"] = new List<TaskVO>();
+		List<TaskVO> addedTasks = newTaskList.GetRange(0, newTaskList.Count);
+		List<TaskVO> oldTasksCopy = oldTaskList.GetRange(0, oldTaskList.Count);
 		int i = 0;
 		while (i < oldTaskList.Count)
 		{
 			TaskVO oldTask = oldTaskList[i];
-			TaskVO taskVO = list.Find((TaskVO t) => t.id == oldTask.id);
-			if (taskVO == null)
+			TaskVO keptTask = addedTasks.Find((TaskVO t) => t.id == oldTask.id);
+			if (keptTask == null)
 			{
-				dictionary["del"].Add(oldTask);
+				compareTaskList["del"].Add(oldTask);
 			}
 			else
 			{
-				list.Remove(taskVO);
+				addedTasks.Remove(keptTask);
 			}
 			i++;
 		}
-		dictionary["add"] = list;
-		return dictionary;
+		compareTaskList["add"] = addedTasks;
+		return compareTaskList;
 	}
 
 	public List<TaskVO> GetTaskListNPC(int npcID)
