@@ -63,31 +63,31 @@ public class FactionBattlePanel : BasePanel
 
 	private void initUI()
 	{
-		Image image = UICreate.create<Image>(base.gameObject, 440f, -229f, 0f);
-		image.setDepth(-1);
-		image.Url = UrlManager.GetImagesPath("bg/xunbao_bg2.jpg");
-		image.setSize(836, 440);
-		image.setEnable(false, false);
+		Image background = UICreate.create<Image>(base.gameObject, 440f, -229f, 0f);
+		background.setDepth(-1);
+		background.Url = UrlManager.GetImagesPath("bg/xunbao_bg2.jpg");
+		background.setSize(836, 440);
+		background.setEnable(false, false);
 		createFirst();
 		createPreCommon();
 		createPre();
 		createGoing();
-		UISprite uISprite = UICreate.createUISprite(base.gameObject, "board1", 440f, -37f);
-		uISprite.SetDimensions(834, 51);
-		uISprite.depth = 1;
-		_lblTime = UICreate.createLabelType(uISprite.gameObject, LanUtil.getValue(108260), 101, -78);
+		UISprite timeBar = UICreate.createUISprite(base.gameObject, "board1", 440f, -37f);
+		timeBar.SetDimensions(834, 51);
+		timeBar.depth = 1;
+		_lblTime = UICreate.createLabelType(timeBar.gameObject, LanUtil.getValue(108260), 101, -78);
 		btnGo = UICreate.createButton(base.gameObject, LanUtil.getValue(108255), 776, -482, 155, 53, 28);
 		btnGo.name = "btnGo";
 		btnGo.styleName = "ButtonOrange";
 		btnGo.onClick = onButton;
 		btnGo.setLocation(776, -482, -400);
 		UICreate.createRedPoint(btnGo.gameObject, "factionBattleJoin", 68, 20).depth = 4;
-		Button button = UICreate.createButton(base.gameObject, LanUtil.getValue(108256), 613, -482, 155, 53, 28);
-		button.name = "btnView";
-		button.styleName = "ButtonCancel";
-		button.onClick = onButton;
-		button.setLocation(613, -482, -400);
-		UISprite uISprite2 = UICreate.createUISprite(base.gameObject, "yiwen", 58f, -484f, showDesView);
+		Button viewButton = UICreate.createButton(base.gameObject, LanUtil.getValue(108256), 613, -482, 155, 53, 28);
+		viewButton.name = "btnView";
+		viewButton.styleName = "ButtonCancel";
+		viewButton.onClick = onButton;
+		viewButton.setLocation(613, -482, -400);
+		UISprite helpIcon = UICreate.createUISprite(base.gameObject, "yiwen", 58f, -484f, showDesView);
 		isInit = true;
 		AppFacade.getInstance().SendNotification("sGetFactionAgainstInfo");
 	}
@@ -106,22 +106,22 @@ public class FactionBattlePanel : BasePanel
 	{
 		_objFrist = UICreate.createGameObject(base.gameObject);
 		_objFrist.gameObject.SetActive(false);
-		GameObject gameObject = UICreate.createGameObject(_objFrist, 432f, -300f);
-		UILabel uILabel = UICreate.createLabelType(gameObject.gameObject, LanUtil.getValue(108257), 101);
-		uILabel.spacingY = 52;
-		uILabel.pivot = UIWidget.Pivot.Left;
-		uILabel.transform.localPosition = new Vector3(-367f, 0f);
-		uILabel.depth = 2;
-		CreateFactionList(gameObject);
+		GameObject listRoot = UICreate.createGameObject(_objFrist, 432f, -300f);
+		UILabel rankLabel = UICreate.createLabelType(listRoot.gameObject, LanUtil.getValue(108257), 101);
+		rankLabel.spacingY = 52;
+		rankLabel.pivot = UIWidget.Pivot.Left;
+		rankLabel.transform.localPosition = new Vector3(-367f, 0f);
+		rankLabel.depth = 2;
+		CreateFactionList(listRoot);
 	}
 
 	private static void CreateFactionList(GameObject spBgFirst)
 	{
 		for (int i = 0; i < 5; i++)
 		{
-			UISprite uISprite = UICreate.createUISprite(spBgFirst.gameObject, "board3_1", 6f, (float)(175 - i * 74));
-			uISprite.SetDimensions(815, 72);
-			uISprite.depth = 2;
+			UISprite rowBg = UICreate.createUISprite(spBgFirst.gameObject, "board3_1", 6f, (float)(175 - i * 74));
+			rowBg.SetDimensions(815, 72);
+			rowBg.depth = 2;
 			string bgSpname = "";
 			switch (i)
 			{
@@ -135,9 +135,9 @@ public class FactionBattlePanel : BasePanel
 				bgSpname = "tips_BG0";
 				break;
 			}
-			UISprite uISprite2 = UICreate.createUISprite(uISprite.gameObject, bgSpname, -282f, 0f);
-			uISprite2.SetDimensions(250, 70);
-			uISprite2.depth = 3;
+			UISprite rankBg = UICreate.createUISprite(rowBg.gameObject, bgSpname, -282f, 0f);
+			rankBg.SetDimensions(250, 70);
+			rankBg.depth = 3;
 		}
 	}
 
@@ -145,38 +145,38 @@ public class FactionBattlePanel : BasePanel
 	{
 		_objPreCommon = UICreate.createGameObject(base.gameObject);
 		_objPreCommon.gameObject.SetActive(false);
-		UILabel uILabel = UICreate.createLabelType(_objPreCommon, LanUtil.getValue(108259), 107);
-		uILabel.transform.localPosition = new Vector3(271f, -483f);
+		UILabel bottomNote = UICreate.createLabelType(_objPreCommon, LanUtil.getValue(108259), 107);
+		bottomNote.transform.localPosition = new Vector3(271f, -483f);
 	}
 
 	private void createPre()
 	{
 		_objPre = UICreate.createGameObject(base.gameObject);
 		_objPre.gameObject.SetActive(false);
-		GameObject gameObject = UICreate.createGameObject(_objPre, 434f, -280f);
-		UILabel uILabel = UICreate.createLabelType(gameObject.gameObject, LanUtil.getValue(108262), 101);
-		uILabel.spacingY = 52;
-		uILabel.pivot = UIWidget.Pivot.Left;
-		uILabel.transform.localPosition = new Vector3(-374f, 0f);
-		uILabel.depth = 2;
+		GameObject listRoot = UICreate.createGameObject(_objPre, 434f, -280f);
+		UILabel rankLabel = UICreate.createLabelType(listRoot.gameObject, LanUtil.getValue(108262), 101);
+		rankLabel.spacingY = 52;
+		rankLabel.pivot = UIWidget.Pivot.Left;
+		rankLabel.transform.localPosition = new Vector3(-374f, 0f);
+		rankLabel.depth = 2;
 		for (int i = 0; i < 16; i++)
 		{
-			UILabel uILabel2 = UICreate.createLabelType(gameObject.gameObject, LanUtil.getValue(310346), 107);
-			uILabel2.pivot = UIWidget.Pivot.Left;
-			uILabel2.transform.localPosition = new Vector3(-198 + i % 4 * 154, 175 - i / 4 * 72);
-			uILabel2.depth = 3;
-			lsPreName.Add(uILabel2);
+			UILabel preNameLabel = UICreate.createLabelType(listRoot.gameObject, LanUtil.getValue(310346), 107);
+			preNameLabel.pivot = UIWidget.Pivot.Left;
+			preNameLabel.transform.localPosition = new Vector3(-198 + i % 4 * 154, 175 - i / 4 * 72);
+			preNameLabel.depth = 3;
+			lsPreName.Add(preNameLabel);
 		}
-		CreateFactionList(gameObject.gameObject);
-		UILabel uILabel3 = UICreate.createLabelType(gameObject.gameObject, LanUtil.getValue(108263), 101, 32, -116);
-		uILabel3.depth = 3;
+		CreateFactionList(listRoot.gameObject);
+		UILabel listNote = UICreate.createLabelType(listRoot.gameObject, LanUtil.getValue(108263), 101, 32, -116);
+		listNote.depth = 3;
 	}
 
 	private void createGoing()
 	{
 		_objGoing = UICreate.createGameObject(base.gameObject);
 		_objGoing.gameObject.SetActive(false);
-		GameObject gameObject = UICreate.createGameObject(_objGoing, 434f, -266f);
+		GameObject listRoot = UICreate.createGameObject(_objGoing, 434f, -266f);
 		GameObject parent = UICreate.createGameObject(_objGoing, 435f, -48f);
 		_lblGoingTitle = UICreate.createLabelType(parent.gameObject, LanUtil.getValue(108264), 101, 331);
 		_lblGoingTitle.depth = 3;
