@@ -31,9 +31,9 @@ public class FactionDonatePanel : SubWindow
 		setSize(538, 350);
 		abt = LanUtil.getValue(108142);
 		updateReaderQ(currentRenderQ + 50);
-		UISprite uISprite = UICreate.createUISprite(content, "board2", 270f, -68f);
-		uISprite.SetDimensions(528, 268);
-		uISprite.depth = 0;
+		UISprite listBg = UICreate.createUISprite(content, "board2", 270f, -68f);
+		listBg.SetDimensions(528, 268);
+		listBg.depth = 0;
 		UICreate.createLabelType(base.gameObject, LanUtil.getValue(LanUtil.getValue(310347)), 107020, 234, -293, 1, 1, 20);
 		UICreate.createLabelType(base.gameObject, LanUtil.getValue(LanUtil.getValue(310348)), 107020, 250, -324, 1, 1, 20);
 		List<object> list = new List<object>();
