@@ -118,14 +118,14 @@ public class FlauntEgg : BasePanel
 			toolVO = MoreUtil.PackVo(this.thisID.ToString());
             toolVO.bind = toolP.bind_status; //是否绑定
 			this.itemNameText.text = ToolUtil.getItemNameWithColor(toolVO);
-			Dictionary<string, object> dictionary = PackConfig.getItemByID(toolVO.id.ToString());
-			string text = "";
-			object obj;
-			if (dictionary.TryGetValue("petAptitude", out obj))
+			Dictionary<string, object> itemConfig = PackConfig.getItemByID(toolVO.id.ToString());
+			string aptitudeText = "";
+			object aptitude;
+			if (itemConfig.TryGetValue("petAptitude", out aptitude))
 			{
-				text = obj.ToString();
+				aptitudeText = aptitude.ToString();
 			}
-			this.itemDesText.text = toolVO.des + "\n" + LanUtil.getValue("105467") + text;
+			this.itemDesText.text = toolVO.des + "\n" + LanUtil.getValue("105467") + aptitudeText;
 			if (toolVO.price > 0)
 			{
 				this.itemPriceText.text = LanUtil.getValue("105501") + "   " + toolVO.price;
