@@ -83,26 +83,26 @@ public class SuitWindow : Window
         setSize(1000, 540);
         SuitManager.GetInstance().TaoZtype = 1;
         {
-            GameObject gameObject = new GameObject();
-            this.buttonList = gameObject.AddComponent<LuaButtonList>();
-            gameObject.name = "ButtonList";
-            gameObject.layer = content.layer;
-            gameObject.transform.parent = content.transform;
+            GameObject buttonListObject = new GameObject();
+            this.buttonList = buttonListObject.AddComponent<LuaButtonList>();
+            buttonListObject.name = "ButtonList";
+            buttonListObject.layer = content.layer;
+            buttonListObject.transform.parent = content.transform;
             this.buttonList.setType(4, "SuitWindow", "ButtonSwitch");
         }
         this.LeftPanel = UICreate.createGameObject(content, 0f, 0f, 0f);
         this.LeftPanel.name = "LeftPanel";
         this.RightPanel = UICreate.createGameObject(content, 0f, 0f, 0f);
         this.RightPanel.name = "RightPanel";
-        UISprite uISprite = UICreate.createUISprite(this.LeftPanel, "board2", 498f, -238f, null, null);
-        uISprite.SetDimensions(958, 432);
-        UISprite uISprite2 = UICreate.createUISprite(this.LeftPanel, "window_jiange", 383f, -234f, null, null);
-        uISprite2.SetDimensions(72, 430);
-        uISprite2.transform.localEulerAngles = new Vector3(0f, 0f, 180f);
-        UISprite uISprite3 = UICreate.createUISprite(this.LeftPanel, "qh_bg1", 661f, -237f, null, this.IntensifyAtlas);
-        uISprite3.SetDimensions(628, 434);
-        UISprite uISprite4 = UICreate.createUISprite(this.LeftPanel, "qh_bg4", 551f, -233f, null, this.IntensifyAtlas);
-        uISprite4.SetDimensions(408, 416);
+        UISprite panelBg = UICreate.createUISprite(this.LeftPanel, "board2", 498f, -238f, null, null);
+        panelBg.SetDimensions(958, 432);
+        UISprite divider = UICreate.createUISprite(this.LeftPanel, "window_jiange", 383f, -234f, null, null);
+        divider.SetDimensions(72, 430);
+        divider.transform.localEulerAngles = new Vector3(0f, 0f, 180f);
+        UISprite rightBg = UICreate.createUISprite(this.LeftPanel, "qh_bg1", 661f, -237f, null, this.IntensifyAtlas);
+        rightBg.SetDimensions(628, 434);
+        UISprite iconBg = UICreate.createUISprite(this.LeftPanel, "qh_bg4", 551f, -233f, null, this.IntensifyAtlas);
+        iconBg.SetDimensions(408, 416);
         this.dragList = new DragList(content, new Vector4(-4f, -133f, 330f, 366f), DragList.Horizontal, "dragList");
         this.dragList.setCell<SuitCell>(104, 280, 1, 1, 0f, 0);
         this.dragList.setLocation(182, -137, 0);
@@ -134,19 +134,19 @@ public class SuitWindow : Window
         this.Statetxt = UICreate.createLabelType(this.RightPanel, "", 106020, 820, -78, 1, 1, 20);
         this.Statetxt.depth = 5;
         this.Statetxt.effectStyle = UILabel.Effect.None;
-        UISprite uISprite5 = UICreate.createUISprite(this.LeftPanel, "qh_jianbian", 545f, -275f, null, this.IntensifyAtlas);
-        uISprite5.SetDimensions(154, 40);
-        uISprite5.depth = 1;
+        UISprite nameBg = UICreate.createUISprite(this.LeftPanel, "qh_jianbian", 545f, -275f, null, this.IntensifyAtlas);
+        nameBg.SetDimensions(154, 40);
+        nameBg.depth = 1;
         this.Arrttxt = UICreate.createLabelType(this.RightPanel, "", 107020, 730, -118, 1, 1, 20);
         this.Arrttxt.pivot = UIWidget.Pivot.TopLeft;
         this.Arrttxt.spacingY = 8;
         this.Arrttxt.depth = 5;
         this.Arrttxt.effectStyle = UILabel.Effect.None;
-        UILabel uILabel = UICreate.createLabelType(this.RightPanel, "", 101022, 20, -487, 1, 1, 20);
-        uILabel.pivot = UIWidget.Pivot.Left;
-        uILabel.transform.localPosition = new Vector3(70f, -487f, 0f);
-        uILabel.text = LanUtil.getValue(262032);
-        uILabel.effectStyle = UILabel.Effect.None;
+        UILabel hintLabel = UICreate.createLabelType(this.RightPanel, "", 101022, 20, -487, 1, 1, 20);
+        hintLabel.pivot = UIWidget.Pivot.Left;
+        hintLabel.transform.localPosition = new Vector3(70f, -487f, 0f);
+        hintLabel.text = LanUtil.getValue(262032);
+        hintLabel.effectStyle = UILabel.Effect.None;
         this.forgingBtn = UICreate.createButton(content, LanUtil.getValue("262031"), 902, -484, 155, 50, 28);
         this.forgingBtn.name = "forgingBtn";
         this.forgingBtn.setDepth(2);
@@ -203,8 +203,8 @@ public class SuitWindow : Window
             toolImage.setFrameSize(76, 76);
             this.Lockicon[i].setDepth(10);
         }
-        UISprite uISprite6 = UICreate.createUISprite(content, "yiwen", 45f, -485f, new UIEventListener.VoidDelegate(this.ShowMsg), null);
-        uISprite6.depth = 2;
+        UISprite helpIcon = UICreate.createUISprite(content, "yiwen", 45f, -485f, new UIEventListener.VoidDelegate(this.ShowMsg), null);
+        helpIcon.depth = 2;
     }
 
     private void ShowMsg(GameObject go)
@@ -225,28 +225,28 @@ public class SuitWindow : Window
                 this.MequipList.Add(current.Value);
             }
         }
-        System.Collections.Generic.List<object> list = new System.Collections.Generic.List<object>();
-        System.Collections.Generic.List<object> list2 = new System.Collections.Generic.List<object>();
-        EquipVO equipVO2;
+        System.Collections.Generic.List<object> matchingEquips = new System.Collections.Generic.List<object>();
+        System.Collections.Generic.List<object> otherEquips = new System.Collections.Generic.List<object>();
+        EquipVO equip;
         if (SuitManager.GetInstance().TaoZtype == 1)
         {
             for (int i = 0; i < this.MequipList.Count; i++)
             {
-                equipVO2 = (this.MequipList[i] as EquipVO);
-                if (equipVO2.star >= 1 && equipVO2.color >= 4)
+                equip = (this.MequipList[i] as EquipVO);
+                if (equip.star >= 1 && equip.color >= 4)
                 {
-                    if (equipVO2.Taozhuangtype == 0)
+                    if (equip.Taozhuangtype == 0)
                     {
-                        list.Add(equipVO2);
+                        matchingEquips.Add(equip);
                     }
                     else
                     {
-                        list2.Add(equipVO2);
+                        otherEquips.Add(equip);
                     }
                 }
                 else
                 {
-                    list2.Add(equipVO2);
+                    otherEquips.Add(equip);
                 }
             }
         }
@@ -254,28 +254,28 @@ public class SuitWindow : Window
         {
             for (int i = 0; i < this.MequipList.Count; i++)
             {
-                equipVO2 = (this.MequipList[i] as EquipVO);
-                if (equipVO2.star >= 2 && equipVO2.color >= 4)
+                equip = (this.MequipList[i] as EquipVO);
+                if (equip.star >= 2 && equip.color >= 4)
                 {
-                    if (equipVO2.Taozhuangtype == 1)
+                    if (equip.Taozhuangtype == 1)
                     {
-                        list.Add(equipVO2);
+                        matchingEquips.Add(equip);
                     }
                     else
                     {
-                        list2.Add(equipVO2);
+                        otherEquips.Add(equip);
                     }
                 }
                 else
                 {
-                    list2.Add(equipVO2);
+                    otherEquips.Add(equip);
                 }
             }
         }
-        list.AddRange(list2);
+        matchingEquips.AddRange(otherEquips);
         this.SetRedstate(0);
         this.SetRedstate1(0);
-        this.dragList.setListData(list);
+        this.dragList.setListData(matchingEquips);
     }
 
     private void onClickHandler(GameObject go)
@@ -345,7 +345,7 @@ public class SuitWindow : Window
         if (this.mEquipVO.star >= 1 && this.mEquipVO.color >= 3)
         {
             int grade = ToolUtil.getItemGrade(this.mEquipVO.id);
-            System.Collections.Generic.Dictionary<string, object> dictionary;
+            System.Collections.Generic.Dictionary<string, object> suitAttrs;
             System.Collections.Generic.List<object> list;
             if (SuitManager.GetInstance().Ornamentsidlist.Contains(this.mEquipVO.index))
             {
@@ -371,12 +371,12 @@ public class SuitWindow : Window
 							".legendneed"
 						})) as System.Collections.Generic.List<object>);
                     }
-                    dictionary = (JsonUtil.getMiniObject(SuitManager.GetInstance().Getsuitcconfig(), "taozhuan.attr.Ornaments") as System.Collections.Generic.Dictionary<string, object>);
+                    suitAttrs = (JsonUtil.getMiniObject(SuitManager.GetInstance().Getsuitcconfig(), "taozhuan.attr.Ornaments") as System.Collections.Generic.Dictionary<string, object>);
                 }
                 else
                 {
                     list = null;
-                    dictionary = null;
+                    suitAttrs = null;
                 }
             }
             else
@@ -408,41 +408,41 @@ public class SuitWindow : Window
 						".legendneed"
 					})) as System.Collections.Generic.List<object>);
                 }
-                dictionary = (JsonUtil.getMiniObject(SuitManager.GetInstance().Getsuitcconfig(), "taozhuan.attr.armors." + grade) as System.Collections.Generic.Dictionary<string, object>);
+                suitAttrs = (JsonUtil.getMiniObject(SuitManager.GetInstance().Getsuitcconfig(), "taozhuan.attr.armors." + grade) as System.Collections.Generic.Dictionary<string, object>);
             }
-            if (dictionary == null)
+            if (suitAttrs == null)
             {
                 this.Arrttxt.text = "";
             }
             else
             {
                 string attrText = "";
-                foreach (string current in dictionary.Keys)
+                foreach (string current in suitAttrs.Keys)
                 {
                     string entryText = "";
-                    System.Collections.Generic.Dictionary<string, object> dictionary2 = dictionary[current] as System.Collections.Generic.Dictionary<string, object>;
-                    System.Collections.Generic.List<object> list2;
+                    System.Collections.Generic.Dictionary<string, object> tierConfig = suitAttrs[current] as System.Collections.Generic.Dictionary<string, object>;
+                    System.Collections.Generic.List<object> tierAttrs;
                     if (SuitManager.GetInstance().TaoZtype == 1)
                     {
-                        list2 = (dictionary2["attr"] as System.Collections.Generic.List<object>);
+                        tierAttrs = (tierConfig["attr"] as System.Collections.Generic.List<object>);
                     }
                     else
                     {
-                        list2 = (dictionary2["legendattr"] as System.Collections.Generic.List<object>);
+                        tierAttrs = (tierConfig["legendattr"] as System.Collections.Generic.List<object>);
                     }
                     entryText = string.Concat(new object[]
 					{
 						entryText,
 						"【",
-						dictionary2["index"],
+						tierConfig["index"],
 						LanUtil.getValue(310304)
 					});
                     bool isFirstLine = true;
-                    foreach (object current2 in list2)
+                    foreach (object current2 in tierAttrs)
                     {
-                        System.Collections.Generic.List<object> list3 = current2 as System.Collections.Generic.List<object>;
-                        object attrValue = list3[1].ToString();
-                        if (list3[2].ToString() == "0")
+                        System.Collections.Generic.List<object> attr = current2 as System.Collections.Generic.List<object>;
+                        object attrValue = attr[1].ToString();
+                        if (attr[2].ToString() == "0")
                         {
                             attrValue = string.Format("{0:N0}", attrValue);
                         }
@@ -453,11 +453,11 @@ public class SuitWindow : Window
                         if (isFirstLine)
                         {
                             isFirstLine = false;
-                            entryText = entryText + list3[0] + " +" + attrValue + "\n";
+                            entryText = entryText + attr[0] + " +" + attrValue + "\n";
                         }
                         else
                         {
-                            entryText = entryText + "          " + list3[0] + " +" + attrValue + "\n";
+                            entryText = entryText + "          " + attr[0] + " +" + attrValue + "\n";
                         }
                     }
                     int ownedCount;
@@ -485,7 +485,7 @@ public class SuitWindow : Window
 							")"
 						});
                     }
-                    if (ownedCount >= int.Parse(dictionary2["index"].ToString()))
+                    if (ownedCount >= int.Parse(tierConfig["index"].ToString()))
                     {
                         entryText = "[41ff00]" + entryText + "[-]";
                     }
@@ -495,16 +495,16 @@ public class SuitWindow : Window
             }
             if (list != null)
             {
-                System.Collections.Generic.List<object> list4 = list[PlayerData.getInstance().data.career - 1] as System.Collections.Generic.List<object>;
+                System.Collections.Generic.List<object> needItems = list[PlayerData.getInstance().data.career - 1] as System.Collections.Generic.List<object>;
                 int iconIndex = 0;
-                foreach (object current3 in list4)
+                foreach (object current3 in needItems)
                 {
-                    System.Collections.Generic.List<object> list5 = current3 as System.Collections.Generic.List<object>;
-                    this.iconlist[iconIndex].Value = MoreUtil.getVoById(list5[0].ToString());
-                    this.iconlist[iconIndex].SetNeedCount(PackListUtil.getInstance().getDragInfoVO(list5[0].ToString(), true).counts, int.Parse(list5[1].ToString()));
-                    if (PackListUtil.getInstance().getDragInfoVO(list5[0].ToString(), true).counts < int.Parse(list5[1].ToString()))
+                    System.Collections.Generic.List<object> needItem = current3 as System.Collections.Generic.List<object>;
+                    this.iconlist[iconIndex].Value = MoreUtil.getVoById(needItem[0].ToString());
+                    this.iconlist[iconIndex].SetNeedCount(PackListUtil.getInstance().getDragInfoVO(needItem[0].ToString(), true).counts, int.Parse(needItem[1].ToString()));
+                    if (PackListUtil.getInstance().getDragInfoVO(needItem[0].ToString(), true).counts < int.Parse(needItem[1].ToString()))
                     {
-                        this.lackid = list5[0].ToString();
+                        this.lackid = needItem[0].ToString();
                     }
                     this.Lockicon[iconIndex].gameObject.SetActive(false);
                     iconIndex++;
