@@ -90,8 +90,8 @@ public class OperationHighLevelCell : DragNewCell
 		m_getBtn.setDepth(2);
 		m_getBtn.styleName = "ButtonSure";
 		m_getBtn.onClick = OnClickGet;
-		UISprite uISprite = UICreate.createUISprite(m_getBtn.gameObject, "hongdian", 67.6f, 20.5f, null, null);
-		uISprite.depth = 4;
+		UISprite redDot = UICreate.createUISprite(m_getBtn.gameObject, "hongdian", 67.6f, 20.5f, null, null);
+		redDot.depth = 4;
 		isCreate = true;
 		UpdataState(m_data.m_finished);
 		UpdateItem(m_data.m_listItem);
