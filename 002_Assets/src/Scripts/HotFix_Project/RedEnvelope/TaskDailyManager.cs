@@ -93,12 +93,12 @@ public class TaskDailyManager
 			configLimit = (config["limit"] as Dictionary<string, object>);
 			m_activityConfig = (config["activeAward"] as List<object>);
 			DailyActivityData dailyActivityData = null;
-			Dictionary<string, object> dictionary = null;
+			Dictionary<string, object> activityAward = null;
 			for (activityIndex = 0; activityIndex < m_activityConfig.Count; activityIndex++)
 			{
 				dailyActivityData = new DailyActivityData();
-				dictionary = (m_activityConfig[activityIndex] as Dictionary<string, object>);
-				dailyActivityData.m_activityCont = Convert.ToInt32(dictionary["score"]);
+				activityAward = (m_activityConfig[activityIndex] as Dictionary<string, object>);
+				dailyActivityData.m_activityCont = Convert.ToInt32(activityAward["score"]);
 				m_dailyAData.Add(dailyActivityData);
 			}
 			ruleStr = JsonUtil.getString(config, "ResourceDes");
@@ -131,10 +131,10 @@ public class TaskDailyManager
 		IDictionaryEnumerator enumerator = data.GetEnumerator();
 		while (enumerator.MoveNext())
 		{
-			Dictionary<string, object> dictionary = enumerator.Value as Dictionary<string, object>;
-			if (dictionary.ContainsKey(key) && JsonUtil.getInt(dictionary, "copyId") == entry)
+			Dictionary<string, object> taskConfig = enumerator.Value as Dictionary<string, object>;
+			if (taskConfig.ContainsKey(key) && JsonUtil.getInt(taskConfig, "copyId") == entry)
 			{
-				return JsonUtil.getMiniObject(dictionary, key);
+				return JsonUtil.getMiniObject(taskConfig, key);
 			}
 		}
 		return null;
@@ -1054,12 +1054,12 @@ public class TaskDailyManager
 	public void SetBubbleData()
 	{
 		m_bubbleData.m_shortTime = JsonUtil.getInt(config, "bubbleShortTime");
-		Dictionary<string, object> dictionary = config["dailyBubble"] as Dictionary<string, object>;
-		if (dictionary == null)
+		Dictionary<string, object> bubbleConfig = config["dailyBubble"] as Dictionary<string, object>;
+		if (bubbleConfig == null)
 		{
 			return;
 		}
-		IDictionaryEnumerator enumerator = dictionary.GetEnumerator();
+		IDictionaryEnumerator enumerator = bubbleConfig.GetEnumerator();
 		BubbleDataOne bubbleDataOne = null;
 		while (enumerator.MoveNext())
 		{
