@@ -22,41 +22,41 @@ public class VipGuoQiMsgWindow : HintWindow
         button.setDepth(2);
         UISprite sprite = UICreate.createUISprite(parent.gameObject, "VIP_bg8_close", 415f, 195f, new UIEventListener.VoidDelegate(this.CloseWindow), null);
         sprite.depth = 2;
-        UIScrollView child = NGUITools.AddChild<UIScrollView>(parent.gameObject);
-        child.transform.localPosition = new Vector2(185f, -35f);
-        child.movement = UIScrollView.Movement.Vertical;
-        UIPanel component = child.GetComponent<UIPanel>();
-        component.baseClipRegion = new Vector4(0f, 0f, 390f, 210f);
-        component.clipping = UIDrawCall.Clipping.SoftClip;
-        component.depth = this.getParentDepth() + 1;
-        GameObject target = UICreate.createGameObject(child.gameObject, -175f, 85f, 0f);
+        UIScrollView scrollView = NGUITools.AddChild<UIScrollView>(parent.gameObject);
+        scrollView.transform.localPosition = new Vector2(185f, -35f);
+        scrollView.movement = UIScrollView.Movement.Vertical;
+        UIPanel scrollPanel = scrollView.GetComponent<UIPanel>();
+        scrollPanel.baseClipRegion = new Vector4(0f, 0f, 390f, 210f);
+        scrollPanel.clipping = UIDrawCall.Clipping.SoftClip;
+        scrollPanel.depth = this.getParentDepth() + 1;
+        GameObject target = UICreate.createGameObject(scrollView.gameObject, -175f, 85f, 0f);
         BoxCollider collider = target.AddComponent<BoxCollider>();
         UIGrid grid = target.AddComponent<UIGrid>();
         grid.maxPerLine = 1;
         grid.cellHeight = 30f;
         grid.cellWidth = 0f;
-        int num = 0;
+        int contentHeight = 0;
         Dictionary<string, object> vipConfig = VipConfig.getVipConfig();
         if (vipConfig.ContainsKey("VipTiYan"))
         {
             List<object> list = vipConfig["VipTiYan"] as List<object>;
             for (int i = 0; i < list.Count; i++)
             {
-                UISprite sprite2 = UICreate.createUISprite(target, "VIP_bg8_biaoshi", 0f, 0f, null, null);
-                sprite2.SetDimensions(0x10, 0x10);
-                sprite2.depth = 1;
-                UILabel label2 = UICreate.createLabelType(sprite2.gameObject, "", 0x8b, 0x13, 0, 1, 1, 0x14);
-                label2.overflowMethod = UILabel.Overflow.ResizeHeight;
-                label2.pivot = UIWidget.Pivot.TopLeft;
-                label2.width = 0x159;
-                label2.transform.localPosition = new Vector2(19f, 10f);
-                label2.text = list[i].ToString();
-                label2.MakePixelPerfect();
-                num += label2.height + 10;
+                UISprite bulletIcon = UICreate.createUISprite(target, "VIP_bg8_biaoshi", 0f, 0f, null, null);
+                bulletIcon.SetDimensions(0x10, 0x10);
+                bulletIcon.depth = 1;
+                UILabel lineLabel = UICreate.createLabelType(bulletIcon.gameObject, "", 0x8b, 0x13, 0, 1, 1, 0x14);
+                lineLabel.overflowMethod = UILabel.Overflow.ResizeHeight;
+                lineLabel.pivot = UIWidget.Pivot.TopLeft;
+                lineLabel.width = 0x159;
+                lineLabel.transform.localPosition = new Vector2(19f, 10f);
+                lineLabel.text = list[i].ToString();
+                lineLabel.MakePixelPerfect();
+                contentHeight += lineLabel.height + 10;
             }
         }
-        collider.size = new Vector2(400f, (float) (num + 20));
-        collider.center = new Vector2(175f, (float) -((num / 2) - 20));
+        collider.size = new Vector2(400f, (float) (contentHeight + 20));
+        collider.center = new Vector2(175f, (float) -((contentHeight / 2) - 20));
         target.AddComponent<UIDragScrollView>();
     }
 
