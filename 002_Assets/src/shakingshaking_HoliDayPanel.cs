@@ -139,17 +139,17 @@ public class shakingshaking_HoliDayPanel : HoliDayBasePanel
         simpleMsg.transform.localPosition = new Vector2(260f,-95);
         simpleMsg.gameObject.SetActive(false);
 
-        UILabel text1 = UICreate.createLabel(mask.gameObject, LanUtil.getValue(296003), 15, 100+20, 100, 30, 20);
-        text1.depth = mask.depth + 1;
-        UISprite goldicon = UICreate.createUISprite(text1.gameObject, "money_3",  70f, 0);
+        UILabel goldCaption = UICreate.createLabel(mask.gameObject, LanUtil.getValue(296003), 15, 100+20, 100, 30, 20);
+        goldCaption.depth = mask.depth + 1;
+        UISprite goldicon = UICreate.createUISprite(goldCaption.gameObject, "money_3",  70f, 0);
         goldicon.depth = mask.depth + 1;
         
         goldTxt = UICreate.createLabel(goldicon.gameObject, PlayerData.getInstance().data.moneyData.gold.ToString(), 25, 0, 100, 30, 20);
         goldTxt.depth = mask.depth + 1;
 
-        UILabel text2 = UICreate.createLabel(mask.gameObject, LanUtil.getValue(296006), 220, 100+20, 100, 30, 20);
-        text2.depth = mask.depth + 1;
-        UIAtlasImage daoju = UICreate.createUIAtlasImage(text2.gameObject, UrlManager.ModuleAtlasPath("daoju6", "3170030010001"), 70, 0, 40, 40);
+        UILabel itemCaption = UICreate.createLabel(mask.gameObject, LanUtil.getValue(296006), 220, 100+20, 100, 30, 20);
+        itemCaption.depth = mask.depth + 1;
+        UIAtlasImage daoju = UICreate.createUIAtlasImage(itemCaption.gameObject, UrlManager.ModuleAtlasPath("daoju6", "3170030010001"), 70, 0, 40, 40);
         daoju.setDepth(mask.depth + 1);
         holidayData.costCount = PackListUtil.getInstance().getDragInfoVO(holidayData.itemId, true).counts;
 
