@@ -100,7 +100,7 @@ public class TeamAlert : Window{
 	public static TeamAlert getInstance(){
 		if (instance == null){
 			GameObject gameObject = new GameObject();
-			instance = (TeamAlert)gameObject.AddComponent<TeamAlert>();
+			instance = gameObject.AddComponent<TeamAlert>();
 			gameObject.name = "myAlert";
 		}
 		return instance;

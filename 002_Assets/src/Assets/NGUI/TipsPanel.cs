@@ -28,7 +28,7 @@ public class TipsPanel : Window
         if (instance == null)
         {
             GameObject go = new GameObject();
-            instance = (TipsPanel)go.AddComponent<TipsPanel>();
+            instance = go.AddComponent<TipsPanel>();
             go.name = "TipsPanel";
         }
         return instance;

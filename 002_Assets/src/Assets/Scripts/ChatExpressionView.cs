@@ -174,7 +174,7 @@ public class ChatExpressionView : MonoBehaviour
 
         ExpressiondragList = new DragList(RightParent, new Vector4(248, -100, 560, 250), DragList.Horizontal, "dragList");
         ExpressiondragList.setCell<ChatexCell>(58, 70, 8, 8, 0, 0);  //第1,2参数为CELL大小，第3,4参数为cell之间的距离，第5个参数为大于0时是相对坐标，仅用于cell高或宽只有1px时使用
-        ExpressiondragList.setLocation((int)-177, (int)12.5, 0);
+        ExpressiondragList.setLocation(-177, (int)12.5, 0);
         ExpressiondragList.setBarVisible(false);
         int depth = 24;
         ExpressiondragList.depth = depth;

@@ -415,7 +415,7 @@ public class CrazyAdventureWindow:Window
 					buttonenable (true) ;
 				else {
 					buttonenable (false) ;
-					answerselect [(int)CM.CrazyAnswerInfo.choice].gameObject.SetActive (true);
+					answerselect [CM.CrazyAnswerInfo.choice].gameObject.SetActive (true);
 				}
 			} else if (CM.CrazyAnswerInfo.step == 2 || CM.CrazyAnswerInfo.step == 3) {
 				int rateMin = 0 ;
@@ -467,7 +467,7 @@ public class CrazyAdventureWindow:Window
 		for(int i = 1 ;i < answerselect.Length ; i ++ ){
 			answerselect [i].gameObject.SetActive (false) ;
 		}
-		answerselect [(int)CM.chooseAnswer].gameObject.SetActive (true);
+		answerselect [CM.chooseAnswer].gameObject.SetActive (true);
 		AppFacade.getInstance().SendNotification ("sendAnswer");
 		buttonenable (false);
 	}

@@ -64,7 +64,7 @@ public class GuildRedPacketTip : MonoBehaviour {
 		m_redPointInfo = GuildRedPacketManager.GetInstance().ReturnRedPacketInfo (uuid);
 		if(m_redPointInfo != null)
 		{
-			switch((int)m_redPointInfo.m_info.state)
+			switch(m_redPointInfo.m_info.state)
 			{
 			case 0:ShowOneGive();
 				break;

@@ -557,7 +557,7 @@ public class WingCompoundWindow : BaseCompoundWindow
         }
         if (base1 > 1)
         {
-            base1 =(double) 1;
+            base1 = 1;
         }
         suctxt.text = LanUtil.getValue(262019) + string.Format("{0:N0}", base1 * 100) + "%";
     }

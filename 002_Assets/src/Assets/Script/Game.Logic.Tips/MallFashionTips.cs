@@ -136,7 +136,7 @@ public class MallFashionTips : TipsBase
         add_btn.depth = Base_ItemDetailWindow.depth + 4;
         add_btn.onPress = ButtonPress;
 
-        inputBuyCount = (NumTextInput)UICreate.CreateNumTextInput(numTxt.gameObject, "sellCount", 90, 30, 90, 0, null, false);
+        inputBuyCount = UICreate.CreateNumTextInput(numTxt.gameObject, "sellCount", 90, 30, 90, 0, null, false);
         inputBuyCount.text = 1;
         inputBuyCount._depth = Base_ItemDetailWindow.depth + 100;
 
@@ -372,11 +372,11 @@ public class MallFashionTips : TipsBase
                 {
                     if (isEnd)
                     {
-                        flawin.setBGsize((int)DataUtils.absInt(500));
+                        flawin.setBGsize(DataUtils.absInt(500));
                     }
                     else
                     {
-                        flawin.setBGsize((int)DataUtils.absInt(430));
+                        flawin.setBGsize(DataUtils.absInt(430));
                     }
                     tImg.baseClipRegion = new Vector4(150, -160, this.bgSprite.width - 5, 280);
                     barForeg.SetDimensions(3, 290);
@@ -387,11 +387,11 @@ public class MallFashionTips : TipsBase
                 {
                     if (isEnd)
                     {
-                        flawin.setBGsize((int)DataUtils.absInt(Math.Abs(containMAXHeight) + 210));
+                        flawin.setBGsize(DataUtils.absInt(Math.Abs(containMAXHeight) + 210));
                     }
                     else
                     {
-                        flawin.setBGsize((int)DataUtils.absInt(Math.Abs(containMAXHeight) + 140));
+                        flawin.setBGsize(DataUtils.absInt(Math.Abs(containMAXHeight) + 140));
                     }
                     tImg.baseClipRegion = new Vector4(150, -Math.Abs(containMAXHeight) / 2, this.bgSprite.width - 5, Math.Abs(containMAXHeight));
 
@@ -399,13 +399,13 @@ public class MallFashionTips : TipsBase
 
                 if (isEnd)
                 {
-                    SetSeparator_downHight(-((UISlicedSprite)bgSprite.GetComponent<UISlicedSprite>()).height + 102);
-                    xianGouTxt.transform.localPosition = new Vector2(10, -((UISlicedSprite)bgSprite.GetComponent<UISlicedSprite>()).height + 78);
+                    SetSeparator_downHight(-bgSprite.GetComponent<UISlicedSprite>().height + 102);
+                    xianGouTxt.transform.localPosition = new Vector2(10, -bgSprite.GetComponent<UISlicedSprite>().height + 78);
                 }
                 else
                 {
-                    SetSeparator_downHight(-((UISlicedSprite)bgSprite.GetComponent<UISlicedSprite>()).height + 32);
-                    xianGouTxt.transform.localPosition = new Vector2(10, -((UISlicedSprite)bgSprite.GetComponent<UISlicedSprite>()).height + 8);
+                    SetSeparator_downHight(-bgSprite.GetComponent<UISlicedSprite>().height + 32);
+                    xianGouTxt.transform.localPosition = new Vector2(10, -bgSprite.GetComponent<UISlicedSprite>().height + 8);
                 }
 
             }

@@ -60,7 +60,7 @@ public class MallPropsTips : PropsTips
         add_btn.depth = Base_ItemDetailWindow.depth + 4;
         add_btn.onPress = ButtonPress;
 
-        inputBuyCount = (NumTextInput)UICreate.CreateNumTextInput(numTxt.gameObject, "sellCount", 90, 30, 90, 0, null, false);
+        inputBuyCount = UICreate.CreateNumTextInput(numTxt.gameObject, "sellCount", 90, 30, 90, 0, null, false);
         inputBuyCount.text = 1;
         inputBuyCount._depth = Base_ItemDetailWindow.depth + 100;
 
@@ -168,11 +168,11 @@ public class MallPropsTips : PropsTips
             {
                 if (isEnd)
                 {
-                    alq.setBGsize((int)DataUtils.absInt(500));
+                    alq.setBGsize(DataUtils.absInt(500));
                 }
                 else
                 {
-                    alq.setBGsize((int)DataUtils.absInt(430));
+                    alq.setBGsize(DataUtils.absInt(430));
                 }
                 tImg.baseClipRegion = new Vector4(150, -135, this.bgSprite.width - 5, 280);
                 barForeg.SetDimensions(3, 290);
@@ -183,11 +183,11 @@ public class MallPropsTips : PropsTips
             {
                 if (isEnd)
                 {
-                    alq.setBGsize((int)DataUtils.absInt(Math.Abs(containMAXHeight) + 210));
+                    alq.setBGsize(DataUtils.absInt(Math.Abs(containMAXHeight) + 210));
                 }
                 else
                 {
-                    alq.setBGsize((int)DataUtils.absInt(Math.Abs(containMAXHeight) + 140));
+                    alq.setBGsize(DataUtils.absInt(Math.Abs(containMAXHeight) + 140));
                 }
                 tImg.baseClipRegion = new Vector4(150, -Math.Abs(containMAXHeight) / 2, this.bgSprite.width - 5, Math.Abs(containMAXHeight));
 
@@ -197,13 +197,13 @@ public class MallPropsTips : PropsTips
 
             if (isEnd)
             {
-                separator_down.transform.localPosition = new Vector2(0, -((UISlicedSprite)bgSprite.GetComponent<UISlicedSprite>()).height + 102);
-                xianGouTxt.transform.localPosition = new Vector2(10, -((UISlicedSprite)bgSprite.GetComponent<UISlicedSprite>()).height + 78);
+                separator_down.transform.localPosition = new Vector2(0, -bgSprite.GetComponent<UISlicedSprite>().height + 102);
+                xianGouTxt.transform.localPosition = new Vector2(10, -bgSprite.GetComponent<UISlicedSprite>().height + 78);
             }
             else
             {
-                separator_down.transform.localPosition = new Vector2(0, -((UISlicedSprite)bgSprite.GetComponent<UISlicedSprite>()).height + 32);
-                xianGouTxt.transform.localPosition = new Vector2(10, -((UISlicedSprite)bgSprite.GetComponent<UISlicedSprite>()).height + 8);
+                separator_down.transform.localPosition = new Vector2(0, -bgSprite.GetComponent<UISlicedSprite>().height + 32);
+                xianGouTxt.transform.localPosition = new Vector2(10, -bgSprite.GetComponent<UISlicedSprite>().height + 8);
             }
 
             alq = null;

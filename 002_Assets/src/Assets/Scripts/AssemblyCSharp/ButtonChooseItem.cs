@@ -43,9 +43,9 @@ public class ButtonChooseItem : MonoBehaviour
 		}
 		else
 		{
-			m_bgDefault = UICreate.createUISprite(base.gameObject, "career_" + ((int)(m_itemInfo.occ / 100)).ToString(), -20f, 0f, onPressd, Loginregister.atlas);
+			m_bgDefault = UICreate.createUISprite(base.gameObject, "career_" + (m_itemInfo.occ / 100).ToString(), -20f, 0f, onPressd, Loginregister.atlas);
 			m_bgDefault.SetDimensions(93, 93);
-			m_bgSelected = UICreate.createUISprite(base.gameObject, "career_" + ((int)(m_itemInfo.occ / 100)).ToString() + "_1", -20f, 0f, onPressd, Loginregister.atlas);
+			m_bgSelected = UICreate.createUISprite(base.gameObject, "career_" + (m_itemInfo.occ / 100).ToString() + "_1", -20f, 0f, onPressd, Loginregister.atlas);
 		}
 		m_nameLabel = UICreate.create<UILabel>(base.gameObject, 0f, 0f, 0f);
 		m_nameLabel.pivot = UIWidget.Pivot.Left;
@@ -67,7 +67,7 @@ public class ButtonChooseItem : MonoBehaviour
 
 	private void onPressd(GameObject o)
 	{
-		if ((UnityEngine.Object)CreateRole.effevtGo != null)
+		if (CreateRole.effevtGo != null)
 		{
 			CreateRole.effevtGo.SetActive(false);
 			CreateRole.effevtGo.SetActive(true);

@@ -58,22 +58,22 @@ public class RoleChoose : MonoBehaviour
 	{
 		AudioManager.playBeginMusic("login", AudioUtil.LEVEL_SCENE_SOUND);
 		scale = GlobalVar.scaleRatio;
-		left = (float)(-Screen.width) / scale / 2f;
-		top = (float)Screen.height / scale / 2f;
-		right = (float)Screen.width / scale / 2f;
-		bottom = (float)(-Screen.height) / scale / 2f;
+		left = -Screen.width / scale / 2f;
+		top = Screen.height / scale / 2f;
+		right = Screen.width / scale / 2f;
+		bottom = -Screen.height / scale / 2f;
 		atlas = Loginregister.atlas;
 		UICreate.createUISprite(base.gameObject, "bg_createrole_2", -434f, top - 53f, null, atlas);
 		roleSpr = UICreate.createUISprite(base.gameObject, "career_1_2", 452f, 180f, null, atlas);
 		m_btnStart = UICreate.createCustomInlayButton(base.gameObject, "serverStart", "serverStart", "serverStart", "serverStart", 0, 0, onStart, "MyUISettings", false);
 		m_btnStart.atlas = atlas;
 		m_btnStart.setDepth(3);
-		m_btnStart.setLocation(right - 128f, (float)(int)(bottom + 60f), 0f);
+		m_btnStart.setLocation(right - 128f, (int)(bottom + 60f), 0f);
 		m_itemListBtn = new List<ButtonChooseItem>();
 		for (int i = 1; i <= 3; i++)
 		{
 			GameObject itemGo = UICreate.createGameObject(base.gameObject, 0f, 0f, 0f);
-			itemGo.transform.localPosition = new Vector3(left + 112f, (float)(170 - (i - 1) * 120), 0f);
+			itemGo.transform.localPosition = new Vector3(left + 112f, 170 - (i - 1) * 120, 0f);
 			ButtonChooseItem careerEvent = itemGo.AddComponent<ButtonChooseItem>();
 			careerEvent.onSelected = careerChange;
 			m_itemListBtn.Add(careerEvent);
@@ -237,7 +237,7 @@ public class RoleChoose : MonoBehaviour
 					m_proxyS.onCreateRole();
 					return;
 				}
-				roleSpr.spriteName = "career_" + ((int)(info.occ / 100)).ToString() + "_2";
+				roleSpr.spriteName = "career_" + (info.occ / 100).ToString() + "_2";
 				m_itemListBtn[i].setSelect(true);
 			}
 			else
@@ -331,7 +331,7 @@ public class RoleChoose : MonoBehaviour
 
 	public void SetStartBtnstate()
 	{
-		if ((UnityEngine.Object)m_btnStart != (UnityEngine.Object)null)
+		if (m_btnStart != null)
 		{
 			m_btnStart.setEnable(true);
 		}

@@ -98,35 +98,35 @@ public class PunchRankCell : DragListCell
         switch (ActivityManager.GetInstance().CurPumchid)
         {
             case "100000005"://冲级
-                awardstate = (int)ActivityManager.GetInstance().KaifuKHList.level.human.award;
-                index = (int)ActivityManager.GetInstance().KaifuKHList.level.human.index;
-                isopenstate = (int)ActivityManager.GetInstance().KaifuKHList.level.state;
+                awardstate = ActivityManager.GetInstance().KaifuKHList.level.human.award;
+                index = ActivityManager.GetInstance().KaifuKHList.level.human.index;
+                isopenstate = ActivityManager.GetInstance().KaifuKHList.level.state;
                 break;
             case "100000006"://坐骑
-                awardstate = (int)ActivityManager.GetInstance().KaifuKHList.ride.human.award;
-                index = (int)ActivityManager.GetInstance().KaifuKHList.ride.human.index;
-                isopenstate = (int)ActivityManager.GetInstance().KaifuKHList.ride.state;
+                awardstate = ActivityManager.GetInstance().KaifuKHList.ride.human.award;
+                index = ActivityManager.GetInstance().KaifuKHList.ride.human.index;
+                isopenstate = ActivityManager.GetInstance().KaifuKHList.ride.state;
                 break;
             case "100000017":
-                awardstate = (int)ActivityManager.GetInstance().KaifuKHList.recharge.human.award;
-                index = (int)ActivityManager.GetInstance().KaifuKHList.recharge.human.index;
-                isopenstate = (int)ActivityManager.GetInstance().KaifuKHList.recharge.state;
+                awardstate = ActivityManager.GetInstance().KaifuKHList.recharge.human.award;
+                index = ActivityManager.GetInstance().KaifuKHList.recharge.human.index;
+                isopenstate = ActivityManager.GetInstance().KaifuKHList.recharge.state;
                 break;
             case "100000015":
-                awardstate = (int)ActivityManager.GetInstance().KaifuKHList.girlGod.human.award;
-                index = (int)ActivityManager.GetInstance().KaifuKHList.girlGod.human.index;
-                isopenstate = (int)ActivityManager.GetInstance().KaifuKHList.girlGod.state;
+                awardstate = ActivityManager.GetInstance().KaifuKHList.girlGod.human.award;
+                index = ActivityManager.GetInstance().KaifuKHList.girlGod.human.index;
+                isopenstate = ActivityManager.GetInstance().KaifuKHList.girlGod.state;
                 break;
             case "100000010":
-                awardstate = (int)ActivityManager.GetInstance().KaifuKHList.shenbing.human.award;
-                index = (int)ActivityManager.GetInstance().KaifuKHList.shenbing.human.index;
-                isopenstate = (int)ActivityManager.GetInstance().KaifuKHList.shenbing.state;
+                awardstate = ActivityManager.GetInstance().KaifuKHList.shenbing.human.award;
+                index = ActivityManager.GetInstance().KaifuKHList.shenbing.human.index;
+                isopenstate = ActivityManager.GetInstance().KaifuKHList.shenbing.state;
                 break;
             case "100000016":
                 //战力
-                awardstate = (int)ActivityManager.GetInstance().KaifuKHList.ce.human.award;
-                index = (int)ActivityManager.GetInstance().KaifuKHList.ce.human.index;
-                isopenstate = (int)ActivityManager.GetInstance().KaifuKHList.ce.state;
+                awardstate = ActivityManager.GetInstance().KaifuKHList.ce.human.award;
+                index = ActivityManager.GetInstance().KaifuKHList.ce.human.index;
+                isopenstate = ActivityManager.GetInstance().KaifuKHList.ce.state;
                 break;
         }
 

@@ -159,7 +159,7 @@ namespace AssemblyCSharp{
 				addBtn.setDepth (3);
 				addBtn.setSize (154, 56);
 				addBtn.name = "addBtn";
-				addBtn.onClick = (UIEventListener.VoidDelegate)onAddBtnClick;
+				addBtn.onClick = onAddBtnClick;
 			}
 
 			if (changeBtn == null) {
@@ -169,7 +169,7 @@ namespace AssemblyCSharp{
 				changeBtn.setSize (154, 56);
 				changeBtn.name = "changeBtn";
 				changeBtn.setDepth (3);
-				changeBtn.onClick = (UIEventListener.VoidDelegate)onChangeBtnClick;
+				changeBtn.onClick = onChangeBtnClick;
 			}
 
 			if (nameInput == null) {
@@ -186,7 +186,7 @@ namespace AssemblyCSharp{
 				findBtn.setDepth (3);
 				findBtn.setSize (154, 56);
 				findBtn.name = "findBtn";
-				findBtn.onClick = (UIEventListener.VoidDelegate)onFindBtnClick;
+				findBtn.onClick = onFindBtnClick;
 			}
 
 			if (findAddBtn == null) {
@@ -196,7 +196,7 @@ namespace AssemblyCSharp{
 				findAddBtn.setDepth (3);
 				findAddBtn.setSize (154, 56);
 				findAddBtn.name = "findAddBtn";
-				findAddBtn.onClick = (UIEventListener.VoidDelegate)onFindAddBtnClick;
+				findAddBtn.onClick = onFindAddBtnClick;
 			}
 
 		}
@@ -212,7 +212,7 @@ namespace AssemblyCSharp{
 
 			Hashtable parm = new Hashtable ();
 			parm.Add ("list", list);
-			parm.Add ("type", (int)1);
+			parm.Add ("type", 1);
 
 			AppFacade.getInstance().SendNotification("sAddFriendToList", parm);
 		}
@@ -237,7 +237,7 @@ namespace AssemblyCSharp{
 
 			Hashtable parm = new Hashtable();
 			parm.Add("list", list);
-			parm.Add("type", (int)1);
+			parm.Add("type", 1);
 
 			AppFacade.getInstance().SendNotification("sAddFriendToList", parm);
 		}

@@ -80,7 +80,7 @@ namespace AssemblyCSharp
 			if(avatar!=null)
 			{
 				if( (avatar.animation!=null && !avatar.animation.isPlaying ) || 
-					( avatar.transform.GetChild(0).name == eId && ((UnityEngine.Transform)avatar.transform.GetChild(0)).animation != null && ! ((UnityEngine.Transform)avatar.transform.GetChild(0)).animation.isPlaying ) )
+					( avatar.transform.GetChild(0).name == eId && avatar.transform.GetChild(0).animation != null && !avatar.transform.GetChild(0).animation.isPlaying ) )
 				{
 					disposeObject();
 				}

@@ -72,8 +72,8 @@ public class WAPanel3 : MonoBehaviour {
 	}
 
 	public void SetData() {
-		string timeStartString = TimeTransform.transSeconds9((long)WonderActivityUtil.startTick);
-		string timeEndString = TimeTransform.transSeconds9((long)WonderActivityUtil.stopTick);
+		string timeStartString = TimeTransform.transSeconds9(WonderActivityUtil.startTick);
+		string timeEndString = TimeTransform.transSeconds9(WonderActivityUtil.stopTick);
 		timeLabel.text = string.Format(LanUtil.getValue(107200),timeStartString,timeEndString);
 		
 		descLabel.text = string.Format(LanUtil.getValue(107201),WonderActivityUtil.themeVO.actContent);

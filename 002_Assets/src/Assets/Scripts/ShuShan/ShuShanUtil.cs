@@ -22,7 +22,7 @@ namespace AssemblyCSharp
 
 			for (int j=0; j<data.Count; j++)
 			{
-				ProtoShusanBoss item = data[j] as ProtoShusanBoss;
+				ProtoShusanBoss item = data[j];
 				bossInfo[item.floor - 1].Add(item);
 			}
 		}

@@ -89,7 +89,7 @@ public class AreaWindow : Window
         btnClose.gameObject.transform.localPosition = new Vector3((int)GlobalVar.fullScreenWidth - 35, -35, 0);
         setCloseBtnDepth(getParentDepth() + 1);
 
-        this.gameObject.transform.localScale = new Vector3((float)GlobalVar.fullScreenWidth / 1136, (float)GlobalVar.fullScreenHeight / 640, 1);
+        this.gameObject.transform.localScale = new Vector3(GlobalVar.fullScreenWidth / 1136, GlobalVar.fullScreenHeight / 640, 1);
     }
 
     private IEnumerator initUI()
@@ -283,7 +283,7 @@ public class AreaWindow : Window
 
         AppFacade.getInstance().SendNotification("sGetAreaInfo");
 
-        this.gameObject.transform.localScale = new Vector3((float)GlobalVar.fullScreenWidth / 1136, (float)GlobalVar.fullScreenHeight / 640, 1);
+        this.gameObject.transform.localScale = new Vector3(GlobalVar.fullScreenWidth / 1136, GlobalVar.fullScreenHeight / 640, 1);
 		
 		//显示双杀信息
 		
@@ -381,7 +381,7 @@ public class AreaWindow : Window
             string hyText = "";
             for (int i = 0; i < AreaUtil.bottomData.Count && i < 3; i++)
             {
-                vo = AreaUtil.bottomData[i] as AreaBottomVo;
+                vo = AreaUtil.bottomData[i];
                 string time = TimeTransform.getInstance().transSeconds2(vo.passTime);
                 if (vo.type == 0)
                 {

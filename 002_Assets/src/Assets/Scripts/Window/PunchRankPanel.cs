@@ -131,7 +131,7 @@ public class PunchRankPanel : BasePanel
                         MyRanklabel.text = string.Format(LanUtil.getValue(266043), ActivityManager.GetInstance().KaifuKHList.level.human.rank);
                     }
                     Mydatalabel.text = ActivityManager.GetInstance().KaifuKHList.level.human.level + LanUtil.getValue(266045);
-                    time = (int)ActivityManager.GetInstance().KaifuKHList.level.tm;
+                    time = ActivityManager.GetInstance().KaifuKHList.level.tm;
                     break;
                 case "100000006"://坐骑
 
@@ -144,7 +144,7 @@ public class PunchRankPanel : BasePanel
                         MyRanklabel.text = string.Format(LanUtil.getValue(266043), ActivityManager.GetInstance().KaifuKHList.ride.human.rank);
                     }
                     Mydatalabel.text = string.Format(LanUtil.getValue(266049), ActivityManager.GetInstance().KaifuKHList.ride.human.grade, ActivityManager.GetInstance().KaifuKHList.ride.human.level);
-                    time = (int)ActivityManager.GetInstance().KaifuKHList.ride.tm;
+                    time = ActivityManager.GetInstance().KaifuKHList.ride.tm;
 
                     break;
 
@@ -158,7 +158,7 @@ public class PunchRankPanel : BasePanel
                         MyRanklabel.text = string.Format(LanUtil.getValue(266043), ActivityManager.GetInstance().KaifuKHList.recharge.human.rank);
                     }
                     Mydatalabel.text = (ActivityManager.GetInstance().KaifuKHList.recharge.human.money).ToString();
-                    time = (int)ActivityManager.GetInstance().KaifuKHList.recharge.tm;
+                    time = ActivityManager.GetInstance().KaifuKHList.recharge.tm;
 
                     break;
                 case "100000015":
@@ -171,7 +171,7 @@ public class PunchRankPanel : BasePanel
                         MyRanklabel.text = string.Format(LanUtil.getValue(266043), ActivityManager.GetInstance().KaifuKHList.girlGod.human.rank);
                     }
                     Mydatalabel.text = (ActivityManager.GetInstance().KaifuKHList.girlGod.human.ce).ToString();
-                    time = (int)ActivityManager.GetInstance().KaifuKHList.girlGod.tm;
+                    time = ActivityManager.GetInstance().KaifuKHList.girlGod.tm;
 
                     break;
                 case "100000010":
@@ -186,7 +186,7 @@ public class PunchRankPanel : BasePanel
                         MyRanklabel.text = string.Format(LanUtil.getValue(266043), ActivityManager.GetInstance().KaifuKHList.shenbing.human.rank);
                     }
                     Mydatalabel.text = (ActivityManager.GetInstance().KaifuKHList.shenbing.human.level + LanUtil.getValue(266045));
-                    time = (int)ActivityManager.GetInstance().KaifuKHList.shenbing.tm;
+                    time = ActivityManager.GetInstance().KaifuKHList.shenbing.tm;
                     break;
                 case "100000016":
                     //战力
@@ -199,7 +199,7 @@ public class PunchRankPanel : BasePanel
                         MyRanklabel.text = string.Format(LanUtil.getValue(266043), ActivityManager.GetInstance().KaifuKHList.ce.human.rank);
                     }
                     Mydatalabel.text = (ActivityManager.GetInstance().KaifuKHList.ce.human.ce).ToString();
-                    time = (int)ActivityManager.GetInstance().KaifuKHList.ce.tm;
+                    time = ActivityManager.GetInstance().KaifuKHList.ce.tm;
                     break;
 
                 default:

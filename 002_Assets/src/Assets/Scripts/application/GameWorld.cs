@@ -49,7 +49,7 @@ namespace AssemblyCSharp
             new ErrorCodeManager().init();
             GlobalVar.gameWorld = this;
 
-            if((float)(UnityEngine.Screen.width)/(float)(UnityEngine.Screen.height) >= 1.5f)
+            if(Screen.width / (float)(UnityEngine.Screen.height) >= 1.5f)
             {
                 GlobalVar.scaleRatio = UnityEngine.Screen.height / 640f;
             }
@@ -57,8 +57,8 @@ namespace AssemblyCSharp
             {
                 GlobalVar.scaleRatio = UnityEngine.Screen.width / 960f;
             }
-            MapConfig.V_width=(int)((float)(UnityEngine.Screen.width)/GlobalVar.scaleRatio);
-            MapConfig.V_height=(int)((float)(UnityEngine.Screen.height)/GlobalVar.scaleRatio);
+            MapConfig.V_width=(int)(Screen.width / GlobalVar.scaleRatio);
+            MapConfig.V_height=(int)(Screen.height / GlobalVar.scaleRatio);
 
             MapConfig.updateScreen();
             this.initCamera();
@@ -82,7 +82,7 @@ namespace AssemblyCSharp
             MapConfig.V_width = MapConfig.V_width * CAMERA_SIZE / 320;
             MapConfig.V_height = MapConfig.V_height * CAMERA_SIZE / 320;
             MapConfig.M_width = MapConfig.V_width;
-            MapConfig.M_height = (int)((float)MapConfig.V_height / 0.642f);
+            MapConfig.M_height = (int)(MapConfig.V_height / 0.642f);
 			
             initClickLayer();
 			
@@ -155,7 +155,7 @@ namespace AssemblyCSharp
 		private void initClickLayer() {
 		
 			GameObject go = GameObject.Find("mapClick");
-			BoxCollider col = go.AddComponent<BoxCollider>() as BoxCollider;
+			BoxCollider col = go.AddComponent<BoxCollider>();
 		
 			go.AddComponent<FpsControl>();
 
@@ -258,7 +258,7 @@ namespace AssemblyCSharp
                 } else {
                     if (Time.realtimeSinceStartup - lastTime > 5f) {
                         if(!showTip)
-                            AppFacade.getInstance().SendNotification("hideTaskTishi", (object) true);
+                            AppFacade.getInstance().SendNotification("hideTaskTishi", true);
                         showTip = true;
                     }
                 }

@@ -1392,7 +1392,7 @@ namespace AssemblyCSharp
 		/// 消耗品补充 mp
 		/// </summary>
 		public void onChangeMp(bool force) {
-			var mpPercent = (int)(((float)PlayerData.getInstance().data.mp / (float)PlayerData.getInstance().data.maxMp) * 100f);
+			var mpPercent = (int)((PlayerData.getInstance().data.mp / (float)PlayerData.getInstance().data.maxMp) * 100f);
 			if (mpPercent > HookUtil.lifeAndMagic[1]) return;
 			
 			

@@ -43,21 +43,21 @@ public class MoreUtil
     public static ToolVO equip(string id)
     {
         if (PackConfig.getItemConfig() == null)
-            return (ToolVO)null;
+            return null;
         Dictionary<string, object> itemById;
         try
         {
-            itemById = PackConfig.getItemByID(((object)id).ToString());
+            itemById = PackConfig.getItemByID(id.ToString());
         }
         catch
         {
-            DebugManager.LogWarning((object)("PackConfig找不到id为:" + id + "的装备"));
-            return (ToolVO)null;
+            DebugManager.LogWarning("PackConfig找不到id为:" + id + "的装备");
+            return null;
         }
         if (itemById == null)
         {
-            DebugManager.LogWarning((object)("PackConfig找不到id为:" + id + "的装备"));
-            return (ToolVO)null;
+            DebugManager.LogWarning("PackConfig找不到id为:" + id + "的装备");
+            return null;
         }
         EquipVO equipVo = new EquipVO();
         equipVo.id = id;
@@ -98,8 +98,8 @@ public class MoreUtil
         if (itemById.ContainsKey("effValSrc"))
         {
             List<object> miniObject = JsonUtil.getMiniObject(itemById, "effValSrc") as List<object>;
-            equipVo.effTitleType = ((object)miniObject[0]).ToString();
-            equipVo.effTitleVal = ((object)miniObject[1]).ToString();
+            equipVo.effTitleType = miniObject[0].ToString();
+            equipVo.effTitleVal = miniObject[1].ToString();
         }
         if (itemById.ContainsKey("TestUse"))
         {
@@ -115,7 +115,7 @@ public class MoreUtil
             if (miniObject != null)
             {
                 for (int index = 0; index < miniObject.Count; ++index)
-                    equipVo.winIndex.Add(((object)miniObject[index]).ToString());
+                    equipVo.winIndex.Add(miniObject[index].ToString());
             }
         }
         if (itemById.ContainsKey("effects"))
@@ -164,7 +164,7 @@ public class MoreUtil
             }
         }
         equipVo.url = UrlManager.ModuleAtlasPath("toolIcon", (object)equipVo.iconId == null ? id : equipVo.iconId);
-        equipVo.isSppearance = MoreUtil.isEquipSppearance(((object)id).ToString());
+        equipVo.isSppearance = MoreUtil.isEquipSppearance(id.ToString());
         equipVo.isSppearancetext = false;
         return equipVo;
     }
@@ -178,21 +178,21 @@ public class MoreUtil
     public static ToolVO props(string id, PropsVO resultVO)
     {
         if (PackConfig.getItemConfig() == null)
-            return (ToolVO)null;
+            return null;
         Dictionary<string, object> itemById;
         try
         {
-            itemById = PackConfig.getItemByID(((object)id).ToString());
+            itemById = PackConfig.getItemByID(id.ToString());
         }
         catch
         {
-            DebugManager.LogWarning((object)("PackConfig找不到id为:" + id + "的道具"));
-            return (ToolVO)null;
+            DebugManager.LogWarning("PackConfig找不到id为:" + id + "的道具");
+            return null;
         }
         if (itemById == null)
         {
-            DebugManager.LogWarning((object)("PackConfig找不到id为:" + id + "的道具"));
-            return (ToolVO)null;
+            DebugManager.LogWarning("PackConfig找不到id为:" + id + "的道具");
+            return null;
         }
         resultVO.id = id;
         resultVO.counts = 1L;
@@ -226,7 +226,7 @@ public class MoreUtil
                 if (miniObject != null)
                 {
                     for (int index = 0; index < miniObject.Count; ++index)
-                        resultVO.winIndex.Add(((object)miniObject[index]).ToString());
+                        resultVO.winIndex.Add(miniObject[index].ToString());
                 }
             }
             if (itemById.ContainsKey("iconId"))
@@ -320,9 +320,9 @@ public class MoreUtil
             }
         }
         resultVO.url = UrlManager.ModuleAtlasPath("toolIcon", (object)resultVO.iconId == null ? id : resultVO.iconId);
-        resultVO.isSppearance = MoreUtil.isSppearance(((object)id).ToString());
-        resultVO.isSppearancetext = MoreUtil.isEquipSppearancetext(((object)id).ToString());
-        return (ToolVO)resultVO;
+        resultVO.isSppearance = MoreUtil.isSppearance(id.ToString());
+        resultVO.isSppearancetext = MoreUtil.isEquipSppearancetext(id.ToString());
+        return resultVO;
     }
 
     private static bool isSppearance(string id)

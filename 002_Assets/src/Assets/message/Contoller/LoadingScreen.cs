@@ -142,7 +142,7 @@ public class LoadingScreen : MonoBehaviour
 		randomBgPic();
 
 		float bgScale = 1;
-		if (((float)Screen.width) / ((float)Screen.height) <= 1.5f)
+		if (Screen.width / ((float)Screen.height) <= 1.5f)
 		{
 			bgScale = 640f / Screen.height;
 		}
@@ -329,13 +329,13 @@ public class LoadingScreen : MonoBehaviour
 		currentAlpla = 1f;
 		_type = type;
 		float bgScale = 1f;
-		if (((float)Screen.width) / ((float)Screen.height) >= 1.5f)
+		if (Screen.width / ((float)Screen.height) >= 1.5f)
 		{
-			bgScale = (float)Screen.height / 640f;
+			bgScale = Screen.height / 640f;
 		}
 		else
 		{
-			bgScale = (float)Screen.width / 960f;
+			bgScale = Screen.width / 960f;
 		}
 		if (type == 0)
 		{

@@ -142,7 +142,7 @@ public class RankingListCell : DragListCell
 		factionForce.gameObject.SetActive (false);
 		if (ranktype == 2) {
 			if (mySelfData.rank_value > 1000)
-				fightingLabel.text = string.Format (LanUtil.getValue (100362), (int)(mySelfData.rank_value / 1000), mySelfData.rank_value % 1000);
+				fightingLabel.text = string.Format (LanUtil.getValue (100362), mySelfData.rank_value / 1000, mySelfData.rank_value % 1000);
 			else
 				fightingLabel.text = mySelfData.rank_value + LanUtil.getValue (100363);
 		} else if (ranktype == 4) {

@@ -127,7 +127,7 @@ public class RedPointDataManager {
 	}
 	string Checksuitissatisfy(List<object> NeedData){
 		if(NeedData == null)return "null";
-		List<object> NeedDataforCareer = NeedData[(int)PlayerData.getInstance().data.career-1] as List<object>;
+		List<object> NeedDataforCareer = NeedData[PlayerData.getInstance().data.career - 1] as List<object>;
 		string items = "";
 		foreach(var d in NeedDataforCareer){
 			List<object> itemx = d as List<object>;

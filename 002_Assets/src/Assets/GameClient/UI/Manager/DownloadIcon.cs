@@ -45,7 +45,7 @@ public class DownloadIcon : MonoBehaviour
         m_loadTween.from = new Vector3(114, 0, 0);
         m_loadTween.to = new Vector3(98, 0, 0);
 
-        UILabel nametypelbl = (UILabel)UICreate.createLabelType(m_buddle.gameObject, LanUtil.getValue(279006), 101, 10, 0, 1, 1, 18);
+        UILabel nametypelbl = UICreate.createLabelType(m_buddle.gameObject, LanUtil.getValue(279006), 101, 10, 0, 1, 1, 18);
         nametypelbl.depth = 2;
 
         FrameTimerManager.getInstance().add(30, 0, onFrame); 

@@ -45,7 +45,7 @@ public class DramaExeAddEffect : IExeAction
 		else if (this.data.cid == "doubt")
 		{
 			this.ball.transform.parent = DataUtils.getMainUIGo.transform;
-			this.ball.transform.localPosition = new UnityEngine.Vector3((float)(345 - UnityEngine.Screen.width / 2), -100f, 0f);
+			this.ball.transform.localPosition = new UnityEngine.Vector3(345 - UnityEngine.Screen.width / 2, -100f, 0f);
 			this.ball.transform.localScale = UnityEngine.Vector3.one;
 			this.ball.transform.Rotate(0f, 180f, 0f);
 			EffectUtil.resetShader(this.ball.transform, false, true);

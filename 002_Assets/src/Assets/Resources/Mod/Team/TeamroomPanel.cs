@@ -94,9 +94,9 @@ public class TeamroomPanel  : BasePanel {
 		foreach (TeamMemVo item in TeamManager.GetInstance().MyTeamMes.mems) {
 			TeamMemVo tme = item;
 			if (tme.isLeader) {
-				leaders.Add (tme as object);
+				leaders.Add (tme);
 			} else {
-				list.Add (tme as object);
+				list.Add (tme);
 			}
 		}
 		list.InsertRange(0, leaders);
@@ -105,7 +105,7 @@ public class TeamroomPanel  : BasePanel {
 				int memberCount = list.Count;
 				for (int i = 0; i < TeamManager.maxcount - memberCount; i++) {
 					TeamMemVo tmpvo=new TeamMemVo();
-					list.Add (tmpvo as object);
+					list.Add (tmpvo);
 				}
 			}
 			MatchingBtn.setText (LanUtil.getValue (281090));
@@ -417,9 +417,9 @@ public class TeamroomPanel  : BasePanel {
 		foreach (TeamMemVo item in TeamManager.GetInstance().MyTeamMes.mems) {
 			TeamMemVo tme = item;
 			if (tme.isLeader) {
-				leaders.Add (tme as object);
+				leaders.Add (tme);
 			} else {
-				list.Add (tme as object);
+				list.Add (tme);
 			}
 		}
 		list.InsertRange(0, leaders);
@@ -428,7 +428,7 @@ public class TeamroomPanel  : BasePanel {
 				int memberCount = list.Count;
 				for (int i = 0; i < TeamManager.maxcount - memberCount; i++) {
 					TeamMemVo tmpvo=new TeamMemVo();
-					list.Add (tmpvo as object);
+					list.Add (tmpvo);
 				}
 			}
 			if (MatchingBtn != null) {

@@ -115,13 +115,13 @@ namespace AssemblyCSharp
                     UISprite icon = UICreate.createUISprite(mapLayer, getIconType(ac.data), -w / 2 + pos.x, h / 2 - pos.y);
                     icon.name = item.Key;
                     icon.depth = 1;
-                    if (ac.data.kind == (int)AnKind.PLAYER)
+                    if (ac.data.kind == AnKind.PLAYER)
                         icon.pivot = UIWidget.Pivot.Top;
                     iconList.Add(icon);
 
                 }
                 //旋转
-                if (ac.data.kind == (int)AnKind.PLAYER && tran != null)
+                if (ac.data.kind == AnKind.PLAYER && tran != null)
                 {
                     tran.transform.eulerAngles = Vector3.zero;
                     tran.transform.Rotate(new Vector3(0, 0, 90 - ac.direction));
@@ -130,7 +130,7 @@ namespace AssemblyCSharp
 
             for (int i = iconList.Count - 1; i >= 0; i--)
             {
-                if (!things.ContainsKey((string)(iconList[i].name)))
+                if (!things.ContainsKey(iconList[i].name))
                 {
                     UnityEngine.Object.Destroy(iconList[i].gameObject);
                     iconList.RemoveAt(i);
@@ -142,13 +142,13 @@ namespace AssemblyCSharp
 
         string getIconType(ThingData data)
         {
-            if (data.kind == (int)AnKind.PLAYER)
+            if (data.kind == AnKind.PLAYER)
                 return "player_icon";
-            if (data.kind == (int)AnKind.NPC)
+            if (data.kind == AnKind.NPC)
                 return "npc_icon";
-            if (data.kind == (int)AnKind.MONSTER)
+            if (data.kind == AnKind.MONSTER)
                 return "monster_icon";
-            if (data.kind == (int)AnKind.USER)
+            if (data.kind == AnKind.USER)
                 return getUserIcon(data as UsData);
             return null;
         }

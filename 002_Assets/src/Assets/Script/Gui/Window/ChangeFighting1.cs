@@ -28,7 +28,7 @@ public class ChangeFighting1 : MonoBehaviour
     private void OnTimerChangeFighting()
     {
         addFighting = -1f;
-        imgFighting.setNum((int)this.fighting, "");
+        imgFighting.setNum(fighting, "");
         sptOperator.gameObject.SetActive(false);
 		
 		FrameTimerManager.getInstance().add(30, 1, this.OnFinishChangeFighting, null, -1);
@@ -55,7 +55,7 @@ public class ChangeFighting1 : MonoBehaviour
 		sptOperator.spriteName = changeFight < 0 ? "fd-" : "fu+";
         FrameTimerManager.getInstance().remove(this.OnTimerChangeFighting);
         FrameTimerManager.getInstance().remove(this.OnFinishChangeFighting);
-        this.curFighting = (float)curFight;
+        this.curFighting = curFight;
         imgFighting.setNum(curFight, "");
         float operatorX = 27f + (imgFighting.IsCreate ? imgFighting.transform.localPosition.x : ((float)(curFight.ToString().Length - 1) * NUMBER_W));
         sptOperator.transform.localPosition = new Vector3(operatorX, 0f, 0f);

@@ -19,7 +19,7 @@ public class ChatProxy : Proxy
 	public ChatProxy():base(NAME)
 	{
 		instances = this;
-		IConnection _mainconn = ConnectionManager.getConnection(ConnectionManager.DEFAULT) as IConnection;
+		IConnection _mainconn = ConnectionManager.getConnection(ConnectionManager.DEFAULT);
 		
 		serverCon = ConnectionManager.getConnection("default");
 

@@ -38,7 +38,7 @@ public class ThingAngerIcon : MonoBehaviour
     {
         px = x;
         if (icon == null) return;
-        icon.transform.localPosition = new Vector3(x - (float)(icon.width / 2), 8);
+        icon.transform.localPosition = new Vector3(x - icon.width / 2, 8);
         numLbl.transform.localPosition = new Vector3(x - 2, -2);
     }
 }

@@ -105,7 +105,7 @@ namespace AssemblyCSharp
                 {
                     ThingPlayer item = target as ThingPlayer;
                     Quaternion rotation =
-                        Quaternion.Euler(new Vector3(0, (float)(-self.direction), 0))
+                        Quaternion.Euler(new Vector3(0, -self.direction, 0))
                         * Direction2D.RIGHT;
                     avatar.transform.rotation = new Quaternion(0,0,0,0);
                     avatar.transform.rotation = rotation;
@@ -163,7 +163,7 @@ namespace AssemblyCSharp
             if (hang == 0)
             {
                 Quaternion rotation =
-                    Quaternion.Euler(new Vector3(0, (float)(-self.direction), 0))
+                    Quaternion.Euler(new Vector3(0, -self.direction, 0))
                     * Direction2D.RIGHT;
                 avatar.transform.rotation = rotation;
                 avatar.transform.localPosition = self.avatar.transform.localPosition;
@@ -171,7 +171,7 @@ namespace AssemblyCSharp
             else if (hang == 4)
             {
                 Quaternion rotation =
-                    Quaternion.Euler(new Vector3(0, (float)(-self.direction), 0))
+                    Quaternion.Euler(new Vector3(0, -self.direction, 0))
                     * Direction2D.RIGHT;
                 avatar.transform.rotation = rotation;
                 avatar.transform.localPosition = new Vector3(((Vector2)target).x, 0, ((Vector2)target).y);

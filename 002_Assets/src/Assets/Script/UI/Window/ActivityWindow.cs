@@ -670,7 +670,7 @@ public class ActivityWindow : Window
 		}
 
 		#region 拖动滚动
-		((Behaviour) scontainer.dragContent).enabled = canDragableIfFits();
+		scontainer.dragContent.enabled = canDragableIfFits();
 		#endregion
 	}
 

@@ -204,7 +204,7 @@ public class ChatBtnControal : MonoBehaviour
 
 				label.effectStyle = UILabel.Effect.None;
 				label.color = Color.black;
-				label.effectColor = new Color32((byte)130,(byte)66,(byte)22,(byte)255);
+				label.effectColor = new Color32(130, 66, 22, 255);
 				label.fontSize = 24;
 				label.transform.localPosition = new Vector3(0,-4);
 			

@@ -57,7 +57,7 @@ public class ActivityConfig
 	public static List<ActivityAward> getZeroRewardItems(int index)
 	{
 		List<ActivityAward> itemsInfo  = new List<ActivityAward>();
-		List<object> items = (getZeroAttrByIndex(index)["rewards"] as List<object>)[(int)(PlayerData.getInstance().data.career - 1)] as List<object>;
+		List<object> items = (getZeroAttrByIndex(index)["rewards"] as List<object>)[PlayerData.getInstance().data.career - 1] as List<object>;
 		for (int i = 0; i < items.Count; ++i) {
 			ActivityAward awardVo = new ActivityAward();
 			awardVo.itemId = double.Parse((items[i] as List<object>)[0].ToString());

@@ -229,7 +229,7 @@ namespace AssemblyCSharp
                 addition += (type == 6 ? LanUtil.getValue(108205) : LanUtil.getValue(108204)) + "[u]" + data.role_id_name[0].data_string + "[/u]";
                 this.lblGetAwardCondition.text += addition;
                 BoxCollider bc = lblGetAwardCondition.gameObject.GetComponent<BoxCollider>();
-                if (bc == null) bc = (BoxCollider)lblGetAwardCondition.gameObject.AddComponent<BoxCollider>();
+                if (bc == null) bc = lblGetAwardCondition.gameObject.AddComponent<BoxCollider>();
                 bc.center = new Vector3(400 + 10 * plusLength, 0);
                 bc.size = new Vector3(250, 30);
                 UIEventListener.Get(bc.gameObject).onClick = delegate(GameObject go)

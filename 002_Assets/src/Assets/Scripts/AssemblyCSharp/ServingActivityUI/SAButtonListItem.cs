@@ -70,7 +70,7 @@ namespace AssemblyCSharp
                 if (tipsSprite == null)
                 {
                     tipsSprite = UICreate.createUISprite(this.gameObject, "tipsIcon",  
-                        ((int)width / 2) - 15, ((int)height / 2) - 10, null, null);
+                        (width / 2) - 15, (height / 2) - 10, null, null);
                     tipsSprite.name = "tipsSprite";
                     tipsSprite.depth = 4;
                     tipsSprite.SetDimensions(15, 15);

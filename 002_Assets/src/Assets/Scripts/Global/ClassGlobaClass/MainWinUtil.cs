@@ -336,7 +336,7 @@ using UnityEngine;
     	private void initNGUIScreen()
     	{
     		UIRoot root = UnityEngine.Object.FindObjectOfType<UIRoot>();
-    		float ratio = (float)root.activeHeight/(float)Screen.height;
+    		float ratio = root.activeHeight / (float)Screen.height;
     		int height = Mathf.CeilToInt(Screen.height * ratio);
     		int width = Mathf.CeilToInt(Screen.width * ratio);
     		GlobalVar.nguiScreenWidth =width + 4;

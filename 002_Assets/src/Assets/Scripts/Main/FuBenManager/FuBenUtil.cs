@@ -162,7 +162,7 @@ namespace AssemblyCSharp
             string id = MapUtil.getHellAward(MapConfig.currSceneId);
             if (!string.IsNullOrEmpty(id))
             {
-                ThingPlayer player = ThingUtil.getThingById(long.Parse(id)) as ThingPlayer;
+                ThingPlayer player = ThingUtil.getThingById(long.Parse(id));
                 if (player == null || player.avatar == null)
                 {
                     return false; 
@@ -173,7 +173,7 @@ namespace AssemblyCSharp
                     Transform effObj = player.self.transform.FindChild(effName);
                     if (effObj != null)
                     {
-                        Transform bao = effObj.FindChild("baoza") as Transform;
+                        Transform bao = effObj.FindChild("baoza");
                         FrameTimerManager.getTimer("default").add(1, 1, onHellEffEnd);
                         if (bao != null)
                         {
@@ -205,7 +205,7 @@ namespace AssemblyCSharp
         {
             if(isHellFuBen())
             {
-                ThingPlayer player = ThingUtil.getThingById(long.Parse(MapUtil.getHellAward(MapConfig.currSceneId))) as ThingPlayer;
+                ThingPlayer player = ThingUtil.getThingById(long.Parse(MapUtil.getHellAward(MapConfig.currSceneId)));
                 Transform effObj = player.self.transform.FindChild(JsonUtil.getString(ConfigManager.getInstance().getMiniJson("robot"), MapUtil.getHellAward(MapConfig.currSceneId) + ".effect"));
                 effObj.gameObject.SetActive(false);
             }
@@ -879,7 +879,7 @@ namespace AssemblyCSharp
                     }
                 }
 
-                GameObject effObj = GameObject.Find("chuansong(Clone)") as GameObject;
+                GameObject effObj = GameObject.Find("chuansong(Clone)");
                 if (effObj != null)
                     effObj.SetActive(b);
             }
@@ -894,7 +894,7 @@ namespace AssemblyCSharp
         private void goExit() {
             ExitEffect exit = ThingUtil.getThingById(50L) as ExitEffect;
             if (exit != null && GlobalVar.hooking)
-                GlobalVar.player.moveToObject(new Vector2((float)exit.data.px, (float)exit.data.py), RolePlayer.SCENE);
+                GlobalVar.player.moveToObject(new Vector2(exit.data.px, exit.data.py), RolePlayer.SCENE);
         }
 
         public void changeMpt(int sceneId, int index=-1) {

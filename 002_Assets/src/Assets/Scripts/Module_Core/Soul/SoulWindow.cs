@@ -404,7 +404,7 @@ public partial class SoulWindow : Window
         ToolVO vo = toolImage.Value as ToolVO;
         sprSelected.transform.parent = go.transform;
         sprSelected.transform.localPosition = Vector3.zero;
-        SoulManager.GetInstance().chooseId = itemid = (string)toolImage.Value.id;
+        SoulManager.GetInstance().chooseId = itemid = toolImage.Value.id;
         sprSelected.transform.name = itemid;
 
         int lastIndex = itemIndex;

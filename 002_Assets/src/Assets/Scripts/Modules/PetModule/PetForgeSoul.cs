@@ -102,7 +102,7 @@ public class PetForgeSoul : MonoBehaviour, ITabbed
         copperLab.setText(MoneyConfig.makeMoneyString2(JsonUtil.getInt(soulData, "1.needMoney.0"), 1, true));
         float desLabX = desLab.transform.localPosition.x;
         float desLabWidth = desLab.width;
-        float copperPaneX = desLabX + desLabWidth + (int)(30 );
+        float copperPaneX = desLabX + desLabWidth + 30;
         copperLab.transform.localPosition = new Vector3(copperPaneX, -390f, 0f);
         setNeedMoneyLabel();
 
@@ -147,7 +147,7 @@ public class PetForgeSoul : MonoBehaviour, ITabbed
         copperLab.setText(MoneyConfig.makeMoneyString2(JsonUtil.getInt(soulData, "1.needMoney.0"), 1, true));
         float desLabX = desLab.transform.localPosition.x;
         float desLabWidth = desLab.width;
-        float copperPaneX = desLabX + desLabWidth + (int)(30);
+        float copperPaneX = desLabX + desLabWidth + 30;
         copperLab.transform.localPosition = new Vector3(copperPaneX, -390f, 0f);
         setNeedMoneyLabel();
         moneyCost.gameObject.SetActive(buySomething.Selected);
@@ -192,7 +192,7 @@ public class PetForgeSoul : MonoBehaviour, ITabbed
             copperLab.setText(MoneyConfig.makeMoneyString2(JsonUtil.getInt(soulData, "1.needMoney.0"), 1, true));
             float desLabX = desLab.transform.localPosition.x;
             float desLabWidth = desLab.width;
-            float copperPaneX = desLabX + desLabWidth + (int)(30 );
+            float copperPaneX = desLabX + desLabWidth + 30;
             copperLab.transform.localPosition = new Vector3(copperPaneX, -390f, 0f);
         }
         else

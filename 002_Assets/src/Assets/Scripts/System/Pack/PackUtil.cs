@@ -402,7 +402,7 @@ public class PackUtil
     {
         if (batchVo != null && NumberWheel.selectValue > 0)
         {
-            useThingSendServer(batchVo, (long)NumberWheel.selectValue);
+            useThingSendServer(batchVo, NumberWheel.selectValue);
         }
     }
 

@@ -109,15 +109,15 @@ public class FactionlistCell : DragListCell
             _FactionIntroduce = data as msg.FactionIntroduce;
 		if (_FactionIntroduce.ranking <= 3) {
 						
-				Rnaksprite.spriteName="iconx_paihang"+(int)_FactionIntroduce.ranking;
+				Rnaksprite.spriteName="iconx_paihang"+ _FactionIntroduce.ranking;
 				Rnaksprite.atlas=MyUISettings.atlas;
 				ranking.text="";
-				if((int)_FactionIntroduce.ranking==1)
+				if(_FactionIntroduce.ranking == 1)
 					{
 						Rnaksprite.SetDimensions(54, 47);
 						
 					}
-					else if((int)_FactionIntroduce.ranking==2)
+					else if(_FactionIntroduce.ranking == 2)
 					{
 						Rnaksprite.SetDimensions(54, 47);
 						

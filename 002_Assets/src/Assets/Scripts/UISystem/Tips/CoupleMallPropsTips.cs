@@ -59,7 +59,7 @@ public class CoupleMallPropsTips : PropsTips
         if (isWaiting)
         {
             isWaiting = false;
-            SetCouPleMallData(tempData as PropsVO, flawin);
+            SetCouPleMallData(tempData, flawin);
         }
     }
 

@@ -91,7 +91,7 @@ public class VIPMsgPanel : BasePanel
         UISprite timeSliderBg = UICreate.createUISprite(bg.gameObject, "s-jindudi", 56, 53);
         timeSliderBg.SetDimensions(560, 25);
         vipTimeSlider = timeSliderBg.gameObject.AddComponent<UISlider>();
-        vipTimeSlider.value = (float)VipInfoVO.getInstance().vipExp / (float)VipInfoVO.getInstance().maxExp;
+        vipTimeSlider.value = VipInfoVO.getInstance().vipExp / (float)VipInfoVO.getInstance().maxExp;
         timeSliderBg.depth = BuyVipWindow.instance.myDepth + 2;
         UISprite timeSliderFg = UICreate.createUISprite(timeSliderBg.gameObject, "bar_fg_1", 0, 0);
         timeSliderFg.SetDimensions(558, 20);
@@ -130,7 +130,7 @@ public class VIPMsgPanel : BasePanel
             btnSprite.gameObject.name = "VIP" + (i + 1);
             btnSprite.width = 200;
             btnSprite.height = 55;
-            UIDragPanelContents dop =  btnSprite.gameObject.AddComponent<UIDragPanelContents>() as UIDragPanelContents;
+            UIDragPanelContents dop =  btnSprite.gameObject.AddComponent<UIDragPanelContents>();
             btnSprite.depth = 1;
             UISprite vipImg = UICreate.createUISprite(btnSprite.gameObject, "VIP", -10, 0);
             vipImg.SetDimensions(58, 30);
@@ -370,7 +370,7 @@ public class VIPMsgPanel : BasePanel
         string NewTime = SetTime();
         timeInfo.text = string.Format(LanUtil.getValue("109405"), NewTime);
         InvokeRepeating("UpdateVipTime", 0f, 60);
-        vipTimeSlider.value = (float)VipInfoVO.getInstance().vipExp / (float)VipInfoVO.getInstance().maxExp;
+        vipTimeSlider.value = VipInfoVO.getInstance().vipExp / (float)VipInfoVO.getInstance().maxExp;
         ExpTxt.text = VipInfoVO.getInstance().vipExp + "/" + VipInfoVO.getInstance().maxExp;
         lvImg.spriteName = "VIPwords_" + VipInfoVO.getInstance().vipLevel;
 

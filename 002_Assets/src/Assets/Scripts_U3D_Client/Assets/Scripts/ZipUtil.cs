@@ -60,7 +60,7 @@ public class ZipUtil
         byte[] b = new byte[data.Length - 1];
         for (int i = 1; i < data.Length; i++)
         {
-            b[i-1] = (byte)data[i];
+            b[i-1] = data[i];
         }
         return b;
     }
@@ -73,7 +73,7 @@ public class ZipUtil
         b[0] = 1;
         for (int i = 1; i <= data.Length; i++)
         {
-            b[i] = (byte)data[(i-1)];
+            b[i] = data[(i - 1)];
         }
         return b;
     }

@@ -266,7 +266,7 @@ public class ReadMailPane : Window
 		{
 			for (int i = 0; i < 4; i++)
 			{
-				(itemList [i] as PackImage).Value = null;
+				itemList [i].Value = null;
 			}
 		}
         
@@ -286,7 +286,7 @@ public class ReadMailPane : Window
 				PackUtil.SetEquipWashInfo(tv as EquipVO,mailInfo.goods_list[i].equipment);
 			}
 			
-			(itemList [indexIndex] as PackImage).Value = tv;  //i在这里表示为位置：index
+			itemList [indexIndex].Value = tv;  //i在这里表示为位置：index
 		}
 	}
 	public void requestInfoAgain ()

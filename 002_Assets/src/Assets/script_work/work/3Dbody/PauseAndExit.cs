@@ -88,7 +88,7 @@ public class PauseAndExit : MonoBehaviour
 
 		Hashtable fp = new Hashtable();
 		fp["id"] = (Int64)0;
-		fp["type"] = (int)1;
+		fp["type"] = 1;
 		AppFacade.getInstance().SendNotification("s_AskWatch", fp);
     }
 	private void OnRanking(GameObject go)
@@ -101,7 +101,7 @@ public class PauseAndExit : MonoBehaviour
 		AudioUtil.playClickBtnSound();
 		Hashtable fp = new Hashtable();
 		fp["id"] = (Int64)0;
-		fp["type"] = (int)2;
+		fp["type"] = 2;
 		AppFacade.getInstance().SendNotification("s_AskWatch", fp);
 	}
 	

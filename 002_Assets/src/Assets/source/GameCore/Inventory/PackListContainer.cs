@@ -68,7 +68,7 @@ public class PackListContainer : MonoBehaviour {
 	void Start () {
 		
 		packBg = UICreate.createUISprite (gameObject, "board2", 192, -151);
-		packBg.SetDimensions((int)472, (int)440);
+		packBg.SetDimensions(472, 440);
 		packBg.depth = depth - 1;
 
 		gameObject.transform.localScale = new Vector3(1, 1, 1);
@@ -444,7 +444,7 @@ public class PackListContainer : MonoBehaviour {
 						if (item.Value == null || item.Value.Value == null) {
 								continue;
 						} else if (item.Value.Value.index == index) {
-								tempImg = item.Value as PackImage;
+								tempImg = item.Value;
 								break;
 						}
 				}
@@ -459,7 +459,7 @@ public class PackListContainer : MonoBehaviour {
 						if (item.Value == null || item.Value.Value == null) {
 								continue;
 						} else if (item.Value.Value.uuid == uuid) {
-								tempImg = item.Value as PackImage;
+								tempImg = item.Value;
 								break;
 						}
 				}
@@ -476,7 +476,7 @@ public class PackListContainer : MonoBehaviour {
 						if (item.Value == null || item.Value.Value == null) {
 								continue;
 						} else if (item.Value.Value.id == id) {
-								tempImg = item.Value as PackImage;
+								tempImg = item.Value;
 								break;
 						}
 				}

@@ -209,7 +209,7 @@ public class chatContainer : MonoBehaviour
 		{
 			mTextObj=GoTemplate.FindChild("chatLabel");
 		}
-		mTextLabelSp=(Transform)Instantiate(mTextObj);
+		mTextLabelSp= Instantiate(mTextObj);
 		mTextLabelSp.parent=msgPanel.transform;
         UILabel textLabel = mTextLabelSp.GetComponent<UILabel>();
         textLabel.pivot = UIWidget.Pivot.TopLeft;
@@ -267,7 +267,7 @@ public class chatContainer : MonoBehaviour
 		{
 			createObj = null; 
 			mTextObj = GoTemplate.FindChild("chatLabel");
-			createObj = (Transform)Instantiate(mTextObj);
+			createObj = Instantiate(mTextObj);
 			createObj.parent=msgPanel.transform;
 			modelLabel = createObj.GetComponent<UILabel>();
 			modelLabel.transform.localScale = Vector3.one;

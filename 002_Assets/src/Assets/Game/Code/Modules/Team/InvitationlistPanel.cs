@@ -44,7 +44,7 @@ public class InvitationlistPanel : SubWindow
           switch (TeamManager.GetInstance().Invitation)
           {
               case 1://好友
-                  IDictionaryEnumerator enumerator = (IDictionaryEnumerator)FriendsManager.GetInstance().friendList.GetEnumerator();
+                  IDictionaryEnumerator enumerator = FriendsManager.GetInstance().friendList.GetEnumerator();
                   while (enumerator.MoveNext())
                   {
                       personCommonInfo nearlist = enumerator.Value as personCommonInfo;

@@ -82,7 +82,7 @@ public class UpdateReBgWindow : BaseTipsWindow
 			bar.setLocation(0,-130);
 			bar.setFgPosition(-355, 0);
 			bar.setDepth (1);
-			bar.setEffectColor(new Color32((byte)130, (byte)70, (byte)10, (byte)255));
+			bar.setEffectColor(new Color32(130, 70, 10, 255));
 			bar.setLabelPosition(new Vector3(355f, 15f, 0f));
 			bar.setLabelPivot(UIWidget.Pivot.Right);
 		}

@@ -66,7 +66,7 @@ namespace AssemblyCSharp
 
         private void onHeadImageClick(GameObject go)
         {
-            if (_data.kind == (int)AnKind.USER && FuBenUtil.isTowardsWelkin() == false)
+            if (_data.kind == AnKind.USER && FuBenUtil.isTowardsWelkin() == false)
             {
 				if (FuBenUtil.isNewBieFuBen(0)) {
 					

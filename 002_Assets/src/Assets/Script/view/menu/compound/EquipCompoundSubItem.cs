@@ -76,7 +76,7 @@ public class EquipCompoundSubItem : MonoBehaviour
         nameLabel.text = "[3C646E]"+name;
         if (s)
         {
-            rootBg.SetDimensions(225, (int)(12*6));
+            rootBg.SetDimensions(225, 12 * 6);
             offset = 0;
             imgyoffset = 5;
             nameLabel.text = "[82460A]" + name;

@@ -359,7 +359,7 @@ public class ToolImage : UIAtlasImage, IToolImage {
                         go.name = "xingji_" + i;
                         go.SetDimensions(16, 16);
                         go.pivot = UIWidget.Pivot.TopRight;
-                        go.transform.localPosition = new Vector2((float)((-36 + i * 16) * frameWidth / PackUtil.packBgSize), (float)(-36 * frameHeight / PackUtil.packBgSize));
+                        go.transform.localPosition = new Vector2((-36 + i * 16) * frameWidth / PackUtil.packBgSize, -36 * frameHeight / PackUtil.packBgSize);
                         go.depth = 6 + baseDepth + 1;
                         spriteList.Add(go);
                     }

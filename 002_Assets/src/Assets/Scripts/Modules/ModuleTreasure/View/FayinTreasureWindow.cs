@@ -340,7 +340,7 @@ public class FayinTreasureWindow:Window {
         if (time <= 0)
         {
             AppFacade.getInstance().SendNotification("FayinOneLottery");
-            RedPointManager.GetInstance().SetState((int)RedPointType.LotteryFayin, false);
+            RedPointManager.GetInstance().SetState(RedPointType.LotteryFayin, false);
         }
         else
         {
@@ -363,7 +363,7 @@ public class FayinTreasureWindow:Window {
         if (time <= 0)
         {
             AppFacade.getInstance().SendNotification("FayinOneLottery");
-            RedPointManager.GetInstance().SetState((int)RedPointType.LotteryFayin, false);
+            RedPointManager.GetInstance().SetState(RedPointType.LotteryFayin, false);
         }
         else
         {

@@ -43,14 +43,14 @@ public class RecomFriendPanel : SubWindow
         addbtn.styleName = "ButtonOrange";
         addbtn.setSize(150, 50);
         addbtn.setDepth(2);
-        addbtn.onClick = (UIEventListener.VoidDelegate)OnBtnClick;
+        addbtn.onClick = OnBtnClick;
 
         Button btn4 = UICreate.createButton(content, LanUtil.getValue (263045), 665, -332, 154, 56, 28);
         btn4.name = "UnloadBtn";
         btn4.styleName = "ButtonOrange";
         btn4.setSize(150, 50);
         btn4.setDepth(2);
-        btn4.onClick = (UIEventListener.VoidDelegate)OnBtnClick;
+        btn4.onClick = OnBtnClick;
 
 
         UISprite image1 = UICreate.createUISprite(content, "board2", 381, -118,null,null);
@@ -69,13 +69,13 @@ public class RecomFriendPanel : SubWindow
         uiInput.SetLabPos(new Vector3(5, -12, 0));
 
         UIAtlasImage img = UICreate.createUIAtlasImage(this.gameObject, UrlManager.ModuleAtlasPath("chat", "hy_btn_tjhy"),350, -400, 40, 40);
-        img.onClick = (UIEventListener.VoidDelegate)OnBtnClick;
+        img.onClick = OnBtnClick;
         img.name = "findbtn";
         img.setDepth(5);
         img.setBoxColliderPro(Vector3.zero, new Vector3(50f, 50f, 50f));
 
         UIAtlasImage img1 = UICreate.createUIAtlasImage(this.gameObject, UrlManager.ModuleAtlasPath("chat", "hy_btn_duihua"), 395, -400, 40, 40);
-        img1.onClick = (UIEventListener.VoidDelegate)OnBtnClick;
+        img1.onClick = OnBtnClick;
         img1.name = "charPritive";
         img1.setDepth(5);
         img1.setBoxColliderPro(Vector3.zero, new Vector3(50f, 50f, 50f));

@@ -98,7 +98,7 @@ public class FuBenZhanyaoWindow : Window
 			lblOwnStar.fontSize = 20;
 			lblOwnStar.transform.localPosition = new Vector3(0, -30f);
 			lblOwnStar.applyGradient = true;
-			lblOwnStar.gradientBottom = new Color32((byte)255, (byte)205, (byte)77, (byte)255);
+			lblOwnStar.gradientBottom = new Color32(255, 205, 77, 255);
 			lblOwnStar.effectStyle = UILabel.Effect.Outline;
 			lblOwnStar.effectColor = Color.black;
 			lblOwnStar.name="lblOwnStar";
@@ -115,7 +115,7 @@ public class FuBenZhanyaoWindow : Window
 		lblOwnStar.fontSize = 24;
 		lblOwnStar.transform.localPosition = new Vector3(535, -516f);
 		lblOwnStar.applyGradient = true;
-		lblOwnStar.gradientBottom = new Color32((byte)255, (byte)205, (byte)77, (byte)255);
+		lblOwnStar.gradientBottom = new Color32(255, 205, 77, 255);
 		lblOwnStar.effectStyle = UILabel.Effect.Outline;
 		lblOwnStar.effectColor = Color.black;
 		lblOwnStar.name = "lblOwnStar";

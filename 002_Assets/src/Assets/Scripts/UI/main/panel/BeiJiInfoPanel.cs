@@ -77,7 +77,7 @@ namespace AssemblyCSharp
 			 
 
 			if (data != null) {
-				setData (data as Proto50400903);
+				setData (data);
 			}
 		}
 
@@ -254,7 +254,7 @@ namespace AssemblyCSharp
 				TimeManager.remove (onFresh);
 			}
 			if (FubenStarPanel.instance != null)
-				FubenStarPanel.instance.setValue (leftCount * 1.0f / (data as Proto50400903).total_sec);
+				FubenStarPanel.instance.setValue (leftCount * 1.0f / data.total_sec);
 		}
 
 		void OnDestroy()

@@ -427,7 +427,7 @@ public class RideDisplayWindow : SubWindow
         {
             ratationModel = UICreate.createRotationModel(modelCamera, modelPath, 0, 0, 0);
             ratationModel.SetLocation(90, -120, 800);
-            ratationModel.setColliderCenter(1655, (float)(-207 * 10), -795);
+            ratationModel.setColliderCenter(1655, -207 * 10, -795);
             ratationModel.rotationY = 130;
             ratationModel.setColliderSize(530f, 340f, 10f);
             ratationModel.loadFinishCallback = SetRideEffect;

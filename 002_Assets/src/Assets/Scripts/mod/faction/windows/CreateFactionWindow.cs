@@ -131,7 +131,7 @@ public class CreateFactionWindow:Window
 			return ;
 		}
 		//道具表
-		ToolVO vo = (ToolVO)PackListUtil.getInstance().getVoInBag("204000003",false);
+		ToolVO vo = PackListUtil.getInstance().getVoInBag("204000003", false);
 		if(vo.counts == 0)
 		{
 			MyAlert.getInstance().showWindow( string.Format(LanUtil.getValue("100687"),vo.goldPrice, ToolUtil.getItemNameWithColor(vo)) , okCallBack , LanUtil.getValue(8) );

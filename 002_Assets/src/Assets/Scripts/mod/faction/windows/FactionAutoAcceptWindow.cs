@@ -180,7 +180,7 @@ namespace AssemblyCSharp
 				( getView()).refresh();
 				break;
 			case "rDonateLeft":
-				( getView() as FactionDonateWindow).rDonateLeft();
+				getView().rDonateLeft();
 				break;
 			}
 		}

@@ -220,7 +220,7 @@ public class PetGrowUpShowWindow :SubWindow
             return;
         if (petModel.transform.GetComponent<BoxCollider>() == null)
         {
-            BoxCollider c = petModel.transform.gameObject.AddComponent<BoxCollider>() as BoxCollider;
+            BoxCollider c = petModel.transform.gameObject.AddComponent<BoxCollider>();
             c.size = new Vector3(80f, 100f, 100f);
             c.center = new Vector3(0, 100.0f, 0.0f);
         }

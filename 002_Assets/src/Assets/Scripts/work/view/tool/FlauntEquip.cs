@@ -159,7 +159,7 @@ public class FlauntEquip : BasePanel
 		separatorSprite1.name = "separatorSprite1";
 
 		//创建panel对象
-		uiPanel = UICreate.createGameObject(gameObject, 0, 0, 0).AddComponent<UIPanel>() as UIPanel;
+		uiPanel = UICreate.createGameObject(gameObject, 0, 0, 0).AddComponent<UIPanel>();
 		uiPanel.name = "UIPanel";
 		uiPanel.depth = PopupUtil.getNewDepth();
 
@@ -398,7 +398,7 @@ public class FlauntEquip : BasePanel
 				ToolVO jewel;
 				for (int i = 0; i < (equip as EquipVO).jewel_list.Count; i++)
 				{
-					jewel = MoreUtil.getVoById(((equip as EquipVO).jewel_list[i] as JewelVO).id.ToString());
+					jewel = MoreUtil.getVoById((equip as EquipVO).jewel_list[i].id.ToString());
 					itemInlayLabel.text += jewel.name + "     ";
 					List<object> jewelPro;
 					for (int j = 0; j < jewel.proList.Count; j++)

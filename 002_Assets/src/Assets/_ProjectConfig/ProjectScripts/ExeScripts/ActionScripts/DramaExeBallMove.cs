@@ -45,7 +45,7 @@ public class DramaExeBallMove
 	private void onUpdatePosition()
 	{
 		this.curPoint = this.ball.transform.localPosition;
-		if (DataUtils.absFloat(this.curPoint.x - this.nextPoint.x) <= (float) this.data.step && DataUtils.absFloat(this.curPoint.y - this.nextPoint.y) <= (float) this.data.step)
+		if (DataUtils.absFloat(this.curPoint.x - this.nextPoint.x) <= data.step && DataUtils.absFloat(this.curPoint.y - this.nextPoint.y) <= data.step)
 		{
 			if (this.list.Count == 0)
 			{
@@ -55,7 +55,7 @@ public class DramaExeBallMove
 			}
 			this.nextPoint = this.list[0];
 			this.list.RemoveAt(0);
-			int stepCount = (int)(UnityEngine.Mathf.Max(DataUtils.absFloat(this.nextPoint.x - this.curPoint.x), DataUtils.absFloat(this.nextPoint.y - this.curPoint.y)) / (float) this.data.step);
+			int stepCount = (int)(UnityEngine.Mathf.Max(DataUtils.absFloat(this.nextPoint.x - this.curPoint.x), DataUtils.absFloat(this.nextPoint.y - this.curPoint.y)) / data.step);
 			if (stepCount < 1) stepCount = -stepCount;
 			if (stepCount == 0)
 			{
@@ -63,8 +63,8 @@ public class DramaExeBallMove
 			}
 			else
 			{
-				this._x = (this.nextPoint.x - this.curPoint.x) / (float)stepCount;
-				this._y = (this.nextPoint.y - this.curPoint.y) / (float)stepCount;
+				this._x = (this.nextPoint.x - this.curPoint.x) / stepCount;
+				this._y = (this.nextPoint.y - this.curPoint.y) / stepCount;
 			}
 		}
 		this.curPoint.x += this._x;

@@ -22,7 +22,7 @@ public class DramaExeWalk : IExeAction
 	
 	private void check()
 	{
-		if (AssemblyCSharp.GlobalVar.player != null && AssemblyCSharp.GlobalVar.player.avatar != null && (int)((float)AssemblyCSharp.GlobalVar.player.avatar.transform.localPosition.x) == (int)this.data.point.x && (int)((float)AssemblyCSharp.GlobalVar.player.avatar.transform.localPosition.z) == (int)this.data.point.y)
+		if (AssemblyCSharp.GlobalVar.player != null && AssemblyCSharp.GlobalVar.player.avatar != null && (int)GlobalVar.player.avatar.transform.localPosition.x == (int)this.data.point.x && (int)GlobalVar.player.avatar.transform.localPosition.z == (int)this.data.point.y)
 		{
 			this.end();
 		}

@@ -9,7 +9,7 @@ public class DramaDragonPopup : UnityEngine.MonoBehaviour
 		this.transform.localPosition = new UnityEngine.Vector3(0f, 0f, 100f);
 		
 		this.bg = UICreate.createUISprite(this.gameObject, "black_bg", 0f, 0f, null, null);
-		((UIWidget)this.bg).SetDimensions((float)UnityEngine.Screen.width / AssemblyCSharp.GlobalVar.scaleRatio + 200f, (float)UnityEngine.Screen.height / AssemblyCSharp.GlobalVar.scaleRatio + 200f, 1f);
+		bg.SetDimensions(UnityEngine.Screen.width / AssemblyCSharp.GlobalVar.scaleRatio + 200f, UnityEngine.Screen.height / AssemblyCSharp.GlobalVar.scaleRatio + 200f, 1f);
 		
 		AssemblyCSharp.LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath("GUI_wuYun", "effects"), new AssemblyCSharp.LoadRequest.DownCompleteDelegate(this.loadBodyComplete), null, null, null, 2);
 		AssemblyCSharp.LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath("GUI_yuanShen_qingLong", "effects/dragonEffcet"), new AssemblyCSharp.LoadRequest.DownCompleteDelegate(this.loadBodyComplete2), null, null, null, 2);

@@ -109,7 +109,7 @@ namespace AssemblyCSharp
 			p1 = getCellPoint (p1.x, p1.y);
 			p2 = getCellPoint (p2.x, p2.y);
 			Vector2 v = getNearest (p1, p2);
-			return getPixelPoint ((double)v.x, (double)v.y);
+			return getPixelPoint (v.x, v.y);
 		}
 
 		public static int[] offsetX = new int[]{1,1,-1,-1};
@@ -437,7 +437,7 @@ namespace AssemblyCSharp
 		/// <param name="px">Px.</param>
 		/// <param name="py">Py.</param>
 		public static Vector2 getNearestWalk(int px, int py){
-			Vector2 v = new Vector2 ((float)px, (float)py);
+			Vector2 v = new Vector2 (px, py);
 			if (!mapData.isWalk (px, py)) {
 				for (int m = 0; m < 4; m ++) {
 					int x = px + offsetX [m];

@@ -96,7 +96,7 @@ namespace AssemblyCSharp
 			{
 				foreach (msg.AchievementCommon a in msg.killMonster)
 				{
-					msg.AchievementCommon p = (msg.AchievementCommon)a;
+					msg.AchievementCommon p = a;
 					if (AM._ActivityDaily.ContainsKey(p.id))
 						AM._ActivityDaily[p.id] = p;
 					else
@@ -107,7 +107,7 @@ namespace AssemblyCSharp
 			{
 				foreach (msg.AchievementCommon a in msg.bounty)
 				{
-					msg.AchievementCommon p = (msg.AchievementCommon)a;
+					msg.AchievementCommon p = a;
 					if (AM._ActivityDaily.ContainsKey(p.id))
 						AM._ActivityDaily[p.id] = p;
 					else
@@ -118,7 +118,7 @@ namespace AssemblyCSharp
 			{
 				foreach (msg.AchievementCommon a in msg.weekDaily)
 				{
-					msg.AchievementCommon p = (msg.AchievementCommon)a;
+					msg.AchievementCommon p = a;
 					if (AM._ActivityDaily.ContainsKey(p.id))
 						AM._ActivityDaily[p.id] = p;
 					else
@@ -129,7 +129,7 @@ namespace AssemblyCSharp
 			{
 				foreach (msg.AchievementCommon a in msg.activity)
 				{
-					msg.AchievementCommon p = (msg.AchievementCommon)a;
+					msg.AchievementCommon p = a;
 					if (AM._ActivityDaily.ContainsKey(p.id))
 						AM._ActivityDaily[p.id] = p;
 					else
@@ -140,7 +140,7 @@ namespace AssemblyCSharp
 			{
 				foreach (msg.AchievementCommon a in msg.copy)
 				{
-					msg.AchievementCommon p = (msg.AchievementCommon)a;
+					msg.AchievementCommon p = a;
 					if (AM._ActivityDaily.ContainsKey(p.id))
 						AM._ActivityDaily[p.id] = p;
 					else
@@ -151,7 +151,7 @@ namespace AssemblyCSharp
 			{
 				foreach (msg.AchievementCommon a in msg.interest)
 				{
-					msg.AchievementCommon p = (msg.AchievementCommon)a;
+					msg.AchievementCommon p = a;
 					if (AM._ActivityDaily.ContainsKey(p.id))
 						AM._ActivityDaily[p.id] = p;
 					else
@@ -174,7 +174,7 @@ namespace AssemblyCSharp
 			{
 				foreach (msg.AchievementCommon a in msg.equipInfo)
 				{
-					msg.AchievementCommon p = (msg.AchievementCommon)a;
+					msg.AchievementCommon p = a;
 					if (AM._EquipBuild.ContainsKey(p.id))
 						AM._EquipBuild[p.id] = p;
 					else
@@ -185,7 +185,7 @@ namespace AssemblyCSharp
 			{
 				foreach (msg.AchievementCommon a in msg.xiLian)
 				{
-					msg.AchievementCommon p = (msg.AchievementCommon)a;
+					msg.AchievementCommon p = a;
 					if (AM._EquipBuild.ContainsKey(p.id))
 						AM._EquipBuild[p.id] = p;
 					else
@@ -196,7 +196,7 @@ namespace AssemblyCSharp
 			{
 				foreach (msg.AchievementCommon a in msg.wing)
 				{
-					msg.AchievementCommon p = (msg.AchievementCommon)a;
+					msg.AchievementCommon p = a;
 					if (AM._EquipBuild.ContainsKey(p.id))
 						AM._EquipBuild[p.id] = p;
 					else

@@ -232,12 +232,12 @@ public class goldLottoWindow : ActvityBaseWindow
 			
 			freeTips.text = string.Format(LanUtil.getValue(276006),temp.freeGold);
 			
-			double N = (double)value.curLuckyValue /(double)temp.maxLuckyValue;
+			double N = value.curLuckyValue / (double)temp.maxLuckyValue;
 			
 			Progres.setFillAmount((float)N );
 			
 			ActivityAwardList alist;
-			switch ((int)PlayerData.getInstance().data.career) {
+			switch (PlayerData.getInstance().data.career) {
 			case 1:		alist = temp.topPrize.award_1;		break;
 			case 2:		alist = temp.topPrize.award_2;		break;
 			case 3:		alist = temp.topPrize.award_3;		break;
@@ -252,7 +252,7 @@ public class goldLottoWindow : ActvityBaseWindow
 			valuelabel.text =JsonUtil.getString(PackConfig.getItemByID(alist.awardList[0].itemId.ToString()), "Exprice");
 			
 			setFreeLottoBtn();
-			switch ((int)PlayerData.getInstance().data.career) {
+			switch (PlayerData.getInstance().data.career) {
 			case 1:		alist = temp.prizeList;		break;
 			case 2:		alist = temp.prizeList;		break;
 			case 3:		alist = temp.prizeList;		break;
@@ -356,7 +356,7 @@ public class goldLottoWindow : ActvityBaseWindow
 			
 			progressLab.text = value.curLuckyValue + "/" + temp.maxLuckyValue;
 			
-			double N = (double)value.curLuckyValue /(double)temp.maxLuckyValue;
+			double N = value.curLuckyValue / (double)temp.maxLuckyValue;
 			
 			Progres.setFillAmount((float)N);
 			
@@ -473,7 +473,7 @@ public class goldLottoWindow : ActvityBaseWindow
 		if(view== null)
 			view = goldLottorewardView.getInstance();
 		ActivityAwardList alist;
-		switch ((int)PlayerData.getInstance().data.career) {
+		switch (PlayerData.getInstance().data.career) {
 		case 1:		alist = temp.topPrize.award_1;		break;
 		case 2:		alist = temp.topPrize.award_2;		break;
 		case 3:		alist = temp.topPrize.award_3;		break;

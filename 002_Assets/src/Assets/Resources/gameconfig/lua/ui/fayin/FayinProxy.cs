@@ -13,17 +13,17 @@ public class FayinProxy : Proxy
         this.C2UFayin = rpc.ObjectMgr.getRegisterBy("C2UFayin") as idlrpc.RPCC2UFayin;
         this.U2CFayin = rpc.ObjectMgr.getRegisterBy("U2CFayin") as idlrpc.RPCU2CFayin;
 
-        this.C2UFayin.getFayin_response = (idlrpc.RPCC2UFayin.getFayin_responseHandler)rGetFayin;
-        this.C2UFayin.exchangeFayin_response = (idlrpc.RPCC2UFayin.exchangeFayin_responseHandler)rExchangeFayin;
-        this.C2UFayin.inlayFayin_response = (idlrpc.RPCC2UFayin.inlayFayin_responseHandler)rInlayFayin;
-        this.C2UFayin.resolveFayin_response = (idlrpc.RPCC2UFayin.resolveFayin_responseHandler)rResolveFayin;
-        this.C2UFayin.upgradeFayin_response = (idlrpc.RPCC2UFayin.upgradeFayin_responseHandler)rUpgradeFayin;
+        this.C2UFayin.getFayin_response = rGetFayin;
+        this.C2UFayin.exchangeFayin_response = rExchangeFayin;
+        this.C2UFayin.inlayFayin_response = rInlayFayin;
+        this.C2UFayin.resolveFayin_response = rResolveFayin;
+        this.C2UFayin.upgradeFayin_response = rUpgradeFayin;
 
-        this.U2CFayin.updateFayinGrid = (idlrpc.RPCU2CFayin.updateFayinGridHandler)rUpdateFayinGrid;
-        this.U2CFayin.updateFayinBag = (idlrpc.RPCU2CFayin.updateFayinBagHandler)rUpdateFayinBag;
-        this.U2CFayin.updateFayinJH = (idlrpc.RPCU2CFayin.updateFayinJHHandler)rUpdateFayinJH;
-        this.U2CFayin.updatePiece = (idlrpc.RPCU2CFayin.updatePieceHandler)rUpdatePiece;
-        this.U2CFayin.updateUnlockFayin = (idlrpc.RPCU2CFayin.updateUnlockFayinHandler)rUpdateUnlockFayin;
+        this.U2CFayin.updateFayinGrid = rUpdateFayinGrid;
+        this.U2CFayin.updateFayinBag = rUpdateFayinBag;
+        this.U2CFayin.updateFayinJH = rUpdateFayinJH;
+        this.U2CFayin.updatePiece = rUpdatePiece;
+        this.U2CFayin.updateUnlockFayin = rUpdateUnlockFayin;
     }
     
     private void rUpgradeFayin(msg.RetCode msg)

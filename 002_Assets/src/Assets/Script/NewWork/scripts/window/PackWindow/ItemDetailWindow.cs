@@ -565,7 +565,7 @@ public class ItemDetailWindow:Base_ItemDetailWindow
 
 	void onGodSoulLvUpClick(GameObject go)
 	{
-		AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("GodSoulLevelUpWindow", (int)0, (int)0, null, itemData.uuid));
+		AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("GodSoulLevelUpWindow", 0, 0, null, itemData.uuid));
 	}
 	
 	/// <summary>
@@ -1105,7 +1105,7 @@ public class ItemDetailWindow:Base_ItemDetailWindow
 						}
 						else
 						{
-							AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("BeastWindow", (int)0, (int)0, null, itemData.winIndex[1]));
+							AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("BeastWindow", 0, 0, null, itemData.winIndex[1]));
 						}
 					break;
 				case "ChangeLifeWindow":
@@ -1117,7 +1117,7 @@ public class ItemDetailWindow:Base_ItemDetailWindow
 							changeOccLocked = ChangeoccManager.GetInstance().ChangeOccInfo.state == 0;
 						
 						if (!changeOccLocked)
-							AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(open, (int)0, (int)0, null, itemData.winIndex[1]));
+							AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(open, 0, 0, null, itemData.winIndex[1]));
 						else
 							FloatTextControl.addCenterMulti(LanUtil.getValue(106043));
 						break;
@@ -1128,23 +1128,23 @@ public class ItemDetailWindow:Base_ItemDetailWindow
 					{
 						if (itemData.winIndex.Count > 2)
 						{
-							AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(open, (int)0, (int)0, null, itemData.winIndex[1]));
+							AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(open, 0, 0, null, itemData.winIndex[1]));
 							if (itemData.winIndex[2] != "none")
 							{
-								AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(itemData.winIndex[2], (int)0, (int)0, null, null));
+								AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(itemData.winIndex[2], 0, 0, null, null));
 							}
 						}
 						else
-							AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(open, (int)0, (int)0, null, itemData.winIndex[1]));
+							AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(open, 0, 0, null, itemData.winIndex[1]));
                     }
 					else
 					{
 						if(open == "TreasureGiveBoxOpen")
 						{
-							AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(open, (int)0, (int)0, null, itemData));
+							AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(open, 0, 0, null, itemData));
 						}
 						else
-						AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(open, (int)0, (int)0, null, null));
+						AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(open, 0, 0, null, null));
 					}
 					break;
 			}

@@ -387,7 +387,7 @@ public class EquipVolumeWashWindow : Window
         bool b = true;
         if (!NoMoreTipsWindow.tipsDic2.TryGetValue("volumeWashEquip", out b))
         {
-            autoUseBox.Selected = (bool)b;
+            autoUseBox.Selected = b;
         }
 
         expBar.setMax(EquipWashConfig.batchValue);
@@ -622,7 +622,7 @@ public class EquipVolumeWashWindow : Window
         bool b = true;
         if (NoMoreTipsWindow.tipsDic2.TryGetValue("volumeWashEquip", out b))
         {
-            autoUseBox.Selected = (bool)b;
+            autoUseBox.Selected = b;
         }
     }
 

@@ -61,19 +61,19 @@ public class SkyStairWindow : Window
 	private void initPanel()
 	{
 		
-		lsPanels.Add((SkyStairBasePanel)UICreate.create<SkyStairAgainstPanel>(gameObject, 0, 0, 0));
+		lsPanels.Add(UICreate.create<SkyStairAgainstPanel>(gameObject, 0, 0, 0));
 		lsPanels[0].depth = getParentDepth() + 1;
 		lsPanels[0].initUI();
 		
-		lsPanels.Add((SkyStairBasePanel)UICreate.create<SkyStairRewardPanel>(gameObject, 0, 0, 0));
+		lsPanels.Add(UICreate.create<SkyStairRewardPanel>(gameObject, 0, 0, 0));
 		lsPanels[1].depth = getParentDepth() + 1;
 		lsPanels[1].initUI();
 		
-		lsPanels.Add((SkyStairBasePanel)UICreate.create<SkyStairGoalPanel>(gameObject, 0, 0, 0));
+		lsPanels.Add(UICreate.create<SkyStairGoalPanel>(gameObject, 0, 0, 0));
 		lsPanels[2].depth = getParentDepth() + 1;
 		lsPanels[2].initUI();
 		
-		lsPanels.Add((SkyStairBasePanel)UICreate.create<SkyStairSeasonHundredPanel>(gameObject, 0, 0, 0));
+		lsPanels.Add(UICreate.create<SkyStairSeasonHundredPanel>(gameObject, 0, 0, 0));
 		lsPanels[3].depth = getParentDepth() + 1;
 		lsPanels[3].initUI();
 

@@ -176,7 +176,7 @@ public class LevelDetail : BasePanel
 			instance = UICreate.create<LevelDetail>(DataUtils.getWindowUIGo,0,0,0);
 			instance.name = "LevelDetail";
 			UIPanel panel = instance.gameObject.AddComponent<UIPanel>();
-			panel.depth = (int)PopupUtil.getNewDepth()+10;
+			panel.depth = PopupUtil.getNewDepth() + 10;
 		}
 		return instance;
 	}

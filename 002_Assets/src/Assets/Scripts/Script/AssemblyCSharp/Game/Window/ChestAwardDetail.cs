@@ -149,7 +149,7 @@ public class ChestAwardDetail : BasePanel
 			instance.name = "LevelDetail";
 			instance.transform.localPosition = new Vector3(301,-43);
 			UIPanel panel = instance.gameObject.AddComponent<UIPanel>();
-			panel.depth = (int)PopupUtil.getNewDepth();
+			panel.depth = PopupUtil.getNewDepth();
 		}
 		return instance;
 	}

@@ -513,7 +513,7 @@ public class PackListContainerClone : MonoBehaviour
         {
 			foreach (PackUpdateVO uvo in vo.uList)
 			{
-				PackUpdateVO lvo = (PackUpdateVO)uvo;
+				PackUpdateVO lvo = uvo;
 				packType = lvo.packType;
 	            if (packType != 2){
 					continue;
@@ -544,7 +544,7 @@ public class PackListContainerClone : MonoBehaviour
         {
             foreach (PackUpdateVO uvo in vo.uList)
             {
-                PackUpdateVO lvo = (PackUpdateVO)uvo;
+                PackUpdateVO lvo = uvo;
                 PackImage img = getCellValueByIndex(lvo.index);
                 if (img != null && lvo.id == null)
                 {

@@ -100,7 +100,7 @@ public class SkillActiveWindow : SkillWindow
 	{
 		for (int i = 0; i < 6; i++)
 		{
-			this.skillScheme[i] = UICreate.create<SkillListCell>(this.skillPlanContainer, (float)(103 * i), 0f, 0f);
+			this.skillScheme[i] = UICreate.create<SkillListCell>(this.skillPlanContainer, 103 * i, 0f, 0f);
 			this.skillScheme[i].index = i + 1;
 			this.skillScheme[i].name = "SkillScheme" + i;
 		}

@@ -62,7 +62,7 @@ public class SkillAngerIconPanel : BasePanel
 		else
 		{
 			double cdEndTime = SkillDataCenter.skillCDList[skillID];
-			double nowSeconds = (double)(TimeUtil.getNowTick() / 1000L);
+			double nowSeconds = TimeUtil.getNowTick() / 1000L;
 			float cdTime = (float)(cdEndTime - nowSeconds);
 			this.SetSkillCool(skillID, cdTime);
 		}
@@ -77,7 +77,7 @@ public class SkillAngerIconPanel : BasePanel
 			{
 				coolTime = JsonUtil.getFloat(SkillConfig.getPlayerConfig(), skillID + ".cool");
 				coolTime *= SkillConfig.GetSubCD(skillID);
-				double nowSeconds = (double)(TimeUtil.getNowTick() / 1000L);
+				double nowSeconds = TimeUtil.getNowTick() / 1000L;
 				SkillDataCenter.skillCDList[skillID] = nowSeconds + (double)coolTime;
 				this.skillItems[i].SetCDTime(coolTime);
 				return;
@@ -122,7 +122,7 @@ public class SkillAngerIconPanel : BasePanel
 					SkillListVO skillListVO;
 					if (SkillDataCenter.skillData.TryGetValue(this.skillItems[i].skillID, out skillListVO))
 					{
-						this.skillItems[i].Gray = ((long)skillListVO.mp > (long)((ulong)curMp));
+						this.skillItems[i].Gray = (skillListVO.mp > (long)((ulong)curMp));
 					}
 				}
 			}

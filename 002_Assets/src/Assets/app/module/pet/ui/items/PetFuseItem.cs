@@ -85,10 +85,10 @@ public class PetFuseItem : MonoBehaviour
 				pel.type = UISprite.Type.Sliced;
 				pel.depth = 1;
 
-				line1 = UICreate.createUIAtlasSimpleBg (this.gameObject, UrlManager.ModuleAtlasPath("pet", "textbg"), (int) (90), (int) (-170), (int) (220), 2, 0f);
+				line1 = UICreate.createUIAtlasSimpleBg (this.gameObject, UrlManager.ModuleAtlasPath("pet", "textbg"), 90, -170, 220, 2, 0f);
 				line1.type = UISprite.Type.Sliced;
 				line1.depth = 3;
-				line2 = UICreate.createUIAtlasSimpleBg (this.gameObject, UrlManager.ModuleAtlasPath("pet", "textbg"), (int) (90), (int) (-232), (int) (220), 2, 0f);
+				line2 = UICreate.createUIAtlasSimpleBg (this.gameObject, UrlManager.ModuleAtlasPath("pet", "textbg"), 90, -232, 220, 2, 0f);
 				line2.type = UISprite.Type.Sliced;
 				line2.depth = 3;
 		  

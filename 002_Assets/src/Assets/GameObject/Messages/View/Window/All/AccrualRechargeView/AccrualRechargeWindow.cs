@@ -71,7 +71,7 @@ public class AccrualRechargeWindow : Window
         }
     }
     public  void update() {
-        progressBar.setMax((int)AccrualRechargeUtil.data.target);
+        progressBar.setMax(AccrualRechargeUtil.data.target);
         progressBar.setValue(AccrualRechargeUtil.data.total);
         progressBar.setText(AccrualRechargeUtil.data.total + "/" + AccrualRechargeUtil.data.target);
         List<object> li = ConfigManager.getInstance().getMiniJson("accrualRecharge") as List<object>;

@@ -22,7 +22,7 @@ public class RideDisplayCell : AssemblyCSharp.DragListCell
     {
         onClick = OnClickThis;
         base.createChildren();
-        UIWidget widget = (UIWidget)gameObject.AddComponent<UIWidget>();
+        UIWidget widget = gameObject.AddComponent<UIWidget>();
         widget.depth = 10;
         widget.SetDimensions((int)w, (int)h);
         labName = UICreate.createLabelType(this.gameObject, "", 106, -20, 0, 1, 1, 20);

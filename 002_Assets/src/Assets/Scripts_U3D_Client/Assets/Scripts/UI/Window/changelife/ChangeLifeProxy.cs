@@ -82,8 +82,8 @@ public class ChangeLifeProxy : Proxy
             //检测足以职业换装备会导致提示装备提示
             List<string> removeList = new List<string>();
 
-            System.Collections.IDictionaryEnumerator dir = 
-                (System.Collections.IDictionaryEnumerator)QuilkTipsPanel.changeOccMaxEquip.GetEnumerator();
+            System.Collections.IDictionaryEnumerator dir =
+                QuilkTipsPanel.changeOccMaxEquip.GetEnumerator();
             while (dir.MoveNext())
             {
                 EquipVO vo = dir.Value as EquipVO;
