@@ -506,7 +506,7 @@ public class AchievementWindow:Window {
         for(int index=0;index < v.Count; index++)
         {
             GameObject g = new GameObject(LanUtil.StringProfile(NAME_CELL,index.ToString()));
-            AchievementListBall item = g.AddComponent<AchievementListBall>() as AchievementListBall;
+            AchievementListBall item = g.AddComponent<AchievementListBall>();
             item.data = v[index];
             g.transform.parent = t_p;
             g.transform.localScale = Vector3.one;
@@ -540,7 +540,7 @@ public class AchievementWindow:Window {
         this.sjPro.setMax(this.sjpoint);
         this.lcPro.setValue(AchievementManager.GetInstance()._AchievementOverview.journeyPoint);
         this.lcPro.setMax(this.lcpoint);
-        sliderzlpro.value = (float)AchievementManager.GetInstance()._AchievementOverview.totalPoint/(float)this.zlpoint;
+        sliderzlpro.value = AchievementManager.GetInstance()._AchievementOverview.totalPoint / (float)this.zlpoint;
         if(AchievementManager.GetInstance()._AchievementOverview.totalPoint != 0)
             this.zlprogress.gameObject.SetActive(true);
     }

@@ -136,7 +136,7 @@ public class AllPeopleRedPacketWindow : ActvityBaseWindow
         no_sh.setLocation(308, -37, 0);
         no_sh.setSize(176, 345);
         openRankTxt = UICreate.createLabel(content, "", 312, -190, 100, 30, 20);
-        openRankTxt.color = new Color32((byte)(60), (byte)(100), (byte)(110), 255);
+        openRankTxt.color = new Color32(60, 100, 110, 255);
         openRankTxt.pivot = UIWidget.Pivot.Center;
         openRankTxt.text = "[u]" + LanUtil.getValue(294015) + "[-]";
         openRankTxt.fontSize = 22;

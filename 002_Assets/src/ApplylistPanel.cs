@@ -125,11 +125,11 @@ public class ApplylistPanel : SubWindow
 		CheckBox check=go.GetComponent<CheckBox>();
 		if(check.Selected==true)
 		{
-			AppFacade.getInstance().SendNotification("SsetAutoAccept",(int)0);
+			AppFacade.getInstance().SendNotification("SsetAutoAccept", 0);
 		}
 		else
 		{
-			AppFacade.getInstance().SendNotification("SsetAutoAccept",(int)1);
+			AppFacade.getInstance().SendNotification("SsetAutoAccept", 1);
 		}
 	}
 

@@ -45,7 +45,7 @@ public class AreaResult : Popup
 		this.desclabel = UICreate.createLabel (this.gameObject, "", 25, 33, 100, 30, 20);
 		this.desclabel.name = "desclabel";
 		this.desclabel.text = "";
-		this.desclabel.pivot = (UIWidget.Pivot)(UIWidget.Pivot.Center);
+		this.desclabel.pivot = UIWidget.Pivot.Center;
 		this.desclabel.overflowMethod = UILabel.Overflow.ClampContent;
 		this.desclabel.fontSize = 28;
 		this.desclabel.depth = 2;

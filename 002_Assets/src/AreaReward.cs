@@ -48,7 +48,7 @@ public class AreaReward : Popup
 		this.desclabel = UICreate.createLabel (this.gameObject, "", 25, 33, 100, 30, 20);
 		this.desclabel.name = "desclabel";
 		this.desclabel.text = "";
-		this.desclabel.pivot = (UIWidget.Pivot)(UIWidget.Pivot.Center);
+		this.desclabel.pivot = UIWidget.Pivot.Center;
 		this.desclabel.overflowMethod = UILabel.Overflow.ClampContent;
 		this.desclabel.depth = 2;
 		this.desclabel.SetDimensions (240, 100);
@@ -59,14 +59,14 @@ public class AreaReward : Popup
 		this.animalabel = UICreate.createLabel (this.gameObject, "", 25, 33, 100, 30, 20);
 		this.animalabel.name = "animalabel";
 		this.animalabel.text = "1000";
-		this.animalabel.pivot = (UIWidget.Pivot)(UIWidget.Pivot.Center);
+		this.animalabel.pivot = UIWidget.Pivot.Center;
 		this.animalabel.depth = 2;
 		this.animalabel.transform.localPosition = new Vector3 (209, -115, 0);
 		
 		this.explabel = UICreate.createLabel (this.gameObject, "", 25, 33, 100, 30, 20);
 		this.explabel.name = "explabel";
 		this.explabel.text = "5000";
-		this.explabel.pivot = (UIWidget.Pivot)(UIWidget.Pivot.Center);
+		this.explabel.pivot = UIWidget.Pivot.Center;
 		this.explabel.depth = 2;
 		this.explabel.transform.localPosition = new Vector3 (97, -115, 0);
 		this.btn = UICreate.createButton (this.gameObject, "button", 0, 0, 154, 56, 28);

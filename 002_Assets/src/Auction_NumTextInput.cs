@@ -76,7 +76,7 @@ public class Auction_NumTextInput : MonoBehaviour{
 		numTxt.text = Auction_NumTextInput.initMsg;
 		numTxt.effectStyle=UILabel.Effect.None;
 		numTxt.fontSize = 20;
-		numTxt.color = new Color32((byte)(130), (byte)(130), (byte)130, 255);
+		numTxt.color = new Color32(130, 130, 130, 255);
 		numTxt.depth = _depth+1;
 		numTxt.gameObject.transform.localPosition = new Vector3(w/2,0,0);
 		if(onComplete != null)onComplete();

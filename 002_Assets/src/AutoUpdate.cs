@@ -51,7 +51,7 @@ public class AutoUpdate : MonoBehaviour
 
 
 		//加载进度条
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Application.backgroundLoadingPriority = ThreadPriority.High;
 		AutoUpdateUtil.isUpdating = true;
 

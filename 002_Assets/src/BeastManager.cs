@@ -113,7 +113,7 @@ public class BeastManager
 		Dictionary<string, object> beastListDic = JsonUtil.getMiniObject (config, "beastList") as Dictionary<string, object>;
 		Dictionary<string, object> skillListDic = JsonUtil.getMiniObject (config, "skillList") as Dictionary<string, object>;
 		if (beastListDic != null) {
-			IDictionaryEnumerator en = (IDictionaryEnumerator)beastListDic.GetEnumerator();
+			IDictionaryEnumerator en = beastListDic.GetEnumerator();
 			BeastListInfo info = null;
 			while(en.MoveNext()){
 				info = new BeastListInfo();
@@ -159,7 +159,7 @@ public class BeastManager
 		if (beastListDic != null) {
 			beastListDic.Clear ();
 			beastListDic = JsonUtil.getMiniObject (config, "list") as Dictionary<string, object>;
-			IDictionaryEnumerator en = (IDictionaryEnumerator)beastListDic.GetEnumerator();
+			IDictionaryEnumerator en = beastListDic.GetEnumerator();
 			BeastItemData info = null;
 			while(en.MoveNext()){
 				info = new BeastItemData();

@@ -60,7 +60,7 @@ public class CameraModel : MonoBehaviour
         if (this.transform == null)
             return;
 
-        avatar = (GameObject)Instantiate(body);
+        avatar = Instantiate(body);
         avatar.transform.parent = this.transform;
         avatar.transform.localScale = Vector3.one * scale;
         avatar.transform.localPosition = Vector3.zero;

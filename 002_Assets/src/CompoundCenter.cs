@@ -73,7 +73,7 @@ public class CompoundCenter
         if (!FunctionManager.GetInstance().IsOpenedFunction("MaterialCompoundWindow"))
             return;
 		
-		RedPointManager.GetInstance().SetState((int)RedPointId.材料合成,false);
+		RedPointManager.GetInstance().SetState(RedPointId.材料合成, false);
 		List<object> rootlist = JsonUtil.getMiniObject(CompoundConfig.getConfig(), "allmaterial") as List<object>;
 		for (int i = 0; i < rootlist.Count; i++)
 		{
@@ -94,7 +94,7 @@ public class CompoundCenter
 						}
 					}
 					if(issuccess){
-						RedPointManager.GetInstance().SetState((int)RedPointId.材料合成,true);
+						RedPointManager.GetInstance().SetState(RedPointId.材料合成, true);
 						return;
 					}
 				}
@@ -134,7 +134,7 @@ public class CompoundCenter
 		if (!FunctionManager.GetInstance().IsOpenedFunction("TicketCompoundWindow"))
 			return;
 
-		RedPointManager.GetInstance().SetState((int)RedPointId.兑换券合成,false);
+		RedPointManager.GetInstance().SetState(RedPointId.兑换券合成, false);
 		List<object> rootlist = JsonUtil.getMiniObject(CompoundConfig.getConfig(), "allticket") as List<object>;
 		for (int i = 0; i < rootlist.Count; i++){
 			bool issuccess = true;;
@@ -151,7 +151,7 @@ public class CompoundCenter
 				
 			}
 		    if(issuccess){
-				RedPointManager.GetInstance().SetState((int)RedPointId.兑换券合成,true);
+				RedPointManager.GetInstance().SetState(RedPointId.兑换券合成, true);
 				return;
 			}
 			

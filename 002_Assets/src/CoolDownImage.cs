@@ -65,7 +65,7 @@ public class CoolDownImage : DragAbleImage
             if (masktexture != null)
             {
                 masktexture.color = CoolDownEffect.grayMask;
-                this.masktexture.fillAmount = (float)remainTime / (float)totalTime;
+                this.masktexture.fillAmount = remainTime / (float)totalTime;
                 cooling = true;
 
                 destoryUnuseEffect();

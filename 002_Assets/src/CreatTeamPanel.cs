@@ -125,7 +125,7 @@ public class CreatTeamPanel :BasePanel
 		{
 			if(TeamManager.GetInstance().Choicekind==null)
 			{
-				AppFacade.getInstance().SendNotification("sCreateTeam",(int)0);
+				AppFacade.getInstance().SendNotification("sCreateTeam", 0);
 			}
 			else
 			{

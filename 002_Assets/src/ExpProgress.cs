@@ -71,7 +71,7 @@ public class ExpProgress : MonoBehaviour {
 		
 		
 		if (uipanel == null){
-			uipanel = this.gameObject.AddComponent<UIPanel>() as UIPanel;
+			uipanel = this.gameObject.AddComponent<UIPanel>();
 			uipanel.depth = 14;
 		}
 
@@ -131,7 +131,7 @@ public class ExpProgress : MonoBehaviour {
 			GameObject go = new GameObject ();
 			GameObject father = DataUtils.getMainPanelGo;
 			
-			instance = go.AddComponent < ExpProgress > () as ExpProgress;
+			instance = go.AddComponent < ExpProgress > ();
 			go.name = "ExpProgress";
 			go.transform.parent = father.transform;
 			pos = MainPanel.bottomLeft.transform.localPosition + new Vector3(434 * GlobalVar.winScale, -6, 0);

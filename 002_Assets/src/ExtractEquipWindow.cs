@@ -151,13 +151,13 @@ public class ExtractEquipWindow :Window
     void InlayClick(GameObject go)
     {
         AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("ExtractInlayWindow", 0,0,null,
-            (nowExtraBtn.GetComponent<WaitExtractEquipCell>() as WaitExtractEquipCell).data));
+            nowExtraBtn.GetComponent<WaitExtractEquipCell>().data));
     }
 
     void GiveBtnClick(GameObject go)
     {
         AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("ExtractTakeOutWindow",0, 0, null,
-            (nowExtraBtn.GetComponent<WaitExtractEquipCell>() as WaitExtractEquipCell).data));
+            nowExtraBtn.GetComponent<WaitExtractEquipCell>().data));
     }
     
     protected override void OnLaterStart()
@@ -214,7 +214,7 @@ public class ExtractEquipWindow :Window
         }
         else if (updateType == "openHole")
         {
-            EquipVO equipVoData = (nowExtraBtn.GetComponent<WaitExtractEquipCell>() as WaitExtractEquipCell).data;
+            EquipVO equipVoData = nowExtraBtn.GetComponent<WaitExtractEquipCell>().data;
             if(equipVoData.part.ToString()== data.ToString())
             {
                 currentOpenHole.ChangeUI(equipVoData.extractList[currentOpenHole.data.index - 1], equipVoData, 0);
@@ -268,7 +268,7 @@ public class ExtractEquipWindow :Window
     /// <param name="enterType"></param>
     internal void ExtractInlayBack(object data, string enterType)
     {
-        EquipVO equipVoData = (nowExtraBtn.GetComponent<WaitExtractEquipCell>() as WaitExtractEquipCell).data;
+        EquipVO equipVoData = nowExtraBtn.GetComponent<WaitExtractEquipCell>().data;
         atrScore.text = LanUtil.getValue("298033") +
             equipVoData.synScore;
         if(enterType== "pack")
@@ -306,7 +306,7 @@ public class ExtractEquipWindow :Window
         }
         else if (updateType == "openHole")
         {
-            EquipVO equipVoData = (nowExtraBtn.GetComponent<WaitExtractEquipCell>() as WaitExtractEquipCell).data;
+            EquipVO equipVoData = nowExtraBtn.GetComponent<WaitExtractEquipCell>().data;
             if (equipVoData.uuid == data.ToString())
             {
                 currentOpenHole.ChangeUI(equipVoData.extractList[currentOpenHole.data.index - 1], equipVoData, 0);

@@ -119,7 +119,7 @@ public class FactionBattlePanel : BasePanel
 	{
 		for (int i = 0; i < 5; i++)
 		{
-			UISprite rowBg = UICreate.createUISprite(spBgFirst.gameObject, "board3_1", 6f, (float)(175 - i * 74));
+			UISprite rowBg = UICreate.createUISprite(spBgFirst.gameObject, "board3_1", 6f, 175 - i * 74);
 			rowBg.SetDimensions(815, 72);
 			rowBg.depth = 2;
 			string bgSpname = "";

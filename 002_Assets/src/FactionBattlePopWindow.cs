@@ -116,19 +116,19 @@ public class FactionBattlePopWindow : Window
         List<object> flashs = FactionBattleConfig.getInstance().getTrueData(FactionBattleMgr.getInstance().getPopWorldLevel(), "flash");
         for (int i = 0; i < items.Count; i++)
         {
-            this.createItem(this.content, items[i].ToString(), (float)(0x279 + (90 * i)), -17f, flashs[i].ToString() == "1");
+            this.createItem(this.content, items[i].ToString(), 0x279 + (90 * i), -17f, flashs[i].ToString() == "1");
         }
         items = FactionBattleConfig.getInstance().getConfigDataByKey("privilegeRewards");
         flashs = FactionBattleConfig.getInstance().getConfigDataByKey("privilegeFlash");
         for (int i = 0; i < items.Count; i++)
         {
-            this.createItem(this.content, items[i].ToString(), (float)(0x27e + (90 * i)), -196f, flashs[i].ToString() == "1");
+            this.createItem(this.content, items[i].ToString(), 0x27e + (90 * i), -196f, flashs[i].ToString() == "1");
         }
         items = FactionBattleConfig.getInstance().getConfigDataByKey("dailyRewards");
         flashs = FactionBattleConfig.getInstance().getConfigDataByKey("dailyFlash");
         for (int i = 0; i < items.Count; i++)
         {
-            this.createItem(this.content, items[i].ToString(), (float)(0x242 + (90 * i)), -382f, flashs[i].ToString() == "1");
+            this.createItem(this.content, items[i].ToString(), 0x242 + (90 * i), -382f, flashs[i].ToString() == "1");
         }
         UISprite bg4 = UICreate.createUISprite(this.content, "board2", 0x2a9, -116, null, MyUISettings.atlas4);
         bg4.depth = 2;

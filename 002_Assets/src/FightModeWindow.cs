@@ -147,7 +147,7 @@ namespace AssemblyCSharp
 			content.name = "FightingInfoPanel";
 			content.layer = father.layer;
 			content.transform.parent = father.transform;
-			float scale = (float)GlobalVar.fullScreenWidth / 1136f;
+			float scale = GlobalVar.fullScreenWidth / 1136f;
 			content.transform.localScale = new Vector3(scale, scale, 1);
 			content.transform.localPosition = new Vector3(0 ,fightingY, 0);
 			content.gameObject.SetActive(this._show);

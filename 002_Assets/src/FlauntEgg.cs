@@ -138,22 +138,22 @@ public class FlauntEgg : BasePanel
 			}
 			this.itemImage.Value = toolVO;
 			this.containMAXHeight += 5;
-			this.separatorSprite2.transform.localPosition = new UnityEngine.Vector3(175f, (float)this.containMAXHeight, 0f);
+			this.separatorSprite2.transform.localPosition = new UnityEngine.Vector3(175f, containMAXHeight, 0f);
 			this.containMAXHeight -= 5;
-			this.itemDesText.transform.localPosition = new UnityEngine.Vector3(30f, (float)this.containMAXHeight, 0f);
+			this.itemDesText.transform.localPosition = new UnityEngine.Vector3(30f, containMAXHeight, 0f);
 			this.containMAXHeight -= 180;
 			this.modelName = JsonUtil.getString(PackConfig.getItemByID(toolVO.id.ToString()), "model");
 			this.tempHeight = this.containMAXHeight;
 			LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(this.modelName, "mounts"), new LoadRequest.DownCompleteDelegate(this.loadMountsComplete), null, null, null, 2);
 			this.containMAXHeight -= 100;
 			this.itemlistDes.text = LanUtil.getValue("105503") + HtmlUtil.Color(toolVO.gainDes, HtmlUtil.black);
-			this.itemlistDes.transform.localPosition = new UnityEngine.Vector3(22f, (float)this.containMAXHeight, 0f);
+			this.itemlistDes.transform.localPosition = new UnityEngine.Vector3(22f, containMAXHeight, 0f);
 			this.itemlistDes.gameObject.AddComponent<HreflLabel>();
 			this.containMAXHeight -= (int)this.itemlistDes.printedSize.y + 5;
-			this.separatorSprite3.transform.localPosition = new UnityEngine.Vector3(175f, (float)this.containMAXHeight + 0.5f, 0f);
+			this.separatorSprite3.transform.localPosition = new UnityEngine.Vector3(175f, containMAXHeight + 0.5f, 0f);
 			this.containMAXHeight -= 10;
-			this.itemPriceText.transform.localPosition = new UnityEngine.Vector3(320f, (float)(this.containMAXHeight + 2), 0f);
-			this.moneySprite.transform.localPosition = new UnityEngine.Vector3(175f, (float)(this.containMAXHeight - 5), 0f);
+			this.itemPriceText.transform.localPosition = new UnityEngine.Vector3(320f, this.containMAXHeight + 2, 0f);
+			this.moneySprite.transform.localPosition = new UnityEngine.Vector3(175f, this.containMAXHeight - 5, 0f);
 			this.containMAXHeight -= 35;
 			fw.setBGsize(DataUtils.absInt(this.containMAXHeight));
 			this.bgSprite.SetDimensions(fw.width - 30, DataUtils.absInt(this.containMAXHeight) - 50);
@@ -171,7 +171,7 @@ public class FlauntEgg : BasePanel
 		this.petModel = (UnityEngine.Object.Instantiate(param.assetbundle.Load(this.modelName), base.transform.localPosition, Quaternion.identity) as GameObject);
         this.petModel.transform.parent = base.gameObject.transform;
         this.petModel.transform.localScale = Vector3.one;
-		this.petModel.transform.localPosition = new Vector3(175f, (float)(this.tempHeight - 75), -150f);
+		this.petModel.transform.localPosition = new Vector3(175f, this.tempHeight - 75, -150f);
 		this.petModel.transform.eulerAngles = new Vector3(0f, 120f, 0f);
 	}
 

@@ -141,7 +141,7 @@ public class FlauntItem : BasePanel
 		itemDesText.gameObject.transform.localPosition = new Vector3 (30, containMAXHeight, 0);
 		containMAXHeight -= ((int)itemDesText.printedSize.y + 10);
 		
-		itemBindText.text = ToolUtil.BIND_TYPE_ARR [(int)itemVO.bind];
+		itemBindText.text = ToolUtil.BIND_TYPE_ARR [itemVO.bind];
 		itemBindText.transform.localPosition = new Vector3 (30, containMAXHeight, 0);
 		containMAXHeight -= ((int)itemBindText.printedSize.y -2);
 		

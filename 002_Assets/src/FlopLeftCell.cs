@@ -178,7 +178,7 @@ public class FlopLeftCell : DragNewCell
 
     public void onAllClick(GameObject go)
     {
-        ToolVO vo = (ToolVO)MoreUtil.getVoById(go.name);
+        ToolVO vo = MoreUtil.getVoById(go.name);
 
         AssemblyCSharp.ItemDetailUtil.openDetail(PackConfig.cellClickType.GETURL, vo);
     }

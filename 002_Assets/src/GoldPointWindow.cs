@@ -516,7 +516,7 @@ public class GoldPointWindow : ActvityBaseWindow
                 break;
             }
         }
-        progress = (float)m_cooseIndex / (float)m_itemList.Count;
+        progress = m_cooseIndex / (float)m_itemList.Count;
         isOpen = true;
     }
 

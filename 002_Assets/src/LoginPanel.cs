@@ -9,7 +9,7 @@ public class LoginPanel : MonoBehaviour {
     private UILabel lblServerName;
 
     void Start() {
-        if (((float)(Screen.width) / (float)(Screen.height)) >= 1.5)
+        if ((Screen.width / (float)(Screen.height)) >= 1.5)
             GlobalVar.scaleRatio = Screen.height / 640.0f;
         else
             GlobalVar.scaleRatio = Screen.width / 960.0f;

@@ -121,7 +121,7 @@ public class MeleeManager
     {
         if (_shenfuVO != null && _shenfuVO.shenFuList != null && _shenfuVO.shenFuList.Count > index)
         {
-            return new Vector2((float)MapUtil.getPixelPointX(_shenfuVO.shenFuList[index].posX), (float)MapUtil.getPixelPointY(_shenfuVO.shenFuList[index].posY));
+            return new Vector2(MapUtil.getPixelPointX(_shenfuVO.shenFuList[index].posX), MapUtil.getPixelPointY(_shenfuVO.shenFuList[index].posY));
         }
 
         return Vector2.zero;

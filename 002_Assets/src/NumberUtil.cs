@@ -6,12 +6,12 @@ public class NumberUtil
 	{
 		if (count >= 100000000)
 		{
-			string str = Math.Round((double)count / 100000000.0, 2, MidpointRounding.AwayFromZero).ToString() + LanUtil.getValue(103023);
+			string str = Math.Round(count / 100000000.0, 2, MidpointRounding.AwayFromZero).ToString() + LanUtil.getValue(103023);
 			return str.Replace(".00", "");
 		}
 		else if (count >= 10000)
 		{
-			string str = Math.Round((double)count / 10000.0, 2, MidpointRounding.AwayFromZero).ToString() + LanUtil.getValue(103022);
+			string str = Math.Round(count / 10000.0, 2, MidpointRounding.AwayFromZero).ToString() + LanUtil.getValue(103022);
 			return str.Replace(".00", "");
 		}
 		else

@@ -89,25 +89,25 @@ public class ObtainTreasureView : Window
         spriteLine.transform.localEulerAngles = new Vector3(0,0,180);
         lsSubPanel = new List<ObtainTreasureBasePanel>();
 
-        lsSubPanel.Add((ObtainTreasureBasePanel)UICreate.create<ObtainSingleTreasurePanel>(gameObject, 0, 0));//TarY
+        lsSubPanel.Add(UICreate.create<ObtainSingleTreasurePanel>(gameObject, 0, 0));//TarY
         lsSubPanel[ObtainTreasureConst.INDEX_SINGLE_TREASURE].depth = getParentDepth() + 1;
         (lsSubPanel[ObtainTreasureConst.INDEX_SINGLE_TREASURE] as ObtainSingleTreasurePanel).init(uiAtlas);
 
 
-        lsSubPanel.Add((ObtainTreasureBasePanel)UICreate.create<fieldView>(gameObject, 0, 0));//YeWai
+        lsSubPanel.Add(UICreate.create<fieldView>(gameObject, 0, 0));//YeWai
         lsSubPanel[ObtainTreasureConst.INDEX_WILD_TREASURE].depth = getParentDepth() + 1;
         (lsSubPanel[ObtainTreasureConst.INDEX_WILD_TREASURE] as fieldView).Init(uiAtlas, ObtainTreasureManager.getinstance().config);
 
-        lsSubPanel.Add((ObtainTreasureBasePanel)UICreate.create<demonHomeView>(gameObject, 0, 0));//MoTou
+        lsSubPanel.Add(UICreate.create<demonHomeView>(gameObject, 0, 0));//MoTou
         lsSubPanel[ObtainTreasureConst.INDEX_MO_TOU].depth = getParentDepth() + 1;
         (lsSubPanel[ObtainTreasureConst.INDEX_MO_TOU] as demonHomeView).Init(uiAtlas, ObtainTreasureManager.getinstance().config);
 
-        lsSubPanel.Add((ObtainTreasureBasePanel)UICreate.create<ForbiddenView>(gameObject, 0, 0));//XuWu
+        lsSubPanel.Add(UICreate.create<ForbiddenView>(gameObject, 0, 0));//XuWu
         lsSubPanel[ObtainTreasureConst.INDEX_XU_WU].depth = getParentDepth() + 1;
         (lsSubPanel[ObtainTreasureConst.INDEX_XU_WU] as ForbiddenView).Init(uiAtlas, ObtainTreasureManager.getinstance().config);
 
         // 灵兽次元空间
-        lsSubPanel.Add((ObtainTreasureBasePanel)UICreate.create<ObtainLingShouTreasurePanel>(gameObject, 0, 0));//lingshou
+        lsSubPanel.Add(UICreate.create<ObtainLingShouTreasurePanel>(gameObject, 0, 0));//lingshou
         lsSubPanel[ObtainTreasureConst.INDEX_LINGSHOU].depth = getParentDepth() + 1;
         (lsSubPanel[ObtainTreasureConst.INDEX_LINGSHOU] as ObtainLingShouTreasurePanel).init(uiAtlas);
 

@@ -60,7 +60,7 @@ public class OperationFireworksRewards : BaseTreasureGiveItem<OperationFireworks
 
          if (lab != null)
          {
-             UnityEngine.Object.Destroy((UnityEngine.Object)lab.gameObject);
+             UnityEngine.Object.Destroy(lab.gameObject);
          }
 
          equipList = new List<ToolVO>();

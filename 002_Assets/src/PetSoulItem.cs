@@ -414,7 +414,7 @@ public class PetSoulItem:BasePanel
 	{
 		destroyPoolEffectGo();
 		string modeCold =(string) param.customParam;
-		poolEffectGo = (GameObject)UnityEngine.Object.Instantiate(param.assetbundle.Load(modeCold)) as GameObject;
+		poolEffectGo = (GameObject)UnityEngine.Object.Instantiate(param.assetbundle.Load(modeCold));
 		
 		poolEffectGo.transform.parent = this.transform;
 		
@@ -432,7 +432,7 @@ public class PetSoulItem:BasePanel
 	{
 		destroyClickEffectGo ();
 		
-		clickEffectGo = (GameObject)UnityEngine.Object.Instantiate(param.assetbundle.Load(clickEffectName)) as GameObject;
+		clickEffectGo = (GameObject)UnityEngine.Object.Instantiate(param.assetbundle.Load(clickEffectName));
 		
 		clickEffectGo.name = "clickEffectGo";
 		clickEffectGo.transform.parent = this.transform;
@@ -449,7 +449,7 @@ public class PetSoulItem:BasePanel
 	{
 		destroyEffectGo ();
 
-		updateEffectGo = (GameObject)UnityEngine.Object.Instantiate(param.assetbundle.Load(effectName)) as GameObject;
+		updateEffectGo = (GameObject)UnityEngine.Object.Instantiate(param.assetbundle.Load(effectName));
 		updateEffectGo.name = "updateEffectGo";
 
 		updateEffectGo.transform.parent = this.transform;

@@ -23,7 +23,7 @@ public class PlayerInfoPrefab : MonoBehaviour
 			bg.gameObject.name = "bg";
 			bg.depth = -2;
 		
-			playerBlood = (UIFilledSprite)UICreate.createUIFilledSprite(this.gameObject,"playerBlood",0,0,null,MyUISettings.atlas2);
+			playerBlood = UICreate.createUIFilledSprite(this.gameObject, "playerBlood", 0, 0, null, MyUISettings.atlas2);
 			playerBlood.SetDimensions(152,14);
 			playerBlood.name = "playerBlood";
 			playerBlood.pivot = UIWidget.Pivot.Left;
@@ -39,7 +39,7 @@ public class PlayerInfoPrefab : MonoBehaviour
 	
 	public void setfourstate(int occ){
 		if(fourocc == null){
-			fourocc = (UISprite)UICreate.createUISprite (this.gameObject,"icon_quan3",-24,19);
+			fourocc = UICreate.createUISprite(this.gameObject, "icon_quan3", -24, 19);
 			fourocc.gameObject.name = "fourocc";
 			fourocc.depth = -1;
 			fourocc.gameObject.SetActive(false);
@@ -60,7 +60,7 @@ public class PlayerInfoPrefab : MonoBehaviour
 	
 	public void SetEnergy(long mp, long maxMp){
 		if(playerEnergy != null){
-			float a = ((float)mp/(float)maxMp);
+			float a = (mp / (float)maxMp);
 			playerEnergy.fillAmount = Mathf.Min(a,1);
 		}
 	}

@@ -573,7 +573,7 @@ public class PlayerPanel : System.IDisposable
     }
     public void GetBloodInfo(BloodPoolData data)
     {
-        int index = (int)((float)data.currentHp / (float)data.MaxHp * 100f);
+        int index = (int)(data.currentHp / (float)data.MaxHp * 100f);
 
     }
     public void UseMedicine()

@@ -501,7 +501,7 @@ public class RankingWindow : Window
             string contrl = "";
             if (data_Online.list[i].exp >= 100000000)
             {
-                contrl = System.Math.Round((double)data_Online.list[i].exp / 100000000.0 , 2) + LanUtil.getValue(103023);
+                contrl = System.Math.Round(data_Online.list[i].exp / 100000000.0 , 2) + LanUtil.getValue(103023);
             }
             else if (data_Online.list[i].exp >= 10000)
             {

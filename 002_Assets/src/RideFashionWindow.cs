@@ -220,7 +220,7 @@ public class RideFashionWindow : SubWindow
             toolItem.showItemCount = false;
             
             int itemCount = (int)PackListUtil.getInstance().getDragInfoVO(curGradeVO.unlockItem, true).counts;
-            toolItem.SetNeedCount((int)itemCount, curGradeVO.unlockItemCount);
+            toolItem.SetNeedCount(itemCount, curGradeVO.unlockItemCount);
 
             labTitleProperty.text = LanUtil.getValue("해제속성");
             labTitleItem.text = LanUtil.getValue("해제아이템");

@@ -364,7 +364,7 @@ public class SpanObtanLSTreasureWindow : Window
             {
                 AppFacade.getInstance().SendNotification("sEnter_Obtain_Treasure_Scene", (selectInfo["bossPos"] as List<object>));
             }
-            navigateContinue((int)RolePlayer.HOOK);
+            navigateContinue(RolePlayer.HOOK);
         }
         else
         {
@@ -375,7 +375,7 @@ public class SpanObtanLSTreasureWindow : Window
             else
             {
                 AppFacade.getInstance().SendNotification("sEnter_Obtain_Treasure_Scene", (selectInfo["bossPos"] as List<object>));
-                navigateContinue((int)RolePlayer.NONE);
+                navigateContinue(RolePlayer.NONE);
                 FrameTimerManager.getTimer("default").add(3, 1, delegate() { FloatTextControl.addCenterMulti(LanUtil.getValue(type == 1 ? 115108 : 115109));}, null);
             }
         }

@@ -37,15 +37,15 @@ public class SystemPanel : BasePanel
             activitySetting.Clean();
             activitySetting = null;
         }
-        if ((UnityEngine.Object)SystemPanel.volumeS != null)
+        if (volumeS != null)
         {
             SystemPanel.volumeS.destroy();
-            SystemPanel.volumeS = (VolumeSlider)null;
+            SystemPanel.volumeS = null;
         }
-        if ((UnityEngine.Object)SystemPanel.sound_EffectSlider != null)
+        if (sound_EffectSlider != null)
         {
             SystemPanel.sound_EffectSlider.destroy();
-            SystemPanel.sound_EffectSlider = (VolumeSlider)null;
+            SystemPanel.sound_EffectSlider = null;
         }
         if (this.CheckList != null)
         {

@@ -460,7 +460,7 @@ public class TaskProxy : Proxy
             dropItemData.px = (int)GlobalVar.player.currentPoint.x + UnityEngine.Random.Range(-130, 130);
             dropItemData.py = (int)GlobalVar.player.currentPoint.y + UnityEngine.Random.Range(-160, 80);
             dropItemData.kind = AnKind.DROP_ITEM;
-            dropItemThing = ThingUtil.addDropThing(dropItemData) as DropItemThing;
+            dropItemThing = ThingUtil.addDropThing(dropItemData);
             dropItemThing.autoPlay(30);
         }
         FuBenManager.getInstance().isDropInScreen = true;

@@ -149,7 +149,7 @@ namespace AssemblyCSharp
         public void refreshBlood(TeamMemVo data)
         {
 			if(bloodLabel != null){
-				int bloodVal = (int) (((float) data.hp / (float) data.maxHp) * 100);
+				int bloodVal = (int) ((data.hp / (float) data.maxHp) * 100);
 				bloodVal = (bloodVal < 1) ? 0: bloodVal;
 				bloodVal = (bloodVal > 100) ? 100 : bloodVal;
 				bloodLabel.text = bloodVal.ToString() + "%";

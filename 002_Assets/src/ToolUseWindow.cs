@@ -132,14 +132,14 @@ public class ToolUseWindow : NewSubWindow
         if (this.desLabel.height > 180)
         {
             BoxCollider collider = this.desLabel.gameObject.AddComponent<BoxCollider>();
-            collider.size = new Vector2((float) this.desLabel.width, (float) this.desLabel.height);
-            collider.center = new Vector2((float) (this.desLabel.width / 2), (float) (-this.desLabel.height / 2));
+            collider.size = new Vector2(desLabel.width, desLabel.height);
+            collider.center = new Vector2(this.desLabel.width / 2, -this.desLabel.height / 2);
             this.desLabel.gameObject.AddComponent<UIDragScrollView>();
             this.desPanel.baseClipRegion = new Vector4(170f, -100f, 325f, 200f);
         }
         else
         {
-            this.desPanel.baseClipRegion = new Vector4(170f, (float) (-(this.desLabel.height + 10) / 2), 325f, (float) (this.desLabel.height + 10));
+            this.desPanel.baseClipRegion = new Vector4(170f, -(this.desLabel.height + 10) / 2, 325f, this.desLabel.height + 10);
         }
     }
 
@@ -165,7 +165,7 @@ public class ToolUseWindow : NewSubWindow
 
     private void clampInputValue()
     {
-        this.numInput.text = (int) Mathf.Clamp((float) this.numInput.text, 1f, (float) this.data.counts);
+        this.numInput.text = (int) Mathf.Clamp(numInput.text, 1f, data.counts);
     }
 
     public override void destroy()

@@ -69,7 +69,7 @@ public class TreasureGiveOpenBox : BaseTreasureGiveItem<FayinCJ>
 
         if (maxCanOpen > BoxCount) maxCanOpen = BoxCount;
 
-        numInput.text = (int) Mathf.Clamp(( float)numInput.text, 1, maxCanOpen);
+        numInput.text = (int) Mathf.Clamp(numInput.text, 1, maxCanOpen);
     }
    
     /// <summary>
@@ -89,7 +89,7 @@ public class TreasureGiveOpenBox : BaseTreasureGiveItem<FayinCJ>
                     FloatTextControl.addCenterMulti(string.Format(LanUtil.getValue("231115"), numInput.text));
                 }
                 else
-                    numInput.text = (int)Mathf.Clamp(( float)numInput.text, 1, BoxCount);
+                    numInput.text = (int)Mathf.Clamp(numInput.text, 1, BoxCount);
                 break;
             case "reduce":
                 if (numInput.text > 1) numInput.text = numInput.text - 1;

@@ -55,8 +55,8 @@ public class VipGuoQiMsgWindow : HintWindow
                 contentHeight += lineLabel.height + 10;
             }
         }
-        collider.size = new Vector2(400f, (float) (contentHeight + 20));
-        collider.center = new Vector2(175f, (float) -((contentHeight / 2) - 20));
+        collider.size = new Vector2(400f, contentHeight + 20);
+        collider.center = new Vector2(175f, -((contentHeight / 2) - 20));
         target.AddComponent<UIDragScrollView>();
     }
 

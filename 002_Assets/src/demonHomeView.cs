@@ -818,7 +818,7 @@ public class demonHomeView : ObtainTreasureBasePanel
 				{
 			        if(bossItem[bossID].kill.Count > 0)
 			        {
-				        refreshKillrecord(bossItem[bossID].kill as List<KillItem>);
+				        refreshKillrecord(bossItem[bossID].kill);
 			        }
 			        else
 			        {

@@ -237,11 +237,11 @@ public class shakingshaking_HoliDayPanel : HoliDayBasePanel
 
         slider.numberOfSteps =   holidayData.myDataList[holidayData.myDataList.Count-1].totleCount;
       
-        float val = (float)holidayData.PushCount;
+        float val = holidayData.PushCount;
 
         if (val > 0)
         {
-            slider.value = val / (float)slider.numberOfSteps;
+            slider.value = val / slider.numberOfSteps;
         }else{
             slider.value = 0;
         }
@@ -250,7 +250,7 @@ public class shakingshaking_HoliDayPanel : HoliDayBasePanel
         for(int i = 0;i < holidayData.myDataList.Count;i++)
         {
             Player_YaoyaoLeData data = holidayData.myDataList[i];
-            float xStart = (float)data.totleCount / (float)slider.numberOfSteps * 410 - 24;
+            float xStart = data.totleCount / (float)slider.numberOfSteps * 410 - 24;
 
             string iconName = "Bfnd_icon1";
             if (i == 0)
@@ -454,7 +454,7 @@ public class shakingshaking_HoliDayPanel : HoliDayBasePanel
     public override void dispose()
     {
         
-        if ((UnityEngine.Object)currentBG != null)
+        if (currentBG != null)
         {
             gameObject.SetActive(false);
         } 
@@ -542,7 +542,7 @@ public class shakingshaking_HoliDayPanel : HoliDayBasePanel
         holidayData.costCount = PackListUtil.getInstance().getDragInfoVO(holidayData.itemId, true).counts;
         AppFacade.getInstance().SendNotification("rUpdateHoliDayShaksOpen");
         ItemTxt.text = holidayData.costCount.ToString();
-        slider.value = (float)holidayData.PushCount / (float)slider.numberOfSteps;
+        slider.value = holidayData.PushCount / (float)slider.numberOfSteps;
 
         GetShakingBoxAward_Back();
     }
