@@ -144,7 +144,7 @@ public class LoginAinmation2 : MonoBehaviour
         atlas = param.uiatlas;
 
         int num = 72;
-        if ((float)(Screen.width) / (float)(Screen.height) < 1.5)
+        if (Screen.width / (float)(Screen.height) < 1.5)
             num = (Screen.height - 500) / 2;
 
         GameObject fg = new GameObject();

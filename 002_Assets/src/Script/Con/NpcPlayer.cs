@@ -224,7 +224,7 @@ namespace AssemblyCSharp
 
 		public void showBubble()
 		{
-			long timeSec = (long)(TimeUtil.getNowTick()) / 1000;
+			long timeSec = TimeUtil.getNowTick() / 1000;
 			if (timeSec < (data as AnData).marrystartTm) {
 				setBubble(string.Format(LanUtil.getValue(286045), transtime((data as AnData).marrystartTm)), 100);
 			} else if (timeSec > (data as AnData).marryoverTm) {

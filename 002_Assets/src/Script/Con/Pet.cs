@@ -566,8 +566,8 @@ namespace AssemblyCSharp
 				}
 			}
 			
-			float nx = pet.owner.currentPoint.x + (float)CircularUtil.getPositionXAtOval(t);
-			float ny = pet.owner.currentPoint.y - h + (float)CircularUtil.getPositionYAtOval(t);
+			float nx = pet.owner.currentPoint.x + CircularUtil.getPositionXAtOval(t);
+			float ny = pet.owner.currentPoint.y - h + CircularUtil.getPositionYAtOval(t);
 
 			float d = Vector2.Distance(new Vector2(pet.avatar.transform.position.x, pet.avatar.transform.position.z), new Vector2(nx, ny));
 			

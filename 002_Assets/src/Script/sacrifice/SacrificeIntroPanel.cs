@@ -100,7 +100,7 @@ public class SacrificeIntroPanel : Window {
 
         if (instance == null) {
             GameObject go = new GameObject();
-            instance    = go.AddComponent<SacrificeIntroPanel>() as SacrificeIntroPanel;
+            instance    = go.AddComponent<SacrificeIntroPanel>();
             go.name   = "SacrificeIntroPanel";
         }
 

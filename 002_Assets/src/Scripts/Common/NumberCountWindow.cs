@@ -24,11 +24,11 @@ public class NumberCountWindow : Window
         setSize(260, 150);
 
         input = UICreate.createInput(content, 0, 0, 100, 30);
-        input.setLocation((int)5, (int)-10, 0);
+        input.setLocation(5, -10, 0);
         input.setSize(250, 25);
         Button btn_add = UICreate.createButton(content, "button", 0, 0, 154, 56, 28);
         btn_add.setText(LanUtil.getValue("100203"));
-        btn_add.setLocation((int)100, (int)-50, -10);
+        btn_add.setLocation(100, -50, -10);
         btn_add.onClick = onBtnClick;
     }
 

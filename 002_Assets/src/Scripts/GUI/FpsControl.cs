@@ -35,7 +35,7 @@ class FpsControl : MonoBehaviour
         ++i_Frames;
         if (Time.realtimeSinceStartup > f_LastInterval + f_UpdateInterval)
         {
-            f_Fps = (float)i_Frames / (Time.realtimeSinceStartup - f_LastInterval);
+            f_Fps = i_Frames / (Time.realtimeSinceStartup - f_LastInterval);
             i_Frames = 0;
             f_LastInterval = Time.realtimeSinceStartup;
             if ((int)f_Fps < LESS_FPS)

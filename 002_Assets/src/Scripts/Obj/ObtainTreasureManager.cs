@@ -219,7 +219,7 @@ public class ObtainTreasureManager
 						Hashtable fieldInfo =listConfig[i] as Hashtable;
 						if(JsonUtil.getString(fieldInfo,"bossID")==key.ToString())
 						{
-						info = fieldInfo as Hashtable;
+						info = fieldInfo;
 							break;
 						}
 					}

@@ -314,7 +314,7 @@ namespace AssemblyCSharp
         public void AddDragDropContaier(GameObject go, int width, int height)
         {
             go.AddComponent<UIDragPanelContents>();
-            BoxCollider box = (BoxCollider)go.AddComponent<BoxCollider>();
+            BoxCollider box = go.AddComponent<BoxCollider>();
             box.size = new Vector2(width, height);
             box.center = new Vector2(width / 2, -height / 2);
         }

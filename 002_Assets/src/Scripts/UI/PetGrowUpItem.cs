@@ -152,7 +152,7 @@ public class PetGrowUpItem : BasePanel
     {
         for (int i = nameColor.Length - 1; i >= 0; i--)
         {
-            if (lvl >= (int)JsonUtil.getInt(MountEvolutionConfig.getGrowUpConfig(), "aptitude." + i))
+            if (lvl >= JsonUtil.getInt(MountEvolutionConfig.getGrowUpConfig(), "aptitude." + i))
             {
                 return i;
             }

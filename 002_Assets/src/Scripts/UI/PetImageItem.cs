@@ -153,7 +153,7 @@ public class PetImageItem : DragListCell
 
         MountAndPetDataCenter.currentSelectPet = itemVO.beast_id;
 
-        int _modelID = (int)JsonUtil.getInt(MountEvolutionConfig.getPetConfig(), (itemVO.beast_sort) + ".modelID");
+        int _modelID = JsonUtil.getInt(MountEvolutionConfig.getPetConfig(), (itemVO.beast_sort) + ".modelID");
         MountAndPetDataCenter.currentSelectPetModel = _modelID;
 
         MountAndPetDataCenter.lastSelectetPetImage = shadeSprite;
@@ -241,7 +241,7 @@ public class PetImageItem : DragListCell
     {
         for (int i = 3; i >= 0; i--)
         {
-            if (lvl >= (int)JsonUtil.getInt(MountEvolutionConfig.getGrowUpConfig(), "aptitude." + i))
+            if (lvl >= JsonUtil.getInt(MountEvolutionConfig.getGrowUpConfig(), "aptitude." + i))
             {
                 return i;
             }

@@ -774,7 +774,7 @@ public class UICreate
 		CustomInlayButton btn = go.AddComponent<CustomInlayButton>();
 		btn.needBold = neesBold;
 		btn.setSpriteName(normalPath ,clickPath ,disablePath ,atlasName);
-		btn.setLocation((float)x , (float)y , -10);
+		btn.setLocation(x, y, -10);
 		
 		go.layer = p.layer;
 		go.transform.parent = p.transform ;

@@ -186,7 +186,7 @@ public class StarTipWindow : BlankWindow
         {
             if (icondata.counts >= needcount)
             { 
-                AppFacade.getInstance().SendNotification("slightingGird", (int)starid);
+                AppFacade.getInstance().SendNotification("slightingGird", starid);
                 destroy();
             }
             else
@@ -199,7 +199,7 @@ public class StarTipWindow : BlankWindow
         {
             if (PlayerData.getInstance().data.exp >= needexp)
             {
-                AppFacade.getInstance().SendNotification("slightingGird", (int)starid);
+                AppFacade.getInstance().SendNotification("slightingGird", starid);
                 destroy();
             }
             else

@@ -37,7 +37,7 @@ public class StrongWindow : Window
     {
         setSize(870, 524);
         gameObject.name = "StrongWindow";
-        buttonList = UICreate.create<LuaButtonList>(content, (float)(-140), (float)(20 + 10), 0);
+        buttonList = UICreate.create<LuaButtonList>(content, -140, 20 + 10, 0);
         buttonList.setType(22, "StrongWindow", "ButtonSwitch");
 
         var boardBg = UICreate.createUISprite(content, "board2", 435.7f, (float)(-17.5f - 217.5f), null, null);
@@ -62,7 +62,7 @@ public class StrongWindow : Window
         m_draglist.depth = PopupUtil.getNewDepth();
 
 
-        propertyContainer = UICreate.createGameObject(content, 35, (float)(-55) + (float)(-321 - 24), 0);
+        propertyContainer = UICreate.createGameObject(content, 35, -55 + (float)(-321 - 24), 0);
 
 
     }

@@ -79,7 +79,7 @@ public class GoldInrestWindow : Window
         ContentBG.SetDimensions(965, 500);
         ContentBG.depth = getParentDepth() + 1;
 
-        Image bg = (Image)UICreate.createImage(ContentBG.gameObject, UrlManager.GetImagesPath("bg/tzfl_bg0.png"), -352, 0, 256, 496);
+        Image bg = UICreate.createImage(ContentBG.gameObject, UrlManager.GetImagesPath("bg/tzfl_bg0.png"), -352, 0, 256, 496);
         bg.setDepth(getParentDepth() + 2);
         bg.setEnable(false, false);
         bg.isChangeColor = false;
@@ -87,7 +87,7 @@ public class GoldInrestWindow : Window
         //options
         int options = GoldInrestData.inrestOption.Count;
 
-        Image BG1 = (Image)UICreate.createImage(ContentBG.gameObject, UrlManager.GetImagesPath("bg/tzfl_bg1.png"), 132, 195, 700, 108);
+        Image BG1 = UICreate.createImage(ContentBG.gameObject, UrlManager.GetImagesPath("bg/tzfl_bg1.png"), 132, 195, 700, 108);
         BG1.setDepth(getParentDepth() + 2);
         BG1.setEnable(false,false);
         BG1.isChangeColor = false;

@@ -430,7 +430,7 @@ public class GameCopyWindow : Window
                 {
                     int num = (int)(PackListUtil.getInstance().getDragInfoVO(id, true)).counts;
                     Tickets = num;
-                    toolImg.SetNeedCount((int)num, 1);
+                    toolImg.SetNeedCount(num, 1);
                 }
             }
         }
@@ -709,7 +709,7 @@ public class GameCopyWindow : Window
         RedPointManager.GetInstance().SetState(128,rewardsFlag == 1);
         if (body.cdTm > 0)
         {
-            cdTime = Mathf.RoundToInt((float)((long)body.cdTm - TimeUtil.getNowTick() / 1000));
+            cdTime = Mathf.RoundToInt((long)body.cdTm - TimeUtil.getNowTick() / 1000);
             startCDLoop();
         }
         else

@@ -749,7 +749,7 @@ public class NpcTalkPopup : MonoBehaviour
         Vector3 vec3 = new Vector3(-388, -115, LAYER_3);
         if (data.ContainsKey(name))
         {
-            vec3 = new Vector3((float)JsonUtil.getInt(data, name + ".x"), (float)JsonUtil.getInt(data, name + ".y"), (float)JsonUtil.getInt(data, name + ".z"));
+            vec3 = new Vector3(JsonUtil.getInt(data, name + ".x"), JsonUtil.getInt(data, name + ".y"), JsonUtil.getInt(data, name + ".z"));
         }
 
         if (name == "505030100")
@@ -901,7 +901,7 @@ public class NpcTalkPopup : MonoBehaviour
             {
                 material.color = new Color(0.5f, 0.5f, 0.5f, 1);
                 var texture = material.mainTexture;
-                material.shader = lightShader as Shader;
+                material.shader = lightShader;
                 material.mainTexture = texture;
             }
             else

@@ -21,7 +21,7 @@ public class TeachEffect
     private void LoadComplete(LoadParam loadParam)
     {
         GameObject prefab = (loadParam.assetbundle.Load("GUI_xinshou_zhiyin", typeof(GameObject))) as GameObject;
-        prefab = UnityEngine.Object.Instantiate(prefab) as GameObject;
+        prefab = UnityEngine.Object.Instantiate(prefab);
         prefab.transform.parent = targetObj.transform;
         prefab.transform.localPosition = Vector3.zero;
         prefab.transform.localScale = Vector3.one;

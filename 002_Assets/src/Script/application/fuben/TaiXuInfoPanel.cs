@@ -316,7 +316,7 @@ public class TaiXuInfoPanel : MonoBehaviour
         if (leftCount <= 0)
             TimeManager.remove(onFresh);
 
-        if (FubenStarPanel.instance != null) FubenStarPanel.instance.setValue((float)leftCount / (float)total);
+        if (FubenStarPanel.instance != null) FubenStarPanel.instance.setValue(leftCount / (float)total);
     }
 
     private void OnDestroy()

@@ -146,7 +146,7 @@ public class GameCopySweepWindow : SubWindow {
 		}
 	}
 	private void onButton(GameObject go) {
-        long haveItemI = PackListUtil.getInstance().getDragInfoVO(FuBenManager.getInstance().curSweepUseItemID, true).counts + (long)(PackListUtil.getInstance().getDragInfoVO("3200030000001", true).counts);
+        long haveItemI = PackListUtil.getInstance().getDragInfoVO(FuBenManager.getInstance().curSweepUseItemID, true).counts + PackListUtil.getInstance().getDragInfoVO("3200030000001", true).counts;
         if (haveItemI < 3) {
             ItemDetailWindow itemDetailWindow = ItemDetailWindow.getInstance();
             if(itemDetailWindow != null)

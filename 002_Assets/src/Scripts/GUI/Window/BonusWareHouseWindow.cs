@@ -47,7 +47,7 @@ public class BonusWareHouseWindow : SubWindow {
             Image.onClick = clickDouble;
             item.AddComponent<UIDragPanelContents>();
 
-            data.WareHouseSize[i] = item as GameObject;
+            data.WareHouseSize[i] = item;
         }
 
         UICreate.createLabel (content, LanUtil.getValue (231005), 30, -303, 100, 30,20);
@@ -88,7 +88,7 @@ public class BonusWareHouseWindow : SubWindow {
         int indexs= 0;
         foreach (KeyValuePair<string,ToolVO> item in data.cjItemList) {
             PackImage Image = data.WareHouseSize[indexs].GetComponent<PackImage>();
-            Image.Value = item.Value as ToolVO;
+            Image.Value = item.Value;
             indexs++;
         }
     }

@@ -438,7 +438,7 @@ namespace AssemblyCSharp
 			RedPointManager.GetInstance().SetState(193,false);
 			for(int i=0;i<FactionManager.GetInstance().skillList.Count;i++)
 			{
-				FactionSkill cell =  FactionManager.GetInstance().skillList[i] as FactionSkill;
+				FactionSkill cell =  FactionManager.GetInstance().skillList[i];
 				List<object> skilllevellist = JsonUtil.getMiniObject(FactionManager.GetInstance().GetFactionData (),cell.skillId+".basicattribute") as List<object>;
 				if (cell.level >= skilllevellist.Count) continue;
 				List<object> skillcost = skilllevellist[cell.level] as List<object>;

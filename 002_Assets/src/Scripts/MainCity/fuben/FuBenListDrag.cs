@@ -143,7 +143,7 @@ namespace AssemblyCSharp
 				return;
 			dragList.setListData(list);
 			var boxCollider=dragPanel.gameObject.GetComponent<BoxCollider>();
-			boxCollider.size=new Vector3(w*list.Count,(int)(h/2),1);
+			boxCollider.size=new Vector3(w*list.Count, h / 2, 1);
 			boxCollider.center=new Vector3(boxCollider.size.x/2,0);
 		}
 
@@ -155,7 +155,7 @@ namespace AssemblyCSharp
 				listData=list;
 				dragList.setListData(list);
 				var boxCollider=dragPanel.gameObject.GetComponent<BoxCollider>();
-				boxCollider.size=new Vector3(w*list.Count,(int)(h/2),1);
+				boxCollider.size=new Vector3(w*list.Count, h / 2, 1);
 				boxCollider.center=new Vector3(boxCollider.size.x/2,0);
 				
 				if(radioObj.transform.childCount!=list.Count)

@@ -29,7 +29,7 @@ public class GodSoulMediator : PureMVC.Patterns.Mediator
 	public override void HandleNotification(PureMVC.Interfaces.INotification notification)
     {
         string name = notification.Name;
-        object body = (object)notification.Body;
+        object body = notification.Body;
         switch (name)
         {
             case "updateGodSoulInfo":

@@ -317,7 +317,7 @@ public class TalismanUpgradeWindow : Window
             activityBtn.setText(LanUtil.getValue("108409"));
             currProLb.transform.localPosition = new Vector3(785, -175);
             var itemid = JsonUtil.getString(TalismanData.getConfig(), data.id + ".activityNeed.0" + ".0");
-            materialLabel.text = "[u]" + ToolUtil.getItemNameWithColor((MoreUtil.getVoById(itemid) as ToolVO)) + "[-]";
+            materialLabel.text = "[u]" + ToolUtil.getItemNameWithColor(MoreUtil.getVoById(itemid)) + "[-]";
             materialLabel.name = itemid;
             skillIcon.setGray(false);
         }
@@ -450,7 +450,7 @@ public class TalismanUpgradeWindow : Window
     void OnMaterialClick(GameObject go)
     {
         AudioUtil.playClickBtnSound();
-        ToolVO vo = MoreUtil.getVoById(go.name) as ToolVO;
+        ToolVO vo = MoreUtil.getVoById(go.name);
         ItemDetailUtil.openDetail(PackConfig.cellClickType.DEFAULT, vo);
     }
 

@@ -458,7 +458,7 @@ public class WarehouseContainer : MonoBehaviour
 				bool isDataInit = false;
 				if (vo.type == UpdateConfig.ADD) {
 						foreach (PackUpdateVO puvo in vo.uList) {
-								PackUpdateVO item = puvo as PackUpdateVO;
+								PackUpdateVO item = puvo;
 								packType = item.packType;
 								if (item.packType != 3) {
 										continue;
@@ -533,7 +533,7 @@ public class WarehouseContainer : MonoBehaviour
 		
 		private PackImage getNullGrid ()
 		{
-				IDictionaryEnumerator itr = (IDictionaryEnumerator)cellList.GetEnumerator ();
+				IDictionaryEnumerator itr = cellList.GetEnumerator();
 				while (itr.MoveNext()) {
 						if ((itr.Value as PackImage).Value == null) {
 								return itr.Value as PackImage;

@@ -56,7 +56,7 @@ public class TreasureBossKingItem : DragListCell
 
 	private void onAllClick(GameObject go)
 	{
-		if ((UnityEngine.Object)TaskManager.GetInstance().seleobj != (UnityEngine.Object)null)
+		if (TaskManager.GetInstance().seleobj != null)
 		{
 			TaskManager.GetInstance().seleobj.gameObject.SetActive(false);
 		}
@@ -85,7 +85,7 @@ public class TreasureBossKingItem : DragListCell
 	public void Gettime()
 	{
 		int nowTime = (int)(TimeUtil.getNowTick() / 1000L);
-		if (this.time - (double)nowTime <= 0.0)
+		if (this.time - nowTime <= 0.0)
 		{
 			base.CancelInvoke("Gettime");
 			this.color = "[40f785]";
@@ -94,7 +94,7 @@ public class TreasureBossKingItem : DragListCell
 		else
 		{
 			this.color = "[ff6446]";
-			this.lblTime.text = this.color + TimeTransform.getInstance().transSeconds6((int)(this.time - (double)nowTime));
+			this.lblTime.text = this.color + TimeTransform.getInstance().transSeconds6((int)(this.time - nowTime));
 		}
 	}
 

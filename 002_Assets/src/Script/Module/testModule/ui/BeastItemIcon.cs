@@ -239,7 +239,7 @@ public class BeastItemIcon : MonoBehaviour
 			}
 			for (int i = this.childCount; i < starCount; i++)
 			{
-				UISprite star = UICreate.createUISprite(this.m_gridList.gameObject, "xingji", (float)(i * 15), 0f, null, null);
+				UISprite star = UICreate.createUISprite(this.m_gridList.gameObject, "xingji", i * 15, 0f, null, null);
 				star.depth = this.m_depth + 4;
 				this.m_toolImage.Add(star);
 			}

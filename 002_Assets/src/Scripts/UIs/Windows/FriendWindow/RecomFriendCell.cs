@@ -81,7 +81,7 @@ public class RecomFriendCell : DragListCell
             ADDBtn.setText(LanUtil.getValue(310379));
             ADDBtn.ReSetBtnState(false);
             ADDBtn.SetBtnGray(false);
-            ADDBtn.changeLabelColor((Color32)new Color32(60,100,110,255));
+            ADDBtn.changeLabelColor(new Color32(60, 100, 110, 255));
         }
 
     }

@@ -403,11 +403,11 @@ public class TrainingWindow : Window
         hasImmortal = true; 
         for (int i = 0; i < 10; ++i)
         {
-            if ((int)msg.cloud_vc[i] != 0)
+            if (msg.cloud_vc[i] != 0)
                 hasCloud = true;
-            if((int)msg.cloud_vc[i] != 0 && (int)msg.cloud_vc[i] != 21)
+            if(msg.cloud_vc[i] != 0 && msg.cloud_vc[i] != 21)
                 hasImmortal = false;
-            cloudList[i].Refresh((int)msg.cloud_vc[i], (int)msg.cloud_type_vc[i]);
+            cloudList[i].Refresh(msg.cloud_vc[i], msg.cloud_type_vc[i]);
         }
         if (!hasCloud)
         {
@@ -505,9 +505,9 @@ public class TrainingWindow : Window
             shougongGroup.SetActive(true);
             for (int i = 0; i < 10; ++i)
             {
-                if((int)msg.cloud_vc[i]!=0 && (int)msg.cloud_vc[i] != 21)
+                if(msg.cloud_vc[i] != 0 && msg.cloud_vc[i] != 21)
                     hasImmortal = false;
-                cloudList[i].Refresh((int)msg.cloud_vc[i], (int)msg.cloud_type_vc[i]);
+                cloudList[i].Refresh(msg.cloud_vc[i], msg.cloud_type_vc[i]);
             }
             if (hasImmortal)
             {
