@@ -6,8 +6,8 @@ namespace AssemblyCSharp
         public enum TipType
         {
             EQUIP = 0,                                          //BeastItemIcon 类型0: 妖灵身上的装备格
-            SHENSHOU_EQUIP = (int)ToolVO.ItemType.BEAST,        //妖灵装备 (id以1开头)
-            SHENSHOU_ZHUANG = (int)ToolVO.ItemType.BeastStone   //妖灵升级材料
+            SHENSHOU_EQUIP = ToolVO.ItemType.BEAST,        //妖灵装备 (id以1开头)
+            SHENSHOU_ZHUANG = ToolVO.ItemType.BeastStone   //妖灵升级材料
         }
     }
 }

@@ -151,7 +151,7 @@ namespace AssemblyCSharp
             }
 
             List<string> removeList = new List<string>();
-            IDictionaryEnumerator enumerator = (IDictionaryEnumerator)QuilkTipsPanel.equipList_max.GetEnumerator();
+            IDictionaryEnumerator enumerator = QuilkTipsPanel.equipList_max.GetEnumerator();
             while (enumerator.MoveNext())
             {
                 EquipVO vo = enumerator.Value as EquipVO;

@@ -156,7 +156,7 @@ namespace AssemblyCSharp
 					DebugManager.LogWarning(param.url + " doesn't exsit " + model_src + " GameObject!!!");
 					return ;
 				}
-				_avatar = UnityEngine.Object.Instantiate(avatarGO) as GameObject;
+				_avatar = UnityEngine.Object.Instantiate(avatarGO);
 				_avatar.name = data.roleId.ToString();
 			}
 
@@ -752,7 +752,7 @@ namespace AssemblyCSharp
 		public virtual void SetWatchingStatue()
 		{
 			root.SetActive(!ThingUtil.isWatchStatue);
-			forceUpdate((int)actionState, 1, true);
+			forceUpdate(actionState, 1, true);
 		}
 
 		protected virtual void AddAnimationListener()

@@ -734,12 +734,12 @@ namespace AssemblyCSharp
 					JumpPoint jumPoint = MapDivider.instance.getJumpPointDatabyend(endPoint);
 					if (jumPoint != null)
 					{
-						player.jumpTo((float)endPoint.x, (float)endPoint.y,jumPoint.jumpSpeed,jumPoint.jumpAcc, jumPoint.Jumptype,
+						player.jumpTo(endPoint.x, endPoint.y, jumPoint.jumpSpeed,jumPoint.jumpAcc, jumPoint.Jumptype,
                         jumPoint.process, skillJupTime,false,jumPoint.scale,jumPoint.rolescale,jumPoint.jumpEffect);
 					}
 					else
 					{
-						player.jumpTo((float)endPoint.x, (float)endPoint.y, CommonConfig.getMapJumpSpeed(), CommonConfig.getMapJumpAcc(), jumptype.Upward, 1f, skillJupTime, false, 0f, 0f, "");
+						player.jumpTo(endPoint.x, endPoint.y, CommonConfig.getMapJumpSpeed(), CommonConfig.getMapJumpAcc(), jumptype.Upward, 1f, skillJupTime, false, 0f, 0f, "");
 					}
 				}
 			}

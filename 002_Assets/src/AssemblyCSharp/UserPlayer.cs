@@ -204,7 +204,7 @@ namespace AssemblyCSharp
             String srcCid = null;
             if (usData.isShowFahion && usData.fashionList.ContainsKey(ToolUtil.PART_WEAPON_2))
             {
-                FashionVO zhuangshi = usData.fashionList[ToolUtil.PART_WEAPON_2] as FashionVO;
+                FashionVO zhuangshi = usData.fashionList[ToolUtil.PART_WEAPON_2];
                 if (zhuangshi != null) srcCid = zhuangshi.m_scrCid;
             }
             else if (usData.equipList.ContainsKey(ToolUtil.PART_WEAPON_2))
@@ -1699,7 +1699,7 @@ namespace AssemblyCSharp
             {
                 this.root = UICreate.createGameObject(DataUtils.getThingGo, 0f, 0f, 0f);
                 this.root.name = data.roleId.ToString();
-                this.root.transform.localPosition = new Vector3((float)data.px, 0f, (float)data.py);
+                this.root.transform.localPosition = new Vector3(data.px, 0f, data.py);
             }
 
             if (loadParam == null || loadParam.assetbundle == null)

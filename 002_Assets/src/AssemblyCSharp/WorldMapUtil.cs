@@ -19,7 +19,7 @@ namespace AssemblyCSharp
             Dictionary<string, object> sceneConfig = MapUtil.getSceneConfig(sceneId);
             float width = JsonUtil.getInt(sceneConfig, "size.width");
             float height = JsonUtil.getInt(sceneConfig, "size.height");
-            float xRatio = (float)WorldMapUtil.miniMap.x / (float)width;
+            float xRatio = miniMap.x / (float)width;
             float yRatio = WorldMapUtil.miniMap.y / (float)height;
 
             int pointx = (int)(xRatio * ((Vector2)point).x + origin.x);

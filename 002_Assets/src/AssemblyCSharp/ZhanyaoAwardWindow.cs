@@ -218,7 +218,7 @@ namespace AssemblyCSharp
 				lblLvl.text=" "+data.total_star;
 			else
 				lblLvl.text=data.total_star+"";
-			energyBar.setValue((int)data.total_star);
+			energyBar.setValue(data.total_star);
 			energyBar.setText("");
 			for (int i = 0; i < data.drawed_star.Count; i++)
 			{

@@ -83,9 +83,9 @@ public class CustomServiceProxy : PureMVC.Patterns.Proxy
             for (int index = 0; index < proto50100902.record_list.Count; ++index)
             {
                 Proto.ProtoCustomerSVCRecord body = proto50100902.record_list[index];
-                arrayList.Add((object) body); 
+                arrayList.Add(body); 
             }
-            AppFacade.getInstance().SendNotification("rOpenReply", (object) arrayList);
+            AppFacade.getInstance().SendNotification("rOpenReply", arrayList);
         }
     }
 
@@ -134,10 +134,10 @@ public class CustomServiceProxy : PureMVC.Patterns.Proxy
             for (var index = 0; index < proto80100901.replay_set.Count; ++index)
             {
                 Proto.ProtoCustomerSVCRecord body = proto80100901.replay_set[index];
-                arrayList.Add((object) body);
+                arrayList.Add(body);
             }
-            hashtable["list"] = (object) arrayList;
-            AppFacade.getInstance().SendNotification("NewReply", (object) hashtable);
+            hashtable["list"] = arrayList;
+            AppFacade.getInstance().SendNotification("NewReply", hashtable);
         }
     }
 

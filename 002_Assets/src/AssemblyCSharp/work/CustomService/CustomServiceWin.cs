@@ -31,7 +31,7 @@ public class CustomServiceWin : Window
         this.tabList = new ArrayList();
         setSize(1000, 570);
         InitUI();
-        AppFacade.getInstance().RegisterMediator((PureMVC.Interfaces.IMediator) new CustomServiceMediator(this));
+        AppFacade.getInstance().RegisterMediator(new CustomServiceMediator(this));
         base.OnStart();
     }
 
@@ -45,14 +45,14 @@ public class CustomServiceWin : Window
         btnList.gameObject.transform.localPosition = new Vector3(-127f, -7f, 0);
         btnList.setType(7, "customService", "ButtonSwitch");
 
-        if (this.countBg == (UnityEngine.Object) null)
+        if (this.countBg == null)
         {
             this.countBg = UICreate.createUISprite(this.gameObject, "hongdian", 233f, -80f, null, null);
             this.countBg.SetDimensions(30, 30);
             this.countBg.depth = 3;
             countBg.gameObject.SetActive(false);
         }
-        if (this.countLabel == (UnityEngine.Object) null)
+        if (this.countLabel == null)
         {
             this.countLabel = UICreate.createLabel(this.gameObject, "", 228, -80, 100, 30, 20);
             this.countLabel.pivot = UIWidget.Pivot.Center;
@@ -61,7 +61,7 @@ public class CustomServiceWin : Window
             countBg.gameObject.SetActive(false);
         }
         
-        if ((UnityEngine.Object) this.tabbed == (UnityEngine.Object) null)
+        if (tabbed == null)
         {
             this.tabbed = UICreate.createTabbedPane(this.gameObject);
             this.tabbed.setLocation(44, -106);

@@ -23,14 +23,14 @@ public class FeedBackItem : DragListCell
         base.createChildren();
         vo = new Proto.ProtoCustomerSVCRecord();
 
-        if (this.bg == (UnityEngine.Object)null)
+        if (this.bg == null)
         {
             this.bg = UICreate.createUISprite(this.gameObject, "defaultBaseboard6", 0.0f, 0.0f, null,
                 null);
             this.bg.SetDimensions(251, 134);
             this.bg.name = "bg";
         }
-        if (this.titleBg == (UnityEngine.Object)null)
+        if (this.titleBg == null)
         {
             this.titleBg = UICreate.createUISprite(this.gameObject, "titleBg4", 0.0f, 40f, null, null);
             this.titleBg.SetDimensions(250, 33);
@@ -40,14 +40,14 @@ public class FeedBackItem : DragListCell
 
        
         
-        if (this.timeLabel == (UnityEngine.Object)null)
+        if (this.timeLabel == null)
         {
             this.timeLabel = UICreate.createLabel(this.gameObject,DateTime.Today.ToShortDateString(), -100, 40, 100, 30, 20);
             this.timeLabel.pivot = UIWidget.Pivot.Left;
             this.timeLabel.name = "timeLabel";
             this.timeLabel.depth = 3;
         }
-        if (this.titleLabel == (UnityEngine.Object)null)
+        if (this.titleLabel == null)
         {
             this.titleLabel = UICreate.createBlackLabel(this.gameObject, "", -112, 12, 100, 30, 20);
             this.titleLabel.pivot = UIWidget.Pivot.TopLeft;
@@ -56,7 +56,7 @@ public class FeedBackItem : DragListCell
             this.titleLabel.SetDimensions(230, 10);
             this.titleLabel.depth = 3;
         }
-        if (this.typeLabel == (UnityEngine.Object) null)
+        if (this.typeLabel == null)
         {
             this.typeLabel = UICreate.createBlackLabel(this.gameObject, LanUtil.getValue(106688), -112, -40, 100, 30, 20);
             this.typeLabel.name = "typeLabel";

@@ -69,7 +69,7 @@ public class FeedBackPanel : MonoBehaviour, ITabbed
             this.ckList.Add(otherCk);
         }
 
-        if (this.backFrame == (UnityEngine.Object)null)
+        if (this.backFrame == null)
         {
             this.backFrame = UICreate.createUISprite(this.gameObject, "defaultBaseboard3",
                 455f, -234f, null, null);
@@ -78,12 +78,12 @@ public class FeedBackPanel : MonoBehaviour, ITabbed
             backFrame.depth = 0;
         }
 
-        if (this.titleLabel == (UnityEngine.Object)null)
+        if (this.titleLabel == null)
         {
             this.titleLabel = UICreate.createNormalLabel(this.gameObject, LanUtil.getValue(106657), 30, -84, 100, 30, 20);
             this.titleLabel.name = "titleLabel";
         }
-        if (this.titleInput == (UnityEngine.Object)null)
+        if (this.titleInput == null)
         {
             this.titleInput = UICreate.createInput(this.gameObject, 90, -75, 100, 30);
             this.titleInput.setSize(440, 27);
@@ -94,13 +94,13 @@ public class FeedBackPanel : MonoBehaviour, ITabbed
             this.titleInput.name = "titleInput";
         }
 
-        if (this.contentLabel == (UnityEngine.Object)null)
+        if (this.contentLabel == null)
         {
             this.contentLabel = UICreate.createNormalLabel(this.gameObject, LanUtil.getValue(106658), 30, -130, 100, 30,
                 20);
             this.contentLabel.name = "contentLabel";
         }
-        if (this.contentInput == (UnityEngine.Object)null)
+        if (this.contentInput == null)
         {
             this.contentInput = UICreate.createArea(this.gameObject, 90, -123, 440, 231);
             this.contentInput.name = "contentInput";
@@ -110,7 +110,7 @@ public class FeedBackPanel : MonoBehaviour, ITabbed
             this.contentInput.setText("");
             this.contentInput.SetoverflowMethod(UILabel.Overflow.ResizeHeight);
         }
-        if (this.introLabel == (UnityEngine.Object)null)
+        if (this.introLabel == null)
         {
             this.introLabel = UICreate.createNormalLabel(gameObject, LanUtil.getValue(106659), 90, -373, 400, 30, 20);
             this.introLabel.pivot = UIWidget.Pivot.TopLeft;
@@ -118,13 +118,13 @@ public class FeedBackPanel : MonoBehaviour, ITabbed
             this.introLabel.name = "introLabel";
         }
         
-        if (contactLabel == (UnityEngine.Object) null)
+        if (contactLabel == null)
         {
             contactLabel = UICreate.createLabel(gameObject, "", 625, -190, 100, 30, 20);
             contactLabel.spacingY = 10;
             contactLabel.name = "contactLabel";
         }
-        if (this.submitBtn == (UnityEngine.Object)null)
+        if (this.submitBtn == null)
         {
             this.submitBtn = UICreate.createButton(this.gameObject, LanUtil.getValue(106670), 605, -331, 104, 52, 28);
             this.submitBtn.onClick = OnSubmit;
@@ -155,7 +155,7 @@ public class FeedBackPanel : MonoBehaviour, ITabbed
             Destroy(contentInput.gameObject);
             titleInput = null;
             contentInput = null;
-            if (this.titleInput == (UnityEngine.Object)null)
+            if (this.titleInput == null)
             {
                 this.titleInput = UICreate.createInput(this.gameObject, 90, -75, 100, 30);
                 this.titleInput.setSize(440, 27);
@@ -165,7 +165,7 @@ public class FeedBackPanel : MonoBehaviour, ITabbed
                 this.titleInput.setText("");
                 this.titleInput.name = "titleInput";
             }
-            if (this.contentInput == (UnityEngine.Object)null)
+            if (this.contentInput == null)
             {
                 this.contentInput = UICreate.createArea(this.gameObject, 90, -117, 440, 231);
                 this.contentInput.name = "contentInput";

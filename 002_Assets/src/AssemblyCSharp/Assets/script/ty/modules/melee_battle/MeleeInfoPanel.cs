@@ -216,7 +216,7 @@ using UnityEngine;
 					curCDTime = MeleeManager.getInstance().getCDTime(i);
 					lsShenFuNumberImage[i].setNum(curCDTime);
 					lsShenFuNumberImage[i].setLocation((curCDTime.ToString().Length - 1) * 10, 0, 0);
-					lsShenFuCD[i].fillAmount = (float)MeleeManager.getInstance().getCDPercent(i);
+					lsShenFuCD[i].fillAmount = MeleeManager.getInstance().getCDPercent(i);
 				}
 			}
 		}
