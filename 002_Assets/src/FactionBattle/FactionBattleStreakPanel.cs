@@ -45,7 +45,7 @@ internal class FactionBattleStreakPanel : SubWindow
         {
             for (i = this.frameAccu * 10; i < (this.frameAccu + 1) * 10; i++)
             {
-                item = UICreate.create<FactionBattleStreakItem>(this.scrolView.gameObject, 0f, (float)(0x72 - (i * 0x71)), 0f);
+                item = UICreate.create<FactionBattleStreakItem>(this.scrolView.gameObject, 0f, 0x72 - (i * 0x71), 0f);
                 item.setData(i, FactionBattleMgr.getInstance().atlas, this.spBg.depth + 1);
             }
             this.frameAccu++;
@@ -54,7 +54,7 @@ internal class FactionBattleStreakPanel : SubWindow
         {
             for (i = this.frameAccu * 10; i < this.totalCount; i++)
             {
-                item = UICreate.create<FactionBattleStreakItem>(this.scrolView.gameObject, 0f, (float)(0x72 - (i * 0x71)), 0f);
+                item = UICreate.create<FactionBattleStreakItem>(this.scrolView.gameObject, 0f, 0x72 - (i * 0x71), 0f);
                 item.setData(i, FactionBattleMgr.getInstance().atlas, this.spBg.depth + 1);
             }
             FrameTimerManager.getInstance().remove(new FrameTimeItem.OnTick0(this.divideFrameLoad));
@@ -71,14 +71,14 @@ internal class FactionBattleStreakPanel : SubWindow
         this.scrolView.movement = UIScrollView.Movement.Vertical;
         this.scrolView.restrictWithinPanel = false;
         this.scrolView.onDragFinished = new UIScrollView.OnDragFinished(this.OnDragEnd);
-        this.scollPanel.baseClipRegion = new Vector4(0f, 0f, (float)0x2d6, (float)0x150);
+        this.scollPanel.baseClipRegion = new Vector4(0f, 0f, 0x2d6, 0x150);
         this.changePos(FactionBattleMgr.getInstance().getStreakScollIndex());
     }
 
     private void changePos(int index)
     {
-        this.scollPanel.transform.localPosition = new Vector3(this.scollPanel.transform.localPosition.x, (float)(-125 + (0x73 * index)));
-        this.scollPanel.clipOffset = new Vector3(0f, (float)(-(0x73 * index)));
+        this.scollPanel.transform.localPosition = new Vector3(this.scollPanel.transform.localPosition.x, -125 + (0x73 * index));
+        this.scollPanel.clipOffset = new Vector3(0f, -(0x73 * index));
     }
 
     private void OnDragEnd()

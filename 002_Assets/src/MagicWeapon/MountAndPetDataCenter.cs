@@ -44,7 +44,7 @@ using System.Collections.Generic;
         {
             string currentPetid = "";
             var tempallpetlist = JsonUtil.getMiniObject(MountEvolutionConfig.getPetConfig(), "allPet") as List<object>;
-            int temp = (int)grade - 1;
+            int temp = grade - 1;
             currentPetid = tempallpetlist[temp].ToString();
             return currentPetid;
         }

@@ -644,7 +644,7 @@ public class QuilkTipsPanel : BasePanel
 	{
 		tweenScale = GetTweenScale();
 		tweenScale.PlayForward();
-		tweenScale.SetOnFinished((EventDelegate.Callback)null);
+		tweenScale.SetOnFinished(null);
 		gameObject.SetActive(true);
 	}
 	
@@ -1162,7 +1162,7 @@ public class QuilkTipsPanel : BasePanel
 		btnLab = LanUtil.getValue(273051);
 		btnEnter.setText(string.Format(btnLab + "({0})",time));
 		SetLimitTime();
-		labDesc.text = ToolUtil.getItemNameWithColor(equipVO as ToolVO);
+		labDesc.text = ToolUtil.getItemNameWithColor(equipVO);
 		
 	}
 	/// <summary>

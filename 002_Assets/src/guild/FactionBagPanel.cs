@@ -311,7 +311,7 @@ public class FactionBagPanel : SubWindow
 			ListCell Listcell;
 			FactionBagCell _FactionBagCell;
 			foreach (var item in itemdragList.getTileList.cellList) {
-				Listcell=(ListCell)item;
+				Listcell= item;
 				_FactionBagCell=Listcell as  FactionBagCell;
 				if (_FactionBagCell.Mitem != null) {
 					if (int.Parse (_FactionBagCell.Mitem.id.Substring (0, 1)) == 1) {
@@ -344,7 +344,7 @@ public class FactionBagPanel : SubWindow
 			ListCell Listcell;
 			FactionBagCell _FactionBagCell;
 			foreach (var item in itemdragList.getTileList.cellList) {
-				Listcell=(ListCell)item;
+				Listcell= item;
 				_FactionBagCell=Listcell as  FactionBagCell;
 				if (_FactionBagCell.Mitem != null) {
 					if (int.Parse (_FactionBagCell.Mitem.id.Substring (0, 1)) == 1) {
@@ -354,7 +354,7 @@ public class FactionBagPanel : SubWindow
 			}
 			foreach (var item in itemdragList.getTileList.cellList) {
 				
-				Listcell=(ListCell)item;
+				Listcell= item;
 				_FactionBagCell=Listcell as  FactionBagCell;
 				
 				if (_FactionBagCell.Mitem != null)
@@ -416,7 +416,7 @@ public class FactionBagPanel : SubWindow
 			ListCell Listcell;
 			
 			foreach (var item in itemdragList.getTileList.cellList) {
-				Listcell=(ListCell)item;
+				Listcell= item;
 				
 				_FactionBagCell=Listcell as  FactionBagCell;
 				if (_FactionBagCell.Mitem != null) {

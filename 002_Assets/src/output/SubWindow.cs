@@ -60,17 +60,17 @@ public class SubWindow : Popup
         }
         titleSprite.SetDimensions(w + 110, 40);
         float lastPY = titleSprite.height / 2 - 5;
-        titleSprite.transform.localPosition = new Vector3((float)(w / 2), (float)lastPY, -0.01f);
+        titleSprite.transform.localPosition = new Vector3(w / 2, (float)lastPY, -0.01f);
         titleSprite.spriteName = Style.getValue(styleName, "bgTitle");
         titleSprite.atlas = UIUtil.GetAtlas(titleSprite.spriteName);
 
         RightlampSprite.transform.localPosition = new Vector3(titleSprite.localSize.x - 100, titleSprite.transform.localPosition.y - 0 + 1, -0.01f);
-        titlenamediSprite.transform.localPosition = new Vector3((float)(w / 2), titleSprite.transform.localPosition.y, -0.01f);
-        leftinterSprite.transform.localPosition = new Vector3((float)(-w / 2 + 10), (float)(-h / 2 - 18), -0.01f);
-        RightinterSprite.transform.localPosition = new Vector3((float)(w / 2 - 10), (float)(-h / 2 - 18), -0.01f);
-        lightinterSprite.transform.localPosition = new Vector3(0, (float)(-h / 2 - 18), -0.01f);
+        titlenamediSprite.transform.localPosition = new Vector3(w / 2, titleSprite.transform.localPosition.y, -0.01f);
+        leftinterSprite.transform.localPosition = new Vector3(-w / 2 + 10, -h / 2 - 18, -0.01f);
+        RightinterSprite.transform.localPosition = new Vector3(w / 2 - 10, -h / 2 - 18, -0.01f);
+        lightinterSprite.transform.localPosition = new Vector3(0, -h / 2 - 18, -0.01f);
         bottomtitleSprite.SetDimensions(w + 40, 20);
-        bottomtitleSprite.transform.localPosition = new Vector3((float)(0), (float)(-h / 2 - 18), -0.01f);
+        bottomtitleSprite.transform.localPosition = new Vector3(0, -h / 2 - 18, -0.01f);
 
         titlenameUILabel.text = abt;
 

@@ -257,11 +257,11 @@ public class FactionDonateWindow : Window
 
 	public void rDonateLeft()
 	{
-		if (this.copperInput.text > (long)FactionUtil.donateCopperLeft)
+		if (this.copperInput.text > FactionUtil.donateCopperLeft)
 		{
 			this.copperInput.text = FactionUtil.donateCopperLeft;
 		}
-		if (this.glodInput.text > (long)FactionUtil.donateGlodLeft)
+		if (this.glodInput.text > FactionUtil.donateGlodLeft)
 		{
 			this.glodInput.text = FactionUtil.donateGlodLeft;
 		}

@@ -93,7 +93,7 @@ public class RotationModel:MonoBehaviour
 		}
 		if(this.transform == null) return ;
 		
-		this.avatar = GameObject.Instantiate(obj)as GameObject;
+		this.avatar = GameObject.Instantiate(obj);
 		
 		this.avatar.transform.parent = this.transform ;
 		
@@ -101,7 +101,7 @@ public class RotationModel:MonoBehaviour
 		
 		this.avatar.transform.localPosition = Vector3.zero;
 		
-		this.avatar.transform.localEulerAngles = new Vector3(0,(float)rotationY,0);
+		this.avatar.transform.localEulerAngles = new Vector3(0, rotationY, 0);
 
 		avatar.AddComponent<ParticleScaler>();
 		
@@ -207,7 +207,7 @@ public class RotationModel:MonoBehaviour
 					rotationY = 0;
 				
 			}
-			avatar.transform.localEulerAngles = new Vector3(0,(float)rotationY,0);
+			avatar.transform.localEulerAngles = new Vector3(0, rotationY, 0);
 		}
 		
 	}

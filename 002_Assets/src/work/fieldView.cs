@@ -147,7 +147,7 @@ public class fieldView : ObtainTreasureBasePanel
 			lsSpBossTypeTab.Add(sp);
 			lsSpBossTypeTab[j].depth = 3;
 			UILabel lb = UICreate.createLabelType(lsSpBossTypeTab[j].gameObject, LanUtil.getValue(ObtainTreasureConst.TAB_TYPE_WILD_BTNS[j]),101024, 0, 0, 1, 1, 20);
-			lb.color = new Color32((byte) 0x3c, (byte) 0x64, (byte) 0x6e, 0xff);
+			lb.color = new Color32(0x3c, 0x64, 0x6e, 0xff);
 			lb.effectStyle = UILabel.Effect.None;
 			lsSpBossTypelab.Add(lb);
 			lsSpBossTypeTab[j].name = "" + j;
@@ -158,7 +158,7 @@ public class fieldView : ObtainTreasureBasePanel
 		spSelect = lsSpBossTypeTab[ObtainTreasureManager.getinstance().openSubSelectIndex];
 		spSelect.spriteName = "btn5";
 		spSelect1 = lsSpBossTypelab[ObtainTreasureManager.getinstance().openSubSelectIndex];
-		spSelect1.color = new Color32 ((byte)0x82, (byte)0x46, (byte)0x0a, (byte)0xff);
+		spSelect1.color = new Color32 (0x82, 0x46, 0x0a, 0xff);
 		updateBossList();
 		//野外boss介绍按钮
 		UISprite yiwen = UICreate.createUISprite (gameObject, "yiwen", 40, -552, showDesView, MyUISettings.atlas);
@@ -289,8 +289,8 @@ public class fieldView : ObtainTreasureBasePanel
 		spSelect.spriteName = "btn6";
 		lsSpBossTypeTab[curTabIndex].spriteName = "btn5";
 		this.spSelect = lsSpBossTypeTab[curTabIndex];
-		spSelect1.color = new Color32 ((byte)0x3c, (byte)0x64, (byte)0x6e, 0xff); 
-		lsSpBossTypelab[curTabIndex].color = new Color32 ((byte)0x82, (byte)0x46, (byte)0x0a, 0xff); 
+		spSelect1.color = new Color32 (0x3c, 0x64, 0x6e, 0xff); 
+		lsSpBossTypelab[curTabIndex].color = new Color32 (0x82, 0x46, 0x0a, 0xff); 
 		spSelect1 = lsSpBossTypelab[curTabIndex];
 
 		//摧毁图片列表
@@ -390,7 +390,7 @@ public class fieldView : ObtainTreasureBasePanel
 				dictBloodNum[bossid] = UICreate.createLabelType(jiandutiao.gameObject, "100%", 101016, 0, 0, 1, 1, 20);
 				dictBloodNum[bossid].depth = 4;
 				dictBloodNum[bossid].effectStyle = UILabel.Effect.Outline;
-				dictBloodNum[bossid].effectColor = new Color32((byte) 0x82, (byte) 0x46, (byte) 0x0a, 0xff);
+				dictBloodNum[bossid].effectColor = new Color32(0x82, 0x46, 0x0a, 0xff);
 				dictBloodNum[bossid].effectDistance = new Vector2(1f, 1f);
 			}
 			
@@ -992,7 +992,7 @@ public class fieldView : ObtainTreasureBasePanel
 		panel.depth = depth + 1;
 		
 		///////////////////  创建网格:ScrollItem
-		grid =  widget.AddComponent<UIGrid>() as UIGrid;
+		grid =  widget.AddComponent<UIGrid>();
 		grid.sorting = UIGrid.Sorting.Vertical;
 		grid.maxPerLine = 1;
 		grid.cellHeight = 115;
@@ -1093,7 +1093,7 @@ public class fieldView : ObtainTreasureBasePanel
 						if (bossList.maxHp > 0)
 						{
 							//计算血量比
-							double num = (double) bossList.hp / bossList.maxHp;
+							double num = bossList.hp / bossList.maxHp;
 							//血量文字
 							dictBloodNum[bossList.occ+""].text = string.Format("{0:0.00%}", num);
 							//血量条

@@ -25,7 +25,7 @@ public class WingCompundCell : AssemblyCSharp.DragListCell
         NameSprite.enable = false;
         NameSprite.setDepth(1);
 
-        tipsIcon = UICreate.createUISprite(gameObject, "hongdian", (float)95, (float)20);
+        tipsIcon = UICreate.createUISprite(gameObject, "hongdian", 95, 20);
         tipsIcon.depth = 3;
         tipsIcon.gameObject.SetActive(false);
     }

@@ -511,12 +511,12 @@ namespace AssemblyCSharp
                 Dictionary<string, UserPlayer>.Enumerator em = _map.playerDic.GetEnumerator();
                 while (em.MoveNext())
                 {
-                    UserPlayer otherplayer = em.Current.Value as UserPlayer;
+                    UserPlayer otherplayer = em.Current.Value;
                     if (occ == otherplayer.usData.occCareer && PlayerData.getInstance().data.roleId != otherplayer.data.roleId)
                     {
                         if ((isSame && otherplayer.usData.camp == 2) || (!isSame && otherplayer.usData.camp != PlayerData.getInstance().data.camp))
                         {
-                            lsThing.Add(em.Current.Value as UserPlayer);
+                            lsThing.Add(em.Current.Value);
                         }
                     }
                 }
@@ -828,7 +828,7 @@ namespace AssemblyCSharp
                 Dictionary<string, ThingPlayer>.Enumerator em = _map.thingDic.GetEnumerator();
                 while (em.MoveNext())
                 {
-                    ThingPlayer th = em.Current.Value as ThingPlayer;
+                    ThingPlayer th = em.Current.Value;
 
                     bool keep = false;
                     if (th.data.kind != AnKind.MONSTER || !isNotPickMonster((th as AnimalPlayer).anData.roleId))

@@ -168,7 +168,7 @@ public class SkillIconPanel : EventDispatcher
                     SkillListVO sv;
                     if (SkillDataCenter.skillData.TryGetValue(skill[i].skillID, out sv))
                     {
-                        skill[i].Gray = sv.mp > (long)curMp;
+                        skill[i].Gray = sv.mp > curMp;
                     }
                 }
             }

@@ -13,7 +13,7 @@ namespace AssemblyCSharp
 		private void initEffect()
 		{
 			Material merial = new Material(Shader.Find("Unlit/Transparent"));
-			UnityEngine.Object obj = (UnityEngine.Object)Resources.Load(data.srcCid);
+			UnityEngine.Object obj = Resources.Load(data.srcCid);
 			merial.mainTexture = Resources.Load(data.srcCid) as Texture2D;
 			_avatar = GameObject.CreatePrimitive (PrimitiveType.Quad);
 			_avatar.layer = 2;
@@ -32,7 +32,7 @@ namespace AssemblyCSharp
 			sq.rowCount = sqData.row;
 			sq.colCount = sqData.col;
 			sq.fps = sqData.fps;
-			sq.animationDic = (sqData as SquenceData).animationDic;
+			sq.animationDic = sqData.animationDic;
 		}
 
 		private SquenceData sqData

@@ -361,7 +361,7 @@ public class MountPanel : MonoBehaviour, ITabbed
             AppFacade.getInstance().SendNotification("sGetMountInfo");
             if (mountGo != null)
             {
-                if (mountGo.GetComponent<Animator>() != null) (mountGo.GetComponent<Animator>() as Animator).SetInteger("action", 0);
+                if (mountGo.GetComponent<Animator>() != null) mountGo.GetComponent<Animator>().SetInteger("action", 0);
             }
             //_______________________________
             //静态加载一波特效，要不然会出白框框
@@ -753,7 +753,7 @@ public class MountPanel : MonoBehaviour, ITabbed
         //只有升级成功后才会刷新模型
         if (mountGo != null && infoVo.mount_shape == currentMountInfo.mount_shape)
         {
-            if (mountGo.GetComponent<Animator>() != null) (mountGo.GetComponent<Animator>() as Animator).SetInteger("action", 0);
+            if (mountGo.GetComponent<Animator>() != null) mountGo.GetComponent<Animator>().SetInteger("action", 0);
             loadAllMountEffect();
         }
         else
@@ -1160,7 +1160,7 @@ public class MountPanel : MonoBehaviour, ITabbed
             JsonUtil.getInt(objData, currentMountShape + ".angleZ"));
 
 
-        if (mountGo.GetComponent<Animator>() != null) (mountGo.GetComponent<Animator>() as Animator).SetInteger("action", 0);
+        if (mountGo.GetComponent<Animator>() != null) mountGo.GetComponent<Animator>().SetInteger("action", 0);
 
         //黑熊尺寸修改
         if (currentMountShape.ToString() == "600000003")
@@ -1302,7 +1302,7 @@ public class MountPanel : MonoBehaviour, ITabbed
             effectPoint = mountGo.transform.FindChild(name);
         }
 
-        if (effectPoint != null) (effectPoint.gameObject.GetComponent<Animator>() as Animator).enabled = is_hide;
+        if (effectPoint != null) effectPoint.gameObject.GetComponent<Animator>().enabled = is_hide;
     }
     private void HidePoint(string pos, string name, bool is_hide)
     {
@@ -1501,7 +1501,7 @@ public class MountPanel : MonoBehaviour, ITabbed
     {
         if (mountGo == null) return;
         if (mountGo.transform.FindChild("root_renwu").GetComponent<BoxCollider>() == null) {
-             (mountGo.transform.FindChild("root_renwu").gameObject.AddComponent<BoxCollider>() as BoxCollider).size = new Vector3(200,200,200);
+             mountGo.transform.FindChild("root_renwu").gameObject.AddComponent<BoxCollider>().size = new Vector3(200,200,200);
         }
 
         RaycastHit hit;

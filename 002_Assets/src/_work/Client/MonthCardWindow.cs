@@ -105,7 +105,7 @@ public class MonthCardWindow : Window
 
         touZiInfo = UICreate.createGameObject(content, 258f, -47f);
         touZiInfo.name = "touZiInfo";
-        yueKaScroll = touZiInfo.AddComponent<UIScrollView>() as UIScrollView;
+        yueKaScroll = touZiInfo.AddComponent<UIScrollView>();
         yueKaScroll.movement = UIScrollView.Movement.Vertical;
         panel = yueKaScroll.GetComponent<UIPanel>();
         panel.depth = getParentDepth() + 1;

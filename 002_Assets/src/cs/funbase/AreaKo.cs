@@ -148,7 +148,7 @@ public class AreaKo:Popup
 		if(instance == null)
 		{
 			GameObject go = new GameObject();
-			instance = (AreaKo)go.AddComponent<AreaKo>();
+			instance = go.AddComponent<AreaKo>();
 			go.name = "AreaKo";
 			go.transform.localScale = Vector3.one;
 			go.transform.localPosition = Vector3.zero;

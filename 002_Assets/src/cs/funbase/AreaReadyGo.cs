@@ -102,7 +102,7 @@ public class AreaReadyGo:Popup
 		if(instance == null)
 		{
 			GameObject go = new GameObject();
-			instance = (AreaReadyGo)go.AddComponent<AreaReadyGo>();
+			instance = go.AddComponent<AreaReadyGo>();
 			go.name = "AreaReadyGo";
 			go.transform.localScale = Vector3.one;
 			go.transform.localPosition = Vector3.zero;

@@ -198,7 +198,7 @@ namespace AssemblyCSharp
                     MapItem bitmap;
                     if (_bitmapDic.ContainsKey(key))
                     {
-                        bitmap = (MapItem)_bitmapDic[key];
+                        bitmap = _bitmapDic[key];
                     }
                     else bitmap = null;
 
@@ -275,7 +275,7 @@ namespace AssemblyCSharp
             foreach (KeyValuePair<int, MapItem> var in _bitmapDic)
             {
                 int key = var.Key;
-                MapItem bitmap = (MapItem)var.Value;
+                MapItem bitmap = var.Value;
                 if (bitmap != null)
                 {
                     bitmapKeys.Add(key);
@@ -285,7 +285,7 @@ namespace AssemblyCSharp
 
             for (int i = 0; i < len; i++)
             {
-                MapItem bitmap = (MapItem)_bitmapDic[bitmapKeys[i]];
+                MapItem bitmap = _bitmapDic[bitmapKeys[i]];
                 bitmap.dispose();
                 _bitmapDic.Remove(bitmapKeys[i]);
             }

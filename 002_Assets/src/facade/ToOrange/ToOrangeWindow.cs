@@ -73,7 +73,7 @@ public class ToOrangeWindow : Window
 			rightArrow.depth = 1; 
 
 			GameObject go = new GameObject();
-			currentEquip = go.AddComponent<EquipImage>() as EquipImage;
+			currentEquip = go.AddComponent<EquipImage>();
 			go.name = "currentEquip";
 			go.layer = content.layer;
 			go.transform.parent = content.transform;
@@ -107,7 +107,7 @@ public class ToOrangeWindow : Window
 			nextProText.depth = 2; 
 
 			go = new GameObject();
-			nextEquip = go.AddComponent<EquipImage>() as EquipImage;
+			nextEquip = go.AddComponent<EquipImage>();
 		
 			go.name = "nextEquip";
 			go.layer = content.layer;
@@ -154,14 +154,14 @@ public class ToOrangeWindow : Window
 			goldlabel.gameObject.SetActive(false);
 
 			go = new GameObject();
-			buttonList = go.AddComponent<LuaButtonList>() as LuaButtonList;
+			buttonList = go.AddComponent<LuaButtonList>();
 			go.name = "ButtonList";
 			go.layer = content.layer;
 			go.transform.parent = content.transform;
 			buttonList.setType(4, "EquipToOrange", "ButtonSwitch");
 			
 			go = new GameObject();
-			equipPanel = go.AddComponent<PlayerEquipPanel>() as PlayerEquipPanel;
+			equipPanel = go.AddComponent<PlayerEquipPanel>();
 			go.name = "PlayerequipPanel";
 			equipPanel.showType = 3; 
 			equipPanel.selectIndex = CheckIsHasCanHandle();

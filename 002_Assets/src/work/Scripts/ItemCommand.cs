@@ -258,7 +258,7 @@ public  class ItemCommand
 
     public static bool isGoodEquipPack(EquipVO vo)
     {
-		IDictionaryEnumerator enumerator = (IDictionaryEnumerator)goodEquipList.GetEnumerator();      
+		IDictionaryEnumerator enumerator = goodEquipList.GetEnumerator();      
 
         bool boerr = true;
         while (enumerator.MoveNext())
@@ -462,8 +462,8 @@ public  class ItemCommand
     public static string OccItemLevel(EquipVO vo, ref int occType)
     {
         string str = "";
-        char occLevel = (char)vo.id[4];
-        char occID = (char)vo.id[3];
+        char occLevel = vo.id[4];
+        char occID = vo.id[3];
         occType = int.Parse(occLevel + "");
       
         switch (occID)

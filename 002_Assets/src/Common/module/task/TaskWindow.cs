@@ -322,7 +322,7 @@ public class TaskWindow : Window
     private BranchItem CreateBranchItem(TaskVO taskVO)
     {
         BranchItem item = null;
-        item = branchItems.Find(b => !b.gameObject.activeSelf) as BranchItem;
+        item = branchItems.Find(b => !b.gameObject.activeSelf);
         if (item == null)
         {
             item = new BranchItem(containerBranch, taskVO);

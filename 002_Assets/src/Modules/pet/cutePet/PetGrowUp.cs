@@ -244,9 +244,9 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 		int clipX = (int)(dragList.uiPanel.baseClipRegion.x + dragList.uiPanel.clipOffset.x);
 		if (clipX - 290 >= 144)
 		{
-			dragList.uiPanel.baseClipRegion = new Vector4(dragList.uiPanel.baseClipRegion.x - (float)(290 * step), 0f, 575f, 100f);
+			dragList.uiPanel.baseClipRegion = new Vector4(dragList.uiPanel.baseClipRegion.x - 290 * step, 0f, 575f, 100f);
 			Transform scrollTransform = dragList.myDragScrollList.transform;
-			scrollTransform.localPosition = new Vector3(scrollTransform.localPosition.x + (float)(290 * step), 0f, 0f);
+			scrollTransform.localPosition = new Vector3(scrollTransform.localPosition.x + 290 * step, 0f, 0f);
 		}
 	}
 	
@@ -267,9 +267,9 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 		int clipX = (int)(dragList.uiPanel.baseClipRegion.x + dragList.uiPanel.clipOffset.x);
 		if (clipX + 290 <= 724)
 		{
-			dragList.uiPanel.baseClipRegion = new Vector4(dragList.uiPanel.baseClipRegion.x + (float)(290 * step), 0f, 575f, 100f);
+			dragList.uiPanel.baseClipRegion = new Vector4(dragList.uiPanel.baseClipRegion.x + 290 * step, 0f, 575f, 100f);
 			Transform scrollTransform = dragList.myDragScrollList.transform;
-			scrollTransform.localPosition = new Vector3(scrollTransform.localPosition.x - (float)(290 * step), 0f, 0f);
+			scrollTransform.localPosition = new Vector3(scrollTransform.localPosition.x - 290 * step, 0f, 0f);
 		}
 	}
 	private void onBoxChange(bool state)
@@ -393,12 +393,12 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 			}
 			int growthLevelMaxValueForBar = JsonUtil.getInt(this.growData, this.currentVO.growth_level + ".needGrowUpValue");
 			int growth_value = JsonUtil.getInt(this.growData, this.currentVO.growth_level + ".needGrowUpValue");
-			this.growUpProgress.setMax((long)growthLevelMaxValueForBar);
-			this.growUpProgress.setValue((long)growth_value);
+			this.growUpProgress.setMax(growthLevelMaxValueForBar);
+			this.growUpProgress.setValue(growth_value);
 			this.growUpProgress.setText(growth_value + "/" + growthLevelMaxValueForBar);
 			if (this.progressLoadingUpGo != null)
 			{
-				this.progressLoadingUpGo.transform.localPosition = new Vector3(3f + (float)growth_value * 1f / (float)growthLevelMaxValueForBar * (this.growUpProgress.bg.width - 7), 0f, 0f);
+				this.progressLoadingUpGo.transform.localPosition = new Vector3(3f + growth_value * 1f / growthLevelMaxValueForBar * (this.growUpProgress.bg.width - 7), 0f, 0f);
 			}
 			if (this.chengzhangEffectGo != null && this.isGrowUpButtonClick)
 			{
@@ -424,12 +424,12 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 		}
 		int growthLevelMaxValueForBar = JsonUtil.getInt(this.growData, this.currentVO.growth_level + ".needGrowUpValue");
 		int growth_value = this.currentVO.growth_value;
-		this.growUpProgress.setMax((long)growthLevelMaxValueForBar);
-		this.growUpProgress.setValue((long)growth_value);
+		this.growUpProgress.setMax(growthLevelMaxValueForBar);
+		this.growUpProgress.setValue(growth_value);
 		this.growUpProgress.setText(growth_value + "/" + growthLevelMaxValueForBar);
 		if (this.progressLoadingUpGo != null)
 		{
-			this.progressLoadingUpGo.transform.localPosition = new Vector3(3f + (float)growth_value * 1f / (float)growthLevelMaxValueForBar * (this.growUpProgress.bg.width - 7), 0f, 0f);
+			this.progressLoadingUpGo.transform.localPosition = new Vector3(3f + growth_value * 1f / growthLevelMaxValueForBar * (this.growUpProgress.bg.width - 7), 0f, 0f);
 		}
 		if (this.chengzhangEffectGo != null && this.isGrowUpButtonClick)
 		{
@@ -678,12 +678,12 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 		this.totalValue = vo.growth_value;
 		int growthLevelMaxValueForBar = JsonUtil.getInt(this.growData, currentVO.growth_level + ".needGrowUpValue");
 		int growth_value = vo.growth_value;
-		this.growUpProgress.setMax((long)growthLevelMaxValueForBar);
-		this.growUpProgress.setValue((long)growth_value);
+		this.growUpProgress.setMax(growthLevelMaxValueForBar);
+		this.growUpProgress.setValue(growth_value);
 		this.growUpProgress.setText(growth_value + "/" + growthLevelMaxValueForBar);
 		if (this.progressLoadingUpGo != null)
 		{
-			this.progressLoadingUpGo.transform.localPosition = new Vector3(3f + (float)growth_value * 1f / (float)growthLevelMaxValueForBar * (this.growUpProgress.bg.width - 7), 0f, 0f);
+			this.progressLoadingUpGo.transform.localPosition = new Vector3(3f + growth_value * 1f / growthLevelMaxValueForBar * (this.growUpProgress.bg.width - 7), 0f, 0f);
 		}
 		if (this.chengzhangEffectGo != null && this.isGrowUpButtonClick)
 		{
@@ -700,11 +700,11 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 			this.growUpBtn.enable = false;
 			int maxLevelBarMax = JsonUtil.getInt(this.growData, currentVO.growth_level + ".needGrowUpValue");
 			int maxLevelBarValue = JsonUtil.getInt(this.growData, currentVO.growth_level + ".needGrowUpValue");
-			this.growUpProgress.setMax((long)maxLevelBarMax);
-			this.growUpProgress.setValue((long)maxLevelBarValue);
+			this.growUpProgress.setMax(maxLevelBarMax);
+			this.growUpProgress.setValue(maxLevelBarValue);
 			this.growUpProgress.setText(maxLevelBarValue + "/" + maxLevelBarMax);
 			if (this.progressLoadingUpGo != null)
-				this.progressLoadingUpGo.transform.localPosition = new Vector3(3f + (float)maxLevelBarValue * 1f / (float)maxLevelBarMax * (this.growUpProgress.bg.width - 7), 0f, 0f);
+				this.progressLoadingUpGo.transform.localPosition = new Vector3(3f + maxLevelBarValue * 1f / maxLevelBarMax * (this.growUpProgress.bg.width - 7), 0f, 0f);
 			if (this.chengzhangEffectGo != null && this.isGrowUpButtonClick)
 			{
 				this.isGrowUpButtonClick = false;
@@ -716,7 +716,7 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 		this.needCount = JsonUtil.getInt(growData, currentVO.growth_level + ".needDanMedicine");
 		this.desLab.text = "[1A251B]" + LanUtil.getValue("105434") + "[-]" + ToolUtil.makeMaterialString5(this.needID, this.needCount, this.desLab, 2, true);
 		this.copperLab.setText(MoneyConfig.makeMoneyString2(JsonUtil.getInt(this.growData, currentVO.growth_level + ".needMoney"), 1, true));
-		float x = this.desLab.transform.localPosition.x + (float)this.desLab.width + 30f;
+		float x = this.desLab.transform.localPosition.x + desLab.width + 30f;
 		this.copperLab.transform.localPosition = new Vector3(x, -260f, 0f);
 		this.setNeedMoneyLabel();
 		

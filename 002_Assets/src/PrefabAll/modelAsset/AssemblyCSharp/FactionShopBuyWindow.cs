@@ -107,7 +107,7 @@ public class FactionShopBuyWindow:Window
 			OperateAlert.getInstance().show(LanUtil.getValue(100710));	
 		} else {
 			if (numInput.text> data.times) {
-				numInput.text=(int)data.times;
+				numInput.text= data.times;
 			}
 			setTotalPrice ();
 		}

@@ -932,7 +932,7 @@ public class CurrentMapPanel : BasePanel
 										int dotCount = (int)(crossVec1 - crossVec2).magnitude / 12;
 										if (0 != dotCount) {
 												for (int j = 0; j <= dotCount; j++) {
-														Vector2 vec = Vector2.Lerp(crossVec1, crossVec2, (float)j / (float)dotCount);
+														Vector2 vec = Vector2.Lerp(crossVec1, crossVec2, j / (float)dotCount);
 														lsSpWalkPoint.Add(UICreate.createUISprite(mapLayer,"wayPoint",vec.x,vec.y, null,null));
 														lsSpWalkPoint[lsSpWalkPoint.Count - 1].depth = 1;
 												}

@@ -223,7 +223,7 @@ public class PetGrowUpPanel: Window{
 				List<object> petlist=new List<object>();
 				for(int i=0;i<MWlist.Count;i++)
 				{
-					if((int)JsonUtil.getInt( MountEvolutionConfig.getPetConfig(),MWlist[i].ToString()+".grade")>=(int)MountAndPetDataCenter.MWServerData.grade)
+					if(JsonUtil.getInt(MountEvolutionConfig.getPetConfig(), MWlist[i].ToString() + ".grade") >= (int)MountAndPetDataCenter.MWServerData.grade)
 					{
 						petlist.Add(MWlist[i]);
 					}
@@ -252,7 +252,7 @@ public class PetGrowUpPanel: Window{
 		public void Initshowdata(string curid)
 		{
 			
-			if(dragList==null||(MountAndPetDataCenter.MWServerData as object)==null)return;
+			if(dragList==null||MountAndPetDataCenter.MWServerData==null)return;
 			Curid=curid;
 			ModelNameTxt.text=JsonUtil.getString(MountEvolutionConfig.getPetConfig(),curid+".name");
 			refreshList(curid);
@@ -264,7 +264,7 @@ public class PetGrowUpPanel: Window{
 			Info.text="";
 			GrowUpBtn.gameObject.SetActive(true);
 			ChangeBtn.gameObject.SetActive(true);
-			int petgrade =(int)JsonUtil.getInt( MountEvolutionConfig.getPetConfig(),curid+".grade");
+			int petgrade = JsonUtil.getInt(MountEvolutionConfig.getPetConfig(), curid + ".grade");
 			
 			jianbainMes.gameObject.SetActive(petgrade<=(int)MountAndPetDataCenter.MWServerData.grade);
 			if(petgrade<(int)MountAndPetDataCenter.MWServerData.grade)
@@ -382,7 +382,7 @@ public class PetGrowUpPanel: Window{
 			if(go.transform.name=="GrowUpBtn")
 			{
 				
-				int petgrade =(int)JsonUtil.getInt( MountEvolutionConfig.getPetConfig(),Curid+".grade");
+				int petgrade = JsonUtil.getInt(MountEvolutionConfig.getPetConfig(), Curid + ".grade");
 				if((int)MountAndPetDataCenter.MWServerData.essence< (int)MountAndPetDataCenter.MWServerData.maxEssence)
 				{
 					ItemDetailUtil.openDetail(PackConfig.cellClickType.GETURL,MoreUtil.getVoById("3250040010001"));
@@ -523,8 +523,8 @@ public class PetGrowUpPanel: Window{
 			}
 				public void loadMountEffect(LoadParam param){
 						Dictionary<string, string> cpDic = param.customParam as Dictionary<string, string>;
-						string pointStr = (string)cpDic["effectPoint"];
-						string effectName = (string)cpDic["effectName"];
+						string pointStr = cpDic["effectPoint"];
+						string effectName = cpDic["effectName"];
 						if(petModel == null) return;
 						Transform point = petModel.transform.Find(pointStr);
 						

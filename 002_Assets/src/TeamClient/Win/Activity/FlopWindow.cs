@@ -270,7 +270,7 @@ public class FlopWindow : ActvityBaseWindow
 
         }
         CancelInvoke("Gettime");
-        time = (long)baseinfo.baseInfo.closeTm - TimeUtil.getNowTick() / 1000;
+        time = baseinfo.baseInfo.closeTm - TimeUtil.getNowTick() / 1000;
         InvokeRepeating("Gettime", 0, 1);
     }
 

@@ -75,7 +75,7 @@ public class GroupRechargeCell : DragListCell
         redpoint.gameObject.SetActive(false);
         foreach (var item in ActivityManager.GetInstance().ActivityRechargeFValue.list)
         {
-            if (item.index == (int)_ActivityRechargeFItemList.index)
+            if (item.index == _ActivityRechargeFItemList.index)
             {
                 foreach (var data in item.valueList)//0  未领取     1   可领取       2  已领取
                 {

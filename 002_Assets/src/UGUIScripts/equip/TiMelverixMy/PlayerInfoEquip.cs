@@ -33,10 +33,10 @@ public class PlayerInfoEquip : BasePanel
 		totleStarCount = 0;
 		EquipVO equipVo;
 		while (iter.MoveNext()) {
-			if (iter.Current.Value as EquipVO == null) {
+			if (iter.Current.Value == null) {
 				continue;
 			}
-			equipVo = iter.Current.Value as EquipVO;
+			equipVo = iter.Current.Value;
 			totleStrongLv += IntensifyData.ServerGoldStrongData [equipVo.part - 1].curLevel;
 			totleStarCount += (uint)equipVo.star;
 

@@ -72,8 +72,8 @@ public class FestivalBuffTips : Popup {
 		if(height>410){
 			//启用拖动
 			BoxCollider bcollider= con.AddComponent<BoxCollider>();
-			bcollider.center=(Vector2)new Vector2(174,-308);
-			bcollider.size=(Vector2)new Vector2(378,627);
+			bcollider.center= new Vector2(174, -308);
+			bcollider.size= new Vector2(378, 627);
 			con.transform.gameObject.AddComponent<UIDragScrollView>();;
 			height=410;
 		}

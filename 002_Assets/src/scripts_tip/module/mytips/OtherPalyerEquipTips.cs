@@ -69,7 +69,7 @@ public class OtherPalyerEquipTips : EquipTips
         //---基础属性
         SetProDataMax();
         SetProDataCurrent();
-        containMAXHeight -= (int)itemProText.height;
+        containMAXHeight -= itemProText.height;
         SetLegendData();
         SetExtractData();
         SetSuperData();

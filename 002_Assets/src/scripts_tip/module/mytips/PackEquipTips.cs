@@ -111,7 +111,7 @@ public class PackEquipTips : EquipTips
         //---基础属性
         SetProDataMax();
         SetProDataCurrent();
-        containMAXHeight -= (int)itemProText.height;
+        containMAXHeight -= itemProText.height;
         SetLegendData();
         SetExtractData();
         SetSuperData();

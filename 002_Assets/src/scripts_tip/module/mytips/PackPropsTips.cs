@@ -84,7 +84,7 @@ public class PackPropsTips : PropsTips
             itemPriceText.transform.localPosition = new Vector3(0, containMAXHeight);
             itemPriceText.gameObject.SetActive(true);
         }
-        containMAXHeight -= (int) moneySprite.height;
+        containMAXHeight -= moneySprite.height;
     }
 
     public delegate void SetRefrencePrice(TradeItemReference refrencePrice);

@@ -81,7 +81,7 @@ public class UnionEquipTips : EquipTips
         //---基础属性
         SetProDataMax();
         SetProDataCurrent();
-        containMAXHeight -= (int)itemProText.height;
+        containMAXHeight -= itemProText.height;
         SetLegendData();
         SetExtractData();
         SetSuperData();
@@ -91,7 +91,7 @@ public class UnionEquipTips : EquipTips
             SetSuitData();
         }
         //---合成获取积分
-        containMAXHeight -= (int)scoreImg.height;
+        containMAXHeight -= scoreImg.height;
         price = tempData.UnionScore[tempData.color - 1];
         priTxt.text = price.ToString();
         totalPrice = price;

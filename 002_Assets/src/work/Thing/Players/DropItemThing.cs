@@ -176,7 +176,7 @@ namespace AssemblyCSharp
 			NGUITools.AddWidgetCollider (this._avatar);
 			this._avatar.transform.eulerAngles = Vector3.zero;
 			this._avatar.transform.Rotate (new Vector3 (-40, 180, 180));
-			this._avatar.transform.position = new Vector3 ((float)data.px, -45F, (float)data.py);
+			this._avatar.transform.position = new Vector3 (data.px, -45F, data.py);
 			
 			Count ++;
 			HookControl.Instance.minProtectedTime = -1;

@@ -27,7 +27,7 @@ namespace AssemblyCSharp
 
 			avatar.transform.localScale = new Vector3(1,1,1);
 			avatar.transform.eulerAngles = new Vector3(0, 110, 180);
-			avatar.transform.position = new Vector3 ((float)data.px , -35F, (float)data.py);
+			avatar.transform.position = new Vector3 (data.px, -35F, data.py);
 			
 			EffectUtil.resetShader (avatar.transform, false , true);
 		}

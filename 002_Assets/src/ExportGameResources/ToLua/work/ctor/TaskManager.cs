@@ -635,7 +635,7 @@ public class TaskManager
 	{
 		if (task.CurTrackTaskVO != null && task.CurTrackTaskVO.routeVO != null && task.CurTrackTaskVO.routeVO.thingId != 0)
 		{
-			UpdateNPC((long)task.CurTrackTaskVO.routeVO.thingId);
+			UpdateNPC(task.CurTrackTaskVO.routeVO.thingId);
 		}
 	}
 
@@ -1415,7 +1415,7 @@ public class TaskManager
 		AutoRouteVO autoRouteVO = new AutoRouteVO();
 		autoRouteVO.action = RolePlayer.HOOK;
 		autoRouteVO.sceneId = int.Parse(senceid);
-		autoRouteVO.absolute = new Vector2((float)int.Parse(x), (float)int.Parse(y));
+		autoRouteVO.absolute = new Vector2(int.Parse(x), int.Parse(y));
 		WorldMapUtil.endPoint = autoRouteVO;
 		WorldMapUtil.moveTo(autoRouteVO);
 	}

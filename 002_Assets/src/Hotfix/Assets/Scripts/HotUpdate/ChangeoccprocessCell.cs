@@ -19,7 +19,7 @@ public class ChangeoccprocessCell : DragListCell
         boadSprite.GetComponent<UISprite>().SetDimensions(236, 65);
         boadSprite.name = "itemBg";
         NameSprite = UICreate.createLabelType(gameObject, "", 101024, -10, 0, 1, 1, 20);
-        NameSprite.color = new Color32((byte)60, (byte)100, (byte)110, 255);
+        NameSprite.color = new Color32(60, 100, 110, 255);
         FinishSprite = UICreate.createfinishlabel(gameObject, 14, 78f, 0f, -0.01f);
         FinishSprite.setDepth(1);
         FinishSprite.gameObject.SetActive(false);
@@ -75,7 +75,7 @@ public class ChangeoccprocessCell : DragListCell
    public void resetSelecte(bool light)
     {
         boadSprite.spriteName = light ? "btn7" : "btn8";
-        NameSprite.color = light ? new Color32((byte)130, (byte)70, (byte)10, 255) : new Color32((byte)60, (byte)100, (byte)110, 255);
+        NameSprite.color = light ? new Color32(130, 70, 10, 255) : new Color32(60, 100, 110, 255);
     }
     public override void clean()
     {

@@ -489,7 +489,7 @@ public class List : MonoBehaviour
 			Vector3 colliderSize = new Vector3(160, 30, 1);
 			for (int i = 0, imax = labels.Count; i < imax; ++i)
 			{
-				UnityEngine.GameObject g3= labels[i].gameObject as UnityEngine.GameObject;
+				UnityEngine.GameObject g3= labels[i].gameObject;
 				UnityEngine.BoxCollider c = NGUITools.AddWidgetCollider(g3);
 				colliderCenter.z = c.center.z;
 				c.center = new Vector3(cellWidth/2, 0f, 0f);

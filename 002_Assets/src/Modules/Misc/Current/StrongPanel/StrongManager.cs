@@ -366,7 +366,7 @@ public class StrongManager {
 		string comment = "";
 		int currentFig = PlayerData.getInstance().data.fighting;
 		int allFight = AllFight();
-		float cur =((float)currentFig)/((float)allFight);
+		float cur = currentFig / ((float)allFight);
 		int flagi = 0;
 		for(int i = 0; i < m_figtNum.Length; i++)
 		{
@@ -704,14 +704,14 @@ public class StrongManager {
 		data.currentProgress = xilian.count;
 		data.currentFight = xilian.ce;
 		data.isOpen = xilian.code == 0;
-		data = SetLevelData (data, xilian.count,(int)xilian.color);
+		data = SetLevelData (data, xilian.count, xilian.color);
 		StrongPanelData.levelData dc = data.m_leveData;
 		if(dc == null)
 		{
 			return;
 		}
 		data.m_desDo = dc.m_des;
-		data.m_finished = isFinishedTwo (dc.m_goal, xilian.count, (int)xilian.color);
+		data.m_finished = isFinishedTwo (dc.m_goal, xilian.count, xilian.color);
 		if(data.m_isShowProgress)
 		{
 			if(dc.m_goal.Count == 2)

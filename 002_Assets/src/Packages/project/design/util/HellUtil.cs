@@ -157,13 +157,13 @@ public class HellUtil
 
 	public static object GetConfigYingZhao()
 	{
-		object obj = ConfigManager.getInstance().getMiniJson("hell_yingzhao") as object;
+		object obj = ConfigManager.getInstance().getMiniJson("hell_yingzhao");
 		return obj;
 	}
 
 	public static object GetConfigHell()
 	{
-		object obj = ConfigManager.getInstance().getMiniJson("hell") as object;
+		object obj = ConfigManager.getInstance().getMiniJson("hell");
 		return obj;
 	}
 

@@ -135,7 +135,7 @@ namespace AssemblyCSharp
 				inited = true;
 				MsgUtil.callFunc ("configComplete", null);
 			}
-			int p = (int)Mathf.CeilToInt (loadCount * 100f / this.fileCount);
+			int p = Mathf.CeilToInt(loadCount * 100f / this.fileCount);
 
 			if (p >= 100)
 				p = 100;

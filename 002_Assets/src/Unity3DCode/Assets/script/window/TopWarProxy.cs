@@ -53,7 +53,7 @@ public class TopWarProxy : PureMVC.Patterns.Proxy {
 			Hashtable table = new Hashtable();
 			table["myRank"] = msg.my_rank;
 			List<object> temp = new List<object>();
-			for(int i=0,length = (int)msg.peak_war_list.Count;i<length;i++){
+			for(int i=0,length = msg.peak_war_list.Count; i<length;i++){
 				ProtoPeakWarRank item = new ProtoPeakWarRank();
 				item.rank = msg.peak_war_list[i].rank;
 				item.role_id = msg.peak_war_list[i].role_id;

@@ -1339,7 +1339,7 @@ namespace AssemblyCSharp
                 data.index = msg.AccAwards[i].index;
                 data.totleCount = msg.AccAwards[i].totalCount;
                 data.itemList = new List<ToolVO>();
-                data.state = (int)AwardState.NoTGet;
+                data.state = AwardState.NoTGet;
                 ActivityAwardList bonusList;
                 switch (PlayerData.getInstance().data.career)
                 {

@@ -95,7 +95,7 @@ public class WritheEggBoxCell : MonoBehaviour {
 			ToolImage tool = UICreate.create<ToolImage> (g.gameObject, 0f, 0f, 0f);
 			tool.cellType = PackConfig.cellClickType.DEFAULT;
 			tool.gameObject.AddComponent<UIDragScrollView>();
-			tool.Value = data.prizeList[i] as ToolVO;
+			tool.Value = data.prizeList[i];
 		}
 		bool isGray = false;
 		string oblectName = "";

@@ -28,7 +28,7 @@ public class EquipListCell : DragListCell {
 		shieldSprite.gameObject.SetActive (false);
 		
 		GameObject itemObj = new GameObject();
-		equipImage = itemObj.AddComponent<EquipImage>() as EquipImage;
+		equipImage = itemObj.AddComponent<EquipImage>();
 		itemObj.name = "equipImage";
 		itemObj.transform.parent = transform;
 

@@ -199,7 +199,7 @@ public class PlayerEquipPanel : BasePanel {
 	internal void SetBodyEquipData(object equipData) 
 	{
 		
-		GameObject content = tabbed.getPanelByIndex(tabbed.selectedIndex) as GameObject;
+		GameObject content = tabbed.getPanelByIndex(tabbed.selectedIndex);
 		bodyEquip = content.GetComponent<EquipOnBody>();
 		if(bodyEquip != null)
 			bodyEquip.RefreshData(equipData as List<object>);
@@ -209,7 +209,7 @@ public class PlayerEquipPanel : BasePanel {
 	internal void SetPackEquipData(object equipData) 
 	{
 		
-		GameObject content = tabbed.getPanelByIndex(tabbed.selectedIndex) as GameObject;
+		GameObject content = tabbed.getPanelByIndex(tabbed.selectedIndex);
 		packEquip = content.GetComponent<EquipOnPack>();
 		
 		if(packEquip != null)

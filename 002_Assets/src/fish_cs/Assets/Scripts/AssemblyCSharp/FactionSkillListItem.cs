@@ -131,7 +131,7 @@ public class FactionSkillListItem : DragListCell
 		this.itemData.desc = obj["desc"].ToString();
 		if (this.itemData.lv > 1)
 		{
-			this.itemData.currDesc = ((Dictionary<string, object>)(JsonUtil.getMiniObject(FactionUtil.skillConfig, this.itemData.id.ToString() + "." + (this.itemData.lv - 1).ToString()) as Dictionary<string, object>))["currentDesc"].ToString();
+			this.itemData.currDesc = (JsonUtil.getMiniObject(FactionUtil.skillConfig, this.itemData.id.ToString() + "." + (this.itemData.lv - 1).ToString()) as Dictionary<string, object>)["currentDesc"].ToString();
 		}
 		if (isSetData) this.setData(this.itemData);
 		if (base.gameObject.name == "cell000")

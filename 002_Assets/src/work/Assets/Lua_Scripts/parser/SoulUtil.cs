@@ -263,8 +263,8 @@ public class SoulUtil
             vo.curProperty.maxHp = (int)(float.Parse(wingAttrData[0].ToString()) * JsonUtil.getFloat(cur, "perproty.14") + JsonUtil.getFloat(cur, "perprotyExtra.14"));
             vo.nextProperty.maxHp = (int)(float.Parse(wingAttrData[0].ToString()) * JsonUtil.getFloat(next, "perproty.14") + JsonUtil.getFloat(next, "perprotyExtra.14"));
 
-            vo.curProperty.hurtAttach = (float)(float.Parse(wingAttrData[1].ToString()) * JsonUtil.getFloat(cur, "perproty.15") + JsonUtil.getFloat(cur, "perprotyExtra.15"));
-            vo.nextProperty.hurtAttach = (float)(float.Parse(wingAttrData[1].ToString()) * JsonUtil.getFloat(next, "perproty.15") + JsonUtil.getFloat(next, "perprotyExtra.15"));
+            vo.curProperty.hurtAttach = float.Parse(wingAttrData[1].ToString()) * JsonUtil.getFloat(cur, "perproty.15") + JsonUtil.getFloat(cur, "perprotyExtra.15");
+            vo.nextProperty.hurtAttach = float.Parse(wingAttrData[1].ToString()) * JsonUtil.getFloat(next, "perproty.15") + JsonUtil.getFloat(next, "perprotyExtra.15");
         }
         else if (id == 11)//幻魂魔魂
         {

@@ -19,9 +19,9 @@ public class ColorChangeUtil : MonoBehaviour {
         UIAtlas[] cacheatlas = null;
         Material material;
         if (!atlasMap.TryGetValue(name, out cacheatlas)) {
-            gatlas = Object.Instantiate(myAtlas) as UIAtlas;
+            gatlas = Object.Instantiate(myAtlas);
             gatlas.name = string.Format("{0}@", name);
-            material = Object.Instantiate(gatlas.spriteMaterial) as Material;
+            material = Object.Instantiate(gatlas.spriteMaterial);
             material.shader = Shader.Find("ty/Transparent Gray");
             gatlas.spriteMaterial = material;
             cacheatlas = new UIAtlas[2] { myAtlas, gatlas };

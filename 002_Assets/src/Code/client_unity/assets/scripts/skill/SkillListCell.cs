@@ -89,8 +89,8 @@ public class SkillListCell : DragListCell
             isPassive = SkillUtil.isPassive(skillID);
             if (index == 0)
             {
-                labSkillOrigin.text = (string)JsonUtil.getString(SkillConfig.getPlayerConfig(), skillID + ".origin");
-                labSkillName.text = (string)JsonUtil.getString(SkillConfig.getPlayerConfig(), skillID + ".name");
+                labSkillOrigin.text = JsonUtil.getString(SkillConfig.getPlayerConfig(), skillID + ".origin");
+                labSkillName.text = JsonUtil.getString(SkillConfig.getPlayerConfig(), skillID + ".name");
                 bool canEquiped = SkillDataCenter.CanEquiped(skillID);
                 SetEquipState(canEquiped);
             }

@@ -182,7 +182,7 @@ public class ExtractInlayWindow : SubWindow
         ExtractEquipWindow.instance.updateType = "inlay";
         currentInlayIndex = nowExtractUnit.data.index;
         ExtractEquipWindow.instance.indexInlay = currentInlayIndex;
-        AppFacade.getInstance().SendNotification("sinlayJCBall", (object)ball);
+        AppFacade.getInstance().SendNotification("sinlayJCBall", ball);
     }
 
     protected override void OnLaterStart()

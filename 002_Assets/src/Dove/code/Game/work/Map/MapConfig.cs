@@ -51,8 +51,8 @@ namespace AssemblyCSharp
 
         public static void updateScreen()
         {
-            screenImageRow = (int)Math.Ceiling((double)V_height / (double)sliceHeight);
-            screenImageCol = (int)Math.Ceiling((double)V_width / (double)sliceWidth);
+            screenImageRow = (int)Math.Ceiling(V_height / (double)sliceHeight);
+            screenImageCol = (int)Math.Ceiling(V_width / (double)sliceWidth);
         }
 
         public static void updateMapData(MapData mapData)
@@ -65,11 +65,11 @@ namespace AssemblyCSharp
 
             sliceHeight = SLICE_HEIGHT[i];
             sliceWidth = SLICE_WIDTH[i];
-            screenImageRow = (int)Math.Ceiling((double)V_height / (double)sliceHeight);
-            screenImageCol = (int)Math.Ceiling((double)V_width / (double)sliceWidth);
+            screenImageRow = (int)Math.Ceiling(V_height / (double)sliceHeight);
+            screenImageCol = (int)Math.Ceiling(V_width / (double)sliceWidth);
 
-            imageCol = (int)Math.Ceiling((double)width / (double)sliceWidth);
-            imageRow = (int)Math.Ceiling((double)height / (double)sliceHeight);
+            imageCol = (int)Math.Ceiling(width / (double)sliceWidth);
+            imageRow = (int)Math.Ceiling(height / (double)sliceHeight);
 
             SceneRange.init(mapData);
             CameraControl.Instance.init();

@@ -116,7 +116,7 @@ public class GameCopyOverPopup : Popup {
         data = MapUtil.getSceneConfig(FuBenManager.getInstance().sweepMapID);
         if (isGodSoul())
         {
-            curOverPanel = (MonoBehaviour)overParent.AddComponent<GodSoulCopyOver>();
+            curOverPanel = overParent.AddComponent<GodSoulCopyOver>();
 			onContinue = (curOverPanel as GodSoulCopyOver).onNext;
 			(curOverPanel as GodSoulCopyOver).init(BGParent, data, atlas, null, this.getParentDepth());
             (curOverPanel as GodSoulCopyOver).setSweep();
@@ -124,7 +124,7 @@ public class GameCopyOverPopup : Popup {
         }
         else
         {
-            curOverPanel = (MonoBehaviour)overParent.AddComponent<CopySweepOverPanel>();
+            curOverPanel = overParent.AddComponent<CopySweepOverPanel>();
 			onContinue = (curOverPanel as CopySweepOverPanel).onNext;
 			(curOverPanel as CopySweepOverPanel).sweepInit(BGParent, atlas);
             onClose = (curOverPanel as CopySweepOverPanel).onExit;
@@ -135,64 +135,64 @@ public class GameCopyOverPopup : Popup {
     {
         data = MapUtil.getSceneConfig(MapConfig.currSceneId);
 		if (FuBenUtil.isFaqiMap ()) {
-			curOverPanel = (MonoBehaviour)overParent.AddComponent<faqiOverPanel> ();
+			curOverPanel = overParent.AddComponent<faqiOverPanel>();
 			(curOverPanel as faqiOverPanel).faqiInit (BGParent, data, atlas,openData.passTime);
 		}
 		else if (FuBenUtil.isHellFuBen()) {
-			curOverPanel = (MonoBehaviour)overParent.AddComponent<jingjieOverPanel> ();
+			curOverPanel = overParent.AddComponent<jingjieOverPanel>();
 			(curOverPanel as jingjieOverPanel).jingjieInit (BGParent, data, atlas, openData.passTime);
 		} else if (FuBenUtil.isPKMap ()) {
-			curOverPanel = (MonoBehaviour)overParent.AddComponent<ArenaPKOverPanel> ();
+			curOverPanel = overParent.AddComponent<ArenaPKOverPanel>();
 			(curOverPanel as ArenaPKOverPanel).expInit(BGParent, data, atlas, openData.passTime, openData.kill, openData.exp, openData.expAddPer);
 		} else if (FuBenUtil.isExpMap ()) {
-			curOverPanel = (MonoBehaviour)overParent.AddComponent<expOverPanel> ();
+			curOverPanel = overParent.AddComponent<expOverPanel>();
 			(curOverPanel as expOverPanel).expInit(BGParent, data, atlas, openData.passTime, openData.kill, openData.exp, openData.expAddPer);
 		} else if (FuBenUtil.isQinYun ()) {
-			curOverPanel = (MonoBehaviour)overParent.AddComponent<PeakednessTopOverPanel> ();
+			curOverPanel = overParent.AddComponent<PeakednessTopOverPanel>();
 			(curOverPanel as PeakednessTopOverPanel).expInit(BGParent, data, atlas, openData.passTime, openData.kill, openData.exp, openData.expAddPer);
 		} else if (FuBenUtil.isfactionGuard ()) {
-			curOverPanel = (MonoBehaviour)overParent.AddComponent<GuardCityOverPanel> ();
+			curOverPanel = overParent.AddComponent<GuardCityOverPanel>();
 			(curOverPanel as GuardCityOverPanel).expInit(BGParent, data, atlas, openData.passTime, openData.itemList, openData.kill, openData.exp, openData.expAddPer, openData.result);
 		} else if (FuBenUtil.isArenaMap ()) {
 			towBtn = openData.copyTimes < 10;
-			curOverPanel = (MonoBehaviour)overParent.AddComponent<ArenaOverPanel> ();
+			curOverPanel = overParent.AddComponent<ArenaOverPanel>();
 			onContinue = (curOverPanel as ArenaOverPanel).onNext;
 			(curOverPanel as ArenaOverPanel).expInit(BGParent, data, atlas, openData);
 			FuBenManager.getInstance ().isNextClose = true;
 		} else if (FuBenUtil.isPKMap ()) {
-			curOverPanel = (MonoBehaviour)overParent.AddComponent<ArenaOverPanel> ();
+			curOverPanel = overParent.AddComponent<ArenaOverPanel>();
             onClose = (curOverPanel as ArenaOverPanel).onExit;
 			(curOverPanel as ArenaOverPanel).expInit (BGParent, data, atlas, openData);
 		} else if (FuBenUtil.isXlLian ()) {
-			curOverPanel = (MonoBehaviour)overParent.AddComponent<xilianOverPanel>();
+			curOverPanel = overParent.AddComponent<xilianOverPanel>();
 			(curOverPanel as xilianOverPanel).xilianInit(BGParent, data, atlas, openData.passTime);
 		} else if(FuBenUtil.isFayinTower()){
 			towBtn = true;
-			curOverPanel = (MonoBehaviour)overParent.AddComponent<FayinTowerOverPanel> ();
+			curOverPanel = overParent.AddComponent<FayinTowerOverPanel>();
 			(curOverPanel as FayinTowerOverPanel).init (BGParent,data, atlas, openData.fayinReward, openData.exp, openData.extParam);
             onClose = (curOverPanel as FayinTowerOverPanel).onExit;
             onContinue = (curOverPanel as FayinTowerOverPanel).onNext;
             FuBenManager.getInstance().isNextClose = true;
         }
 		else if(FuBenUtil.isLimitTreasure()){
-			curOverPanel = (MonoBehaviour)overParent.AddComponent<LimitTreasureOverPanel>();
+			curOverPanel = overParent.AddComponent<LimitTreasureOverPanel>();
 			(curOverPanel as LimitTreasureOverPanel).init(BGParent, data, atlas, openData);
 		}
         else if (FuBenUtil.isSingleTreasure())
         {
-            curOverPanel = (MonoBehaviour)overParent.AddComponent<SingleTreasureOverPanel>();
+            curOverPanel = overParent.AddComponent<SingleTreasureOverPanel>();
             (curOverPanel as SingleTreasureOverPanel).init(BGParent, data, atlas, openData);
             onClose = (curOverPanel as SingleTreasureOverPanel).onExit;
         }
         else if (FuBenUtil.isMeleeMap())
         {
-            curOverPanel = (MonoBehaviour)overParent.AddComponent<MeleeOverPanel>();
+            curOverPanel = overParent.AddComponent<MeleeOverPanel>();
             (curOverPanel as MeleeOverPanel).init(BGParent, data, atlas, openData);
             onClose = (curOverPanel as MeleeOverPanel).onExit;
         }
         else if (FuBenUtil.isGodSoul())
         {
-            curOverPanel = (MonoBehaviour)overParent.AddComponent<GodSoulCopyOver>();
+            curOverPanel = overParent.AddComponent<GodSoulCopyOver>();
             (curOverPanel as GodSoulCopyOver).init(BGParent, data, atlas, openData, this.getParentDepth());
         }
         else if (FuBenUtil.isSkyStair())

@@ -147,7 +147,7 @@ public class HellManager
     public void UpdateRedPoint()
     {
         bool red = HasBaizeBetter();
-        RedPointManager.GetInstance().SetState((int)RedPointType.HellBaizeWear, red);
+        RedPointManager.GetInstance().SetState(RedPointType.HellBaizeWear, red);
     }
 
     public List<HellBaizeVO> GetBaizeBest()

@@ -462,7 +462,7 @@ public class IntensifyWindow : Window {
             setnum(BLV, (int)StrongData.curLevel + 1);
             setnum(ALV, (int)StrongData.curLevel);
 
-            double rito =(double)StrongData.curValue / (double)StrongData.maxValue;
+            double rito = StrongData.curValue / (double)StrongData.maxValue;
             Progres.setFillAmount((float)rito);
         }
         IntensifyData.ExpNumAdd = (int)StrongData.unitValue;

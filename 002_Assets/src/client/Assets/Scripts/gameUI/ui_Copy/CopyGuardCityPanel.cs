@@ -355,7 +355,7 @@ public class CopyGuardCityPanel:BaseCopyInfoPanel
             {
                 CancelInvoke("closeGuardTimer");
             }
-            curEndTimer = (int)(TimerHints.time);
+            curEndTimer = TimerHints.time;
             InvokeRepeating("closeGuardTimer", 0.0f, 1.0f);
             GuardTimer.gameObject.SetActive(true);
         }

@@ -145,7 +145,7 @@ public class CopyLimitTreasureInfo : BaseCopyInfoPanel
             countDownT--;
             if (pBar != null)
             {
-                pBar.value = (float)countDownT / decTotalTime;
+                pBar.value = countDownT / decTotalTime;
             }
             if (countDownT < 0)
                 return;

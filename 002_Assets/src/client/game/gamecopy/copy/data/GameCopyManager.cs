@@ -369,9 +369,9 @@ public class GameCopyManager
 		for (int i = 0; i < ls.Count; i++)
 		{
 			if (ls[i].itemId == 3990040000012)
-				godSoulDropsTotal[0] += (int)ls[i].count;
+				godSoulDropsTotal[0] += ls[i].count;
 			else
-				godSoulDropsTotal[(int)GodSoulUtil.CreateGodSoul((int)ls[i].itemId).quality] += (int)ls[i].count;
+				godSoulDropsTotal[(int)GodSoulUtil.CreateGodSoul((int)ls[i].itemId).quality] += ls[i].count;
 		}
 	}
 

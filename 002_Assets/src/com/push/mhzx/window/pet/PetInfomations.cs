@@ -289,7 +289,7 @@ public class PetInfomations : MonoBehaviour, ITabbed
         WingMore.AddComponent<UILabel>();
 
 
-        petModel =((GameObject) GameObject.Instantiate(param.assetbundle.Load(MountAndPetDataCenter.currentPetid,typeof(GameObject)))) as GameObject;
+        petModel =(GameObject) GameObject.Instantiate(param.assetbundle.Load(MountAndPetDataCenter.currentPetid,typeof(GameObject)));
         petModel.name = MountAndPetDataCenter.currentPetid;
 
         petModel.transform.parent = WingMore.transform;

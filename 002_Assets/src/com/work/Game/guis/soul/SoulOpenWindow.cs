@@ -24,7 +24,7 @@ public class SoulOpenWindow : HintWindow
     {
         base.OnLaterStart();
 
-        (bg as UISprite).spriteName = "tips";
+        bg.spriteName = "tips";
         UISprite jianbian = UICreate.createUISprite(bg.gameObject, "tips_jianbian", 0, 120, null, null);
         jianbian.SetDimensions(300, 60);
         UILabel nameLabel = UICreate.createLabelType(bg.gameObject, soulVO.cellName, 139, 0, 110, 280, 30, 24);

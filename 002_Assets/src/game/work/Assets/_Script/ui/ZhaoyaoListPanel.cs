@@ -153,7 +153,7 @@ public class ZhaoyaoListPanel : MonoBehaviour
         {
 
             _selectedIndex = value;
-            this.onChange(list2[(int)(value / 4)].gameObject);
+            this.onChange(list2[value / 4].gameObject);
             onClick(list[value % 4].gameObject);
         }
     }

@@ -42,7 +42,7 @@ public class DramaExeFuben3
 	private void next(GameObject go = null)
 	{
 		if (lstExe.Count == 0) {
-			ThingPlayer c = ThingUtil.getThingById(FightConfig.selectedId) as ThingPlayer;
+			ThingPlayer c = ThingUtil.getThingById(FightConfig.selectedId);
 			if (c == null)
 				return;
 			speakObj = UICreate.createGameObject (c.avatar, 50, 0, 0);

@@ -261,7 +261,7 @@ public class TeamTreasureWindow : Window
 				ib.cellType = PackConfig.cellClickType.DEFAULT;
 				ib.setPackImageDepth (2);
 				ib.name = vo.id;
-				ib.setLocation(i % 4 * (90), 8 - Mathf.FloorToInt((float)(i / 4)) * 90, 0.0f);
+				ib.setLocation(i % 4 * (90), 8 - Mathf.FloorToInt(i / 4) * 90, 0.0f);
 			}
 		}
 		for (int i = lsItems.Count; i < objItems.transform.childCount; i++)

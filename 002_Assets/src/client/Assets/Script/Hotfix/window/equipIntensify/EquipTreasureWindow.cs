@@ -152,7 +152,7 @@ public class EquipTreasureWindow : Window {
 
 		serverMsgBtn = UICreate.createUISprite(cjGO, "btn10", -80, 195, null, MyUISettings.atlas2); // 全服消息
         serverMsgBtn.SetDimensions(142, 50);
-		serverMsgBtn.gameObject.AddComponent<BoxCollider>().size = new Vector2((float)serverMsgBtn.width, (float)serverMsgBtn.height);
+		serverMsgBtn.gameObject.AddComponent<BoxCollider>().size = new Vector2(serverMsgBtn.width, serverMsgBtn.height);
         UIEventListener.Get(serverMsgBtn.gameObject).onClick = ShowServerMsg;
 
         UILabel serverMsgNameTxt = UICreate.createLabel (serverMsgBtn.gameObject, LanUtil.getValue (LanUtil.getValue(310809)), 7, 0, 100, 30, 25);
@@ -165,7 +165,7 @@ public class EquipTreasureWindow : Window {
 		myMsgBtn = UICreate.createUISprite(cjGO, "btn9", 64, 195, null, MyUISettings.atlas2); // 我的消息
 		myMsgBtn.transform.localEulerAngles = new Vector3(0, 180, 0);
         myMsgBtn.SetDimensions(135, 50);
-		myMsgBtn.gameObject.AddComponent<BoxCollider>().size = new Vector2((float)myMsgBtn.width, (float)myMsgBtn.height);
+		myMsgBtn.gameObject.AddComponent<BoxCollider>().size = new Vector2(myMsgBtn.width, myMsgBtn.height);
         UIEventListener.Get(myMsgBtn.gameObject).onClick = ShowMyMsg;
 
         UILabel myMsgNameTxt = UICreate.createLabelType(myMsgBtn.gameObject, LanUtil.getValue(LanUtil.getValue(310810)), 127, 7, 0, 1, 1, 25);
@@ -184,7 +184,7 @@ public class EquipTreasureWindow : Window {
         var works = new List<ToolVO>();
         for (int i = copyArr.Count - 1; i >= 0; i--)
         {
-			if (PlayerData.getInstance().data.lvl >= (int)JsonUtil.getInt(copyArr[i], "lv"))
+			if (PlayerData.getInstance().data.lvl >= JsonUtil.getInt(copyArr[i], "lv"))
             {
                 var tmp = JsonUtil.getMiniObject(copyArr[i], "equips") as List<object>;
                 for (int j = 0; j < tmp.Count; j++)

@@ -74,12 +74,12 @@ public class MallGivePresentWindow : SubWindow {
       UISprite sprite = titleResGo.GetComponent<UISprite>();
       sprite.width = 492;
       sprite.height = 56;
-      titleResGo.transform.localPosition = (UnityEngine.Vector2)(new UnityEngine.Vector2(0, 202));
+      titleResGo.transform.localPosition = new UnityEngine.Vector2(0, 202);
       btnClose.setLocation(210, 210, -10);
-      content.transform.localPosition = (UnityEngine.Vector2)(new UnityEngine.Vector2(0, 0));
+      content.transform.localPosition = new UnityEngine.Vector2(0, 0);
    
       bg.rawPivot = UIWidget.Pivot.Center;
-      bg.transform.localPosition = (UnityEngine.Vector2)(new UnityEngine.Vector2(0, -8));
+      bg.transform.localPosition = new UnityEngine.Vector2(0, -8);
     
       UILabel headTitle = UICreate.createColorLabel(sprite.gameObject, LanUtil.getValue(310586), 0, 0, 100, 30, 20);
       headTitle.rawPivot = UIWidget.Pivot.Center;
@@ -94,7 +94,7 @@ public class MallGivePresentWindow : SubWindow {
       dragList = new DragList(bg.gameObject, new UnityEngine.Vector4(0, 0, 430, 300), DragList.Horizontal, "dragList");
       dragList.isHorizontalPage = false;
       dragList.depth = this.getParentDepth() + 1;
-      dragList.myDragScrollList.transform.localPosition = (UnityEngine.Vector2)(new UnityEngine.Vector2(0, 0));
+      dragList.myDragScrollList.transform.localPosition = new UnityEngine.Vector2(0, 0);
       dragList.myDragScrollList.GetComponent<UIPanel>().baseClipRegion = new UnityEngine.Vector4(0, 47, 440, 240);
       UIDraggablePanel pan = dragList.myDragScrollList.GetComponent<UIDraggablePanel>();
       pan.disableDragIfFits = false;
@@ -103,7 +103,7 @@ public class MallGivePresentWindow : SubWindow {
       goodsBG.GetComponent<TileList>()._maxPerLine = 1;
       goodsBG.GetComponent<TileList>().cellWidth = 0;
       goodsBG.GetComponent<TileList>().cellHeight = 50;
-      goodsBG.transform.localPosition = (UnityEngine.Vector2)(new UnityEngine.Vector2(0, 0));
+      goodsBG.transform.localPosition = new UnityEngine.Vector2(0, 0);
       contentBG1 = UICreate.createUISprite(goodsBG, "board2", 0, 105);
       contentBG1.gameObject.AddComponent<UIDragPanelContents>();
       contentBG1.depth = board.depth + 1;
@@ -119,7 +119,7 @@ public class MallGivePresentWindow : SubWindow {
 
       totalLabel = UICreate.createLabel(bg.gameObject, LanUtil.getValue(310587), 0, -114, 100,30,20);
       totalLabel.rawPivot = UIWidget.Pivot.Center;
-      totalLabel.transform.localPosition = (UnityEngine.Vector2)(new UnityEngine.Vector2(0, -114));
+      totalLabel.transform.localPosition = new UnityEngine.Vector2(0, -114);
       CustomInlayButton giveBtn = UICreate.createCustomInlayButton(bg.gameObject, "GiveBtn", "btn3", "btn4", "", 0, -155, onBtnClick, "iconantlas1", false);
       giveBtn.setText(LanUtil.getValue(310588), false);
       giveBtn.depth = bg.depth + 1;

@@ -351,7 +351,7 @@ public class PackListUtil
                     {
                         ItemCommand.AddTempPackGoodEquip(items[i]);
                         
-                        StrongManager.GetInstance().BoolIsShowStrong((int)(RedPointType.ReplaceEquip), true);
+                        StrongManager.GetInstance().BoolIsShowStrong(RedPointType.ReplaceEquip, true);
         
                         return;
                     }
@@ -362,7 +362,7 @@ public class PackListUtil
                 if (items[i].limitTime > -1)
                 {
                     ItemCommand.AddTempPackGoodEquip(items[i]);
-                    StrongManager.GetInstance().BoolIsShowStrong((int)(RedPointType.ReplaceEquip), true);
+                    StrongManager.GetInstance().BoolIsShowStrong(RedPointType.ReplaceEquip, true);
                     return;
                 }	
             }
@@ -419,7 +419,7 @@ public class PackListUtil
 	                break;
 	            }
 	        }
-	        StrongManager.GetInstance().BoolIsShowStrong((int)(RedPointType.ReplaceEquip), isMore);
+	        StrongManager.GetInstance().BoolIsShowStrong(RedPointType.ReplaceEquip, isMore);
 	    }
 
 	//检测更好装备
@@ -467,7 +467,7 @@ public class PackListUtil
 			PropsVO props = vo as PropsVO;
             //excel中设置的功能开启入口
 
-			if (((props as PropsVO).id).ToString().Substring(0, 2) == "20") {
+			if ((props.id).ToString().Substring(0, 2) == "20") {
                 if (!RedPointManager.GetInstance().IsShow((int)_Thing.BAO_SHI)) return;
             }
             if(props.useFunctionOpen == "")
@@ -507,7 +507,7 @@ public class PackListUtil
         }
         if (props.useFunctionOpen != "")
         {
-            string def = (props as PropsVO).useFunctionOpen;
+            string def = props.useFunctionOpen;
 
             if (!FunctionManager.GetInstance().IsOpenedFunction(def))
             {

@@ -135,7 +135,7 @@ namespace AssemblyCSharp
 			}
 			
 			
-			boxCollider = (BoxCollider)NGUITools.AddWidgetCollider(content);
+			boxCollider = NGUITools.AddWidgetCollider(content);
 			boxCollider.center = colliderCenter;
 			boxCollider.isTrigger = true;
 			boxCollider.size = new Vector3 (300, 350, 300);

@@ -356,7 +356,7 @@ public class SnowManPanel : HoliDayBasePanel
         ahk.transform.localPosition = new Vector2(55, -482);
         bar_fg_1.SetDimensions((130 * (SnowManManager.GetInstance().ActivityYetidata.allAccAward.Count - 1)), 8);
         sjindudi.SetDimensions((130 * (SnowManManager.GetInstance().ActivityYetidata.allAccAward.Count - 1)) + 4, 12);
-        sliderBG.value = (float)(SnowManManager.GetInstance().Getcountallindex() - 1) / (float)(SnowManManager.GetInstance().ActivityYetidata.allAccAward.Count - 1);
+        sliderBG.value = (SnowManManager.GetInstance().Getcountallindex() - 1) / (float)(SnowManManager.GetInstance().ActivityYetidata.allAccAward.Count - 1);
         allCount.text = string.Format(LanUtil.getValue(301008), SnowManManager.GetInstance().ActivityYetidata.totalCount);
         PersonalCount.text = string.Format(LanUtil.getValue(301009), SnowManManager.GetInstance().GetGetPersonalCount());
         moneyLabel.setText(SnowManManager.GetInstance().ActivityYetidata.gold.ToString());
@@ -385,7 +385,7 @@ public class SnowManPanel : HoliDayBasePanel
     }
     public void updatasliderBG()
     {
-        sliderBG.value = (float)(SnowManManager.GetInstance().Getcountallindex() - 1) / (float)(SnowManManager.GetInstance().ActivityYetidata.allAccAward.Count - 1);
+        sliderBG.value = (SnowManManager.GetInstance().Getcountallindex() - 1) / (float)(SnowManManager.GetInstance().ActivityYetidata.allAccAward.Count - 1);
         for (int i = 0; i < SnowallAwardItemlist.Count; i++)
         {
             SnowallAwardItemlist[i].initdata();

@@ -112,7 +112,7 @@ namespace AssemblyCSharp
 		/// <param name="Data">_AddFriendinfo data</param>
 		public void reqAddFriendresponse(msg.RetObjCode Data)
 		{
-			if(Data.code==(int)ErrorCode.Success)
+			if(Data.code== ErrorCode.Success)
 			{
 				FloatTextControl.addCenterMulti (LanUtil.getValue (263001));
 				AppFacade.getInstance().SendNotification("rAddFriendToList",Data.objId);
@@ -145,7 +145,7 @@ namespace AssemblyCSharp
 		
 		public void delPlayerresponse(RetCode msg)
 		{
-			if(msg.code == (int)ErrorCode.Success)
+			if(msg.code == ErrorCode.Success)
 			{
 				FloatTextControl.addCenterMulti (LanUtil.getValue (263002));
 			}
@@ -166,7 +166,7 @@ namespace AssemblyCSharp
 		/// <param name="Data">Data.</param>
 		public void searchAddFriendresponse(msg.RetCode Data)
 		{
-			if(Data.code==(int)ErrorCode.Success)
+			if(Data.code== ErrorCode.Success)
 			{
 				FloatTextControl.addCenterMulti (LanUtil.getValue (263003));
 			}
@@ -201,7 +201,7 @@ namespace AssemblyCSharp
 		
 		public void addAllFriendresponse(msg.RetCode msg)
 		{
-			if(msg.code == (int)ErrorCode.Success)
+			if(msg.code == ErrorCode.Success)
 			{
 				FloatTextControl.addCenterMulti (LanUtil.getValue (263003));
 				AppFacade.getInstance().SendNotification("Raddallfriend");
@@ -238,7 +238,7 @@ namespace AssemblyCSharp
 		/// </summary>
 		public void blackOperresponse (msg.RetCode Data)
 		{
-			if(Data.code == (int)ErrorCode.Success)
+			if(Data.code == ErrorCode.Success)
 			{
 				FloatTextControl.addCenterMulti(LanUtil.getValue(263004));
 			}
@@ -534,7 +534,7 @@ namespace AssemblyCSharp
 			//如果 Rep = 0; 那么同意加好友成功，否则 失败
 			//"玩家（name）通过了你的交友申请！"
 			//"玩家（name）拒绝了你的交友申请！ ";
-			if(data.code == (int)ErrorCode.Success)
+			if(data.code == ErrorCode.Success)
 			{
 				FloatTextControl.addCenterMulti (ErrorUtil.getValue (data.name+ LanUtil.getValue (263005)));
 			}

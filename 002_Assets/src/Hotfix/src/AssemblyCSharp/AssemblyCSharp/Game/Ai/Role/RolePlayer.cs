@@ -1151,7 +1151,7 @@ namespace AssemblyCSharp
 						MainWinUtil.isWaitTalk = false;
 						TaskManager.GetInstance().outFubenAutoDoID = "";
 			
-						int currSceneId_Low = (int)(MapConfig.currSceneId / 1000);
+						int currSceneId_Low = MapConfig.currSceneId / 1000;
 			
 						if (!jsonObject.ContainsKey(currSceneId_Low.ToString()) || int.Parse((jsonObject[currSceneId_Low.ToString()] as Dictionary<string, object>)["isCloseWin"].ToString()) == 1) {
 								PopupUtil.closeAllWin();
@@ -1163,7 +1163,7 @@ namespace AssemblyCSharp
 						}
 						
 						if ((MapUtil.isBaseScene(0) || FuBenUtil.isSpanLingShou() || FuBenUtil.isSpanvade() || FuBenUtil.isQinYunDuobao()) && !FuBenUtil.isMeleeMap() && !FuBenUtil.isCouplesCopy(-1)) {
-								switch ((int)(MapConfig.currSceneId / 1000) * 1000) {
+								switch (MapConfig.currSceneId / 1000 * 1000) {
 								case 1081000:
 										AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("GameCopyFail", 0, 1, null, PlayerData.getInstance().deadVO));
 										break;

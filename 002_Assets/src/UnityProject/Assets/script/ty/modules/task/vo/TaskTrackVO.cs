@@ -39,9 +39,9 @@ public class TaskTrackVO
         enumerator.MoveNext();
         routeVO.sceneId = int.Parse(enumerator.Current.ToString());
         enumerator.MoveNext();
-        routeVO.absolute.x = (float)int.Parse(enumerator.Current.ToString());
+        routeVO.absolute.x = int.Parse(enumerator.Current.ToString());
         enumerator.MoveNext();
-        routeVO.absolute.y = (float)int.Parse(enumerator.Current.ToString());
+        routeVO.absolute.y = int.Parse(enumerator.Current.ToString());
         enumerator.MoveNext();
         routeVO.thingId = int.Parse(enumerator.Current.ToString());
         return thingName;

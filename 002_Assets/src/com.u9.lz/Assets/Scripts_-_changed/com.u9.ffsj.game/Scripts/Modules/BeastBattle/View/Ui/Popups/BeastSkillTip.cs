@@ -38,7 +38,7 @@ public class BeastSkillTip : Popup
         boadSprite.depth = depthParent + 2;
 
 		UIAtlasImage boadbg = UICreate.createUIAtlasImage(boadSprite.gameObject, UrlManager.ModuleAtlasPath("skill", "activeSkillBg"),
-                        (int)-96,(int) -48, 76, 76);
+                        -96, -48, 76, 76);
         boadbg.setDepth(depthParent + 3);
         boadbg.enable = false;
 
@@ -73,7 +73,7 @@ public class BeastSkillTip : Popup
         labAtr.depth = depthParent + 4;
         Hight += labAtr.height;
         boadSprite.width = 312;
-        boadSprite.height =(int)Hight+20;
+        boadSprite.height = Hight + 20;
 
         UILabel labGuide = UICreate.createLabel(gameObject,LanUtil.getValue(310062),0,0,100,30,20);
         labGuide.depth = depthParent+1;
