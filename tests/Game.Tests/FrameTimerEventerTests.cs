@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class LeftoverTests
+    public class FrameTimerEventerTests
     {
         // AnimalPlayer times its hit effects and fight texts with FrameTimerManager.getEventer(...).add(frames, 1, callback, params):
         // the manager's frame tick must reach the eventers too.
