@@ -5,7 +5,7 @@ namespace Game.Tests
 {
 	public class LuaTests
 	{
-		// As LuaManager.buildLua and init do; then what LuaBinder.Bind does for two wraps (LuaBinder is not in the build yet).
+		// As LuaManager.buildLua and init do; then what LuaBinder.Bind does for two wraps.
 		static LuaScriptMgr startLua()
 		{
 			LuaScriptMgr lua = new LuaScriptMgr();
