@@ -314,6 +314,7 @@ public class IntensifyUtil
             }
         }
 
+        num += equip.attack + dic["attack"] + equip.defence + dic["defence"] + (equip.hp + dic["health"]) / 50f + (equip.magic + dic["magic"]) / 100f;
         num += (equip.hit + dic["hit"]) * 2 + (equip.dodge + dic["dodge"]) * 2 + equip.crit + dic["crit"] + equip.toughness + dic["toughness"];
         num *= 2;
 
