@@ -238,6 +238,8 @@ namespace Game.Tests
             play("btnTalisman");
             sent("frame 10102801 ");
             shows("TalismanUpgrade", "40/100");    // rank value of 50102801
+            Assert.Equal("iconb_star", named("TalismanUpgrade", "star2").GetComponent<UISprite>().spriteName);     // rank level 3 of 5:
+            Assert.Equal("iconb_starbg", named("TalismanUpgrade", "star3").GetComponent<UISprite>().spriteName);   // three stars lit
             click("TalismanUpgrade", "TalismanSoul");
             sent("frame 10102901 ");
             shows("TalismanSoul", "10/100");       // quality value

@@ -395,7 +395,7 @@ public class TalismanPromotePanel : BasePanel
 			}
 			else
 			{
-				starList[j].spriteName = "iconb_star";
+				starList[j].spriteName = "iconb_starbg";
 			}
 		}
 		if (level < i)
