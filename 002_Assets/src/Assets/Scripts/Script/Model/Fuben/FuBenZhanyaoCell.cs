@@ -68,15 +68,15 @@ public class FuBenZhanyaoCell : ListCell
 			if (Convert.ToInt32(dic["start_level"]) > 0)
 				star1.spriteName = "iconb_star";
 			else
-				star1.spriteName = "iconb_star";
+				star1.spriteName = "iconb_starban";
 			if (Convert.ToInt32(dic["start_level"]) > 1)
 				star2.spriteName = "iconb_star";
 			else
-				star2.spriteName = "iconb_star";
+				star2.spriteName = "iconb_starban";
 			if (Convert.ToInt32(dic["start_level"]) > 2)
 				star3.spriteName = "iconb_star";
 			else
-				star3.spriteName = "iconb_star";
+				star3.spriteName = "iconb_starban";
 
 		}
 		else
@@ -89,9 +89,9 @@ public class FuBenZhanyaoCell : ListCell
 			state.gameObject.SetActive(true);
 			bg1.gameObject.SetActive(false);
 			bg2.gameObject.SetActive(false);
-			star1.spriteName = "iconb_star";
-			star2.spriteName = "iconb_star";
-			star3.spriteName = "iconb_star";
+			star1.spriteName = "iconb_starban";
+			star2.spriteName = "iconb_starban";
+			star3.spriteName = "iconb_starban";
 		}
 	}
 
