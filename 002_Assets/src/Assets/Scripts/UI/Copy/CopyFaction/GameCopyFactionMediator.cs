@@ -30,10 +30,12 @@ public class GameCopyFactionMediator : Mediator{
         switch (name)
         {
             case "rFactionCopyInfo":
-                getView().rUpdateInfo();
+                if (getView() != null)
+                    getView().rUpdateInfo();
                 break;
             case "rFactionCopyMonster":
-                getView().rUpdateMonster(body as msg.FactionCopyMonster);
+                if (getView() != null)
+                    getView().rUpdateMonster(body as msg.FactionCopyMonster);
                 break;
         }
     }
