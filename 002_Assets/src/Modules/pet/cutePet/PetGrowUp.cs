@@ -1016,6 +1016,10 @@ public partial class PetGrowUp : MonoBehaviour, ITabbed
 		}
 		this.flyEffectName.Clear();
 		this.isGrowUpButtonClick = false;
+		UnityEngine.Object.Destroy(this.content);
+		UnityEngine.Object.Destroy(this.imgConteng);
+		this.isCreate = false;
+		this.currentVO = null;
 	}
 	
 	public bool isCreated()
