@@ -50,9 +50,9 @@ public class FuBenZhenfaPopup:Window
 
 	public void setData(int id,int lvl)
 	{
+		this.id=id;
+		this.lvl=lvl;
 		if (lblName == null) {
-			this.id=id;
-			this.lvl=lvl;
 			return;
 		}
 		var data=JsonUtil.getMiniObject(ConfigManager.getInstance().getMiniJson("zhanfa"),id+"."+lvl) as Dictionary<string,object>;
