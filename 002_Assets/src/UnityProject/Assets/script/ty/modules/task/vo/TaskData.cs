@@ -21,9 +21,9 @@ public class TaskData : System.IComparable
     public int CompareTo(object obj)
     {
         TaskData vo = (TaskData)obj;
-        if (type == TaskType.MAIN)
+        if (type == TaskType.MAIN && vo.type != TaskType.MAIN)
             return 1;
-        else if (vo.type == TaskType.MAIN)
+        else if (vo.type == TaskType.MAIN && type != TaskType.MAIN)
             return -1;
         else if (state > vo.state)
         {
@@ -31,12 +31,9 @@ public class TaskData : System.IComparable
         }
         else if (state == vo.state)
         {
-            if (id > vo.id)
-                return 1;
-            else
-                return -1;
+            return id.CompareTo(vo.id);
         }
         else
-            return 0;
+            return -1;
     }
 }
