@@ -338,13 +338,13 @@ public class HellTelvarelShiWindow : FullWindow
                 id = 4;
             }
         }
-        UpdateModel();
         btnLevelUp.showClickState();
         HellTelvarelShiVO vo = HellConfig.GetVOTelvarelShi(id);
         if (vo == null) return;
         if (HellUtil.GetState(id) == HellState.FINISH)
         {
             this.id = id;
+            UpdateModel();
             UpdatePageState();
             levelUpPanel.SetData(id);
             levelUpPanel.UpdateData();
