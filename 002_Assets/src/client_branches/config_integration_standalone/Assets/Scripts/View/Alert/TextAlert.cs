@@ -24,6 +24,8 @@ internal class TextAlert
 		}
 		lbl.text = txt;
 		alpha = 1f;
+		FrameTimerManager.getInstance().remove(onAlpha);
+		FrameTimerManager.getInstance().add(2, 0, onAlpha);
 	}
 	
 	private void onAlpha()
