@@ -234,11 +234,11 @@ class BookCell : MonoBehaviour
         box.size = new Vector3(115f, 320f, 0);
         UIEventListener listener = UIEventListener.Get(this.gameObject);
         listener.onClick = onClick;
+        passImg.gameObject.SetActive(false);
         if (data != null)
             showStar();
 
         setSelected(false);
-        passImg.gameObject.SetActive(false);
         isCreate = true;
 
     }
