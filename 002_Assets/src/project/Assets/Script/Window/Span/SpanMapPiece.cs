@@ -82,12 +82,12 @@ public class SpanMapPiece:BasePanel
 	public void ToSetData(msg.SingleServer data)
 	{
 		this.name = data.psId.ToString();
-		gameObject.SetActive(true);
 		 mdata = data;
 		if(!ishaveload)
 		{
 			createUI();
 		}
+		gameObject.SetActive(true);
 		namelabel.text = data.sNm;
 		if (SpanManager.GetInstance().CurpsId == 0) {
 			playerT.gameObject.SetActive (data.psId == ServerConfig.psId);
