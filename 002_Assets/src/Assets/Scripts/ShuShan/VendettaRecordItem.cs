@@ -17,9 +17,9 @@ class VendettaRecordItem : DragListCell
 			if(cellList[i] == null)
 			{
 				cellList[i] = UICreate.create<VendettaRecordListCell>(this.gameObject ,x , y);
-				cellList[i].data = list[i];
 				cellList[i].gameObject.name = i.ToString();
 			}
+			cellList[i].data = list[i];
 
 			if(i % 2 == 1)
 			{

@@ -6,15 +6,36 @@ using Proto;
 /// </summary>
 public class VendettaRecordListCell : MonoBehaviour
 {
-	public ProtoKiller data;
+	private ProtoKiller _data;
+	private UILabel nameLabel;
+	private UILabel timeLabel;
+
+	public ProtoKiller data
+	{
+		get { return _data; }
+		set
+		{
+			_data = value;
+			if (nameLabel != null) showData();
+		}
+	}
 
 	void Start()
 	{
 		UISprite bg = UICreate.createUISprite(gameObject, "board3_1", 0, 0, null, null);
 		bg.SetDimensions(320, 105);
 		bg.depth = 1;
-		if (data == null) return;
-		UICreate.createLabel(gameObject, data.role_name + "  Lv." + data.role_level, -150, 20, 300, 30, 20).depth = 2;
-		UICreate.createLabel(gameObject, AssemblyCSharp.TimeUtil.getNow((long)data.kill_time * 1000).ToString("MM-dd HH:mm"), -150, -20, 300, 30, 20).depth = 2;
+		nameLabel = UICreate.createLabel(gameObject, "", -150, 20, 300, 30, 20);
+		nameLabel.depth = 2;
+		timeLabel = UICreate.createLabel(gameObject, "", -150, -20, 300, 30, 20);
+		timeLabel.depth = 2;
+		showData();
+	}
+
+	private void showData()
+	{
+		if (_data == null) return;
+		nameLabel.text = _data.role_name + "  Lv." + _data.role_level;
+		timeLabel.text = AssemblyCSharp.TimeUtil.getNow((long)_data.kill_time * 1000).ToString("MM-dd HH:mm");
 	}
 }
