@@ -165,10 +165,10 @@ public class UIAtlasUIFilledSprite : MonoBehaviour
 		sprite.name = param.customParam.ToString();
 		sprite.spriteName = param.customParam.ToString();
         sprite.MakePixelPerfect();
-        sprite.SetDimensions(w, h);
-		sprite.material.shader = Shader.Find("Unlit/Transparent Colored");
         originalWidth = sprite.width;                               //图片原始宽高
         originalHeight = sprite.height;                             //图片原始宽高
+        sprite.SetDimensions(w, h);
+		sprite.material.shader = Shader.Find("Unlit/Transparent Colored");
 
         setPivot(_pivot);
         setFillAmount(_fillAmount);
