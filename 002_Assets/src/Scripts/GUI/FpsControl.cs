@@ -95,7 +95,6 @@ class FpsControl : MonoBehaviour
                             middle_fps_count = 0;
                             f_middle_begin_time = Time.realtimeSinceStartup;
                         }, 0, false, 24, 400, 300, 480, true);
-                        SettingVO.SetShieldingOption(2, true);
                     }
                     return;
                 }
