@@ -83,7 +83,7 @@ public class FayinManager{
 	}
 
 	public List<FayinConfVO> GetAllUnlockFayin(){
-		Dictionary<string, object> tempFayins = JsonUtil.getMiniObject(config , "fayins") as Dictionary<string , object>;
+		Dictionary<string, object> tempFayins = new Dictionary<string, object>(JsonUtil.getMiniObject(config , "fayins") as Dictionary<string , object>);
 		Dictionary<string, object> fayins = new Dictionary<string, object>();
 
 		List<string> kes = new List<string>();
@@ -93,19 +93,13 @@ public class FayinManager{
 		foreach (string key in tempFayins.Keys ){
 			kes.Add(key);
 			keyCount ++;
-			if( keyCount > 13){
-				break;
-			}
 		}
 		foreach (object val in tempFayins.Values){
 			values.Add(val);
 			valueCount ++;
-			if( valueCount > 13){
-				break;
-			}
 		}
 
-		for( int t = 0 ; t < 14 ; t++){
+		for( int t = 0 ; t < kes.Count ; t++){
 			fayins.Add(kes[t] , values[t]);
 		}
 
