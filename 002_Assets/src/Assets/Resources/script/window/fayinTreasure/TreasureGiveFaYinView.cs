@@ -39,6 +39,8 @@ public class TreasureGiveFaYinView : BaseTreasureGiveItem<FayinCJ>
         oneCJMoney.effectStyle = UILabel.Effect.None;
         tenCJMoney.depth = moneyTenImg.depth + 1;
         tenCJMoney.effectStyle = UILabel.Effect.None;
+        choujiangTime = UICreate.createLabel(oneBtn.gameObject, "", 0, -45, 100, 30, 20);
+        choujiangTime.depth = oneBtn.depth + 1;
     }
 	public override void SetData (FayinCJ data)
     {
@@ -120,6 +122,7 @@ public class TreasureGiveFaYinView : BaseTreasureGiveItem<FayinCJ>
 		}else if(timeSpan.Seconds > 0){
 			dateStr = string.Format(LanUtil.getValue(231110), timeSpan.Seconds);
 		}
+		choujiangTime.text = dateStr;
 	}
 	
 	protected override void OneBtnClick(GameObject go){
