@@ -212,6 +212,8 @@ namespace Game.Tests
             click("menuPopUpList", MenuPopUpList.TRADE);
             sent("frame 11402401 08D10F");              // asked with Friend1 (2001), who accepts: the window opens
             named("Trade", "inviteeItems");
+            // the player's own bag in it (start.txt's items), to offer from
+            Assert.True(GameFixture.until(() => System.Array.Exists(window("Trade").GetComponentInChildren<PackListContainerClone>().GetComponentsInChildren<PackImage>(), p => p.Value != null)));
             GameFixture.frames(60);                     // its buttons built
             pause();
             UICamera.Click(System.Array.Find(window("Trade").GetComponentsInChildren<Button>(), b => b.getText() == LanUtil.getValue(110103)).gameObject);

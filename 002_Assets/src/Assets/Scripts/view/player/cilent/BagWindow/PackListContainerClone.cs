@@ -81,8 +81,8 @@ public class PackListContainerClone : MonoBehaviour
     }
     void Awake()
     {
-        perColNum = 4;
-        perRowNum = 4;
+        perColNum = 5;
+        perRowNum = 5;
         _perPageNum = perColNum * perRowNum;
     }
 
@@ -359,7 +359,6 @@ public class PackListContainerClone : MonoBehaviour
 	public void listItemInitOver()
     {
         listItemIndex ++;
-        if (listItemIndex < 6)return;
         PackListItem item;
         List<PackImage> plist;
         List<PackCellImage> bglist;
