@@ -129,6 +129,13 @@ namespace Game.Tests
             Assert.True(shows("OPENBOX", "[044D83]20[-]"));
             click("OPENBOX", "freeBtn");
             Assert.True(sent("frame 11402102"));
+            // the ten draws ticked, the window closed and opened again: it keeps the tick and shows its price (110454)
+            click("OPENBOX", "checkBox10");
+            close("OPENBOX");
+            Assert.True(GameFixture.until(() => Player.Program.find("OPENBOX") == null));
+            icon("OPENBOX");
+            Assert.True(shows("OPENBOX", "110454"));
+            click("OPENBOX", "checkBox10");
             close("OPENBOX");
         }
 

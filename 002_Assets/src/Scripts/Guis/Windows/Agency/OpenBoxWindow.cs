@@ -270,6 +270,15 @@ public class OpenBoxWindow:Window
 		moneyTxt.overflowMethod = UILabel.Overflow.ResizeFreely;
 		moneyTxt.name = "moneyTxt";
 
+		/*********buttion********/
+		freeBtn = UICreate.createButton(this.gameObject, LanUtil.getValue("104713"), 750,-470,98,46);//￠
+		freeBtn.name = "freeBtn";
+		freeBtn.onClick = freeClickHandler;
+
+		goldBtn = UICreate.createButton(this.gameObject, LanUtil.getValue("104714"), 890,-470,98,46);//￡
+		goldBtn.name = "goldBtn";
+		goldBtn.onClick = goldClickHandler;
+
 		/*********check box********/
 		checkBox10 = UICreate.createCheckBox(this.gameObject, string.Format(LanUtil.getValue(107553),10), 710, -430);
 		checkBox10.name = "checkBox10";
@@ -289,14 +298,6 @@ public class OpenBoxWindow:Window
 
 		}
 
-		/*********buttion********/
-		freeBtn = UICreate.createButton(this.gameObject, LanUtil.getValue("104713"), 750,-470,98,46);//￠
-		freeBtn.name = "freeBtn";
-		freeBtn.onClick = freeClickHandler;
-
-		goldBtn = UICreate.createButton(this.gameObject, LanUtil.getValue("104714"), 890,-470,98,46);//￡
-		goldBtn.name = "goldBtn";
-		goldBtn.onClick = goldClickHandler;
 
 		/*********sprite********/
 		moneySp1 = UICreate.createMoneyIcon(this.gameObject, 3, 740, -190, -0.01f);//￥
