@@ -265,8 +265,8 @@ public class HellTelvarelShiWindow : FullWindow
             UpdatePageState();
         }
 
-		if(descPanel!=null){descPanel.gameObject.SetActive(index == 1);}
-		if(levelUpPanel!=null){levelUpPanel.gameObject.SetActive(index == 2);}
+		if(descPanel!=null){descPanel.gameObject.SetActive(index == 1); if(index == 1) descPanel.SetData(id);}
+		if(levelUpPanel!=null){levelUpPanel.gameObject.SetActive(index == 2); if(index == 2){levelUpPanel.SetData(id); levelUpPanel.UpdateData();}}
 
     }
 
