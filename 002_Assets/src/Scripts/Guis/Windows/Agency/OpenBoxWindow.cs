@@ -298,7 +298,6 @@ public class OpenBoxWindow:Window
 
 		}
 
-
 		/*********sprite********/
 		moneySp1 = UICreate.createMoneyIcon(this.gameObject, 3, 740, -190, -0.01f);//￥
 		moneySp1.depth = 1;
