@@ -285,7 +285,7 @@ namespace Game.Tests
             Assert.Contains("1280", labels("DayRechargeWindow"));
             // the accrual charge (pushed after the day's info): its first step drawn, the next push shows it drawn (101905)
             icon("accrualRechareWindow");
-            Assert.True(GameFixture.until(() => find("accrualRechareWindow")?.GetComponentsInChildren<AccrualRechargeCell>().Length == 2));
+            Assert.True(GameFixture.until(() => find("accrualRechareWindow")?.GetComponentsInChildren<AccrualRechargeCell>().Count(c => c.GetComponentInChildren<Button>() != null) == 2));   // its button made (in its Start)
             click(find("accrualRechareWindow").GetComponentsInChildren<AccrualRechargeCell>()[0].GetComponentInChildren<Button>().gameObject);
             Assert.True(sent("frame 11401805 "));
             Assert.True(shows("accrualRechareWindow", "101905"));
