@@ -579,7 +579,7 @@ public partial class AssemblyCSharp_NotiConstWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_R_ADD_TILI(IntPtr L)
 	{
-		LuaScriptMgr.Push(L, "sendAnswerDiff");
+		LuaScriptMgr.Push(L, "rAddTiLi");
 		return 1;
 	}
 	

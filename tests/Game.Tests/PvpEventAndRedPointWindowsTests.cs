@@ -263,8 +263,13 @@ namespace Game.Tests
             // after the countdown (timeWait 10 s) a topic of the config: its picture and the one difference (a cut) to find
             Transform cut = null;
             Assert.True(GameFixture.until(() => (cut = System.Array.Find(Player.Program.find("FindDifferentWindow").GetComponentsInChildren<Transform>(), t => t.name.StartsWith("zc") && t.name.EndsWith("_1"))) != null));
+            // five misses spend the stamina (5/5); bought again it shows 3, and no answer goes with it
+            for (int i = 0; i < 5; i++) tapIn("FindDifferentWindow", "xszc_bg2");
             int sent;
             lock (game.log) sent = game.log.FindAll(l => l == "call C2UFindDiff.1").Count;
+            tapIn("myAlert", "okBtn");
+            Assert.True(shows("FindDifferentWindow", "2770123/5"));
+            lock (game.log) Assert.Equal(sent, game.log.FindAll(l => l == "call C2UFindDiff.1").Count);
             tapIn("FindDifferentWindow", cut.name);
             Assert.True(GameFixture.until(() => { lock (game.log) return game.log.FindAll(l => l == "call C2UFindDiff.1").Count > sent; }));
             // found: the award of the answer, and the round done (277019: the wait for the next question)

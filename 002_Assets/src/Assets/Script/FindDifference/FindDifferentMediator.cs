@@ -23,7 +23,7 @@ namespace AssemblyCSharp
 		public override IList<string> ListNotificationInterests() {
 			return new List<string>() {
 				"reqFindDiffInfo",
-				"sendAnswerDiff",
+				"rAddTiLi",
 				"updateAwardInfocoin",
 				"updateAwardInfoexp",
 				"notifyClose",
@@ -40,7 +40,7 @@ namespace AssemblyCSharp
 			case "reqFindDiffInfo":
 				view.onUpdateInfo();
 				break;
-			case "sendAnswerDiff":
+			case "rAddTiLi":
 				view.onSetPower();
 				break;
 			case "updateAwardInfocoin":

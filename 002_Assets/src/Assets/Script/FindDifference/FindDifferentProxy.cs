@@ -75,7 +75,7 @@ namespace AssemblyCSharp
 			if(msg.code==0)
 			{
 				FloatTextControl.addCenterMulti(LanUtil.getValue(277018));
-				AppFacade.getInstance().SendNotification("sendAnswerDiff");
+				AppFacade.getInstance().SendNotification("rAddTiLi");
 			}
 		}
 		// 领取奖励

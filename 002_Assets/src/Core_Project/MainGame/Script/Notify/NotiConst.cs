@@ -4031,7 +4031,7 @@ namespace AssemblyCSharp
 		//请求体力
 		public const string S_ADD_TILI = "reqAddTiLi";
 		
-		public const string R_ADD_TILI = "sendAnswerDiff";
+		public const string R_ADD_TILI = "rAddTiLi";
 		
 		
 		public const string S_FINDDIFFAWARD = "getFindDiffAward";
