@@ -173,6 +173,25 @@ public class TileList : UIGrid
 
 
     /// <summary>
+    /// 新数据: 上次的选中 (单选的序号, 多选的勾和个数) 清掉
+    /// </summary>
+    private void clearSelection()
+    {
+        if (selectedRule == 1)
+        {
+            foreach (ListCell cell in cellList)
+                cell.selected(false);
+            SetCheckBoxEnable(true);
+        }
+        else if (_selectedIndex != -1 && _selectedIndex < cellList.Count)
+            cellList[_selectedIndex].selected(false);
+        if (selectBg != null)
+            selectBg.gameObject.SetActive(false);
+        _selectedIndex = -1;
+        selectedCount = 0;
+    }
+
+    /// <summary>
     /// 设置复选框是否可选(主要针对问卷调查的复选框)
     /// </summary>
     private void SetCheckBoxEnable(bool isEnable)
@@ -228,6 +247,7 @@ public class TileList : UIGrid
     public void setListData(List<object> list)
     {
         isAdding = false;
+        clearSelection();
         items = list;
         count = 0;
         if (items.Count == 0)
@@ -243,6 +263,7 @@ public class TileList : UIGrid
     public void setListData(ArrayList list)
     {
         isAdding = false;
+        clearSelection();
         items = new List<object>();
         //复制数组
         int size = list.Count;
