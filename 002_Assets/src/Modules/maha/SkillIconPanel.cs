@@ -99,8 +99,8 @@ public class SkillIconPanel : EventDispatcher
         cdTime = JsonUtil.getFloat(SkillConfig.getPlayerConfig(), skillID + ".cool");
         //看看是不是变身状态中的技能
         cdTime *= SkillConfig.GetSubCD(skillID);
-        SkillDataCenter.skillCDList[skillID] = TimeUtil.getNowTick() / 1000 + (double)cdTime;
         cdTime *= 1 - PlayerData.getInstance().data.skillCDReduce;
+        SkillDataCenter.skillCDList[skillID] = TimeUtil.getNowTick() / 1000 + (double)cdTime;
 
         for (int i = 1; i <= 6; i++)
         {
