@@ -35,8 +35,8 @@ namespace AssemblyCSharp
 			_pos = self.currentPoint;
 			avatar.transform.localScale = new Vector3(scale, scale, scale);
 			avatar.SetActive(true);
-			frameScript();
 			FrameTimerManager.getInstance().add(1, 0, frameScript);
+			frameScript();
 		}
 
 		private Vector2 targetPoint
