@@ -47,9 +47,9 @@ public class DramaExeFly
         lstExe.Add(e);
 
         // 切换场景后，角色的位置有延迟，所以需要时时检测玩家是否到了指定位置
+        FrameTimerManager.getInstance().add(20, 0, check);
         if (PlayerData.getInstance().data.px < 6355)
         {
-            FrameTimerManager.getInstance().add(20, 0, check);
             FrameTimerManager.getInstance().add(25, 0, check2);
         }
 
