@@ -31,7 +31,7 @@ public class ServerList : MonoBehaviour
         }
         mloginPanel.SetActive(true);
         string url = UrlManager.FIX_HTTP + ServerConfig.center_server + string.Format(LIST_URL, ServerConfig.channel, ServerConfig.market);
-        LoadManager.getInstance().LoadJson(url, onListLoaded, null, null, null, 2);
+        LoadManager.getInstance().LoadJson(url, onListLoaded, null, onListError, null, 2);
     }
 
     private void onListLoaded(LoadParam param)
@@ -56,6 +56,12 @@ public class ServerList : MonoBehaviour
                 select = list[i];
         }
         selectCell.setValue(select);
+    }
+
+    /// <summary>取不到列表: 同空列表, 提示失败</summary>
+    private void onListError(LoadRequest request)
+    {
+        onListLoaded(null);
     }
 
     /// <summary>进入: 连接选中服的登录服</summary>
