@@ -22,15 +22,15 @@ public class FactionFightingWindow : Window
 	protected override void OnStart()
 	{
 		setSize(700, 400);
-		createBtn("sRegisterFactionFighting", 120);
-		createBtn("sEnterFactionFighting", 350);
-		createBtn("sGetFactionFightingAward", 580);
+		createBtn("sRegisterFactionFighting", 120, "100601");
+		createBtn("sEnterFactionFighting", 350, "104813");
+		createBtn("sGetFactionFightingAward", 580, "266021");
 	}
 
-	private void createBtn(string noti, int x)
+	private void createBtn(string noti, int x, string lan)
 	{
 		Button btn = UICreate.createButton(content, "button", 0, 0, 154, 56, 24);
-		btn.setText(LanUtil.getValue(266021));
+		btn.setText(LanUtil.getValue(lan));
 		btn.setLocation(x, -320, -10);
 		btn.name = noti;
 		btn.onClick = onBtnClick;
