@@ -128,6 +128,11 @@ namespace Game.Tests
             game.run("click fubenDragonRoad/content/mybutton#1");
             Assert.True(sent("frame 10102404 "));
             Assert.True(GameFixture.until(() => GameFixture.printed("labels fubenDragonRoad").Contains("/conutText: 5")));
+            // a second award shows its items in place of the first's
+            ToolImage first = find("fubenDragonRoad").GetComponentInChildren<ToolImage>();
+            game.run("click fubenDragonRoad/content/mybutton#1");
+            Assert.True(GameFixture.until(() => first == null || find("fubenDragonRoad").GetComponentsInChildren<ToolImage>().Length > 1));
+            Assert.Single(find("fubenDragonRoad").GetComponentsInChildren<ToolImage>());
             // the cooldown cleared (10102405): none left, 0 beside its button
             game.run("click fubenDragonRoad/content/mybutton#2");
             Assert.True(sent("frame 10102405 "));
