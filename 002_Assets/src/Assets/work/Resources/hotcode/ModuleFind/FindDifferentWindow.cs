@@ -701,7 +701,7 @@ public class FindDifferentWindow : Window
         //UI释放
         AssemblyCSharp.LoadManager.getInstance().removeResource(UrlManager.ModelPath("findDifferent", "uiatlas"));
         AssemblyCSharp.LoadManager.UnloadUnusedAssets();
-        AssemblyCSharp.AppFacade.getInstance().RemoveMediator("CrazyAdventureMediator");
+        AssemblyCSharp.AppFacade.getInstance().RemoveMediator(mediator.MediatorName);
         base.destroy();
     }
     //倒计时结束回调函数
